@@ -499,22 +499,22 @@ public class AvatarUtility
         {
             switch (roleStatus)
             {
-                case GameProtocol.PlayerStatus.NOT_SIGNIN:
+                case GameProtocol.PlayerStatus.PS_LOOKER:
                     // Once the match has reached status 2 or above, a player who never signed in
                     // is shown as START instead of NOT_SIGNIN.
                     iPlayerStatus = CfgDef.CurPlayerStatus.START;
                     break;
-                case GameProtocol.PlayerStatus.STEP_OUT:
+                case GameProtocol.PlayerStatus.PS_FAILURE:
                     iPlayerStatus = CfgDef.CurPlayerStatus.FAILURE;
                     break;
-                case GameProtocol.PlayerStatus.WAIT_READY:
+                case GameProtocol.PlayerStatus.PS_IN_THE_GAME:
                     iPlayerStatus = CfgDef.CurPlayerStatus.GOBACK;
                     break;
-                case GameProtocol.PlayerStatus.WAIT_AGREE:
-                case GameProtocol.PlayerStatus.BIG_BLIND_AGREE:
+                case GameProtocol.PlayerStatus.PS_APPLY:
+                case GameProtocol.PlayerStatus.PS_VERIFY:
                 case GameProtocol.PlayerStatus.SMALL_BLIND_AGREE:
-                case GameProtocol.PlayerStatus.NORMAL_AGREE:
-                case GameProtocol.PlayerStatus.NORMAL_DISAGREE:
+                case GameProtocol.PlayerStatus.PS_AGREE:
+                case GameProtocol.PlayerStatus.PS_REFUSE:
                 case GameProtocol.PlayerStatus.BIG_BLIND_DISAGREE:
                     iPlayerStatus = CfgDef.CurPlayerStatus.WAIT_AGREE;
                     break;
@@ -529,18 +529,18 @@ public class AvatarUtility
         {
             switch (roleStatus)
             {
-                case GameProtocol.PlayerStatus.NOT_SIGNIN:
+                case GameProtocol.PlayerStatus.PS_LOOKER:
                     iPlayerStatus = CfgDef.CurPlayerStatus.NOT_SIGNIN;
                     break;
-                case GameProtocol.PlayerStatus.WAIT_AGREE:
-                case GameProtocol.PlayerStatus.BIG_BLIND_AGREE:
+                case GameProtocol.PlayerStatus.PS_APPLY:
+                case GameProtocol.PlayerStatus.PS_VERIFY:
                 case GameProtocol.PlayerStatus.SMALL_BLIND_AGREE:
-                case GameProtocol.PlayerStatus.NORMAL_AGREE:
-                case GameProtocol.PlayerStatus.NORMAL_DISAGREE:
+                case GameProtocol.PlayerStatus.PS_AGREE:
+                case GameProtocol.PlayerStatus.PS_REFUSE:
                 case GameProtocol.PlayerStatus.BIG_BLIND_DISAGREE:
                     iPlayerStatus = CfgDef.CurPlayerStatus.WAIT_AGREE;
                     break;
-                case GameProtocol.PlayerStatus.SIGNIN:
+                case GameProtocol.PlayerStatus.PS_SIGN_UP:
                     iPlayerStatus = CfgDef.CurPlayerStatus.SIGNIN;
                     break;
                 default:

@@ -303,7 +303,7 @@ public class BasePlayerControl : MonoBehaviour
             {
                 foreach (var it in Singleton<GameMgr>.Instance.GetCurTableInfo.pos_info)
                 {
-                    if (it.player_id <= 0 || it.pos_status != PosStatus_Match.PosStatus_Stand)
+                    if (it.player_id <= 0 || it.pos_status != PosStatus_Match.PSM_IN_THE_GAME)
                     {
                         continue;
                     }
@@ -437,12 +437,12 @@ public class BasePlayerControl : MonoBehaviour
                             continue;
                         }
 
-                        if (it2.status == PosStatus.PosStatus_Waiting)
+                        if (it2.status == PosStatus.POS_NEW_BLIND)
                         {
                             continue;
                         }
 
-                        if (it2.roleStatus == RoleStatus.RoleStatus_Gaming && it.id == it2.roleid_cur)
+                        if (it2.roleStatus == RoleStatus.ROLE_PLAYING && it.id == it2.roleid_cur)
                         {
                             if (jetton + it2.num >= Singleton<RoomMgr>.Instance.m_HeightBlind)
                             {
@@ -679,7 +679,7 @@ public class BasePlayerControl : MonoBehaviour
             // Before the big-blind step in a sit-and-go, and before play starts in a cash game, a
             // bet above the big blind means someone has raised. Later stages always count as
             // raised.
-            if (Singleton<GameMgr>.Instance.GetCurTableInfo != null && Singleton<GameMgr>.Instance.GetCurTableInfo.run_value != null && Singleton<GameMgr>.Instance.GetCurTableInfo.run_value.cur_step < RunStep.RunStep_C_BIG + 1)
+            if (Singleton<GameMgr>.Instance.GetCurTableInfo != null && Singleton<GameMgr>.Instance.GetCurTableInfo.run_value != null && Singleton<GameMgr>.Instance.GetCurTableInfo.run_value.cur_step < MatchStep.MSP_START + 1)
             {
                 if (Singleton<GameMgr>.Instance.m_HeightBlind > Singleton<GameMgr>.Instance.GetCurTableInfo.bb)
                 {
@@ -697,7 +697,7 @@ public class BasePlayerControl : MonoBehaviour
         }
         else
         {
-            if (Singleton<RoomMgr>.Instance.GetCurrentGameStatus() < GameStates.GameStates_Play)
+            if (Singleton<RoomMgr>.Instance.GetCurrentGameStatus() < GameStatus.GAME_START)
             {
                 if (Singleton<RoomMgr>.Instance.m_HeightBlind > Singleton<RoomMgr>.Instance.GetRoomBigBlind())
                 {
@@ -1399,14 +1399,14 @@ public class BasePlayerControl : MonoBehaviour
 
     public void OnClickBtnCheckOrCheck()
     {
-        var oper = OperType.OperType_Call;
+        var oper = OperType.CALL;
         if (isCheck)
         {
-            oper = OperType.OperType_Check;
+            oper = OperType.CHECK;
         }
         else if (isAllIn)
         {
-            oper = OperType.OperType_AllIn;
+            oper = OperType.ALL_IN;
         }
 
         SendMessage(oper, mCallNum);
@@ -1423,7 +1423,7 @@ public class BasePlayerControl : MonoBehaviour
         }
         else
         {
-            SendMessage(OperType.OperType_Fold, 0);
+            SendMessage(OperType.FOLD, 0);
         }
     }
 
@@ -1431,7 +1431,7 @@ public class BasePlayerControl : MonoBehaviour
     {
         if (msg.result == UIMessageBox.eResult.ok)
         {
-            SendMessage(OperType.OperType_Fold, 0);
+            SendMessage(OperType.FOLD, 0);
         }
     }
 
@@ -1449,7 +1449,7 @@ public class BasePlayerControl : MonoBehaviour
                 iRemaining = AvatarUtility.GetPlayerRemainingChips(Singleton<RoomMgr>.Instance.CurrentRoomid);
             }
 
-            SendMessage(OperType.OperType_AllIn, iRemaining);
+            SendMessage(OperType.ALL_IN, iRemaining);
             return;
         }
 
@@ -1517,11 +1517,11 @@ public class BasePlayerControl : MonoBehaviour
         // uses the whole stack it is sent as all-in.
         if (mAddRaiseNum >= iRemaining + iRoundBet)
         {
-            SendMessage(OperType.OperType_AllIn, mAddRaiseNum - iRoundBet);
+            SendMessage(OperType.ALL_IN, mAddRaiseNum - iRoundBet);
         }
         else
         {
-            SendMessage(OperType.OperType_Raise, mAddRaiseNum - iRoundBet);
+            SendMessage(OperType.RAISE, mAddRaiseNum - iRoundBet);
         }
     }
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using GameProtocol;
 using CfgDef;
 using System.Collections.Generic;
-using PokerClient;
 using System;
 
 /// <summary>
@@ -517,7 +516,7 @@ public class ClientMsgHandler
         {
 			// Match types other than GameType_Normal are sent to GameMgr with the pack's room
 			// index. Normal rooms are sent to RoomMgr with the room id from the response.
-			if(Ret.type != GameProtocol.MatchType.GameType_Normal)
+			if(Ret.type != GameProtocol.MatchType.MT_TD)
 			{
 				Singleton<GameMgr>.Instance.OnEnterGame(pack.RoomIdx, Ret.match);
 			}
@@ -854,7 +853,7 @@ public class ClientMsgHandler
         GameProtocol.VerifyJoinClub_Req Ret = pack.GetMessage<GameProtocol.VerifyJoinClub_Req>();
 
         ApplyerInfo info = new ApplyerInfo();
-        info.msgType = GameProtocol.ClubOptMsgType.ClubOptMsgType_Apply;
+        info.msgType = GameProtocol.ClubOptMsgType.CLUB_APPLAY_CACHE_TYPE;
         info.applyer_id = Ret.applyer_id;
         info.applyer_name = Ret.applyer_name;
         info.applyer_icon = Ret.applyer_icon;
@@ -1379,7 +1378,7 @@ public class ClientMsgHandler
         string strFull = StringUtility.Localize(21000182, "您申请报名的“{0}”赛事，参赛人数已达上限，报名失败。");
         string strLate = StringUtility.Localize(21000183, "您申请报名的“{0}”赛事，已过延时报名阶段，报名失败。");
         GameProtocol.ClubNoticeMsg msg = new GameProtocol.ClubNoticeMsg();
-        msg.type = GameProtocol.ClubNoticeType.ClubNoticeType_System;
+        msg.type = GameProtocol.ClubNoticeType.CNT_OTHER_NOTICE;
         // Type 1 uses the late-signup text. Every other type uses the match-full text.
         msg.notification = string.Format(Ret.type == 1 ? strLate : strFull, Ret.match_name);
         msg.time = Singleton<ServerTime>.Instance.CurServerTime;
@@ -1659,7 +1658,7 @@ public class ClientMsgHandler
             GameObject objSystem = trSystem.gameObject;
             if (objSystem != null)
             {
-                bool bShow = ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.ClientSwitchType_System);
+                bool bShow = ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.SYSTEM_INFO);
                 objSystem.SetActive(bShow);
             }
         }
@@ -1694,7 +1693,7 @@ public class ClientMsgHandler
         }
         UITopNotice.AddNotice_Career(career.m_message);
         GameProtocol.ClubNoticeMsg msg = new GameProtocol.ClubNoticeMsg();
-        msg.type = GameProtocol.ClubNoticeType.ClubNoticeType_System;
+        msg.type = GameProtocol.ClubNoticeType.CNT_OTHER_NOTICE;
         msg.notification = career.m_message;
         msg.time = Singleton<ServerTime>.Instance.CurServerTime;
         MeManager.Instance.AddMineMsg(msg);
@@ -1996,7 +1995,7 @@ public class ClientMsgHandler
         {
             // Normal and Omaha records open the room statistics form with record. All other types
             // open the SNG form with record_m.
-            if (Ret.type == GameProtocol.MatchType.GameType_Normal || Ret.type == GameProtocol.MatchType.GameType_Omaha)
+            if (Ret.type == GameProtocol.MatchType.MT_TD || Ret.type == GameProtocol.MatchType.MT_TD)
             {
                 UIStatistics form = UIFormManager.OpenForm<UIStatistics>(UILayerType.LATER_UP, UIForm.ShowHideDirection.none, UIForm.ShowHideDirection.none, UIAnchorType.CENTER, true, null, true, null);
                 if (form != null)
@@ -2835,7 +2834,7 @@ public class ClientMsgHandler
         GameProtocol.NoticeMatchOverToAll Ret = pack.GetMessage<GameProtocol.NoticeMatchOverToAll>();
         string strNotice = StringUtility.Localize(21000023, "SNG赛事{0}已被解散，您的报名费已经退回。");
         GameProtocol.ClubNoticeMsg msg = new GameProtocol.ClubNoticeMsg();
-        msg.type = GameProtocol.ClubNoticeType.ClubNoticeType_System;
+        msg.type = GameProtocol.ClubNoticeType.CNT_OTHER_NOTICE;
         msg.notification = string.Format(strNotice, Ret.m_name);
         msg.time = Singleton<ServerTime>.Instance.CurServerTime;
         MeManager.Instance.AddMineMsg(msg);

@@ -417,7 +417,7 @@ public class ClubManager
         {
             foreach (KeyValuePair<int, GameProtocol.RoleInfoInClub> item in dic)
             {
-                if (item.Value.character == GameProtocol.MemberCharacter.Admin)
+                if (item.Value.character == GameProtocol.MemberCharacter.CLUB_MANAGER)
                     num++;
             }
         }
@@ -436,7 +436,7 @@ public class ClubManager
         Dictionary<int, GameProtocol.RoleInfoInClub> dic = GetClubMemberList(club_id);
         // Checks the cached member list, not founder_id, so it returns false until members are
         // loaded.
-        if (dic != null && dic.ContainsKey(role_id) && dic[role_id].character == GameProtocol.MemberCharacter.Founder)
+        if (dic != null && dic.ContainsKey(role_id) && dic[role_id].character == GameProtocol.MemberCharacter.CLUB_FOUNDER)
             isClubFounder = true;
         return isClubFounder;
     }
@@ -451,7 +451,7 @@ public class ClubManager
     {
         bool isClubManager = false;
         Dictionary<int, GameProtocol.RoleInfoInClub> dic = GetClubMemberList(club_id);
-        if (dic != null && dic.ContainsKey(role_id) && dic[role_id].character == GameProtocol.MemberCharacter.Admin)
+        if (dic != null && dic.ContainsKey(role_id) && dic[role_id].character == GameProtocol.MemberCharacter.CLUB_MANAGER)
             isClubManager = true;
         return isClubManager;
     }
@@ -518,7 +518,7 @@ public class ClubManager
             List<ApplyerInfo> list = ApplyerInfoLists[club_id];
             // New applications go to the top, so all Apply entries stay ahead of processed
             // results.
-            if (ApplyerInfo.msgType == GameProtocol.ClubOptMsgType.Apply)
+            if (ApplyerInfo.msgType == GameProtocol.ClubOptMsgType.CLUB_APPLAY_CACHE_TYPE)
                 list.Insert(0, ApplyerInfo);//将申请放在最上边
             else
             {
@@ -526,12 +526,12 @@ public class ClubManager
                 // that, the result is simply added.
                 if (Instance.isAlreadyGetClubData)//如果已经获取过申请信息
                 {
-                    if (ApplyerInfo.msgType == GameProtocol.ClubOptMsgType.Aggre)//是同意
+                    if (ApplyerInfo.msgType == GameProtocol.ClubOptMsgType.CLUB_APPLAY_OPT_CACHE_TYPE)//是同意
                         Singleton<PlayerMain>.Instance.RemoveClubTask(club_id, ApplyerInfo.applyer_id, ApplyerInfo.result == 0 ? 2 : 1);
 
                     foreach (ApplyerInfo info in list)
                     {
-                        if (info.applyer_id == ApplyerInfo.applyer_id && info.msgType == GameProtocol.ClubOptMsgType.Apply)//找到,删除原申请
+                        if (info.applyer_id == ApplyerInfo.applyer_id && info.msgType == GameProtocol.ClubOptMsgType.CLUB_APPLAY_CACHE_TYPE)//找到,删除原申请
                         {
                             DelApplyerInfo(club_id, info);
                             // Stops right after removing, since changing the list inside foreach
@@ -546,7 +546,7 @@ public class ClubManager
                 // is appended.
                 for (int i = 0; i < list.Count; i++)
                 {
-                    if (list[i].msgType != GameProtocol.ClubOptMsgType.Apply)//插在申请消息之后
+                    if (list[i].msgType != GameProtocol.ClubOptMsgType.CLUB_APPLAY_CACHE_TYPE)//插在申请消息之后
                     {
                         list.Insert(i, ApplyerInfo);
                         bFind = true;
@@ -574,7 +574,7 @@ public class ClubManager
         {
             foreach (ApplyerInfo info in ApplyerInfoLists[Club_id])
             {
-                if (info.applyer_id == applyInfo.applyer_id && info.msgType == GameProtocol.ClubOptMsgType.Apply)//找到
+                if (info.applyer_id == applyInfo.applyer_id && info.msgType == GameProtocol.ClubOptMsgType.CLUB_APPLAY_CACHE_TYPE)//找到
                 {
                     resInfo = info;
                     break;
@@ -604,7 +604,7 @@ public class ClubManager
         {
             foreach (ApplyerInfo item in ApplyerInfoLists[club_id])
             {
-                if (item.applyer_id == apply_info.applyer_id && item.msgType == GameProtocol.ClubOptMsgType.Apply)//找到
+                if (item.applyer_id == apply_info.applyer_id && item.msgType == GameProtocol.ClubOptMsgType.CLUB_APPLAY_CACHE_TYPE)//找到
                 {
                     item.applyer_name = apply_info.applyer_name;
                     item.applyer_icon = apply_info.applyer_icon;
@@ -629,7 +629,7 @@ public class ClubManager
             // removed.
             foreach (ApplyerInfo item in ApplyerInfoLists[club_id])
             {
-                if (item.applyer_id == apply_id && item.msgType == GameProtocol.ClubOptMsgType.Apply)//找到
+                if (item.applyer_id == apply_id && item.msgType == GameProtocol.ClubOptMsgType.CLUB_APPLAY_CACHE_TYPE)//找到
                     curApplyInfo = item;
             }
             if (curApplyInfo != null)
@@ -1067,11 +1067,11 @@ public class ClubManager
         ApplyerInfo oldApply = GetCurApplyerInfo(applyInfo, applyInfo.club_id);
         // A repeat application from someone already pending updates the stored entry in place
         // instead of adding a second one.
-        if (oldApply != null && oldApply.msgType == GameProtocol.ClubOptMsgType.Apply && applyInfo.msgType == GameProtocol.ClubOptMsgType.Apply)
+        if (oldApply != null && oldApply.msgType == GameProtocol.ClubOptMsgType.CLUB_APPLAY_CACHE_TYPE && applyInfo.msgType == GameProtocol.ClubOptMsgType.CLUB_APPLAY_CACHE_TYPE)
         {
             // The badge count and sound fire only if the earlier application had not already been
             // counted as a reminder.
-            if (!oldApply.isRemind && applyInfo.msgType == GameProtocol.ClubOptMsgType.Apply)
+            if (!oldApply.isRemind && applyInfo.msgType == GameProtocol.ClubOptMsgType.CLUB_APPLAY_CACHE_TYPE)
             {
                 NewsMsg msg = GetClubNews(applyInfo.club_id);
                 if (msg != null)
@@ -1103,7 +1103,7 @@ public class ClubManager
         }
         else
         {
-            if (applyInfo.msgType == GameProtocol.ClubOptMsgType.Apply)
+            if (applyInfo.msgType == GameProtocol.ClubOptMsgType.CLUB_APPLAY_CACHE_TYPE)
             {
                 NewsMsg msg = GetClubNews(applyInfo.club_id);
                 if (msg != null)
@@ -1147,7 +1147,7 @@ public class ClubManager
             GameProtocol.ClubNoticeMsg msg = new GameProtocol.ClubNoticeMsg();
             msg.club_id = res.clubinfo.club_id;
             msg.club_name = res.clubinfo.club_name;
-            msg.type = GameProtocol.ClubNoticeType.Club_Application;
+            msg.type = GameProtocol.ClubNoticeType.CNT_APPLY_CLUB_RESULT;
             // Server code 301004 becomes result 0, any other code becomes result 1.
             msg.result = res.code == 301004 ? 0 : 1;
             msg.extinfo = res.extinfo;
@@ -1194,15 +1194,15 @@ public class ClubManager
         // Loops Founder, then Admin, then Normal, adding each group in last-login order. The
         // dictionary is filled founder first, then admins, then normal members, each most recent
         // first. A duplicate role_id makes Dictionary.Add throw.
-        for (int _role = (int)GameProtocol.MemberCharacter.Founder; _role <= (int)GameProtocol.MemberCharacter.Normal; _role++)
+        for (int _role = (int)GameProtocol.MemberCharacter.CLUB_FOUNDER; _role <= (int)GameProtocol.MemberCharacter.CLUB_NORMAL; _role++)
         {
             foreach (GameProtocol.RoleInfoInClub item in ClubMemberList)
             {
-                if (_role == (int)GameProtocol.MemberCharacter.Founder && item.character == GameProtocol.MemberCharacter.Founder)
+                if (_role == (int)GameProtocol.MemberCharacter.CLUB_FOUNDER && item.character == GameProtocol.MemberCharacter.CLUB_FOUNDER)
                     dic.Add(item.role_id, item);
-                else if (_role == (int)GameProtocol.MemberCharacter.Admin && item.character == GameProtocol.MemberCharacter.Admin)
+                else if (_role == (int)GameProtocol.MemberCharacter.CLUB_MANAGER && item.character == GameProtocol.MemberCharacter.CLUB_MANAGER)
                     dic.Add(item.role_id, item);
-                else if (_role == (int)GameProtocol.MemberCharacter.Normal && item.character == GameProtocol.MemberCharacter.Normal)
+                else if (_role == (int)GameProtocol.MemberCharacter.CLUB_NORMAL && item.character == GameProtocol.MemberCharacter.CLUB_NORMAL)
                     dic.Add(item.role_id, item);
             }
         }
@@ -1311,7 +1311,7 @@ public class ClubManager
     {
         Dictionary<int, GameProtocol.RoleInfoInClub> dicRoleList = Instance.GetClubMemberList(res.club_id);
         if (dicRoleList != null && dicRoleList.ContainsKey(res.role_id))
-            dicRoleList[res.role_id].character = (res.type == 0 ? GameProtocol.MemberCharacter.Admin : GameProtocol.MemberCharacter.Normal);
+            dicRoleList[res.role_id].character = (res.type == 0 ? GameProtocol.MemberCharacter.CLUB_MANAGER : GameProtocol.MemberCharacter.CLUB_NORMAL);
         //当前为俱乐部界面时，提升成功后，重新读取当前界面
         if (UIFormManager.IsActive<UIClub>())
         {
@@ -1330,7 +1330,7 @@ public class ClubManager
         // This notice concerns the local player, so the player's own role entry is the one
         // changed.
         if (dicRoleList != null && dicRoleList.ContainsKey(AvatarUtility.GetPlayerID()))
-            dicRoleList[AvatarUtility.GetPlayerID()].character = (res.type == 0 ? GameProtocol.MemberCharacter.Admin : GameProtocol.MemberCharacter.Normal);
+            dicRoleList[AvatarUtility.GetPlayerID()].character = (res.type == 0 ? GameProtocol.MemberCharacter.CLUB_MANAGER : GameProtocol.MemberCharacter.CLUB_NORMAL);
 
         foreach (Listener lsn in lstListener)
             lsn.AdvancementClubMem(res);
@@ -1338,7 +1338,7 @@ public class ClubManager
         msg.club_id = res.club_id;
         if (GetCurClubInfo(res.club_id) != null)
             msg.club_name = GetCurClubInfo(res.club_id).club_name;
-        msg.type = GameProtocol.ClubNoticeType.Club_Changesecretary;
+        msg.type = GameProtocol.ClubNoticeType.CNT_CHARACTER_CHANGER;
         msg.result = res.type == 0 ? 0 : 1;
         msg.time = res.time;
         MeManager.Instance.AddMineMsg(msg);
@@ -1376,7 +1376,7 @@ public class ClubManager
     public void OnBroadcastMemChange(GameProtocol.BroadcastMemChange res)
     {
         // 俱乐部被解散或者被封号
-        if (res.type == GameProtocol.MemChangeType.MemChangeType_Delete || res.type == GameProtocol.MemChangeType.MemChangeType_Seal)
+        if (res.type == GameProtocol.MemChangeType.DISSOLVE || res.type == GameProtocol.MemChangeType.GM_DISSOLVE)
         {
             //消息提示
             if (GetCurClubInfo(res.info.club_id) != null)
@@ -1384,10 +1384,10 @@ public class ClubManager
                 GameProtocol.ClubNoticeMsg msg = new GameProtocol.ClubNoticeMsg();
                 msg.club_id = res.info.club_id;
                 msg.club_name = GetCurClubInfo(res.info.club_id).club_name;
-                if (res.type == GameProtocol.MemChangeType.MemChangeType_Delete)
-                    msg.type = GameProtocol.ClubNoticeType.Club_Dissolve;//俱乐部解散
+                if (res.type == GameProtocol.MemChangeType.DISSOLVE)
+                    msg.type = GameProtocol.ClubNoticeType.CNT_CLUB_CLOSE;//俱乐部解散
                 else
-                    msg.type = GameProtocol.ClubNoticeType.Club_Seal;//封号
+                    msg.type = GameProtocol.ClubNoticeType.CNT_CLUB_CLOSE_GM;//封号
                 msg.result = 0;
                 msg.time = res.time;
                 MeManager.Instance.AddMineMsg(msg);
@@ -1396,7 +1396,7 @@ public class ClubManager
             // Local data is removed before the UI is closed, so CloseClubsUI sees the reduced club
             // count when picking the lobby state.
             DelClub(res.info.club_id);
-            if (res.type == GameProtocol.MemChangeType.MemChangeType_Delete)
+            if (res.type == GameProtocol.MemChangeType.DISSOLVE)
                 CloseClubsUI(1);
             else//永久封号
                 CloseClubsUI(5);
@@ -1406,7 +1406,7 @@ public class ClubManager
 
         }
         //被踢出
-        else if (res.type == GameProtocol.MemChangeType.MemChangeType_Kick)
+        else if (res.type == GameProtocol.MemChangeType.MEM_KICK)
         {
             if (res.who == AvatarUtility.GetPlayerID())
             {
@@ -1415,7 +1415,7 @@ public class ClubManager
                 msg.club_id = res.info.club_id;
                 if (GetCurClubInfo(res.info.club_id) != null)
                     msg.club_name = GetCurClubInfo(res.info.club_id).club_name;
-                msg.type = GameProtocol.ClubNoticeType.Club_Kickout;//被踢出
+                msg.type = GameProtocol.ClubNoticeType.CNT_KICKED;//被踢出
                 msg.result = 0;
                 msg.time = res.time;
                 MeManager.Instance.AddMineMsg(msg);
@@ -1450,7 +1450,7 @@ public class ClubManager
             }
         }
         //成员退出
-        else if (res.type == GameProtocol.MemChangeType.MemChangeType_Quit)
+        else if (res.type == GameProtocol.MemChangeType.MEM_EXIT)
         {
             if (GetClubMember(res.info.club_id, res.who) != null)
             {
@@ -1469,7 +1469,7 @@ public class ClubManager
                 lsn.BroadcastAdminChange();
         }
         //成员加入：前端不做判断
-        else if (res.type == GameProtocol.MemChangeType.MemChangeType_Add)
+        else if (res.type == GameProtocol.MemChangeType.MEM_NEW)
         {
             // Join names are not announced yet. The member list is requested, and NewJoinClubMsg
             // shows names once that list arrives.
@@ -1482,13 +1482,13 @@ public class ClubManager
                 lsn.BroadcastAdminChange();
         }
         //俱乐部广播消息
-        else if (res.type == GameProtocol.MemChangeType.MemChangeType_Board)
+        else if (res.type == GameProtocol.MemChangeType.MONSTER_HANDS)
         {
             // Board broadcasts go straight into chat as system text.
             ShowChatMsg(res.info.club_id, res.message_content, true);
         }
         //开启成就点
-        else if (res.type == GameProtocol.MemChangeType.MemChangeType_AchiOn)
+        else if (res.type == GameProtocol.MemChangeType.ACHI_Formula_CHANGE)
         {
             // Time is converted from the 32-bit server time and formatted through the localized
             // date pattern.
@@ -1498,7 +1498,7 @@ public class ClubManager
             ShowChatMsg(res.info.club_id, message, true);
         }
         //清空成就点
-        else if (res.type == GameProtocol.MemChangeType.MemChangeType_AchiClear)
+        else if (res.type == GameProtocol.MemChangeType.ACHI_EMPTY)
         {
             DateTime dt = Singleton<ServerTime>.Instance.GetDateTimeByTime32(res.time);
             string _time = string.Format(StringUtility.Localize(30030090, "{0:yyyy年MM月dd日}"), dt);
@@ -1550,7 +1550,7 @@ public class ClubManager
             foreach (GameProtocol.Discover_Runing run_info in res.info_runing)
             {
                 CfgDef.Club_GamesInfo ClubRoomInfo = new CfgDef.Club_GamesInfo();
-                ClubRoomInfo.m_Games_Type = GameProtocol.MatchType.MatchType_None;
+                ClubRoomInfo.m_Games_Type = GameProtocol.MatchType.MT_TD;
                 ClubRoomInfo.room_id = run_info.room_id;
                 ClubRoomInfo.invitation = run_info.invitation;
                 ClubRoomInfo.name = run_info.name;
@@ -1630,7 +1630,7 @@ public class ClubManager
     {
         // Cash tables are filed under run.club_id and room_id; matches under
         // base_info.club_info.club_id and match_id. Duplicates are ignored.
-        if (run.match_type == GameProtocol.MatchType.MatchType_None)
+        if (run.match_type == GameProtocol.MatchType.MT_TD)
         {
             if (DiscoverRunLists.ContainsKey(run.club_id))
             {
@@ -1680,7 +1680,7 @@ public class ClubManager
     public void OnBroadCreateRoom(GameProtocol.BroadCreateRoom res)
     {
         CfgDef.Club_GamesInfo ClubRoomInfo = new CfgDef.Club_GamesInfo();
-        ClubRoomInfo.m_Games_Type = GameProtocol.MatchType.MatchType_None;
+        ClubRoomInfo.m_Games_Type = GameProtocol.MatchType.MT_TD;
         ClubRoomInfo.room_id = res.info.room_id;
         ClubRoomInfo.invitation = res.info.invitation;
         ClubRoomInfo.name = res.info.name;
@@ -2157,7 +2157,7 @@ public class ClubManager
             if (isFounder)
             {
                 GameProtocol.ClubNoticeMsg msg = new GameProtocol.ClubNoticeMsg();
-                msg.type = GameProtocol.ClubNoticeType.Club_Unseal;//取消封号
+                msg.type = GameProtocol.ClubNoticeType.CNT_LIFT_THE_BAN;//取消封号
                 msg.club_name = banInfo.club_name;
                 msg.club_id = banInfo.club_id;
                 msg.time = Singleton<ServerTime>.Instance.CurServerTime;
@@ -2186,7 +2186,7 @@ public class ClubManager
             if (isFounder)
             {
                 GameProtocol.ClubNoticeMsg msg = new GameProtocol.ClubNoticeMsg();
-                msg.type = GameProtocol.ClubNoticeType.Club_Sealdevice;
+                msg.type = GameProtocol.ClubNoticeType.CNT_CLUB_BAN_FOREVER;
                 msg.club_name = banInfo.club_name;
                 msg.club_id = banInfo.club_id;
                 msg.time = Singleton<ServerTime>.Instance.CurServerTime;
@@ -2202,7 +2202,7 @@ public class ClubManager
             if (isFounder)
             {
                 GameProtocol.ClubNoticeMsg msg = new GameProtocol.ClubNoticeMsg();
-                msg.type = GameProtocol.ClubNoticeType.Club_Sealdevice_ofthenet;
+                msg.type = GameProtocol.ClubNoticeType.CNT_CLUB_BAN_EXPIRE;
                 msg.club_name = banInfo.club_name;
                 msg.club_id = banInfo.club_id;
                 msg.time = Singleton<ServerTime>.Instance.CurServerTime;

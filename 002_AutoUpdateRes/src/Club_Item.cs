@@ -317,21 +317,21 @@ public class Club_Item : MonoBehaviour, ClubManager.ItemListener
         {
             switch (roleInfo.character)
             {
-                case GameProtocol.MemberCharacter.CREATER:
+                case GameProtocol.MemberCharacter.CLUB_FOUNDER:
                     if (Tag)
                     {
                         Tag.SetActive(true);
                         Tag.GetComponent<UISprite>().spriteName = "creator";
                     }
                     break;
-                case GameProtocol.MemberCharacter.ADMIN:
+                case GameProtocol.MemberCharacter.CLUB_MANAGER:
                     if (Tag)
                     {
                         Tag.SetActive(true);
                         Tag.GetComponent<UISprite>().spriteName = "administrator";
                     }
                     break;
-                case GameProtocol.MemberCharacter.NORMAL:
+                case GameProtocol.MemberCharacter.CLUB_NORMAL:
                     if (Tag)
                     {
                         Tag.SetActive(false);

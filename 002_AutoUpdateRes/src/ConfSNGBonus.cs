@@ -106,7 +106,7 @@ public class ConfSNGBonus : Singleton<ConfSNGBonus>, IConfBase
     {
         List<int> lstNum = new List<int>();
         lstNum.Clear();
-        List<int> lstAwards = ConfSNGBonusSet.Instance.GetSetByID((int)CfgDef.CFG_SNGBonusSet.SNGRewardSet.eNum);
+        List<int> lstAwards = ConfSNGBonusSet.Instance.GetSetByID((int)CfgDef.CFG_SNGBonusset.SNGRewardSet.eNum);
         if (lstAwards == null || lstAwards.Count <= 0)
         {
             return lstNum;
@@ -139,7 +139,7 @@ public class ConfSNGBonus : Singleton<ConfSNGBonus>, IConfBase
         List<int> lstAwards = lstAllRewardNum;
         if (bFixed)
         {
-            lstAwards = ConfSNGBonusSet.Instance.GetSetByID((int)CfgDef.CFG_SNGBonusSet.SNGRewardSet.eNum);
+            lstAwards = ConfSNGBonusSet.Instance.GetSetByID((int)CfgDef.CFG_SNGBonusset.SNGRewardSet.eNum);
         }
         if (lstAwards == null || lstAwards.Count <= 0)
         {

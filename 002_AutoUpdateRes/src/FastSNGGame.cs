@@ -2,11 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using GameProtocol;
-using Poker.Match;
-using Game;
-using Poker.Fish;
 using CfgDef;
-using Dating.IabInterface;
 
 public class FastSNGGame : MonoBehaviour
 {
@@ -177,11 +173,11 @@ public class FastSNGGame : MonoBehaviour
 		// GPS限制
 		tgGPSLimt.value = false;
 
-		bool vv = ClientSwitchUtility.GetSwitch(ClientSwitchType.use_location);
+		bool vv = ClientSwitchUtility.GetSwitch(ClientSwitchType.GPS);
 		tgIPLimt.gameObject.SetActive(vv);
 		tgGPSLimt.gameObject.SetActive(vv);
         //快速开局数据
-        InitAwardType = GameAwardType.award_totalnum;
+        InitAwardType = GameAwardType.GWT_NORMAL;
         sdTableNumber.numberOfSteps = 2;
         iTableNumber = 9;
         sdTableNumber.value = 1f;
@@ -785,7 +781,7 @@ public class FastSNGGame : MonoBehaviour
         lstCustomDis.Clear();
     }
     private List<string> lstCustomDis = new List<string>();
-    private GameAwardType InitAwardType = GameAwardType.award_totalnum;
+    private GameAwardType InitAwardType = GameAwardType.GWT_NORMAL;
     private int iAwardNum = -1;
     private int iAwardPoint = -1;
 
@@ -852,11 +848,11 @@ public class FastSNGGame : MonoBehaviour
         cr.game_set.award_type = InitAwardType;
         // award_param is only set for the fixed-count and ratio award types. The total-count type
         // sends no parameter.
-        if (InitAwardType == GameAwardType.award_playernum)
+        if (InitAwardType == GameAwardType.GWT_FIXED_PAID)
         {
             cr.game_set.award_param = iAwardNum;
         }
-        else if (InitAwardType == GameAwardType.award_ratio)
+        else if (InitAwardType == GameAwardType.GWT_FIXED_RATE)
         {
             cr.game_set.award_param = iAwardPoint;
         }
@@ -1114,7 +1110,7 @@ public class FastSNGGame : MonoBehaviour
         }
 		this.uifast.ipRoomName.value = options.game_name;
         // 设置游戏房间类型
-		if (options.tp_type == TP_Type.Omaha)
+		if (options.tp_type == TP_Type.TP_OMAHA)
         {
 			this.uifast.sdTexasOrOmha.value = 1.0f;
 			this.uifast.OnChoosePokerType();
@@ -1244,11 +1240,11 @@ public class FastSNGGame : MonoBehaviour
             OnIPMaxNumberChange();
         }
         InitAwardType = options.award_type;
-        if (InitAwardType == GameAwardType.award_ratio)
+        if (InitAwardType == GameAwardType.GWT_FIXED_RATE)
         {
             iAwardPoint = options.award_param;
         }
-        else if (InitAwardType == GameAwardType.award_playernum)
+        else if (InitAwardType == GameAwardType.GWT_FIXED_PAID)
         {
             iAwardNum = options.award_param;
         }
@@ -1537,11 +1533,11 @@ public class FastSNGGame : MonoBehaviour
 
     private void RushRewardNumberDis()
     {
-        if (InitAwardType == GameAwardType.award_totalnum)
+        if (InitAwardType == GameAwardType.GWT_NORMAL)
         {
             ChangeRewardNumDis();
         }
-        else if (InitAwardType == GameAwardType.award_playernum)
+        else if (InitAwardType == GameAwardType.GWT_FIXED_PAID)
         {
             lstChooseRewardNum = Singleton<ConfSNGBonus>.Instance.AllAwardPlayerNumbyTotalPlayerNum(iStartNumber);
             if (iAwardNum != -1)
@@ -1562,7 +1558,7 @@ public class FastSNGGame : MonoBehaviour
             }
             lbRewardPepole.text = string.Format(StringUtility.Localize(21000186, "固定{0}人"), iAwardNum);
         }
-        else if (InitAwardType == GameAwardType.award_ratio)
+        else if (InitAwardType == GameAwardType.GWT_FIXED_RATE)
         {
             if (iAwardPoint == -1)
             {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.IO;
 using System.Text;
 using CfgDef;
-using Poker.Game;
 using UnityEngine;
 using System.Collections.Generic;
 using GameProtocol;
@@ -203,7 +202,7 @@ public class GameMgr : Singleton<GameMgr>
             {
                 return CurGameProcessInfo.match_status;
             }
-            return GameStatus_Match.GS_INIT;
+            return GameStatus_Match.GSM_CREATE;
         }
     }
     public int GetCurLastPlayerListChangeTime
@@ -486,23 +485,23 @@ public class GameMgr : Singleton<GameMgr>
             if (iTableID != -1)
             {
                 iCurTableID = iTableID;
-                CurPlayerStatus =GameProtocol.PlayerStatus. ROLE_PLAYING;
+                CurPlayerStatus =GameProtocol.PlayerStatus.PS_IN_THE_GAME;
             }
             if (!bWait)
             {
-                CurPlayerStatus = GameProtocol.PlayerStatus.ROLE_APP_PASSED;
+                CurPlayerStatus = GameProtocol.PlayerStatus.PS_SIGN_UP;
                 CfgDef.SNG_PlayerInfo mp = new CfgDef.SNG_PlayerInfo();
                 mp.m_id = Singleton<PlayerMain>.Instance.MainRole.rolebaseinfo.roleid;
                 mp.m_strName = Singleton<PlayerMain>.Instance.MainRole.rolebaseinfo.name;
                 mp.m_icon = Singleton<PlayerMain>.Instance.MainRole.rolebaseinfo.icon;
-                mp.m_eunStatus = GameProtocol.PlayerStatus.ROLE_APP_PASSED;
+                mp.m_eunStatus = GameProtocol.PlayerStatus.PS_SIGN_UP;
                 mp.m_iCurTableID = iTableID;
                 MainRoleInfo = mp;
                 AddSignPlayer(mp);
             }
             else 
             {
-                CurPlayerStatus = GameProtocol.PlayerStatus.ROLE_WAIT_APP_REP;
+                CurPlayerStatus = GameProtocol.PlayerStatus.PS_APPLY;
             }
 
 
@@ -557,7 +556,7 @@ public class GameMgr : Singleton<GameMgr>
         lstSignInPlayerInfo.Add(player);
         // After play starts with late registration enabled, reaching player_max clears the pending
         // applications, because no seats remain.
-        if ((int)GetCurGameStatus >= (int)GameProtocol.GameStatus_Match.GS_PLAYING)
+        if ((int)GetCurGameStatus >= (int)GameProtocol.GameStatus_Match.GSM_IN_PLAY)
         {//判断其他人加入时，添加是否 inster
             if (CurGameOptions.late_register_level != 0 && lstSignInPlayerInfo.Count >= CurGameOptions.player_max)
             {
@@ -642,25 +641,25 @@ public class GameMgr : Singleton<GameMgr>
                     if (iTableID != -1)
                     {
                         iCurTableID = iTableID;
-                        CurPlayerStatus = GameProtocol.PlayerStatus.ROLE_PLAYING;
+                        CurPlayerStatus = GameProtocol.PlayerStatus.PS_IN_THE_GAME;
                         bShowRoom = false;
                     }
                     else
                     {
-                        CurPlayerStatus = GameProtocol.PlayerStatus.ROLE_APP_PASSED;
+                        CurPlayerStatus = GameProtocol.PlayerStatus.PS_SIGN_UP;
                     }
                     CfgDef.SNG_PlayerInfo mp = new CfgDef.SNG_PlayerInfo();
                     mp.m_id = Singleton<PlayerMain>.Instance.MainRole.rolebaseinfo.roleid;
                     mp.m_strName = Singleton<PlayerMain>.Instance.MainRole.rolebaseinfo.name;
                     mp.m_icon = Singleton<PlayerMain>.Instance.MainRole.rolebaseinfo.icon;
-                    mp.m_eunStatus = GameProtocol.PlayerStatus.ROLE_APP_PASSED;
+                    mp.m_eunStatus = GameProtocol.PlayerStatus.PS_SIGN_UP;
                     mp.m_iCurTableID = iTableID;
                     MainRoleInfo = mp;
                     AddSignPlayer(mp);
                 }
                 else
                 {
-                    CurPlayerStatus = GameProtocol.PlayerStatus.ROLE_APP_NOT;
+                    CurPlayerStatus = GameProtocol.PlayerStatus.PS_LOOKER;
                 }
                 foreach (Listener lsn in lstListener)
                 {
@@ -722,7 +721,7 @@ public class GameMgr : Singleton<GameMgr>
             mPInfo.m_id = playerinfo.role_id;
             mPInfo.m_icon = playerinfo.role_icon;
             mPInfo.m_strName = playerinfo.role_name;
-            mPInfo.m_eunStatus = GameProtocol.PlayerStatus.ROLE_WAIT_APP_REP;
+            mPInfo.m_eunStatus = GameProtocol.PlayerStatus.PS_APPLY;
 
             AddAplyPlayer(mPInfo);
 
@@ -841,7 +840,7 @@ public class GameMgr : Singleton<GameMgr>
         if (mp != null)
         {
             lstWaitArgeePlayerInfo.Remove(mp);
-            mp.m_eunStatus = GameProtocol.PlayerStatus.ROLE_APP_PASSED;
+            mp.m_eunStatus = GameProtocol.PlayerStatus.PS_SIGN_UP;
             AddSignPlayer(mp);
         }
         if (bNote)
@@ -918,7 +917,7 @@ public class GameMgr : Singleton<GameMgr>
                 mp.m_iCurBan = plt.ban;
                 // Players awaiting approval are kept only for the game's creator, because only the
                 // creator approves applications.
-                if (mp.m_eunStatus == GameProtocol.PlayerStatus.ROLE_WAIT_APP_REP)
+                if (mp.m_eunStatus == GameProtocol.PlayerStatus.PS_APPLY)
                 {
                     if (CurGameBaseInfo.createor_info.role_id == AvatarUtility.GetPlayerID())
                     {//add 如果之前是等待的状态则还是等待的状态
@@ -926,12 +925,12 @@ public class GameMgr : Singleton<GameMgr>
                         lstWaitArgeePlayerInfo.Add(mp);
                     }
                 }
-                else if (mp.m_eunStatus >= GameProtocol.PlayerStatus.ROLE_APP_PASSED
-                    && mp.m_eunStatus <= GameProtocol.PlayerStatus.ROLE_OUT)
+                else if (mp.m_eunStatus >= GameProtocol.PlayerStatus.PS_SIGN_UP
+                    && mp.m_eunStatus <= GameProtocol.PlayerStatus.PS_FAILURE)
                 {
                     // Sign-up time is kept only before play starts, so the list can be sorted by
                     // sign-up order. After play starts, the server order is kept.
-                    if ((int)GameMgr.Instance.GetCurGameStatus < (int)GameProtocol.GameStatus_Match.GS_PLAYING)
+                    if ((int)GameMgr.Instance.GetCurGameStatus < (int)GameProtocol.GameStatus_Match.GSM_IN_PLAY)
                     {
                         mp.m_iSignTime = plt.sign_up_t;
                     }
@@ -945,7 +944,7 @@ public class GameMgr : Singleton<GameMgr>
                 }
             }
             
-            if ((int)GameMgr.Instance.GetCurGameStatus < (int)GameProtocol.GameStatus_Match.GS_PLAYING
+            if ((int)GameMgr.Instance.GetCurGameStatus < (int)GameProtocol.GameStatus_Match.GSM_IN_PLAY
                 && lstSignInPlayerInfo.Count != 0)
             {
                 lstSignInPlayerInfo.Sort
@@ -972,8 +971,8 @@ public class GameMgr : Singleton<GameMgr>
 
         if (CurGameProcessInfo != null)
         {
-            if (CurGameProcessInfo.match_status == GameStatus_Match.GS_PAUSE
-                || CurGameProcessInfo.match_status == GameStatus_Match.GS_BREAK_PAUSE)
+            if (CurGameProcessInfo.match_status == GameStatus_Match.GSM_PAUSE_CREATOR
+                || CurGameProcessInfo.match_status == GameStatus_Match.GSM_PAUSE_GM)
             { 
                 // While paused outside a break, iLevelStartTime holds the time already used in the
                 // level. Example: paused at 1300 in a level that began at 1000 gives 300. During a
@@ -1033,7 +1032,7 @@ public class GameMgr : Singleton<GameMgr>
 
             // Once the game is running, the table list is requested in full. local_t 0 asks for
             // everything, not just changes.
-            if (CurGameProcessInfo != null && CurGameProcessInfo.match_status >= GameStatus_Match.GS_PLAYING)
+            if (CurGameProcessInfo != null && CurGameProcessInfo.match_status >= GameStatus_Match.GSM_IN_PLAY)
             {
                 RefreshTableSimpList_Req req = new RefreshTableSimpList_Req();
                 req.local_t = 0;
@@ -1087,15 +1086,15 @@ public class GameMgr : Singleton<GameMgr>
                 mp.m_iCurRank = plt.game_ranking;
                 mp.m_iCurTableID = plt.table_id;
                 mp.m_iCurBan = plt.ban;
-                if (mp.m_eunStatus == GameProtocol.PlayerStatus.ROLE_WAIT_APP_REP)
+                if (mp.m_eunStatus == GameProtocol.PlayerStatus.PS_APPLY)
                 {
                     if (CurGameBaseInfo.createor_info.role_id == AvatarUtility.GetPlayerID())
                     {
                         lstWaitArgeePlayerInfo.Add(mp);
                     }
                 }
-                else if (mp.m_eunStatus >= GameProtocol.PlayerStatus.ROLE_APP_PASSED
-                    && mp.m_eunStatus <= GameProtocol.PlayerStatus.ROLE_OUT)
+                else if (mp.m_eunStatus >= GameProtocol.PlayerStatus.PS_SIGN_UP
+                    && mp.m_eunStatus <= GameProtocol.PlayerStatus.PS_FAILURE)
                 {
                     lstSignInPlayerInfo.Add(mp);
                 }
@@ -1174,7 +1173,7 @@ public class GameMgr : Singleton<GameMgr>
             string strContent = StringUtility.Localize(21000051, "由于长时间报名人数不足，赛事{0}已自动解散。报名费已退回。");
             strContent = string.Format(strContent, strGameName);
             ClubNoticeMsg mMessage = new ClubNoticeMsg();
-            mMessage.type = GameProtocol.ClubNoticeType.GAME_CANCEL;
+            mMessage.type = GameProtocol.ClubNoticeType.CNT_OTHER_NOTICE;
             mMessage.notification = strContent;
             mMessage.time = Singleton<ServerTime>.Instance.CurServerTime;
 
@@ -1254,11 +1253,11 @@ public class GameMgr : Singleton<GameMgr>
                     }
                 }
             }
-            if (tableinfo.table_status == GameProtocol.TableStatus.TABLE_STAR)
+            if (tableinfo.table_status == GameProtocol.TableStatus.TS_RUNNING)
             {
                 if (tableinfo.run_value != null)
                 {
-                    if (tableinfo.run_value.cur_step < MatchStep.Settlement)
+                    if (tableinfo.run_value.cur_step < MatchStep.MSP_SETTLE)
                     {
                         // The mid-hand rebuild assumes the hand opened at the big blind.
                         // m_HeightBlind is then raised to the highest live round bet below.
@@ -1274,7 +1273,7 @@ public class GameMgr : Singleton<GameMgr>
 
                                 if (tableinfo.pos_info[ipos].player_id <= 0)
                                     continue;
-                                if (tableinfo.pos_info[ipos].pos_status == PosStatus_Match.POS_ALL_IN)
+                                if (tableinfo.pos_info[ipos].pos_status == PosStatus_Match.PSM_ALLIN)
                                 {
                                     iAllInCount++;
                                 }
@@ -1300,8 +1299,8 @@ public class GameMgr : Singleton<GameMgr>
                                     {
                                         continue;
                                     }
-                                    if (tableinfo.pos_info[i].pos_status == PosStatus_Match.POS_ALL_IN
-                                        || tableinfo.pos_info[i].pos_status == PosStatus_Match.POS_PLAYING)
+                                    if (tableinfo.pos_info[i].pos_status == PosStatus_Match.PSM_ALLIN
+                                        || tableinfo.pos_info[i].pos_status == PosStatus_Match.PSM_IN_THE_GAME)
                                     {
                                         lstMain.Add(tableinfo.pos_info[i]);
                                         if (tableinfo.pos_info[i].pos_id == tableinfo.run_value.cur_oper_pos)
@@ -1318,7 +1317,7 @@ public class GameMgr : Singleton<GameMgr>
                                     //说明游戏刚加入，或者当前玩家是全下的玩家，不是当前操作玩家
                                     //那么刚开始的是时候大盲的后一位玩家，或者当前操作的玩家是第一个
                                     int ioper = -1;
-                                    if (tableinfo.run_value.cur_step >= MatchStep.Flop)
+                                    if (tableinfo.run_value.cur_step >= MatchStep.MSP_DEAL_FLOP)
                                     {
                                         ioper = GetBankNextOper();
                                     }
@@ -1377,7 +1376,7 @@ public class GameMgr : Singleton<GameMgr>
                                             }
                                             else
                                             {
-                                                if (lstMain[iNowIdx].pos_status == PosStatus_Match.POS_ALL_IN)
+                                                if (lstMain[iNowIdx].pos_status == PosStatus_Match.PSM_ALLIN)
                                                 {
                                                     bCheckValid = true;
                                                 }
@@ -1394,7 +1393,7 @@ public class GameMgr : Singleton<GameMgr>
                         {
                             if (pos.hand1 > 0 || pos.hand2 > 0)
                             {
-                                if (pos.pos_status == GameProtocol.PosStatus_Match.POS_OVER && pos.player_id != AvatarUtility.GetPlayerID())
+                                if (pos.pos_status == GameProtocol.PosStatus_Match.PSM_FOLD && pos.player_id != AvatarUtility.GetPlayerID())
                                 {
                                     if (!lstShowPokerPosID.Contains(pos.pos_id))
                                     {
@@ -1484,7 +1483,7 @@ public class GameMgr : Singleton<GameMgr>
 
     public GameProtocol.MatchStep GetCurrentGameStatus()
     {
-        GameProtocol.MatchStep mStep = GameProtocol.MatchStep.Auto;
+        GameProtocol.MatchStep mStep = GameProtocol.MatchStep.MSP_PREPARE;
         if (CurTableInfo != null && CurTableInfo.run_value != null)
         {
             mStep = CurTableInfo.run_value.cur_step;
@@ -1553,7 +1552,7 @@ public class GameMgr : Singleton<GameMgr>
         bool isShow = false;
         if (CurTableInfo != null && CurTableInfo.run_value != null)
         {
-            if (CurTableInfo.run_value.cur_step > MatchStep.Initial)
+            if (CurTableInfo.run_value.cur_step > MatchStep.MSP_DEAL_PREFLOP)
             {
                 isShow = true;
             }
@@ -1574,7 +1573,7 @@ public class GameMgr : Singleton<GameMgr>
             {
                 continue;
             }
-            if (pos.pos_status == PosStatus_Match.POS_PLAYING || pos.pos_status == PosStatus_Match.POS_ALL_IN)
+            if (pos.pos_status == PosStatus_Match.PSM_IN_THE_GAME || pos.pos_status == PosStatus_Match.PSM_ALLIN)
             {
                 if (pos.hand_bet > iAnte)
                 {
@@ -1661,8 +1660,8 @@ public class GameMgr : Singleton<GameMgr>
         {
             // This flags the first bet on a post-flop street after nobody had bet, meaning the
             // highest bet was still 0.
-            if (mOper == GameProtocol.OperType.BET && CurTableInfo.run_value.cur_step >= MatchStep.Flop
-                 && CurTableInfo.run_value.cur_step < MatchStep.Settlement && m_HeightBlind == 0)
+            if (mOper == GameProtocol.OperType.RAISE && CurTableInfo.run_value.cur_step >= MatchStep.MSP_DEAL_FLOP
+                 && CurTableInfo.run_value.cur_step < MatchStep.MSP_SETTLE && m_HeightBlind == 0)
             {
                 bAudo = true;
             }
@@ -1689,12 +1688,12 @@ public class GameMgr : Singleton<GameMgr>
         //全下
         if (mOper == GameProtocol.OperType.ALL_IN)
         {
-            MainPosInfo.pos_status = PosStatus_Match.POS_ALL_IN;
+            MainPosInfo.pos_status = PosStatus_Match.PSM_ALLIN;
         }
         //fold
         if (mOper == GameProtocol.OperType.FOLD)
         {
-            MainPosInfo.pos_status = PosStatus_Match.POS_OVER;
+            MainPosInfo.pos_status = PosStatus_Match.PSM_FOLD;
         }
 
         bool bIsEnd = isEndCurrentTrun(MainPosInfo.pos_id);
@@ -1767,8 +1766,8 @@ public class GameMgr : Singleton<GameMgr>
                 if (pos.round_bet > m_HeightBlind)
                 {
 
-                    if (mOper == GameProtocol.OperType.BET && CurTableInfo.run_value.cur_step >= MatchStep.Flop
-                 && CurTableInfo.run_value.cur_step < MatchStep.Settlement && m_HeightBlind == 0)
+                    if (mOper == GameProtocol.OperType.RAISE && CurTableInfo.run_value.cur_step >= MatchStep.MSP_DEAL_FLOP
+                 && CurTableInfo.run_value.cur_step < MatchStep.MSP_SETTLE && m_HeightBlind == 0)
                     {
                         bAudo = true;
                     }
@@ -1795,12 +1794,12 @@ public class GameMgr : Singleton<GameMgr>
                 //全下
                 if (mOper == GameProtocol.OperType.ALL_IN)
                 {
-                    pos.pos_status = PosStatus_Match.POS_ALL_IN;
+                    pos.pos_status = PosStatus_Match.PSM_ALLIN;
                 }
                 //fold
                 if (mOper == GameProtocol.OperType.FOLD)
                 {
-                    pos.pos_status = PosStatus_Match.POS_OVER;
+                    pos.pos_status = PosStatus_Match.PSM_FOLD;
                 }
 
                 break;
@@ -1851,7 +1850,7 @@ public class GameMgr : Singleton<GameMgr>
             return true;
         }
 
-        if (CurTableInfo.run_value.cur_step >= MatchStep.Settlement)
+        if (CurTableInfo.run_value.cur_step >= MatchStep.MSP_SETTLE)
         {
             return true;
         }
@@ -1878,12 +1877,12 @@ public class GameMgr : Singleton<GameMgr>
         {
             // An all-in seat below the highest bet is left out of the equality check, so a short
             // all-in cannot keep the round open.
-            if (pos.pos_status == PosStatus_Match.POS_PLAYING
-                || (pos.pos_status == PosStatus_Match.POS_ALL_IN && pos.round_bet >= iMaxBet))
+            if (pos.pos_status == PosStatus_Match.PSM_IN_THE_GAME
+                || (pos.pos_status == PosStatus_Match.PSM_ALLIN && pos.round_bet >= iMaxBet))
             {
                 lstPosInfo.Add(pos);
             }
-            if (pos.pos_status == PosStatus_Match.POS_PLAYING)
+            if (pos.pos_status == PosStatus_Match.PSM_IN_THE_GAME)
             {
                 iPlayingMan++;
             }
@@ -1932,7 +1931,7 @@ public class GameMgr : Singleton<GameMgr>
             return true;
         }
         //市面上没有人加注，但达到了下注要求
-        if (CurTableInfo.run_value.cur_step >= MatchStep.Flop)
+        if (CurTableInfo.run_value.cur_step >= MatchStep.MSP_DEAL_FLOP)
         {
             if (isEqual && lstPosInfo[0].round_bet != 0)
             {
@@ -1972,7 +1971,7 @@ public class GameMgr : Singleton<GameMgr>
     private int GetLasePosID()
     {
         int iStartIDX = -1;
-        if (CurTableInfo.run_value.cur_step >= MatchStep.Flop)
+        if (CurTableInfo.run_value.cur_step >= MatchStep.MSP_DEAL_FLOP)
         {
             iStartIDX = GetDelerPosID();
         }
@@ -1989,7 +1988,7 @@ public class GameMgr : Singleton<GameMgr>
             // Adding Count before the modulo keeps the index non-negative while stepping
             // backwards. Example with 6 seats, start 1, i = 3: (1+6-3)%6 = 4.
             int iNowIdx = (iStartIDX + CurTableInfo.pos_info.Count - i) % CurTableInfo.pos_info.Count;
-            if (CurTableInfo.pos_info[iNowIdx].pos_status == PosStatus_Match.POS_PLAYING
+            if (CurTableInfo.pos_info[iNowIdx].pos_status == PosStatus_Match.PSM_IN_THE_GAME
              && CurTableInfo.pos_info[iNowIdx].player_id != 0)
             {
                 iStartIDX = iNowIdx;
@@ -2015,7 +2014,7 @@ public class GameMgr : Singleton<GameMgr>
         {
             int idx = (mCurentID + i) % CurTableInfo.pos_info.Count;
             if (CurTableInfo.pos_info[idx].player_id != 0
-                && CurTableInfo.pos_info[idx].pos_status == PosStatus_Match.POS_PLAYING)
+                && CurTableInfo.pos_info[idx].pos_status == PosStatus_Match.PSM_IN_THE_GAME)
             {
                 iPos = idx;
                 break;
@@ -2095,8 +2094,8 @@ public class GameMgr : Singleton<GameMgr>
             }
         }
 
-        if (CurTableInfo.run_value.cur_step < MatchStep.Settlement
-            && mPosMatch != null && mPosMatch.pos_status == PosStatus_Match.POS_OVER)
+        if (CurTableInfo.run_value.cur_step < MatchStep.MSP_SETTLE
+            && mPosMatch != null && mPosMatch.pos_status == PosStatus_Match.PSM_FOLD)
         {
             if (!lstShowPokerPosID.Contains(ipos))
             {
@@ -2105,7 +2104,7 @@ public class GameMgr : Singleton<GameMgr>
         }
 
         //独立评估的回放文件
-        if (CurTableInfo.run_value.cur_step == MatchStep.Settlement && mPosMatch != null && m_lstTempReView.Count > 0)
+        if (CurTableInfo.run_value.cur_step == MatchStep.MSP_SETTLE && mPosMatch != null && m_lstTempReView.Count > 0)
         {
             CfgDef.CFG_ReView mReview = m_lstTempReView[m_lstTempReView.Count - 1];
             if (mReview != null)
@@ -2276,11 +2275,11 @@ public class GameMgr : Singleton<GameMgr>
 
         if (iRoleid != 0)
         {
-            if (mType == GameProtocol.DealEnum.Init)
+            if (mType == GameProtocol.DealEnum.PERFLOP)
             {
                 return;
             }
-            else if (mType == GameProtocol.DealEnum.Flop)
+            else if (mType == GameProtocol.DealEnum.FLOP)
             {
                 // With 3 or fewer board cards the flop replaces the board. With more cards already
                 // present, only the first three slots are overwritten and later streets are kept.
@@ -2305,7 +2304,7 @@ public class GameMgr : Singleton<GameMgr>
                     return;
                 }
             }
-            else if (mType == GameProtocol.DealEnum.Turn)
+            else if (mType == GameProtocol.DealEnum.TURN)
             {
                 if (CurTableInfo.run_value.public_card.Count <= 3 )
                 {
@@ -2324,7 +2323,7 @@ public class GameMgr : Singleton<GameMgr>
                     return;
                 }
             }
-            else if (mType == GameProtocol.DealEnum.River)
+            else if (mType == GameProtocol.DealEnum.RIVER)
             {
                 if (CurTableInfo.run_value.public_card.Count <= 4)
                 {
@@ -2356,9 +2355,9 @@ public class GameMgr : Singleton<GameMgr>
 
         // The Init deal starts a hand. Only the local player's hole cards are stored: two for a
         // 2-card deal and four for a 4-card deal.
-        if (mType == GameProtocol.DealEnum.Init)
+        if (mType == GameProtocol.DealEnum.PERFLOP)
         {
-            CurTableInfo.run_value.cur_step = GameProtocol.MatchStep.Initial;
+            CurTableInfo.run_value.cur_step = GameProtocol.MatchStep.MSP_DEAL_PREFLOP;
 
             if (mcards.Count >= 2)
             {
@@ -2401,9 +2400,9 @@ public class GameMgr : Singleton<GameMgr>
                 lsn.NoteClearDeskRaise();
             }
 
-            if (mType == GameProtocol.DealEnum.Flop)
+            if (mType == GameProtocol.DealEnum.FLOP)
             {
-                CurTableInfo.run_value.cur_step = GameProtocol.MatchStep.Flop;
+                CurTableInfo.run_value.cur_step = GameProtocol.MatchStep.MSP_DEAL_FLOP;
                 if (CurTableInfo.run_value.public_card.Count <= 3)
                 {
                     CurTableInfo.run_value.public_card.Clear();
@@ -2425,9 +2424,9 @@ public class GameMgr : Singleton<GameMgr>
                 }
                
             }
-            else if (mType == GameProtocol.DealEnum.Turn)
+            else if (mType == GameProtocol.DealEnum.TURN)
             {
-                CurTableInfo.run_value.cur_step = GameProtocol.MatchStep.Turn;
+                CurTableInfo.run_value.cur_step = GameProtocol.MatchStep.MSP_DEAL_TURN;
                 if (CurTableInfo.run_value.public_card.Count <= 3)
                 {
                     foreach (int icard in mcards)
@@ -2445,9 +2444,9 @@ public class GameMgr : Singleton<GameMgr>
                     return;
                 }
             }
-            else if (mType == GameProtocol.DealEnum.River)
+            else if (mType == GameProtocol.DealEnum.RIVER)
             {
-                CurTableInfo.run_value.cur_step = GameProtocol.MatchStep.River;
+                CurTableInfo.run_value.cur_step = GameProtocol.MatchStep.MSP_DEAL_RIVER;
                 if (CurTableInfo.run_value.public_card.Count <= 4)
                 {
                     foreach (int icard in mcards)
@@ -2522,7 +2521,7 @@ public class GameMgr : Singleton<GameMgr>
             {
                 // Only all-in seats create layer boundaries. A playing seat's bet, however large,
                 // never starts a new side pot.
-                if (pos.pos_status == PosStatus_Match.POS_ALL_IN && !lstBetMoneyNum.Contains(pos.hand_bet))
+                if (pos.pos_status == PosStatus_Match.PSM_ALLIN && !lstBetMoneyNum.Contains(pos.hand_bet))
                 {
                     lstBetMoneyNum.Add(pos.hand_bet);
                 }
@@ -2719,8 +2718,8 @@ public class GameMgr : Singleton<GameMgr>
 
                 if (bDeal)
                 {
-                    if (CurTableInfo.pos_info[idx].pos_status == PosStatus_Match.POS_PLAYING
-                        || CurTableInfo.pos_info[idx].pos_status == PosStatus_Match.POS_ALL_IN)
+                    if (CurTableInfo.pos_info[idx].pos_status == PosStatus_Match.PSM_IN_THE_GAME
+                        || CurTableInfo.pos_info[idx].pos_status == PosStatus_Match.PSM_ALLIN)
                     {
                         if (CurTableInfo.pos_info[idx].player_id != 0)
                         {
@@ -2732,7 +2731,7 @@ public class GameMgr : Singleton<GameMgr>
                 else
                 {
                     if (CurTableInfo.pos_info[idx].player_id != 0
-                        && CurTableInfo.pos_info[idx].pos_status == PosStatus_Match.POS_PLAYING)
+                        && CurTableInfo.pos_info[idx].pos_status == PosStatus_Match.PSM_IN_THE_GAME)
                     {
                         iPos = idx;
                         break;
@@ -2763,7 +2762,7 @@ public class GameMgr : Singleton<GameMgr>
         {
             int idx = i % CurTableInfo.pos_info.Count;
             if (CurTableInfo.pos_info[idx].player_id != 0
-                && CurTableInfo.pos_info[idx].pos_status == PosStatus_Match.POS_PLAYING)
+                && CurTableInfo.pos_info[idx].pos_status == PosStatus_Match.PSM_IN_THE_GAME)
             {
                 iPos = idx;
                 break;
@@ -2800,11 +2799,11 @@ public class GameMgr : Singleton<GameMgr>
         {
             if (pos.player_id != 0)
             {
-                if (pos.pos_status != PosStatus_Match.POS_PLAYING && pos.pos_status != PosStatus_Match.POS_ALL_IN)
+                if (pos.pos_status != PosStatus_Match.PSM_IN_THE_GAME && pos.pos_status != PosStatus_Match.PSM_ALLIN)
                 {
                     continue;
                 }
-                if (pos.pos_status == PosStatus_Match.POS_PLAYING)
+                if (pos.pos_status == PosStatus_Match.PSM_IN_THE_GAME)
                 {
                     iPlayingMan++;
                     if (pos.round_bet > iMaxPlayingBet)
@@ -2812,7 +2811,7 @@ public class GameMgr : Singleton<GameMgr>
                         iMaxPlayingBet = pos.round_bet;
                     }
                 }
-                if (pos.pos_status == PosStatus_Match.POS_ALL_IN)
+                if (pos.pos_status == PosStatus_Match.PSM_ALLIN)
                 {
                     if (pos.round_bet > iMaxAllInBet)
                     {
@@ -2852,14 +2851,14 @@ public class GameMgr : Singleton<GameMgr>
             return;
         }
 
-        CurTableInfo.run_value.cur_step = MatchStep.Settlement;
+        CurTableInfo.run_value.cur_step = MatchStep.MSP_SETTLE;
 
         ComputePot(true);
         foreach (GameProtocol.PosInfo_Match pos in CurTableInfo.pos_info)
         {
             // Empty seats, and seats at or below POS_WAIT_ADD in the enum order, are skipped and
             // receive no winnings.
-            if (pos.player_id == 0 || pos.pos_status <= GameProtocol.PosStatus_Match.POS_WAIT_ADD)
+            if (pos.player_id == 0 || pos.pos_status <= GameProtocol.PosStatus_Match.PSM_WAIT)
             {
                 continue;
             }
@@ -2924,7 +2923,7 @@ public class GameMgr : Singleton<GameMgr>
                 if (pos.player_id <= 0)
                     continue;
 
-                if (pos.pos_status == GameProtocol.PosStatus_Match.POS_PLAYING)
+                if (pos.pos_status == GameProtocol.PosStatus_Match.PSM_IN_THE_GAME)
                 {
                     iStartPlayerNum++;
                 }
@@ -2956,7 +2955,7 @@ public class GameMgr : Singleton<GameMgr>
 
         CurTableInfo = tableinfo;
         // A table that is not running ends processing here. Pots and raise limits are not set up.
-        if (tableinfo.table_status == TableStatus.TABLE_STAR)
+        if (tableinfo.table_status == TableStatus.TS_RUNNING)
         {
             iEndActionPosID = GetLasePosID();
         }
@@ -3119,7 +3118,7 @@ public class GameMgr : Singleton<GameMgr>
             lstTable = lstTableTemp;
             if (iTableID != -1)
             {
-                CurPlayerStatus = GameProtocol.PlayerStatus.ROLE_PLAYING;
+                CurPlayerStatus = GameProtocol.PlayerStatus.PS_IN_THE_GAME;
             }
         }
 
@@ -3141,7 +3140,7 @@ public class GameMgr : Singleton<GameMgr>
                 CurGameProcessInfo = new GameProcessInfo_Match();
             }
 
-            CurGameProcessInfo.match_status = GameStatus_Match.GS_PLAYING;
+            CurGameProcessInfo.match_status = GameStatus_Match.GSM_IN_PLAY;
             CurGameProcessInfo.start_t = iStartGameTime;
             CurGameProcessInfo.cur_level = 1;
             CurGameProcessInfo.cur_level_t = iStartGameTime;
@@ -3216,7 +3215,7 @@ public class GameMgr : Singleton<GameMgr>
             mp.m_id = playerinfo.role_id;
             mp.m_icon = playerinfo.role_icon;
             mp.m_strName = playerinfo.role_name;
-            mp.m_eunStatus = GameProtocol.PlayerStatus.ROLE_APP_PASSED;
+            mp.m_eunStatus = GameProtocol.PlayerStatus.PS_SIGN_UP;
             AddSignPlayer(mp);
         }
         else
@@ -3597,20 +3596,20 @@ public class GameMgr : Singleton<GameMgr>
             return;
         }
         bool bTableOver = false;
-        if (CurGameProcessInfo.match_status == GameStatus_Match.GS_BREAKS)
+        if (CurGameProcessInfo.match_status == GameStatus_Match.GSM_BREAK)
         {
             iLevelStartTime = -1;
         }
-        else if (CurGameProcessInfo.match_status == GameStatus_Match.GS_PLAYING)
+        else if (CurGameProcessInfo.match_status == GameStatus_Match.GSM_IN_PLAY)
         {
             iLevelStartTime = Singleton<ServerTime>.Instance.CurServerTime - CurGameProcessInfo.cur_level_t;
         }
 
-        CurGameProcessInfo.match_status = GameStatus_Match.GS_PAUSE;
+        CurGameProcessInfo.match_status = GameStatus_Match.GSM_PAUSE_CREATOR;
         CurGameProcessInfo.cur_pause_t = Singleton<ServerTime>.Instance.CurServerTime;
         // A running hand finishes before the pause takes effect. The message says which case
         // applies, and listeners get true only when the table is already idle.
-        if (GetCurInTableID != -1 && CurTableInfo != null && CurTableInfo.table_status != TableStatus.TABLE_STAR)
+        if (GetCurInTableID != -1 && CurTableInfo != null && CurTableInfo.table_status != TableStatus.TS_RUNNING)
         {
             HUDInfo.ShowErrorMsg(StringUtility.Localize(21000073, "赛事已暂停"));
             bTableOver = true;
@@ -3651,10 +3650,10 @@ public class GameMgr : Singleton<GameMgr>
         CurGameProcessInfo.cur_level_t = iNewLevelStartTime;
         iLevelStartTime = -1;
 
-        CurGameProcessInfo.match_status = GameStatus_Match.GS_PLAYING;
+        CurGameProcessInfo.match_status = GameStatus_Match.GSM_IN_PLAY;
         if (CurGameOptions.is_break && iNewBreaksTime != 0) //当最新的休息时间不为空时那么赛事就是进入休息状态
         {
-            CurGameProcessInfo.match_status = GameStatus_Match.GS_BREAKS;
+            CurGameProcessInfo.match_status = GameStatus_Match.GSM_BREAK;
         }
         
         HUDInfo.ShowErrorMsg(StringUtility.Localize(21000075, "赛事已经重新开始"));
@@ -3733,11 +3732,11 @@ public class GameMgr : Singleton<GameMgr>
         bool bHalf = false;
         if (CurGameProcessInfo != null)
         {
-            if (CurGameProcessInfo.match_status == GameStatus_Match.GS_BREAKS)
+            if (CurGameProcessInfo.match_status == GameStatus_Match.GSM_BREAK)
             {
                 bHalf = true;
             }
-            CurGameProcessInfo.match_status = GameStatus_Match.GS_PLAYING;
+            CurGameProcessInfo.match_status = GameStatus_Match.GSM_IN_PLAY;
             CurGameProcessInfo.cur_level = iNewLevel;
             CurGameProcessInfo.cur_level_t = iLevelTime;
             CurGameProcessInfo.cur_breaks_t = 0;
@@ -3770,7 +3769,7 @@ public class GameMgr : Singleton<GameMgr>
             return;
         }
 
-        CurGameProcessInfo.match_status = GameStatus_Match.GS_BREAKS;
+        CurGameProcessInfo.match_status = GameStatus_Match.GSM_BREAK;
         CurGameProcessInfo.cur_breaks_t = iSTime;
         CfgDef.CFG_SNGRise mRaiseTime = Singleton<ConfSNGRise>.Instance.GetRiseDisByID(CurGameOptions.level_time_id);
         if (mRaiseTime != null && Singleton<GameMgr>.Instance.GetCurInTableID != -1)
@@ -3842,7 +3841,7 @@ public class GameMgr : Singleton<GameMgr>
         {
             //通知其他人玩家的移动
             //先清空数据
-            if (CurTableInfo.run_value.cur_step == GameProtocol.MatchStep.Settlement)
+            if (CurTableInfo.run_value.cur_step == GameProtocol.MatchStep.MSP_SETTLE)
             {
                 int iPosID = -1;
                 GameProtocol.PosInfo_Match mOldPos = null;
@@ -3851,7 +3850,7 @@ public class GameMgr : Singleton<GameMgr>
                     if (pos.player_id == iRoleID)
                     {
                         pos.player_id = 0;
-                        pos.pos_status = GameProtocol.PosStatus_Match.POS_LEAVE_BACK;
+                        pos.pos_status = GameProtocol.PosStatus_Match.PSM_AVAILABLE;
                         pos.hand1 = -1;
                         pos.hand2 = -1;
                         pos.hand3 = -1;
@@ -3899,7 +3898,7 @@ public class GameMgr : Singleton<GameMgr>
             if (pos.pos_id == iPosID)
             {
                 pos.player_id = iRoleID;
-                pos.pos_status = GameProtocol.PosStatus_Match.POS_WAIT_ADD;
+                pos.pos_status = GameProtocol.PosStatus_Match.PSM_WAIT;
                 pos.hand1 = -1;
                 pos.hand2 = -1;
                 pos.hand3 = -1;
@@ -3926,7 +3925,7 @@ public class GameMgr : Singleton<GameMgr>
                 MainRoleInfo.m_id = Singleton<PlayerMain>.Instance.MainRole.rolebaseinfo.roleid;
                 MainRoleInfo.m_strName = Singleton<PlayerMain>.Instance.MainRole.rolebaseinfo.name;
                 MainRoleInfo.m_icon = Singleton<PlayerMain>.Instance.MainRole.rolebaseinfo.icon;
-                MainRoleInfo.m_eunStatus = GameProtocol.PlayerStatus.ROLE_PLAYING;
+                MainRoleInfo.m_eunStatus = GameProtocol.PlayerStatus.PS_IN_THE_GAME;
                 MainRoleInfo.m_iCurTableID = iTableID;
                 MainRoleInfo.m_iCurBet = iJetton;
             }
@@ -3934,7 +3933,7 @@ public class GameMgr : Singleton<GameMgr>
             {
                 MainRoleInfo.m_iCurTableID = iTableID;
                 MainRoleInfo.m_iCurBet = iJetton;
-                MainRoleInfo.m_eunStatus = GameProtocol.PlayerStatus.ROLE_PLAYING;
+                MainRoleInfo.m_eunStatus = GameProtocol.PlayerStatus.PS_IN_THE_GAME;
             }
         }
 
@@ -4012,7 +4011,7 @@ public class GameMgr : Singleton<GameMgr>
             return;
         }
         iCurTableID = -1;
-        CurPlayerStatus = GameProtocol.PlayerStatus.ROLE_OUT;
+        CurPlayerStatus = GameProtocol.PlayerStatus.PS_FAILURE;
         MainPosInfo = null;
         bool bRushSelf = false;
         foreach (GameProtocol.PosInfo_Match pos in CurTableInfo.pos_info)
@@ -4020,7 +4019,7 @@ public class GameMgr : Singleton<GameMgr>
             if (pos.player_id == AvatarUtility.GetPlayerID())
             {
                 pos.player_id = 0;
-                pos.pos_status = GameProtocol.PosStatus_Match.POS_LEAVE_BACK;
+                pos.pos_status = GameProtocol.PosStatus_Match.PSM_AVAILABLE;
                 pos.hand1 = -1;
                 pos.hand2 = -1;
                 pos.hand3 = -1;
@@ -4381,7 +4380,7 @@ public class GameMgr : Singleton<GameMgr>
         mNewplayer.m_id = playerinfo.role_id;
         mNewplayer.m_icon = playerinfo.role_icon;
         mNewplayer.m_strName = playerinfo.role_name;
-        mNewplayer.m_eunStatus = GameProtocol.PlayerStatus.ROLE_APP_NOT;
+        mNewplayer.m_eunStatus = GameProtocol.PlayerStatus.PS_LOOKER;
 
         lstAllPlayerInfo.Add(mNewplayer);
     }
@@ -4438,7 +4437,7 @@ public class GameMgr : Singleton<GameMgr>
         }
 
         string strValue = string.Empty;
-        if (GetCurGameOptions.award_type == GameProtocol.GameAwardType.REVIVAL_RANK)
+        if (GetCurGameOptions.award_type == GameProtocol.GameAwardType.GWT_NORMAL)
         {
             // If the reward table has no entry for this many players, the top notice is skipped.
             // Listeners were already notified.
@@ -4450,7 +4449,7 @@ public class GameMgr : Singleton<GameMgr>
             int iNum = lstReward[lstReward.Count - 1].m_RankNum;
             strValue = string.Format(StringUtility.Localize(21000172, "延时报名阶段结束，本次比赛共{0}人参加，奖励圈人数{1}名"), GetCurSignInNum, iNum);
         }
-        else if (GetCurGameOptions.award_type == GameProtocol.GameAwardType.REVIVAL_PERCENT)
+        else if (GetCurGameOptions.award_type == GameProtocol.GameAwardType.GWT_FIXED_RATE)
         {
             int iAwardCount = Mathf.CeilToInt(GetCurGameOptions.award_param * GetCurSignInNum * 1.0f / 100);
             iAwardCount = Singleton<ConfSNGBonus>.Instance.GetRewardPlayerNum(GameMgr.Instance.GetCurSignInNum, iAwardCount);

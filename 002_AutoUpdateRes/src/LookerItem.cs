@@ -76,7 +76,7 @@ public class LookerItem : MonoBehaviour
                 spHead1.color = Color.white;
                 lbName1.color = RecordView.colorMe;
             }
-            else if (lstrole[0].role_where != GameProtocol.RoleWhere.ONLINE)
+            else if (lstrole[0].role_where != GameProtocol.RoleWhere.ROLE_IN_ROOM)
             {
                 spHead1.color = Color.gray;
                 lbName1.color = Color.gray;
@@ -130,7 +130,7 @@ public class LookerItem : MonoBehaviour
                 spHead1.color = Color.white;
                 lbName1.color = RecordView.colorMe;
             }
-            else if (lstrole[0].role_where != GameProtocol.RoleWhere.ONLINE)
+            else if (lstrole[0].role_where != GameProtocol.RoleWhere.ROLE_IN_ROOM)
             {
                 spHead1.color = Color.gray;
                 lbName1.color = Color.gray;
@@ -146,7 +146,7 @@ public class LookerItem : MonoBehaviour
                 spHead2.color = Color.white;
                 lbName2.color = RecordView.colorMe;
             }
-            else if (lstrole[1].role_where != GameProtocol.RoleWhere.ONLINE)
+            else if (lstrole[1].role_where != GameProtocol.RoleWhere.ROLE_IN_ROOM)
             {
                 spHead2.color = Color.gray;
                 lbName2.color = Color.gray;
@@ -214,7 +214,7 @@ public class LookerItem : MonoBehaviour
                 spHead1.color = Color.white;
                 lbName1.color = RecordView.colorMe;
             }
-            else if (lstrole[0].role_where != GameProtocol.RoleWhere.ONLINE)
+            else if (lstrole[0].role_where != GameProtocol.RoleWhere.ROLE_IN_ROOM)
             {
                 spHead1.color = Color.gray;
                 lbName1.color = Color.gray;
@@ -230,7 +230,7 @@ public class LookerItem : MonoBehaviour
                 spHead2.color = Color.white;
                 lbName2.color = RecordView.colorMe;
             }
-            else if (lstrole[1].role_where != GameProtocol.RoleWhere.ONLINE)
+            else if (lstrole[1].role_where != GameProtocol.RoleWhere.ROLE_IN_ROOM)
             {
                 spHead2.color = Color.gray;
                 lbName2.color = Color.gray;
@@ -246,7 +246,7 @@ public class LookerItem : MonoBehaviour
                 spHead3.color = Color.white;
                 lbName3.color = RecordView.colorMe;
             }
-            else if (lstrole[2].role_where != GameProtocol.RoleWhere.ONLINE)
+            else if (lstrole[2].role_where != GameProtocol.RoleWhere.ROLE_IN_ROOM)
             {
                 spHead3.color = Color.gray;
                 lbName3.color = Color.gray;

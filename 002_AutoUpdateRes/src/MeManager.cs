@@ -48,7 +48,7 @@ public class MeManager
         Instance.GetMineNews().Admin_num += 1;
         bool isCheck = false;
         //只能有一个房间禁止
-        if (mineMsg.type == GameProtocol.ClubNoticeType.CLUB_BANNED_PLAY)
+        if (mineMsg.type == GameProtocol.ClubNoticeType.CNT_CLUB_BAN_EXPIRE)
         {
             foreach (GameProtocol.ClubNoticeMsg tempmineMsg in MineMsg)
             {

@@ -63,7 +63,7 @@ public class MeuaItem : MonoBehaviour
 			}
 			// Dissolve is offered only outside tournaments, to the room creator, while the room
 			// status is Quipu.
-			if ((bool)goDissolve && Singleton<RoomMgr>.Instance.GetCurrentRoomStatus() == GameProtocol.RoomStatus.Quipu && AvatarUtility.MainRoleIsCreater())
+			if ((bool)goDissolve && Singleton<RoomMgr>.Instance.GetCurrentRoomStatus() == GameProtocol.RoomStatus.FREE_ROOM && AvatarUtility.MainRoleIsCreater())
 			{
 				goDissolve.SetActive(true);
 			}
@@ -100,7 +100,7 @@ public class MeuaItem : MonoBehaviour
 					return;
 				}
 				// The BWLZ entry is hidden once this seat's status has reached CalculateEnd.
-				if (posInfoByPosID.status == GameProtocol.PosStatus.CalculateEnd)
+				if (posInfoByPosID.status == GameProtocol.PosStatus.POS_KEEP)
 				{
 					goBWLZ.SetActive(false);
 				}
@@ -141,7 +141,7 @@ public class MeuaItem : MonoBehaviour
 		GameProtocol.GameStatus currentGameStatus = Singleton<RoomMgr>.Instance.GetCurrentGameStatus();
 		// Confirmation is needed only while this player is in a hand that has begun and is not yet
 		// settled; otherwise the action runs at once.
-		if (posInfoByPosID.roleStatus == GameProtocol.RoleStatus.Playing && currentGameStatus != GameProtocol.GameStatus.CalculateEnd && currentGameStatus >= GameProtocol.GameStatus.Begin)
+		if (posInfoByPosID.roleStatus == GameProtocol.RoleStatus.ROLE_PLAYING && currentGameStatus != GameProtocol.GameStatus.GAME_SETTLE && currentGameStatus >= GameProtocol.GameStatus.GAME_START)
 		{
 			string msg = StringUtility.Localize(20000147, "是否站起围观？");
 			// The message box calls OnSureStandUp on this object by name, so renaming that method
@@ -220,7 +220,7 @@ public class MeuaItem : MonoBehaviour
 				return;
 			}
 			GameProtocol.GameStatus currentGameStatus = Singleton<RoomMgr>.Instance.GetCurrentGameStatus();
-			if (posInfoByPosID.roleStatus == GameProtocol.RoleStatus.Playing && currentGameStatus != GameProtocol.GameStatus.CalculateEnd && currentGameStatus >= GameProtocol.GameStatus.Begin)
+			if (posInfoByPosID.roleStatus == GameProtocol.RoleStatus.ROLE_PLAYING && currentGameStatus != GameProtocol.GameStatus.GAME_SETTLE && currentGameStatus >= GameProtocol.GameStatus.GAME_START)
 			{
 				string msg = StringUtility.Localize(20000145, "是否退出当前牌局？");
 				UIMessageBox.ShowMessage(StringUtility.Localize(20000001, "提示"), msg, base.gameObject, "OnSureExitGame", null);
@@ -275,7 +275,7 @@ public class MeuaItem : MonoBehaviour
 		{
 			// The Omaha flag is read from the current game options only for tournaments; otherwise
 			// it is always false.
-			UIHelp.bOmha = (Singleton<GameMgr>.Instance.GetCurGameOptions.tp_type == GameProtocol.TP_Type.Omaha);
+			UIHelp.bOmha = (Singleton<GameMgr>.Instance.GetCurGameOptions.tp_type == GameProtocol.TP_Type.TP_OMAHA);
 		}
 		else
 		{

@@ -26,481 +26,481 @@ public class MsgMapping
         m_MappingMsgTypeName.Clear();
         // The string name is what callers pass to GetIdByName and what GetNameByid returns; it
         // does not have to match the enum member name, as here where "Login_Req" maps to
-        // UserLogin_Req.
-        AddMapping("Login_Req", GameProtocol.MsgCode.UserLogin_Req);
-        AddMapping("Login_Res", GameProtocol.MsgCode.UserLogin_Res);
+        // LOGIN_REQ.
+        AddMapping("Login_Req", GameProtocol.MsgCode.LOGIN_REQ);
+        AddMapping("Login_Res", GameProtocol.MsgCode.LOGIN_RES);
 
-        AddMapping("CreateRoom_Req", GameProtocol.MsgCode.CreateRoom_Req);
-        AddMapping("CreateRoom_Res", GameProtocol.MsgCode.CreateRoom_Res);
+        AddMapping("CreateRoom_Req", GameProtocol.MsgCode.CREATE_ROOM_REQ);
+        AddMapping("CreateRoom_Res", GameProtocol.MsgCode.CREATE_ROOM_RES);
 
-        AddMapping("BuyJettons_Req", GameProtocol.MsgCode.BuyJettons_Req);
-        AddMapping("BuyJettons_Res", GameProtocol.MsgCode.BuyJettons_Res);
+        AddMapping("BuyJettons_Req", GameProtocol.MsgCode.BUY_JETTONS_REQ);
+        AddMapping("BuyJettons_Res", GameProtocol.MsgCode.BUY_JETTONS_RES);
         // A name without _Req or _Res gets its own code, separate from the request and response
         // pair, so all three entries must stay distinct.
-        AddMapping("BuyJettons", GameProtocol.MsgCode.BuyJettons);
+        AddMapping("BuyJettons", GameProtocol.MsgCode.BUY_JETTONS);
 
         //C-S
-        AddMapping("OperGame_Req", GameProtocol.MsgCode.OperGame_Req); 
-        AddMapping("OperGame_Res", GameProtocol.MsgCode.OperGame_Res);
+        AddMapping("OperGame_Req", GameProtocol.MsgCode.OPER_GAME_REQ); 
+        AddMapping("OperGame_Res", GameProtocol.MsgCode.OPER_GAME_RES);
         //S-C
-        AddMapping("OperGame", GameProtocol.MsgCode.OperGame); 
+        AddMapping("OperGame", GameProtocol.MsgCode.OPER_GAME); 
 
         //明牌发牌 S-C
-        AddMapping("Deal",      GameProtocol.MsgCode.Deal);
+        AddMapping("Deal",      GameProtocol.MsgCode.DEAL);
 
         //聊天
-        AddMapping("ChatInRoom_Req", GameProtocol.MsgCode.ChatInRoom_Req);
-        AddMapping("ChatInRoom_Res", GameProtocol.MsgCode.ChatInRoom_Res);
-        AddMapping("ChatInRoom",    GameProtocol.MsgCode.ChatInRoom); 
+        AddMapping("ChatInRoom_Req", GameProtocol.MsgCode.CHAT_IN_ROOM_REQ);
+        AddMapping("ChatInRoom_Res", GameProtocol.MsgCode.CHAT_IN_ROOM_RES);
+        AddMapping("ChatInRoom",    GameProtocol.MsgCode.CHAT_IN_ROOM); 
 
         //OperOption
-        AddMapping("OperOption_Req", GameProtocol.MsgCode.OperOption_Req);
-        AddMapping("OperOption_Res", GameProtocol.MsgCode.OperOption_Res);
-        AddMapping("OperOption",    GameProtocol.MsgCode.OperOption); 
+        AddMapping("OperOption_Req", GameProtocol.MsgCode.OPER_OPTION_REQ);
+        AddMapping("OperOption_Res", GameProtocol.MsgCode.OPER_OPTION_RES);
+        AddMapping("OperOption",    GameProtocol.MsgCode.OPER_OPTION); 
 
         //包桌常用callmenu
-        AddMapping("HouseOwnerOper_Req", GameProtocol.MsgCode.HouseOwnerOper_Req);
-        AddMapping("HouseOwnerOper_Res", GameProtocol.MsgCode.HouseOwnerOper_Res);
-        AddMapping("HouseOwnerOper",     GameProtocol.MsgCode.HouseOwnerOper);
+        AddMapping("HouseOwnerOper_Req", GameProtocol.MsgCode.HOUSE_OWNER_OPER_REQ);
+        AddMapping("HouseOwnerOper_Res", GameProtocol.MsgCode.HOUSE_OWNER_OPER_RES);
+        AddMapping("HouseOwnerOper",     GameProtocol.MsgCode.HOUSE_OWNER_OPER);
 
-        AddMapping("GetOtherInfo_Req", GameProtocol.MsgCode.GetOtherInfo_Req);
-        AddMapping("GetOtherInfo_Res", GameProtocol.MsgCode.GetOtherInfo_Res);
+        AddMapping("GetOtherInfo_Req", GameProtocol.MsgCode.GET_OTHER_INFO_REQ);
+        AddMapping("GetOtherInfo_Res", GameProtocol.MsgCode.GET_OTHER_INFO_RES);
 
-        AddMapping("GetRoomInfo_Req",   GameProtocol.MsgCode.GetRoomInfo_Req);
-        AddMapping("GetRoomInfo_Res",   GameProtocol.MsgCode.GetRoomInfo_Res);
-        AddMapping("BroadcastRoomInfo", GameProtocol.MsgCode.BroadcastRoomInfo);
+        AddMapping("GetRoomInfo_Req",   GameProtocol.MsgCode.GET_ROOMINFO_REQ);
+        AddMapping("GetRoomInfo_Res",   GameProtocol.MsgCode.GET_ROOMINFO_RES);
+        AddMapping("BroadcastRoomInfo", GameProtocol.MsgCode.BROADCAST_ROOMINFO);
 
-        AddMapping("EnterRoom", GameProtocol.MsgCode.EnterRoom); 
+        AddMapping("EnterRoom", GameProtocol.MsgCode.ENTER_ROOM); 
 
-        AddMapping("BroadcastSettle", GameProtocol.MsgCode.BroadcastSettle); 
-        AddMapping("SetRoleInfo_Req", GameProtocol.MsgCode.SetRoleInfo_Req);
+        AddMapping("BroadcastSettle", GameProtocol.MsgCode.BROADCAST_SETTLE); 
+        AddMapping("SetRoleInfo_Req", GameProtocol.MsgCode.SET_ROLE_INFO_REQ);
 
-        AddMapping("SetRoleInfo_Res", GameProtocol.MsgCode.SetRoleInfo_Res);
-        AddMapping("StoreBuyGoods_Req", GameProtocol.MsgCode.StoreBuyGoods_Req);
-        AddMapping("StoreBuyGoods_Res", GameProtocol.MsgCode.StoreBuyGoods_Res);
+        AddMapping("SetRoleInfo_Res", GameProtocol.MsgCode.SET_ROLE_INFO_RES);
+        AddMapping("StoreBuyGoods_Req", GameProtocol.MsgCode.STORE_BUY_GOODS_REQ);
+        AddMapping("StoreBuyGoods_Res", GameProtocol.MsgCode.STORE_BUY_GOODS_RES);
 
-        AddMapping("GetClubList_Req", GameProtocol.MsgCode.GetClubList_Req);
-        AddMapping("GetClubList_Res", GameProtocol.MsgCode.GetClubList_Res);
+        AddMapping("GetClubList_Req", GameProtocol.MsgCode.GET_CLUB_lIST_REQ);
+        AddMapping("GetClubList_Res", GameProtocol.MsgCode.GET_CLUB_lIST_RES);
 
-        AddMapping("CreateClub_Req", GameProtocol.MsgCode.CreateClub_Req);
-        AddMapping("CreateClub_Res", GameProtocol.MsgCode.CreateClub_Res);
+        AddMapping("CreateClub_Req", GameProtocol.MsgCode.CREATE_CLUB_REQ);
+        AddMapping("CreateClub_Res", GameProtocol.MsgCode.CREATE_CLUB_RES);
        
-        AddMapping("LookupClub_Req",GameProtocol.MsgCode.LookupClub_Req);
-        AddMapping("LookupClub_Res",GameProtocol.MsgCode.LookupClub_Res);
+        AddMapping("LookupClub_Req",GameProtocol.MsgCode.LOOKUP_CLUB_REQ);
+        AddMapping("LookupClub_Res",GameProtocol.MsgCode.LOOKUP_CLUB_RES);
 
-        AddMapping("ApplyClub_Req", GameProtocol.MsgCode.ApplyClub_Req);
-        AddMapping("ApplyClub_Res", GameProtocol.MsgCode.ApplyClub_Res);
-        AddMapping("ApplyClub",    GameProtocol.MsgCode.ApplyClub);
+        AddMapping("ApplyClub_Req", GameProtocol.MsgCode.APPLY_CLUB_REQ);
+        AddMapping("ApplyClub_Res", GameProtocol.MsgCode.APPLY_CLUB_RES);
+        AddMapping("ApplyClub",    GameProtocol.MsgCode.APPLY_CLUB);
 
-        AddMapping("VerifyJoinClub_Req", GameProtocol.MsgCode.VerifyJoinClub_Req);
-        AddMapping("VerifyJoinClub_Res", GameProtocol.MsgCode.VerifyJoinClub_Res);
-        AddMapping("VerifyJoinClub",   GameProtocol.MsgCode.VerifyJoinClub);
+        AddMapping("VerifyJoinClub_Req", GameProtocol.MsgCode.VERIFY_JOIN_REQ);
+        AddMapping("VerifyJoinClub_Res", GameProtocol.MsgCode.VERIFY_JOIN_RES);
+        AddMapping("VerifyJoinClub",   GameProtocol.MsgCode.VERIFY_JOIN_CLUB);
 
-        AddMapping("GetClubMember_Req", GameProtocol.MsgCode.GetClubMember_Req);
-        AddMapping("GetClubMember_Res", GameProtocol.MsgCode.GetClubMember_Res);
+        AddMapping("GetClubMember_Req", GameProtocol.MsgCode.GET_CLUB_MEMBER_REQ);
+        AddMapping("GetClubMember_Res", GameProtocol.MsgCode.GET_CLUB_MEMBER_RES);
 
-        AddMapping("ModifyClubInfo_Req",GameProtocol.MsgCode.ModifyClubInfo_Req);
-        AddMapping("ModifyClubInfo_Res",GameProtocol.MsgCode.ModifyClubInfo_Res);
-        AddMapping("ModifyClubInfo",    GameProtocol.MsgCode.ModifyClubInfo);
+        AddMapping("ModifyClubInfo_Req",GameProtocol.MsgCode.MODIFY_CLUB_INFO_REQ);
+        AddMapping("ModifyClubInfo_Res",GameProtocol.MsgCode.MODIFY_CLUB_INFO_RES);
+        AddMapping("ModifyClubInfo",    GameProtocol.MsgCode.MODIFY_CLUB_INFO);
 
-        AddMapping("KickCLub_Req", GameProtocol.MsgCode.KickCLub_Req);
-        AddMapping("KickCLub_Res", GameProtocol.MsgCode.KickCLub_Res);
+        AddMapping("KickCLub_Req", GameProtocol.MsgCode.KICK_CLUB_REQ);
+        AddMapping("KickCLub_Res", GameProtocol.MsgCode.KICK_CLUB_RES);
 
-        AddMapping("AdvancementClubMem_Req", GameProtocol.MsgCode.AdvancementClubMem_Req);
-        AddMapping("AdvancementClubMem_Res", GameProtocol.MsgCode.AdvancementClubMem_Res);
-        AddMapping("AdvancementClubMem",     GameProtocol.MsgCode.AdvancementClubMem);
+        AddMapping("AdvancementClubMem_Req", GameProtocol.MsgCode.ADVANCEMENT_CLUB_MEM_REQ);
+        AddMapping("AdvancementClubMem_Res", GameProtocol.MsgCode.ADVANCEMENT_CLUB_MEM_RES);
+        AddMapping("AdvancementClubMem",     GameProtocol.MsgCode.ADVANCEMENT_CLUB_MEM);
 
-        AddMapping("ExitClub_Req", GameProtocol.MsgCode.ExitClub_Req);
-        AddMapping("ExitClub_Res", GameProtocol.MsgCode.ExitClub_Res);
+        AddMapping("ExitClub_Req", GameProtocol.MsgCode.EXIT_CLUB_REQ);
+        AddMapping("ExitClub_Res", GameProtocol.MsgCode.EXIT_CLUB_RES);
 
-        AddMapping("BroadcastMemChange", GameProtocol.MsgCode.BroadcastMemChange);
+        AddMapping("BroadcastMemChange", GameProtocol.MsgCode.BROADCAST_MEM_CHANGE);
 
         // Lookups are case-sensitive, so callers must use "ChatInCLub_Req" spelled exactly as
         // registered here, while its response is registered as "ChatInClub_Res".
-        AddMapping("ChatInCLub_Req", GameProtocol.MsgCode.ChatInCLub_Req);
-        AddMapping("ChatInClub_Res", GameProtocol.MsgCode.ChatInClub_Res);
-        AddMapping("ChatInClub",     GameProtocol.MsgCode.ChatInClub);
-        AddMapping("PushClubChatHistory",     GameProtocol.MsgCode.PushClubChatHistory);
+        AddMapping("ChatInCLub_Req", GameProtocol.MsgCode.CHAT_IN_CLUB_REQ);
+        AddMapping("ChatInClub_Res", GameProtocol.MsgCode.CHAT_IN_CLUB_RES);
+        AddMapping("ChatInClub",     GameProtocol.MsgCode.CHAT_IN_CLUB);
+        AddMapping("PushClubChatHistory",     GameProtocol.MsgCode.PUSH_CLUB_CHAT_HISTORY);
 
-        AddMapping("GetHistoryChatInClub_Req", GameProtocol.MsgCode.GetHistoryChatInClub_Req);
-        AddMapping("GetHistoryChatInClub_Res", GameProtocol.MsgCode.GetHistoryChatInClub_Res);
+        AddMapping("GetHistoryChatInClub_Req", GameProtocol.MsgCode.GET_HISTROY_CHATINCLUB_REQ);
+        AddMapping("GetHistoryChatInClub_Res", GameProtocol.MsgCode.GET_HISTROY_CHATINCLUB_RES);
 
-        AddMapping("GetVoiceInCLub_Req", GameProtocol.MsgCode.GetVoiceInCLub_Req);
-        AddMapping("GetVoiceInCLub_Res", GameProtocol.MsgCode.GetVoiceInCLub_Res);
+        AddMapping("GetVoiceInCLub_Req", GameProtocol.MsgCode.GET_VOICE_INCLUB_REQ);
+        AddMapping("GetVoiceInCLub_Res", GameProtocol.MsgCode.GET_VOICE_INCLUB_RES);
 
-        AddMapping("GetGameInClubRuning_Req", GameProtocol.MsgCode.GetGameInClubRuning_Req);
-        AddMapping("GetGameInClubRuning_Res", GameProtocol.MsgCode.GetGameInClubRuning_Res);
+        AddMapping("GetGameInClubRuning_Req", GameProtocol.MsgCode.GET_GAME_IN_CLUB_RUNING_REQ);
+        AddMapping("GetGameInClubRuning_Res", GameProtocol.MsgCode.GET_GAME_IN_CLUB_RUNING_RES);
 
-        AddMapping("BroadCreateRoom",GameProtocol.MsgCode.BroadCreateRoom);
-        AddMapping("PushNotification", GameProtocol.MsgCode.PushNotification);
+        AddMapping("BroadCreateRoom",GameProtocol.MsgCode.BROAD_CREATE_ROOM);
+        AddMapping("PushNotification", GameProtocol.MsgCode.PUSH_NOTIFICATION);
 
-        AddMapping("BCCloseRoom_InClub",GameProtocol.MsgCode.BCCloseRoom_InClub);
+        AddMapping("BCCloseRoom_InClub",GameProtocol.MsgCode.BC_CLOSE_ROOM_IN_CLUB);
 
-        AddMapping("ModifyRoleName_Req", GameProtocol.MsgCode.ModifyRoleName_Req);
-        AddMapping("ModifyRoleName_Res", GameProtocol.MsgCode.ModifyRoleName_Res);
-        AddMapping("ModifyClubName_Req", GameProtocol.MsgCode.ModifyClubName_Req);
-        AddMapping("ModifyClubName_Res", GameProtocol.MsgCode.ModifyClubName_Res);
+        AddMapping("ModifyRoleName_Req", GameProtocol.MsgCode.MODIFY_ROLE_NAME_REQ);
+        AddMapping("ModifyRoleName_Res", GameProtocol.MsgCode.MODIFY_ROLE_NAME_RES);
+        AddMapping("ModifyClubName_Req", GameProtocol.MsgCode.MODIFY_CLUB_NAME_REQ);
+        AddMapping("ModifyClubName_Res", GameProtocol.MsgCode.MODIFY_CLUB_NAME_RES);
 
-        AddMapping("SyncTime_Req", GameProtocol.MsgCode.SyncTime_Req);
-        AddMapping("SyncTime_Res", GameProtocol.MsgCode.SyncTime_Res);
+        AddMapping("SyncTime_Req", GameProtocol.MsgCode.SYNC_TIME_REQ);
+        AddMapping("SyncTime_Res", GameProtocol.MsgCode.SYNC_TIME_RES);
 
         //权限：黑名单
-        AddMapping("InsertBlackList_Req", GameProtocol.MsgCode.InsertBlackList_Req);
-        AddMapping("InsertBlackList_Res", GameProtocol.MsgCode.InsertBlackList_Res);
-        AddMapping("InsertBlackList",     GameProtocol.MsgCode.InsertBlackList);
+        AddMapping("InsertBlackList_Req", GameProtocol.MsgCode.INSERT_BLACK_LIST_REQ);
+        AddMapping("InsertBlackList_Res", GameProtocol.MsgCode.INSERT_BLACK_LIST_RES);
+        AddMapping("InsertBlackList",     GameProtocol.MsgCode.INSERT_BLACK_LIST);
 
         //操作限额
-        AddMapping("ApplyMaxBuy_Req", GameProtocol.MsgCode.ApplyMaxBuy_Req);
-        AddMapping("ApplyMaxBuy_Res", GameProtocol.MsgCode.ApplyMaxBuy_Res);
+        AddMapping("ApplyMaxBuy_Req", GameProtocol.MsgCode.APPLY_MAX_BUY_REQ);
+        AddMapping("ApplyMaxBuy_Res", GameProtocol.MsgCode.APPLY_MAX_BUY_RES);
 
-        AddMapping("ApplyMaxBuyToHouseOwner_Req", GameProtocol.MsgCode.ApplyMaxBuyToHouseOwner_Req);
-        AddMapping("ApplyMaxBuyToHouseOwner_Res", GameProtocol.MsgCode.ApplyMaxBuyToHouseOwner_Res);
+        AddMapping("ApplyMaxBuyToHouseOwner_Req", GameProtocol.MsgCode.APPLY_MAX_BUY_TO_HOUSEOWNER_REQ);
+        AddMapping("ApplyMaxBuyToHouseOwner_Res", GameProtocol.MsgCode.APPLY_MAX_BUY_TO_HOUSEOWNER_RES);
 
         //sitdown
-        AddMapping("SitDown_Req", GameProtocol.MsgCode.SitDown_Req);
-        AddMapping("SitDown_Res", GameProtocol.MsgCode.SitDown_Res);
-        AddMapping("SitDown",   GameProtocol.MsgCode.SitDown);
+        AddMapping("SitDown_Req", GameProtocol.MsgCode.SIT_DOWN_REQ);
+        AddMapping("SitDown_Res", GameProtocol.MsgCode.SIT_DOWN_RES);
+        AddMapping("SitDown",   GameProtocol.MsgCode.SIT_DOWN_B);
 
         //公告类型
-        AddMapping("PushDiscover", GameProtocol.MsgCode.PushDiscover);
-        AddMapping("GetDiscoverRuning_Req", GameProtocol.MsgCode.GetDiscoverRuning_Req);
-        AddMapping("GetDiscoverRuning_Res", GameProtocol.MsgCode.GetDiscoverRuning_Res);
+        AddMapping("PushDiscover", GameProtocol.MsgCode.PUSH_DISCOVER);
+        AddMapping("GetDiscoverRuning_Req", GameProtocol.MsgCode.GET_DISCOVER_RUNING_REQ);
+        AddMapping("GetDiscoverRuning_Res", GameProtocol.MsgCode.GET_DISCOVER_RUNING_RES);
 
         //GetHistoryRecord
-        AddMapping("GetHistoryRecord_Req", GameProtocol.MsgCode.GetHistoryRecord_Req);
-        AddMapping("GetHistoryRecord_Res", GameProtocol.MsgCode.GetHistoryRecord_Res);
-        AddMapping("GetRoleHistoryRecordGeneral_Req", GameProtocol.MsgCode.GetRoleHistoryRecordGeneral_Req);
-        AddMapping("GetRoleHistoryRecordGeneral_Res", GameProtocol.MsgCode.GetRoleHistoryRecordGeneral_Res);
-        AddMapping("GetClubHistoryRecord_Req", GameProtocol.MsgCode.GetClubHistoryRecord_Req);
-        AddMapping("GetClubHistoryRecord_Res", GameProtocol.MsgCode.GetClubHistoryRecord_Res);
-        AddMapping("GetClubHistoryRecordGeneral_Req", GameProtocol.MsgCode.GetClubHistoryRecordGeneral_Req);
-        AddMapping("GetClubHistoryRecordGeneral_Res", GameProtocol.MsgCode.GetClubHistoryRecordGeneral_Res);
+        AddMapping("GetHistoryRecord_Req", GameProtocol.MsgCode.GET_HISTORY_RECORD_REQ);
+        AddMapping("GetHistoryRecord_Res", GameProtocol.MsgCode.GET_HISTORY_RECORD_RES);
+        AddMapping("GetRoleHistoryRecordGeneral_Req", GameProtocol.MsgCode.GET_ROLE_HISTORY_RECORD_GENERAL_REQ);
+        AddMapping("GetRoleHistoryRecordGeneral_Res", GameProtocol.MsgCode.GET_ROLE_HISTORY_RECORD_GENERAL_RES);
+        AddMapping("GetClubHistoryRecord_Req", GameProtocol.MsgCode.GET_CLUB_HISTORY_RECORD_REQ);
+        AddMapping("GetClubHistoryRecord_Res", GameProtocol.MsgCode.GET_CLUB_HISTORY_RECORD_RES);
+        AddMapping("GetClubHistoryRecordGeneral_Req", GameProtocol.MsgCode.GET_CLUB_HISTORY_RECORD_GENERAL_REQ);
+        AddMapping("GetClubHistoryRecordGeneral_Res", GameProtocol.MsgCode.GET_CLUB_HISTORY_RECORD_GENERAL_RES);
 
         //GetGiftBagByCode
-        AddMapping("GetGiftBagByCode_Req", GameProtocol.MsgCode.GetGiftBagByCode_Req);
-        AddMapping("GetGiftBagByCode_Res", GameProtocol.MsgCode.GetGiftBagByCode_Res);
+        AddMapping("GetGiftBagByCode_Req", GameProtocol.MsgCode.GET_GIFT_BAG_BY_CODE_REQ);
+        AddMapping("GetGiftBagByCode_Res", GameProtocol.MsgCode.GET_GIFT_BAG_BY_CODE_RES);
 
         //ApplyDelay
-        AddMapping("ApplyDelay_Req",GameProtocol.MsgCode.ApplyDelay_Req);
-        AddMapping("ApplyDelay_Res",GameProtocol.MsgCode.ApplyDelay_Res);
-        AddMapping("ApplyDelay", GameProtocol.MsgCode.ApplyDelay);
+        AddMapping("ApplyDelay_Req",GameProtocol.MsgCode.APPLY_DELAY_REQ);
+        AddMapping("ApplyDelay_Res",GameProtocol.MsgCode.APPLY_DELAY_RES);
+        AddMapping("ApplyDelay", GameProtocol.MsgCode.APPLY_DELAY);
 
-        AddMapping("ShowPoker_Req", GameProtocol.MsgCode.ShowPoker_Req);
-        AddMapping("ShowPoker_Res", GameProtocol.MsgCode.ShowPoker_Res);
-        AddMapping("ShowPoker", GameProtocol.MsgCode.ShowPoker);
+        AddMapping("ShowPoker_Req", GameProtocol.MsgCode.SHOW_POKER_REQ);
+        AddMapping("ShowPoker_Res", GameProtocol.MsgCode.SHOW_POKER_RES);
+        AddMapping("ShowPoker", GameProtocol.MsgCode.SHOW_POKER);
 
         //房主修改房间的大小盲注，补码区间，买入
-        AddMapping("ChangeRoomSetup_Req", GameProtocol.MsgCode.ChangeRoomSetup_Req);
-        AddMapping("ChangeRoomSetup_Res", GameProtocol.MsgCode.ChangeRoomSetup_Res);
-        AddMapping("ChangeRoomSetup", GameProtocol.MsgCode.ChangeRoomSetup);
+        AddMapping("ChangeRoomSetup_Req", GameProtocol.MsgCode.CHANGE_ROOMSETUP_REQ);
+        AddMapping("ChangeRoomSetup_Res", GameProtocol.MsgCode.CHANGE_ROOMSETUP_RES);
+        AddMapping("ChangeRoomSetup", GameProtocol.MsgCode.CHANGE_ROOMSETUP);
 
         //房主开启本局延迟发牌
-        AddMapping("HODelayGame_Req",GameProtocol.MsgCode.HODelayGame_Req);
-        AddMapping("HODelayGame_Res",GameProtocol.MsgCode.HODelayGame_Res);
-        AddMapping("HODelayGame",GameProtocol.MsgCode.HODelayGame);
-        AddMapping("Notice_BoardCast", GameProtocol.MsgCode.Notice_BoardCast);
+        AddMapping("HODelayGame_Req",GameProtocol.MsgCode.HO_DELAY_GAME_REQ);
+        AddMapping("HODelayGame_Res",GameProtocol.MsgCode.HO_DELAY_GAME_RES);
+        AddMapping("HODelayGame",GameProtocol.MsgCode.HO_DELAY_GAME);
+        AddMapping("Notice_BoardCast", GameProtocol.MsgCode.BOARDCAST_NOTICE);
 
-        AddMapping("AwardCareerReward", GameProtocol.MsgCode.AwardCareerReward);
+        AddMapping("AwardCareerReward", GameProtocol.MsgCode.AWARD_CAREER_REWARD);
 
-        AddMapping("Push_Client_Switch", GameProtocol.MsgCode.Push_Client_Switch);
+        AddMapping("Push_Client_Switch", GameProtocol.MsgCode.PUSH_CLIENT_SWITCH);
 
-        AddMapping("ChooseStraddle_Req", GameProtocol.MsgCode.ChooseStraddle_Req);
-        AddMapping("ChooseStraddle_Res", GameProtocol.MsgCode.ChooseStraddle_Res);
-        AddMapping("ChooseStraddle", GameProtocol.MsgCode.ChooseStraddle);
+        AddMapping("ChooseStraddle_Req", GameProtocol.MsgCode.CHOOSE_STRADDLE_REQ);
+        AddMapping("ChooseStraddle_Res", GameProtocol.MsgCode.CHOOSE_STRADDLE_RES);
+        AddMapping("ChooseStraddle", GameProtocol.MsgCode.CHOOSE_STRADDLE);
 
-        AddMapping("PropsChange", GameProtocol.MsgCode.PropsChange);
-        AddMapping("PropsVipChange", GameProtocol.MsgCode.PropsVipChange);
+        AddMapping("PropsChange", GameProtocol.MsgCode.PROPS_CHANGE);
+        AddMapping("PropsVipChange", GameProtocol.MsgCode.PROPS_VIP_CHANGE);
 
         //好友备注
-        AddMapping("SetRemarks_Req", GameProtocol.MsgCode.SetRemarks_Req);
-        AddMapping("SetRemarks_Res", GameProtocol.MsgCode.SetRemarks_Res);
-        AddMapping("PushRemarks", GameProtocol.MsgCode.PushRemarks);
+        AddMapping("SetRemarks_Req", GameProtocol.MsgCode.SET_REMARKS_REQ);
+        AddMapping("SetRemarks_Res", GameProtocol.MsgCode.SET_REMARKS_RES);
+        AddMapping("PushRemarks", GameProtocol.MsgCode.PUSH_REMARKS);
         //好友备注
-        AddMapping("SetRemarksTag_Req", GameProtocol.MsgCode.SetRemarksTag_Req);
-        AddMapping("SetRemarksTag_Res", GameProtocol.MsgCode.SetRemarksTag_Res);
+        AddMapping("SetRemarksTag_Req", GameProtocol.MsgCode.SET_REMARKS_TAG_REQ);
+        AddMapping("SetRemarksTag_Res", GameProtocol.MsgCode.SET_REMARKS_TAG_RES);
 
         //对局单个分享
-        AddMapping("BroadcastGameRecord", GameProtocol.MsgCode.BroadcastGameRecord);
+        AddMapping("BroadcastGameRecord", GameProtocol.MsgCode.BROADCAST_GAME_RECORD);
 
-        AddMapping("UploadingIcon_Req", GameProtocol.MsgCode.UploadingIcon_Req);
-        AddMapping("UploadingIcon_Res", GameProtocol.MsgCode.UploadingIcon_Res);
-        AddMapping("DownLoadIcon_Req", GameProtocol.MsgCode.DownLoadIcon_Req);
-        AddMapping("DownLoadIcon_Res", GameProtocol.MsgCode.DownLoadIcon_Res);
+        AddMapping("UploadingIcon_Req", GameProtocol.MsgCode.UPLOADING_ICON_REQ);
+        AddMapping("UploadingIcon_Res", GameProtocol.MsgCode.UPLOADING_ICON_RES);
+        AddMapping("DownLoadIcon_Req", GameProtocol.MsgCode.DOWNLOAD_ICON_REQ);
+        AddMapping("DownLoadIcon_Res", GameProtocol.MsgCode.DOWNLOAD_ICON_RES);
 
-        AddMapping("GetGameRecord_Req", GameProtocol.MsgCode.GetGameRecord_Req);
-        AddMapping("GetGameRecord_Res", GameProtocol.MsgCode.GetGameRecord_Res);
+        AddMapping("GetGameRecord_Req", GameProtocol.MsgCode.GET_GAME_RECORD_REQ);
+        AddMapping("GetGameRecord_Res", GameProtocol.MsgCode.GET_GAME_RECORD_RES);
 
-        AddMapping("HOSetRoleMaxBuy_Req", GameProtocol.MsgCode.HOSetRoleMaxBuy_Req);
-        AddMapping("HOSetRoleMaxBuy_Res", GameProtocol.MsgCode.HOSetRoleMaxBuy_Res);
-        AddMapping("HOSetRoleMaxBuy", GameProtocol.MsgCode.HOSetRoleMaxBuy);
+        AddMapping("HOSetRoleMaxBuy_Req", GameProtocol.MsgCode.HO_SET_ROLE_MAX_BUY_REQ);
+        AddMapping("HOSetRoleMaxBuy_Res", GameProtocol.MsgCode.HO_SET_ROLE_MAX_BUY_RES);
+        AddMapping("HOSetRoleMaxBuy", GameProtocol.MsgCode.HO_SET_ROLE_MAX_BUY);
 
-        AddMapping("BroadcastCloseRoom_HONotClick", GameProtocol.MsgCode.BroadcastCloseRoom_HONotClick);
+        AddMapping("BroadcastCloseRoom_HONotClick", GameProtocol.MsgCode.BROADCAST_CLOSE_ROOM_HONOTCLICK);
 
-        AddMapping("Logout_Req", GameProtocol.MsgCode.Logout_Req);
-        AddMapping("Logout_Res", GameProtocol.MsgCode.Logout_Res);
+        AddMapping("Logout_Req", GameProtocol.MsgCode.LOGOUT_REQ);
+        AddMapping("Logout_Res", GameProtocol.MsgCode.LOGOUT_RES);
 
-        AddMapping("ApplyEnterRoom_Req", GameProtocol.MsgCode.ApplyEnterRoom_Req);
-        AddMapping("ApplyEnterRoom_Res", GameProtocol.MsgCode.ApplyEnterRoom_Res);
-        AddMapping("ApplyEnterRoom", GameProtocol.MsgCode.ApplyEnterRoom);
+        AddMapping("ApplyEnterRoom_Req", GameProtocol.MsgCode.APPLY_ENTER_ROOM_REQ);
+        AddMapping("ApplyEnterRoom_Res", GameProtocol.MsgCode.APPLY_ENTER_ROOM_RES);
+        AddMapping("ApplyEnterRoom", GameProtocol.MsgCode.APPLY_ENTER_ROOM);
 
-        AddMapping("GetRSTime_Req", GameProtocol.MsgCode.GetRSTime_Req);
-        AddMapping("GetRSTime_Res", GameProtocol.MsgCode.GetRSTime_Res);
+        AddMapping("GetRSTime_Req", GameProtocol.MsgCode.GET_RS_TIME_REQ);
+        AddMapping("GetRSTime_Res", GameProtocol.MsgCode.GET_RS_TIME_RES);
 
-        AddMapping("HearBeat_Req", GameProtocol.MsgCode.HearBeat_Req);
-        AddMapping("HearBeat_Res", GameProtocol.MsgCode.HearBeat_Res);
+        AddMapping("HearBeat_Req", GameProtocol.MsgCode.HEAR_BEAT_REQ);
+        AddMapping("HearBeat_Res", GameProtocol.MsgCode.HEAR_BEAT_RES);
 
-         AddMapping("CPing_Req", GameProtocol.MsgCode.CPing_Req);
-        AddMapping("CPing_Res", GameProtocol.MsgCode.CPing_Res);
+         AddMapping("CPing_Req", GameProtocol.MsgCode.CPING_REQ);
+        AddMapping("CPing_Res", GameProtocol.MsgCode.CPING_RES);
         //赠送金币
-        AddMapping("Present_Req", GameProtocol.MsgCode.Present_Req);
-        AddMapping("Present_Res", GameProtocol.MsgCode.Present_Res);
+        AddMapping("Present_Req", GameProtocol.MsgCode.PRESENT_REQ);
+        AddMapping("Present_Res", GameProtocol.MsgCode.PRESENT_RES);
 
-        AddMapping("Present_Notice", GameProtocol.MsgCode.Present_Notice);
+        AddMapping("Present_Notice", GameProtocol.MsgCode.PRESENT_NOTICE);
 
         //保险
-        AddMapping("InsuranceBegin", GameProtocol.MsgCode.InsuranceBegin);
-        AddMapping("InsuranceTimeOut", GameProtocol.MsgCode.InsuranceTimeOut);
-        AddMapping("InsuranceSettle", GameProtocol.MsgCode.InsuranceSettle);
-        AddMapping("InsuranceConfirm_Req", GameProtocol.MsgCode.InsuranceConfirm_Req);
+        AddMapping("InsuranceBegin", GameProtocol.MsgCode.INSURANCE_BOARDCAST_BEGIN);
+        AddMapping("InsuranceTimeOut", GameProtocol.MsgCode.INSURANCE_BOARDCAST_TIMEOUT);
+        AddMapping("InsuranceSettle", GameProtocol.MsgCode.INSURANCE_BOARDCAST_SETTLE);
+        AddMapping("InsuranceConfirm_Req", GameProtocol.MsgCode.INSURANCE_CONFIRM_REQ);
         // The name is registered as "InsuranceConFirm_Res" with a capital F, and GetIdByName only
         // finds it under that exact spelling.
-        AddMapping("InsuranceConFirm_Res", GameProtocol.MsgCode.InsuranceConFirm_Res);
-        AddMapping("InsuranceConfirm", GameProtocol.MsgCode.InsuranceConfirm);
+        AddMapping("InsuranceConFirm_Res", GameProtocol.MsgCode.INSURANCE_CONFIRM_RES);
+        AddMapping("InsuranceConfirm", GameProtocol.MsgCode.INSURANCE_CONFIRM);
 
-        AddMapping("InsuranceChangeOuts_Req", GameProtocol.MsgCode.InsuranceChangeOuts_Req);
-        AddMapping("InsuranceChangeOuts_Res", GameProtocol.MsgCode.InsuranceChangeOuts_Res);
-        AddMapping("InsuranceChangeOuts", GameProtocol.MsgCode.InsuranceChangeOuts);
+        AddMapping("InsuranceChangeOuts_Req", GameProtocol.MsgCode.INSURANCE_CHANGE_OUTS_REQ);
+        AddMapping("InsuranceChangeOuts_Res", GameProtocol.MsgCode.INSURANCE_CHANGE_OUTS_RES);
+        AddMapping("InsuranceChangeOuts", GameProtocol.MsgCode.INSURANCE_CHANGE_OUTS);
 
-        AddMapping("InsuranceChangeNum_Req", GameProtocol.MsgCode.InsuranceChangeNum_Req);
-        AddMapping("InsuranceChangeNum_Res", GameProtocol.MsgCode.InsuranceChangeNum_Res);
-        AddMapping("InsuranceChangeNum", GameProtocol.MsgCode.InsuranceChangeNum);
+        AddMapping("InsuranceChangeNum_Req", GameProtocol.MsgCode.INSURANCE_CHANGE_NUM_REQ);
+        AddMapping("InsuranceChangeNum_Res", GameProtocol.MsgCode.INSURANCE_CHANGE_NUM_RES);
+        AddMapping("InsuranceChangeNum", GameProtocol.MsgCode.INSURANCE_CHANGE_NUM);
         //购买保险申请延迟发牌
-        AddMapping("InsuranceApplyDelay_Req", GameProtocol.MsgCode.InsuranceApplyDelay_Req);
-        AddMapping("InsuranceApplyDelay_Res", GameProtocol.MsgCode.InsuranceApplyDelay_Res);
-        AddMapping("InsuranceApplyDelay", GameProtocol.MsgCode.InsuranceApplyDelay);
-        AddMapping("ShowPubPoker_Req", GameProtocol.MsgCode.ShowPubPoker_Req);
-        AddMapping("ShowPubPoker_Res", GameProtocol.MsgCode.ShowPubPoker_Res);
+        AddMapping("InsuranceApplyDelay_Req", GameProtocol.MsgCode.INSURANCE_APPLY_DELAY_REQ);
+        AddMapping("InsuranceApplyDelay_Res", GameProtocol.MsgCode.INSURANCE_APPLY_DELAY_RES);
+        AddMapping("InsuranceApplyDelay", GameProtocol.MsgCode.INSURANCE_APPLY_DELAY);
+        AddMapping("ShowPubPoker_Req", GameProtocol.MsgCode.SHOW_PUB_POKER_REQ);
+        AddMapping("ShowPubPoker_Res", GameProtocol.MsgCode.SHOW_PUB_POKER_RES);
         //偷车
-        AddMapping("BCDeuceSeven", GameProtocol.MsgCode.BCDeuceSeven);
+        AddMapping("BCDeuceSeven", GameProtocol.MsgCode.BROADCAST_DEUCE_SEVEN);
         //rub
-        AddMapping("RubApply_Req", GameProtocol.MsgCode.RubApply_Req);
-        AddMapping("RubApply_Res", GameProtocol.MsgCode.RubApply_Res);
-        AddMapping("RubBegin", GameProtocol.MsgCode.RubBegin);
-        AddMapping("RubTimeOut", GameProtocol.MsgCode.RubTimeOut);
-        AddMapping("RubChangeCardPos_Req", GameProtocol.MsgCode.RubChangeCardPos_Req);
-        AddMapping("RubChangeCardPos_Res", GameProtocol.MsgCode.RubChangeCardPos_Res);
-        AddMapping("RubChangeCardPos", GameProtocol.MsgCode.RubChangeCardPos);
-        AddMapping("RubShowCard_Req", GameProtocol.MsgCode.RubShowCard_Req);
-        AddMapping("RubShowCard_Res", GameProtocol.MsgCode.RubShowCard_Res);
-        AddMapping("RubShowCard", GameProtocol.MsgCode.RubShowCard);
+        AddMapping("RubApply_Req", GameProtocol.MsgCode.RUB_APPLY_REQ);
+        AddMapping("RubApply_Res", GameProtocol.MsgCode.RUB_APPLY_RES);
+        AddMapping("RubBegin", GameProtocol.MsgCode.RUB_BOARDCAST_BEGIN);
+        AddMapping("RubTimeOut", GameProtocol.MsgCode.RUB_BOARDCAST_TIMEOUT);
+        AddMapping("RubChangeCardPos_Req", GameProtocol.MsgCode.RUB_CHANGE_CARD_POS_REQ);
+        AddMapping("RubChangeCardPos_Res", GameProtocol.MsgCode.RUB_CHANGE_CARD_POS_RES);
+        AddMapping("RubChangeCardPos", GameProtocol.MsgCode.RUB_CHANGE_CARD_POS);
+        AddMapping("RubShowCard_Req", GameProtocol.MsgCode.RUB_SHOW_CARD_REQ);
+        AddMapping("RubShowCard_Res", GameProtocol.MsgCode.RUB_SHOW_CARD_RES);
+        AddMapping("RubShowCard", GameProtocol.MsgCode.RUB_SHOW_CARD);
 
-        AddMapping("LoadMobileInfos_Req", GameProtocol.MsgCode.LoadMobileInfos_Req);
-        AddMapping("LoadMobileInfos_Res", GameProtocol.MsgCode.LoadMobileInfos_Res);
+        AddMapping("LoadMobileInfos_Req", GameProtocol.MsgCode.LOAD_MOBILE_INFOS_REQ);
+        AddMapping("LoadMobileInfos_Res", GameProtocol.MsgCode.LOAD_MOBILE_INFOS_RES);
 
-        AddMapping("SetMobilePrivacy_Req", GameProtocol.MsgCode.SetMobilePrivacy_Req);
-        AddMapping("SetMobilePrivacy_Res", GameProtocol.MsgCode.SetMobilePrivacy_Res);
+        AddMapping("SetMobilePrivacy_Req", GameProtocol.MsgCode.SET_MOBILE_PRIVACY_REQ);
+        AddMapping("SetMobilePrivacy_Res", GameProtocol.MsgCode.SET_MOBILE_PRIVACY_RES);
 
-        AddMapping("ShareClub_Req", GameProtocol.MsgCode.ShareClub_Req);
-        AddMapping("ShareClub_Res", GameProtocol.MsgCode.ShareClub_Res);
+        AddMapping("ShareClub_Req", GameProtocol.MsgCode.SHARE_CLUB_REQ);
+        AddMapping("ShareClub_Res", GameProtocol.MsgCode.SHARE_CLUB_RES);
 
 
 
-        AddMapping("GetClubListWithRid_Req", GameProtocol.MsgCode.GetClubListWithRid_Req);
-        AddMapping("GetClubListWithRid_Res", GameProtocol.MsgCode.GetClubListWithRid_Res);
+        AddMapping("GetClubListWithRid_Req", GameProtocol.MsgCode.GET_CLUB_LIST_WITH_RID_REQ);
+        AddMapping("GetClubListWithRid_Res", GameProtocol.MsgCode.GET_CLUB_LIST_WITH_RID_RES);
 
-        AddMapping("GetClubInfo_Req", GameProtocol.MsgCode.GetClubInfo_Req);
-        AddMapping("GetClubInfo_Res", GameProtocol.MsgCode.GetClubInfo_Res);
+        AddMapping("GetClubInfo_Req", GameProtocol.MsgCode.GET_CLUB_INFO_REQ);
+        AddMapping("GetClubInfo_Res", GameProtocol.MsgCode.GET_CLUB_INFO_RES);
 
-        AddMapping("LoginQueue_Req", GameProtocol.MsgCode.LoginQueue_Req);
-        AddMapping("LoginQueue_Res", GameProtocol.MsgCode.LoginQueue_Res);
-        AddMapping("LoginQueue",     GameProtocol.MsgCode.LoginQueue);
+        AddMapping("LoginQueue_Req", GameProtocol.MsgCode.LOGIN_QUEUE_REQ);
+        AddMapping("LoginQueue_Res", GameProtocol.MsgCode.LOGIN_QUEUE_RES);
+        AddMapping("LoginQueue",     GameProtocol.MsgCode.LOGIN_QUEUE);
 
         //锦标赛
-        AddMapping("CreateGame_Req", GameProtocol.MsgCode.CreateGame_Req);
-        AddMapping("CreateGame_Res", GameProtocol.MsgCode.CreateGame_Res);
-        AddMapping("CreateGame",     GameProtocol.MsgCode.CreateGame);
+        AddMapping("CreateGame_Req", GameProtocol.MsgCode.CREATE_GAME_REQ);
+        AddMapping("CreateGame_Res", GameProtocol.MsgCode.CREATE_GAME_RES);
+        AddMapping("CreateGame",     GameProtocol.MsgCode.CREATE_GAME);
 
-        AddMapping("CancelGame_Req", GameProtocol.MsgCode.CancelGame_Req);
-        AddMapping("CancelGame_Res", GameProtocol.MsgCode.CancelGame_Res);
-        AddMapping("CancelGame",     GameProtocol.MsgCode.CancelGame);
+        AddMapping("CancelGame_Req", GameProtocol.MsgCode.CANCEL_GAME_REQ);
+        AddMapping("CancelGame_Res", GameProtocol.MsgCode.CANCEL_GAME_RES);
+        AddMapping("CancelGame",     GameProtocol.MsgCode.CANCEL_GAME);
 
-        AddMapping("EnterGame_Req", GameProtocol.MsgCode.EnterGame_Req);
-        AddMapping("EnterGame_Res", GameProtocol.MsgCode.EnterGame_Res);
+        AddMapping("EnterGame_Req", GameProtocol.MsgCode.ENTER_GAME_REQ);
+        AddMapping("EnterGame_Res", GameProtocol.MsgCode.ENTER_GAME_RES);
 
-        AddMapping("QuitMatch_Req", GameProtocol.MsgCode.QuitMatch_Req);
-        AddMapping("QuitMatch_Res", GameProtocol.MsgCode.QuitMatch_Res);
+        AddMapping("QuitMatch_Req", GameProtocol.MsgCode.QUIT_MATCH_REQ);
+        AddMapping("QuitMatch_Res", GameProtocol.MsgCode.QUIT_MATCH_RES);
         //锦标赛----玩家操作入口
      
-        AddMapping("ApplyJoinGame_Req", GameProtocol.MsgCode.ApplyJoinGame_Req);
-        AddMapping("ApplyJoinGame_Res", GameProtocol.MsgCode.ApplyJoinGame_Res);
-        AddMapping("ApplyJoinGame",     GameProtocol.MsgCode.ApplyJoinGame);
+        AddMapping("ApplyJoinGame_Req", GameProtocol.MsgCode.APPLY_JOIN_GAME_REQ);
+        AddMapping("ApplyJoinGame_Res", GameProtocol.MsgCode.APPLY_JOIN_GAME_RES);
+        AddMapping("ApplyJoinGame",     GameProtocol.MsgCode.APPLY_JOIN_GAME);
 
-        AddMapping("ApplySignUP_Req", GameProtocol.MsgCode.ApplySignUP_Req);
-        AddMapping("ApplySignUP_Res", GameProtocol.MsgCode.ApplySignUP_Res);
+        AddMapping("ApplySignUP_Req", GameProtocol.MsgCode.APPLY_SINGN_UP_REQ);
+        AddMapping("ApplySignUP_Res", GameProtocol.MsgCode.APPLY_SINGN_UP_RES);
 
-        AddMapping("CancelJoinGame_Req", GameProtocol.MsgCode.CancelJoinGame_Req);
-        AddMapping("CancelJoinGame_Res", GameProtocol.MsgCode.CancelJoinGame_Res);
+        AddMapping("CancelJoinGame_Req", GameProtocol.MsgCode.CANCEL_JOIN_GAME_REQ);
+        AddMapping("CancelJoinGame_Res", GameProtocol.MsgCode.CANCEL_JOIN_GAME_RES);
 
-        AddMapping("NoticeJoinGame", GameProtocol.MsgCode.NoticeJoinGame);
+        AddMapping("NoticeJoinGame", GameProtocol.MsgCode.NOTICE_JOIN_GAME);
 
-        AddMapping("RefreshPlayerList_Req", GameProtocol.MsgCode.RefreshPlayerList_Req);
-        AddMapping("RefreshPlayerList_Res", GameProtocol.MsgCode.RefreshPlayerList_Res);
+        AddMapping("RefreshPlayerList_Req", GameProtocol.MsgCode.REFRESH_PLAYER_LIST_REQ);
+        AddMapping("RefreshPlayerList_Res", GameProtocol.MsgCode.REFRESH_PLAYER_LIST_RES);
 
-        AddMapping("RefreshTableSimpList_Req", GameProtocol.MsgCode.RefreshTableSimpList_Req);
-        AddMapping("RefreshTableSimpList_Res", GameProtocol.MsgCode.RefreshTableSimpList_Res);
+        AddMapping("RefreshTableSimpList_Req", GameProtocol.MsgCode.REFRESH_TABLE_SIMP_LIST_REQ);
+        AddMapping("RefreshTableSimpList_Res", GameProtocol.MsgCode.REFRESH_TABLE_SIMP_LIST_RES);
 
-        AddMapping("EnterTable_Req", GameProtocol.MsgCode.EnterTable_Req);//进入牌局
-        AddMapping("EnterTable_Res", GameProtocol.MsgCode.EnterTable_Res);
+        AddMapping("EnterTable_Req", GameProtocol.MsgCode.ENTER_TABLE_REQ);//进入牌局
+        AddMapping("EnterTable_Res", GameProtocol.MsgCode.ENTER_TABLE_RES);
 
-        AddMapping("QuitTable_Req", GameProtocol.MsgCode.QuitTable_Req);//退出牌局
-        AddMapping("QuitTable_Res", GameProtocol.MsgCode.QuitTable_Res);
+        AddMapping("QuitTable_Req", GameProtocol.MsgCode.QUIT_TABLE_REQ);//退出牌局
+        AddMapping("QuitTable_Res", GameProtocol.MsgCode.QUIT_TABLE_RES);
 
-        AddMapping("RefreshTableInfo_Req", GameProtocol.MsgCode.RefreshTableInfo_Req);//刷新牌局信息
-        AddMapping("RefreshTableInfo_Res", GameProtocol.MsgCode.RefreshTableInfo_Res);
+        AddMapping("RefreshTableInfo_Req", GameProtocol.MsgCode.REFRESH_TABLE_INFO_REQ);//刷新牌局信息
+        AddMapping("RefreshTableInfo_Res", GameProtocol.MsgCode.REFRESH_TABLE_INFO_RES);
 
-        AddMapping("OperateMatch_Req", GameProtocol.MsgCode.OperateMatch_Req);//玩家操作
-        AddMapping("OperateMatch_Res", GameProtocol.MsgCode.OperateMatch_Res);
-        AddMapping("OperateMatch", GameProtocol.MsgCode.OperateMatch);
+        AddMapping("OperateMatch_Req", GameProtocol.MsgCode.OPERATE_MATCH_REQ);//玩家操作
+        AddMapping("OperateMatch_Res", GameProtocol.MsgCode.OPERATE_MATCH_RES);
+        AddMapping("OperateMatch", GameProtocol.MsgCode.OPERATE_MATCH);
 
-        AddMapping("ShowPokerMatch_Req", GameProtocol.MsgCode.ShowPokerMatch_Req);//玩家明牌操作
-        AddMapping("ShowPokerMatch_Res", GameProtocol.MsgCode.ShowPokerMatch_Res);
-        AddMapping("ShowPokerMatch", GameProtocol.MsgCode.ShowPokerMatch);
+        AddMapping("ShowPokerMatch_Req", GameProtocol.MsgCode.SHOW_POKER_MATCH_REQ);//玩家明牌操作
+        AddMapping("ShowPokerMatch_Res", GameProtocol.MsgCode.SHOW_POKER_MATCH_RES);
+        AddMapping("ShowPokerMatch", GameProtocol.MsgCode.SHOW_POKER_MATCH);
 
-        AddMapping("ShowPubPokerMatch_Req", GameProtocol.MsgCode.ShowPubPokerMatch_Req);//玩家亮牌操作
-        AddMapping("ShowPubPokerMatch_Res", GameProtocol.MsgCode.ShowPubPokerMatch_Res);
+        AddMapping("ShowPubPokerMatch_Req", GameProtocol.MsgCode.SHOW_PUB_POKER_MATCH_REQ);//玩家亮牌操作
+        AddMapping("ShowPubPokerMatch_Res", GameProtocol.MsgCode.SHOW_PUB_POKER_MATCH_RES);
 
-        AddMapping("ApplyExtend_Req", GameProtocol.MsgCode.ApplyExtend_Req);
-        AddMapping("ApplyExtend_Res", GameProtocol.MsgCode.ApplyExtend_Res);
+        AddMapping("ApplyExtend_Req", GameProtocol.MsgCode.APPLY_EXTEND_REQ);
+        AddMapping("ApplyExtend_Res", GameProtocol.MsgCode.APPLY_EXTEND_RES);
 
-        AddMapping("ApplyExtend", GameProtocol.MsgCode.ApplyExtend);
+        AddMapping("ApplyExtend", GameProtocol.MsgCode.APPLY_EXTEND);
 
-        AddMapping("ChatInTable_Req", GameProtocol.MsgCode.ChatInTable_Req);
-        AddMapping("ChatInTable_Res", GameProtocol.MsgCode.ChatInTable_Res);
-        AddMapping("ChatInTable", GameProtocol.MsgCode.ChatInTable);
+        AddMapping("ChatInTable_Req", GameProtocol.MsgCode.CHAT_IN_TABLE_REQ);
+        AddMapping("ChatInTable_Res", GameProtocol.MsgCode.CHAT_IN_TABLE_RES);
+        AddMapping("ChatInTable", GameProtocol.MsgCode.CHAT_IN_TABLE);
 
-        AddMapping("SendActonInTable_Req", GameProtocol.MsgCode.SendActonInTable_Req);
-        AddMapping("SendActonInTable_Res", GameProtocol.MsgCode.SendActonInTable_Res);
-        AddMapping("SendActonInTable", GameProtocol.MsgCode.SendActonInTable);
+        AddMapping("SendActonInTable_Req", GameProtocol.MsgCode.SEND_ACTION_IN_TABLE_REQ);
+        AddMapping("SendActonInTable_Res", GameProtocol.MsgCode.SEND_ACTION_IN_TABLE_RES);
+        AddMapping("SendActonInTable", GameProtocol.MsgCode.SEND_ACTION_IN_TABLE);
 
-        AddMapping("SendFaceInTable_Req", GameProtocol.MsgCode.SendFaceInTable_Req);
-        AddMapping("SendFaceInTable_Res", GameProtocol.MsgCode.SendFaceInTable_Res);
-        AddMapping("SendFaceInTable", GameProtocol.MsgCode.SendFaceInTable);
+        AddMapping("SendFaceInTable_Req", GameProtocol.MsgCode.SEND_FACE_IN_TABLE_REQ);
+        AddMapping("SendFaceInTable_Res", GameProtocol.MsgCode.SEND_FACE_IN_TABLE_RES);
+        AddMapping("SendFaceInTable", GameProtocol.MsgCode.SEND_FACE_IN_TABLE);
 
 
-        AddMapping("Deal_Match", GameProtocol.MsgCode.Deal_Match);
-        AddMapping("BroadcastSettle_Match", GameProtocol.MsgCode.BroadcastSettle_Match);
-        AddMapping("BCMatchResult", GameProtocol.MsgCode.BCMatchResult);
-        AddMapping("MatchCancel_Condition", GameProtocol.MsgCode.MatchCancel_Condition);
-        AddMapping("NoticeMatchFinish_InClub", GameProtocol.MsgCode.NoticeMatchFinish_InClub);
-        AddMapping("NoticeMatchStart", GameProtocol.MsgCode.NoticeMatchStart);
-        AddMapping("BCTableInfo", GameProtocol.MsgCode.BCTableInfo);
-        AddMapping("NoticeLevelChange", GameProtocol.MsgCode.NoticeLevelChange);
-        AddMapping("NoticeBreak", GameProtocol.MsgCode.NoticeBreak);
+        AddMapping("Deal_Match", GameProtocol.MsgCode.DEAL_MATCH);
+        AddMapping("BroadcastSettle_Match", GameProtocol.MsgCode.BROADCAST_SETTLE_MATCH);
+        AddMapping("BCMatchResult", GameProtocol.MsgCode.BC_MATCH_RESULT);
+        AddMapping("MatchCancel_Condition", GameProtocol.MsgCode.MATCH_CANCEL_CONDITION);
+        AddMapping("NoticeMatchFinish_InClub", GameProtocol.MsgCode.NOTICE_MATCH_FINISH_IN_CLUB);
+        AddMapping("NoticeMatchStart", GameProtocol.MsgCode.NOTICE_MATCH_START);
+        AddMapping("BCTableInfo", GameProtocol.MsgCode.BC_TABLE_INFO);
+        AddMapping("NoticeLevelChange", GameProtocol.MsgCode.NOTICE_LEVEL_CHANGE);
+        AddMapping("NoticeBreak", GameProtocol.MsgCode.NOTICE_BREAK);
 
-        AddMapping("NoticePlayerFrom", GameProtocol.MsgCode.NoticePlayerFrom);
-        AddMapping("NoticePlayerTo", GameProtocol.MsgCode.NoticePlayerTo);
+        AddMapping("NoticePlayerFrom", GameProtocol.MsgCode.NOTICE_PLAYER_FROM);
+        AddMapping("NoticePlayerTo", GameProtocol.MsgCode.NOTICE_PLAYER_TO);
 
-        AddMapping("SuspendGame_Req", GameProtocol.MsgCode.SuspendGame_Req);
-        AddMapping("SuspendGame_Res", GameProtocol.MsgCode.SuspendGame_Res);
-        AddMapping("SuspendGame",     GameProtocol.MsgCode.SuspendGame);
+        AddMapping("SuspendGame_Req", GameProtocol.MsgCode.SUSPEND_GAME_REQ);
+        AddMapping("SuspendGame_Res", GameProtocol.MsgCode.SUSPEND_GAME_RES);
+        AddMapping("SuspendGame",     GameProtocol.MsgCode.SUSPEND_GAME);
 
-        AddMapping("RestartGame_Req", GameProtocol.MsgCode.RestartGame_Req);
-        AddMapping("RestartGame_Res", GameProtocol.MsgCode.RestartGame_Res);
-        AddMapping("RestartGame", GameProtocol.MsgCode.RestartGame);
+        AddMapping("RestartGame_Req", GameProtocol.MsgCode.RESTART_GAME_REQ);
+        AddMapping("RestartGame_Res", GameProtocol.MsgCode.RESTART_GAME_RES);
+        AddMapping("RestartGame", GameProtocol.MsgCode.RESTART_GAME);
 
-        AddMapping("NoticeSplitTable", GameProtocol.MsgCode.NoticeSplitTable);
+        AddMapping("NoticeSplitTable", GameProtocol.MsgCode.NOTICE_SPLIT_TABLE);
 
-        AddMapping("NoticePlayerFinish", GameProtocol.MsgCode.NoticePlayerFinish);
+        AddMapping("NoticePlayerFinish", GameProtocol.MsgCode.NOTICE_PLAYER_FINISH);
 
-        AddMapping("BuilderSetBan_Req", GameProtocol.MsgCode.BuilderSetBan_Req);
-        AddMapping("BuilderSetBan_Res", GameProtocol.MsgCode.BuilderSetBan_Res);
-        AddMapping("BuilderSetBan", GameProtocol.MsgCode.BuilderSetBan);
+        AddMapping("BuilderSetBan_Req", GameProtocol.MsgCode.BUILDER_SET_BAN_REQ);
+        AddMapping("BuilderSetBan_Res", GameProtocol.MsgCode.BUILDER_SET_BAN_RES);
+        AddMapping("BuilderSetBan", GameProtocol.MsgCode.BUILDER_SET_BAN);
 
-        AddMapping("BuilderSetGlobalBan_Req", GameProtocol.MsgCode.BuilderSetGlobalBan_Req);
-        AddMapping("BuilderSetGlobalBan_Res", GameProtocol.MsgCode.BuilderSetGlobalBan_Res);
-        AddMapping("BuilderSetGlobalBan", GameProtocol.MsgCode.BuilderSetGlobalBan);
+        AddMapping("BuilderSetGlobalBan_Req", GameProtocol.MsgCode.BUILDER_SET_GLOBAL_BAN_REQ);
+        AddMapping("BuilderSetGlobalBan_Res", GameProtocol.MsgCode.BUILDER_SET_GLOBAL_BAN_RES);
+        AddMapping("BuilderSetGlobalBan", GameProtocol.MsgCode.BUILDER_SET_GLOBAL_BAN);
 
-        AddMapping("BuilderStartGame_Req", GameProtocol.MsgCode.BuilderStartGame_Req);
-        AddMapping("BuilderStartGame_Res", GameProtocol.MsgCode.BuilderStartGame_Res);
+        AddMapping("BuilderStartGame_Req", GameProtocol.MsgCode.BUILDER_START_GAME_REQ);
+        AddMapping("BuilderStartGame_Res", GameProtocol.MsgCode.BUILDER_START_GAME_RES);
 
-        AddMapping("CancelAutoOper_Req", GameProtocol.MsgCode.CancelAutoOper_Req);
-        AddMapping("CancelAutoOper_Res", GameProtocol.MsgCode.CancelAutoOper_Res);
-        AddMapping("CancelAutoOper", GameProtocol.MsgCode.CancelAutoOper);
+        AddMapping("CancelAutoOper_Req", GameProtocol.MsgCode.CANCEL_AUTO_OPER_REQ);
+        AddMapping("CancelAutoOper_Res", GameProtocol.MsgCode.CANCEL_AUTO_OPER_RES);
+        AddMapping("CancelAutoOper", GameProtocol.MsgCode.CANCEL_AUTO_OPER);
 
-        AddMapping("NoticePlayerAuto", GameProtocol.MsgCode.NoticePlayerAuto);
+        AddMapping("NoticePlayerAuto", GameProtocol.MsgCode.NOTICE_PLAYER_AUTO);
 
-        AddMapping("NoticeMoneyRound", GameProtocol.MsgCode.NoticeMoneyRound);
+        AddMapping("NoticeMoneyRound", GameProtocol.MsgCode.NOTICE_MONEY_ROUND);
 
-        AddMapping("NoticeLookerInTable", GameProtocol.MsgCode.NoticeLookerInTable);
+        AddMapping("NoticeLookerInTable", GameProtocol.MsgCode.NOTICE_LOOKER_IN_TABLE);
 
-        AddMapping("NoticeLookerOutTable", GameProtocol.MsgCode.NoticeLookerOutTable);
+        AddMapping("NoticeLookerOutTable", GameProtocol.MsgCode.NOTICE_LOOKER_OUT_TABLE);
 
-        AddMapping("NoticeAddPlayerOrDesk", GameProtocol.MsgCode.NoticeAddPlayerOrDesk);
+        AddMapping("NoticeAddPlayerOrDesk", GameProtocol.MsgCode.NOTICE_ADD_PLAYER_OR_DESK);
 
-        AddMapping("NoticeNewerInMatch", GameProtocol.MsgCode.NoticeNewerInMatch);
+        AddMapping("NoticeNewerInMatch", GameProtocol.MsgCode.NOTICE_NEWER_IN_MATCH);
 
-        AddMapping("NoticeStartMyTable", GameProtocol.MsgCode.NoticeStartMyTable);
+        AddMapping("NoticeStartMyTable", GameProtocol.MsgCode.NOTICE_START_MY_TABLE);
 
-        AddMapping("NoticeBuyinOver", GameProtocol.MsgCode.NoticeBuyinOver);
+        AddMapping("NoticeBuyinOver", GameProtocol.MsgCode.NOTICE_BUY_IN_OVER);
 
         //道具赠送Consume
-        AddMapping("ConsumeProp_Req", GameProtocol.MsgCode.ConsumeProp_Req);
-        AddMapping("ConsumeProp_Res", GameProtocol.MsgCode.ConsumeProp_Res);
+        AddMapping("ConsumeProp_Req", GameProtocol.MsgCode.CONSUME_PROP_REQ);
+        AddMapping("ConsumeProp_Res", GameProtocol.MsgCode.CONSUME_PROP_RES);
 
 
         //俱乐部基金存取
-        AddMapping("GetClubFund_Req", GameProtocol.MsgCode.GetClubFund_Req);
-        AddMapping("GetClubFund_Res", GameProtocol.MsgCode.GetClubFund_Res);
-        AddMapping("ClubBuyFund_Req", GameProtocol.MsgCode.ClubBuyFund_Req);
-        AddMapping("ClubBuyFund_Res", GameProtocol.MsgCode.ClubBuyFund_Res);
-        AddMapping("SendClubFund_Req", GameProtocol.MsgCode.SendClubFund_Req);
-        AddMapping("SendClubFund_Res", GameProtocol.MsgCode.SendClubFund_Res);
+        AddMapping("GetClubFund_Req", GameProtocol.MsgCode.GET_CLUB_FUND_REQ);
+        AddMapping("GetClubFund_Res", GameProtocol.MsgCode.GET_CLUB_FUND_RES);
+        AddMapping("ClubBuyFund_Req", GameProtocol.MsgCode.CLUB_FUND_BUY_REQ);
+        AddMapping("ClubBuyFund_Res", GameProtocol.MsgCode.CLUB_FUND_BUY_RES);
+        AddMapping("SendClubFund_Req", GameProtocol.MsgCode.SEND_CLUB_FUND_REQ);
+        AddMapping("SendClubFund_Res", GameProtocol.MsgCode.SEND_CLUB_FUND_RES);
 
-        AddMapping("NoticeClubBan", GameProtocol.MsgCode.NoticeClubBan);
+        AddMapping("NoticeClubBan", GameProtocol.MsgCode.NOTICE_CLUB_BAN);
 
         //俱乐部数据成绩相关
-        AddMapping("GetClubAchievement_Req", GameProtocol.MsgCode.GetClubAchievement_Req);
-        AddMapping("GetClubAchievement_Res", GameProtocol.MsgCode.GetClubAchievement_Res);
-        AddMapping("GetClubAchievementCalcFormula_Req", GameProtocol.MsgCode.GetClubAchievementCalcFormula_Req);
-        AddMapping("GetClubAchievementCalcFormula_Res", GameProtocol.MsgCode.GetClubAchievementCalcFormula_Res);
-        AddMapping("ModifyClubRoleAchievement_Req", GameProtocol.MsgCode.ModifyClubRoleAchievement_Req);
-        AddMapping("ModifyClubRoleAchievement_Res", GameProtocol.MsgCode.ModifyClubRoleAchievement_Res);
-        AddMapping("ModifyClubAchievementCalcFormula_Req", GameProtocol.MsgCode.ModifyClubAchievementCalcFormula_Req);
-        AddMapping("ModifyClubAchievementCalcFormula_Res", GameProtocol.MsgCode.ModifyClubAchievementCalcFormula_Res);
+        AddMapping("GetClubAchievement_Req", GameProtocol.MsgCode.GET_CLUB_ACHIEVEMENT_REQ);
+        AddMapping("GetClubAchievement_Res", GameProtocol.MsgCode.GET_CLUB_ACHIEVEMENT_RES);
+        AddMapping("GetClubAchievementCalcFormula_Req", GameProtocol.MsgCode.GET_CLUB_ACHIEVEMENT_CALC_FORMULA_REQ);
+        AddMapping("GetClubAchievementCalcFormula_Res", GameProtocol.MsgCode.GET_CLUB_ACHIEVEMENT_CALC_FORMULA_RES);
+        AddMapping("ModifyClubRoleAchievement_Req", GameProtocol.MsgCode.MODIFY_CLUB_ROLE_ACHIEVEMENT_REQ);
+        AddMapping("ModifyClubRoleAchievement_Res", GameProtocol.MsgCode.MODIFY_CLUB_ROLE_ACHIEVEMENT_RES);
+        AddMapping("ModifyClubAchievementCalcFormula_Req", GameProtocol.MsgCode.MODIFY_CLUB_ACHIEVEMENT_CALC_FORMULA_REQ);
+        AddMapping("ModifyClubAchievementCalcFormula_Res", GameProtocol.MsgCode.MODIFY_CLUB_ACHIEVEMENT_CALC_FORMULA_RES);
 
-        AddMapping("GetClubRoleAchievement_Req", GameProtocol.MsgCode.GetClubRoleAchievement_Req);
-        AddMapping("GetClubRoleAchievement_Res", GameProtocol.MsgCode.GetClubRoleAchievement_Res);
+        AddMapping("GetClubRoleAchievement_Req", GameProtocol.MsgCode.GET_CLUB_ROLE_ACHIEVEMENT_REQ);
+        AddMapping("GetClubRoleAchievement_Res", GameProtocol.MsgCode.GET_CLUB_ROLE_ACHIEVEMENT_RES);
 
-        AddMapping("ClubAchievementEmpty_Req", GameProtocol.MsgCode.ClubAchievementEmpty_Req);
-        AddMapping("ClubAchievementEmpty_Res", GameProtocol.MsgCode.ClubAchievementEmpty_Res);
+        AddMapping("ClubAchievementEmpty_Req", GameProtocol.MsgCode.CLUB_ACHIEMENT_EMPTY_REQ);
+        AddMapping("ClubAchievementEmpty_Res", GameProtocol.MsgCode.CLUB_ACHIEMENT_EMPTY_RES);
 
         //语言切换
-        AddMapping("Changelanguage_Req", GameProtocol.MsgCode.Changelanguage_Req);
-        AddMapping("Changelanguage_Res", GameProtocol.MsgCode.Changelanguage_Res);
+        AddMapping("Changelanguage_Req", GameProtocol.MsgCode.CHANGE_LANGUAGE_REQ);
+        AddMapping("Changelanguage_Res", GameProtocol.MsgCode.CHANGE_LANGUAGE_RES);
 
         //说明书
-        AddMapping("ClubNoticSelfHelp_Req", GameProtocol.MsgCode.ClubNoticSelfHelp_Req);
-        AddMapping("ClubNoticSelfHelp_Res", GameProtocol.MsgCode.ClubNoticSelfHelp_Res);
+        AddMapping("ClubNoticSelfHelp_Req", GameProtocol.MsgCode.CLUB_NOTICE_SELFHELP_REQ);
+        AddMapping("ClubNoticSelfHelp_Res", GameProtocol.MsgCode.CLUB_NOTICE_SELFHELP_RES);
 
         //已推送的自动记分设置发布状态修改
-        AddMapping("ModifyClubAchi_Req", GameProtocol.MsgCode.ModifyClubAchi_Req);
-        AddMapping("ModifyClubAchi_Res", GameProtocol.MsgCode.ModifyClubAchi_Res);
+        AddMapping("ModifyClubAchi_Req", GameProtocol.MsgCode.MODIFY_CLUB_ACHI_REQ);
+        AddMapping("ModifyClubAchi_Res", GameProtocol.MsgCode.MODIFY_CLUB_ACHI_RES);
 
         //俱乐部操作成员消息通知
-        AddMapping("ClubOptMsgNotice", GameProtocol.MsgCode.ClubOptMsgNotice);
+        AddMapping("ClubOptMsgNotice", GameProtocol.MsgCode.CLUB_OPT_MSG_NOTICE);
         //消息量频
-        AddMapping("GetNotiSwitchs_Req", GameProtocol.MsgCode.GetNotiSwitchs_Req);
-        AddMapping("GetNotiSwitchs_Res", GameProtocol.MsgCode.GetNotiSwitchs_Res);
-        AddMapping("SaveNotiSwitchs_Req", GameProtocol.MsgCode.SaveNotiSwitchs_Req);
-        AddMapping("SaveNotiSwitchs_Res", GameProtocol.MsgCode.SaveNotiSwitchs_Res);
+        AddMapping("GetNotiSwitchs_Req", GameProtocol.MsgCode.GET_NOTI_SWITCHS_REQ);
+        AddMapping("GetNotiSwitchs_Res", GameProtocol.MsgCode.GET_NOTI_SWITCHS_RES);
+        AddMapping("SaveNotiSwitchs_Req", GameProtocol.MsgCode.SAVE_NOTI_SWITCHS_REQ);
+        AddMapping("SaveNotiSwitchs_Res", GameProtocol.MsgCode.SAVE_NOTI_SWITCHS_RES);
         //头像地址更新
-        AddMapping("PushIconAddress", GameProtocol.MsgCode.PushIconAddress);
+        AddMapping("PushIconAddress", GameProtocol.MsgCode.PUSH_ICON_ADDRESS);
 
-        AddMapping("GetRemarks_Req", GameProtocol.MsgCode.GetRemarks_Req);
-        AddMapping("GetRemarks_Res", GameProtocol.MsgCode.GetRemarks_Res);
+        AddMapping("GetRemarks_Req", GameProtocol.MsgCode.GET_REMARKS_REQ);
+        AddMapping("GetRemarks_Res", GameProtocol.MsgCode.GET_REMARKS_RES);
 
-        AddMapping("NoticeSignUpOver", GameProtocol.MsgCode.NoticeSignUpOver);
-        AddMapping("NoticeMatchOverToAll", GameProtocol.MsgCode.NoticeMatchOverToAll);
+        AddMapping("NoticeSignUpOver", GameProtocol.MsgCode.NOTICE_SIGN_UP_OVER);
+        AddMapping("NoticeMatchOverToAll", GameProtocol.MsgCode.NOTICE_MATCH_OVER_TO_ALL);
     }
 
     /// <summary>

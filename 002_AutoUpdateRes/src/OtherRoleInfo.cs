@@ -2,7 +2,6 @@ using UnityEngine;
 using GameProtocol;
 using CfgDef;
 using System.Collections.Generic;
-using Game.UI;
 
 /// <summary>
 /// 其他玩家信息
@@ -63,7 +62,7 @@ public class OtherRoleInfo : UIForm
     /// Tag currently applied to the player. INVAILD means no tag, and the tag sprite is hidden. The
     /// value is passed to the remark editor so it opens with the current tag.
     /// </summary>
-    RemarkTagType mtag = RemarkTagType.INVAILD;
+    RemarkTagType mtag = RemarkTagType.NONE;
     string mstrNote;
 
     /// <summary>
@@ -1109,7 +1108,7 @@ public class OtherRoleInfo : UIForm
     {
         // While the player is in a hand, the kick needs confirmation first. The message box calls
         // OnSureKickOut by name, so renaming that method breaks the callback.
-        if (mposinfo != null && mposinfo.roleStatus == RoleStatus.RS_GAMING)
+        if (mposinfo != null && mposinfo.roleStatus == RoleStatus.ROLE_PLAYING)
         {
             // 下局踢出
             UIMessageBox.ShowMessage(StringUtility.Localize(20000020, "提示"), StringUtility.Localize(20000219, "玩家将在本局结束后离开房间，是否确定？"), gameObject, "OnSureKickOut", null);
@@ -1165,7 +1164,7 @@ public class OtherRoleInfo : UIForm
     {
         // In hand, this needs the same confirmation as kicking. OnSureLimitSitDown is called by
         // name.
-        if (mposinfo != null && mposinfo.roleStatus == RoleStatus.RS_GAMING)
+        if (mposinfo != null && mposinfo.roleStatus == RoleStatus.ROLE_PLAYING)
         {
             // 下局禁止上座
             UIMessageBox.ShowMessage(StringUtility.Localize(20000020, "提示"), StringUtility.Localize(20000220, "玩家将在本局结束后离开座位，是否确定？"), gameObject, "OnSureLimitSitDown", null);
@@ -1395,7 +1394,7 @@ public class OtherRoleInfo : UIForm
             if (mroleinfoinroom != null)
             {
                 GameProtocol.ChatInRoom_Req tMsg = new GameProtocol.ChatInRoom_Req();
-                tMsg.type = (int)eChatAction.SENDACTION;
+                tMsg.type = (int)GameProtocol.ChatType.CHAT_ACTION;
                 tMsg.id = conf.m_idx;
                 tMsg.topos = mroleinfoinroom.position;
 
@@ -1560,7 +1559,7 @@ public class OtherRoleInfo : UIForm
         {
             mtag = Singleton<FriendMgr>.Instance.GetRemarkTagByPlayerID(iPlayerID);
 
-            if(mtag == RemarkTagType.INVAILD)
+            if(mtag == RemarkTagType.NONE)
             {
                 spTag.gameObject.SetActive(false);
             }
@@ -1591,7 +1590,7 @@ public class OtherRoleInfo : UIForm
         lb_Money.text = AvatarUtility.GetPlayerGold().ToString();
         lb_Jewel.text = AvatarUtility.GetPlayerJewel().ToString();
 
-        bool bShow = ClientSwitchUtility.GetSwitch(ClientSwitchType.CST_VIP);
+        bool bShow = ClientSwitchUtility.GetSwitch(ClientSwitchType.VIP);
         if(bShow)
         {
             // The VIP expiry date is added to the name only when PlayerVipChange() is above 1.
@@ -1845,7 +1844,7 @@ public class OtherRoleInfo : UIForm
         int gameidx = -1;
         if (bInSng)
         {
-            tMsg.type = ConsumeWealthType.WEALTH_TYPE_SNG_FEE;
+            tMsg.type = ConsumeWealthType.SNG_GAME_TAKE_A_LOOK_TYPE;
             gameidx = Singleton<GameMgr>.Instance.GetCurGameIDX;
             // Game and player ids are stored for the purchase reply. The fee type follows the
             // mode.
@@ -1853,7 +1852,7 @@ public class OtherRoleInfo : UIForm
         }
         else
         {
-            tMsg.type = ConsumeWealthType.WEALTH_HD_FEE;
+            tMsg.type = ConsumeWealthType.GAME_TAKE_A_LOOK_TYPE;
             gameidx = Singleton<RoomMgr>.Instance.CurrentRoomid;
             Singleton<PlayerMain>.Instance.lTempGameID = Singleton<RoomMgr>.Instance.GetCurGameDis;
         }
@@ -1879,7 +1878,7 @@ public class OtherRoleInfo : UIForm
             lb_Money.text = AvatarUtility.GetPlayerGold().ToString();
         }
 
-        if (ctype == ConsumeWealthType.WEALTH_HD_FEE)
+        if (ctype == ConsumeWealthType.GAME_TAKE_A_LOOK_TYPE)
         {
            
 
@@ -1984,7 +1983,7 @@ public class OtherRoleInfo : UIForm
             }
         }
 
-        else if (ctype == ConsumeWealthType.WEALTH_TYPE_SNG_FEE)
+        else if (ctype == ConsumeWealthType.SNG_GAME_TAKE_A_LOOK_TYPE)
         {
             if (sngInfoDate != null)
             {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using net.solmevik.gameclient.protocol;
 
 /// <summary>
 /// Drag-to-raise betting control: a press starts the drag, Update maps the drag height to a raise,
@@ -157,7 +156,7 @@ public class PlayerAddRaiseV : BasePlayerControl
                 remainingChips = AvatarUtility.GetPlayerRemainingChips(Singleton<RoomMgr>.Instance.CurrentRoomid);
             }
             // Sends the remaining chips, not the round total, as the all-in amount.
-            SendMessage(GameProtocol.OperType.OPER_TYPE_ADD, remainingChips);
+            SendMessage(GameProtocol.OperType.RAISE, remainingChips);
             return;
         }
     }

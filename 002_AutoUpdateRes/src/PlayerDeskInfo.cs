@@ -452,9 +452,9 @@ public class PlayerDeskInfo : MonoBehaviour
 			RoomStatus eumRoomStatus = Singleton<RoomMgr>.Instance.GetCurrentRoomStatus();
 			// Fold is drawn only while bets are being taken and not during the end-of-turn
 			// compare, so a folded player's status does not linger into settlement.
-			if (tempPos.roleStatus == RoleStatus.ROLE_FOLD && Singleton<RoomMgr>.Instance.GetCurrentGameStatus() != GameStatus.GAME_TURNENDCMP
-				&& (Singleton<RoomMgr>.Instance.GetCurrentRoomStatus() == RoomStatus.ROOM_BETING 
-               		|| Singleton<RoomMgr>.Instance.GetCurrentRoomStatus() == RoomStatus.ROOM_ADDBETING))//下注阶段
+			if (tempPos.roleStatus == RoleStatus.ROLE_FOLD && Singleton<RoomMgr>.Instance.GetCurrentGameStatus() != GameStatus.GAME_SETTLE
+				&& (Singleton<RoomMgr>.Instance.GetCurrentRoomStatus() == RoomStatus.ROOM_RUNNING 
+               		|| Singleton<RoomMgr>.Instance.GetCurrentRoomStatus() == RoomStatus.ROOM_RUNNING))//下注阶段
             {
 				spStatue.gameObject.SetActive(true);
 		        lbStatue.gameObject.SetActive(true);
@@ -466,14 +466,14 @@ public class PlayerDeskInfo : MonoBehaviour
             else if (tempPos.roleStatus == RoleStatus.ROLE_WATCH)
             {
 				// A watcher is labelled as waiting for the next hand, except at game end.
-				if (eumRoomStatus != RoomStatus.ROOM_GAMEEND)
+				if (eumRoomStatus != RoomStatus.ROOM_BREAKUP)
                 {
 					lbPlayerBetNum.text = StringUtility.Localize(20000212, "等待下一局");
                 }
             }
             else
             {
-                if (eumRoomStatus == RoomStatus.ROOM_INITING || eumRoomStatus == RoomStatus.ROOM_ROUNDSETTLE)
+                if (eumRoomStatus == RoomStatus.ROOM_REST || eumRoomStatus == RoomStatus.ROOM_SETTLE)
                 {
 					lbPlayerBetNum.text = StringUtility.Localize(20000212, "等待下一局");
                 }
@@ -590,7 +590,7 @@ public class PlayerDeskInfo : MonoBehaviour
 
 		switch (mOper)
         {
-            case OperType.OPER_CALL:
+            case OperType.CALL:
 			{
 				spStatue.gameObject.SetActive(true);
 				lbStatue.gameObject.SetActive(true);
@@ -603,7 +603,7 @@ public class PlayerDeskInfo : MonoBehaviour
 				PubAudioPlayer.SoundPlay("call", PubAudioPlayer.ePubAudioType.pub);
 			}
                 break;
-            case OperType.OPER_RISE:
+            case OperType.RAISE:
 			{
 				spStatue.gameObject.SetActive(true);
 				lbStatue.gameObject.SetActive(true);
@@ -616,7 +616,7 @@ public class PlayerDeskInfo : MonoBehaviour
 				PubAudioPlayer.SoundPlay("raise", PubAudioPlayer.ePubAudioType.pub);
 			}
                 break;
-            case OperType.OPER_CHECK:
+            case OperType.CHECK:
 			{
 				spStatue.gameObject.SetActive(true);
 				lbStatue.gameObject.SetActive(true);
@@ -629,7 +629,7 @@ public class PlayerDeskInfo : MonoBehaviour
 				PubAudioPlayer.SoundPlay("check", PubAudioPlayer.ePubAudioType.pub);
 			}
                 break;
-            case OperType.OPER_FOLD:
+            case OperType.FOLD:
 			{
 				spStatue.gameObject.SetActive(true);
 				lbStatue.gameObject.SetActive(true);
@@ -646,7 +646,7 @@ public class PlayerDeskInfo : MonoBehaviour
 				PubAudioPlayer.SoundPlay("fold", PubAudioPlayer.ePubAudioType.pub);
 			}
                 break;
-            case OperType.OPER_ALLIN:
+            case OperType.ALL_IN:
                 {
 	                spStatue.gameObject.SetActive(true);
 					lbStatue.gameObject.SetActive(true);
@@ -1323,7 +1323,7 @@ public class PlayerDeskInfo : MonoBehaviour
                 }
                 else
                 {
-					if (eumRoomStatus == RoomStatus.ROOM_INITING || eumRoomStatus == RoomStatus.ROOM_ROUNDSETTLE)
+					if (eumRoomStatus == RoomStatus.ROOM_REST || eumRoomStatus == RoomStatus.ROOM_SETTLE)
                     {
 						lbPlayerBetNum.text = StringUtility.Localize(20000212, "等待下一局");
                     }
@@ -1376,11 +1376,11 @@ public class PlayerDeskInfo : MonoBehaviour
                 lbPlayerBetNum.text = StringUtility.ToCurrency(mSngPosInfo.remaining + mSngPosInfo.hand_bet - iNum);
             }
             // A watcher's label overrides the chip count computed just above.
-            if (mSngPosInfo.pos_status == PosStatus_Match.POS_WATCH)
+            if (mSngPosInfo.pos_status == PosStatus_Match.PSM_WAIT)
             {
                 lbPlayerBetNum.text = StringUtility.Localize(20000212, "等待下一局");
             }
-            if (mSngPosInfo.pos_status == PosStatus_Match.POS_ALLIN)
+            if (mSngPosInfo.pos_status == PosStatus_Match.PSM_ALLIN)
             {
                 if (goAllinTips)
                 {
@@ -1437,7 +1437,7 @@ public class PlayerDeskInfo : MonoBehaviour
 	/// 改变筹码
 	/// </summary>
 	/// <param name="iNum">需要减去的筹码</param>
-	public void RushSelfBet(int iNum, bool bSng = false)
+	public void RushSelfBet(int iNum = -1, bool bSng = false)
 	{
         if (bSng)
         {
@@ -2122,7 +2122,7 @@ public class PlayerDeskInfo : MonoBehaviour
         {
             RemarkTagType eumTagType = Singleton<FriendMgr>.Instance.GetRemarkTagByPlayerID(iPlayerID);
 
-            if (eumTagType == RemarkTagType.TAG_NULL)
+            if (eumTagType == RemarkTagType.NONE)
             {
                 spTag.gameObject.SetActive(false);
             }
@@ -2401,10 +2401,10 @@ public class PlayerDeskInfo : MonoBehaviour
 
         // A lost SNG seat shows fold only while the table is playing and the match is not between
         // turns.
-        if (tempPos.pos_status == PosStatus_Match.POS_LOSE)
+        if (tempPos.pos_status == PosStatus_Match.PSM_FOLD)
         {
-            if (Singleton<GameMgr>.Instance.GetCurrentGameStatus() != MatchStep.MATCH_TURNING
-                && Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TABLE_PLAYING)
+            if (Singleton<GameMgr>.Instance.GetCurrentGameStatus() != MatchStep.MSP_PREPARE
+                && Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TS_RUNNING)
             {
                 spStatue.gameObject.SetActive(true);
                 lbStatue.gameObject.SetActive(true);
@@ -2414,14 +2414,14 @@ public class PlayerDeskInfo : MonoBehaviour
                 spPlayerHead.color = new Color (1f, 1f, 1f, 0.3f);
             }
         }
-        else if (tempPos.pos_status == PosStatus_Match.POS_WATCH)
+        else if (tempPos.pos_status == PosStatus_Match.PSM_WAIT)
         {
-            if (Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TABLE_PLAYING)
+            if (Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TS_RUNNING)
             {
                 lbPlayerBetNum.text = StringUtility.Localize(20000212, "等待下一局");
             }
         }
-        else if (tempPos.pos_status == PosStatus_Match.POS_ALLIN)
+        else if (tempPos.pos_status == PosStatus_Match.PSM_ALLIN)
         {
             if (goAllinTips)
             {
@@ -2538,7 +2538,7 @@ public class PlayerDeskInfo : MonoBehaviour
             }
 
             // Seats that have lost stay dimmed when hosting ends.
-            if (tempPos.pos_status != PosStatus_Match.POS_LOSE)
+            if (tempPos.pos_status != PosStatus_Match.PSM_FOLD)
             {
                 spPlayerHead.color = Color.white;
             }

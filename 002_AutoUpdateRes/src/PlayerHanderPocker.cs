@@ -389,7 +389,7 @@ public class PlayerHanderPocker : MonoBehaviour {
     /// mhand1/mhand2, 0 means "no card to show". Card1/Card2 are the ids used for evaluation and
     /// must both be positive.
     /// </summary>
-    public CfgDef.CardTypeTips ShowPlayerPoker(int mhand1, int mhand2, bool isShowAni,int Card1,int Card2,bool bInSng) {
+    public CfgDef.CardTypeTips ShowPlayerPoker(int mhand1, int mhand2, bool isShowAni,int Card1,int Card2,bool bInSng = false) {
         if (!goTexsa.activeInHierarchy) {
             goTexsa.SetActive(true);
         }
@@ -486,7 +486,7 @@ public class PlayerHanderPocker : MonoBehaviour {
     /// This is the four-card version of ShowPlayerPoker. Hole cards are passed in slot order, and
     /// the result is null until the board holds at least three cards.
     /// </summary>
-    public CfgDef.CardTypeTips ShowOmahaPoker(int mhand1, int mhand2, int mhand3, int mhand4, bool isShowAni, int Card1,int Card2,int Card3,int Card4, bool bInSng) {
+    public CfgDef.CardTypeTips ShowOmahaPoker(int mhand1, int mhand2, int mhand3, int mhand4, bool isShowAni, int Card1,int Card2,int Card3,int Card4, bool bInSng = false) {
         if (goTexsa.activeInHierarchy) {
             goTexsa.SetActive(false);
         }

@@ -237,9 +237,9 @@ public class PlayerItem : MonoBehaviour
                 // free and public-wait states hide them.
                 if (mpos.num != 0)
                 {
-                    if (mstatus != GameProtocol.RoomStatus.ROOM_STATE_SITEOUT
-                        && mstatus != GameProtocol.RoomStatus.ROOM_STATE_FREE
-                        && GameProtocol.GameStatus.GAME_PUB_WAIT != Singleton<RoomMgr>.Instance.GetCurrentGameStatus()
+                    if (mstatus != GameProtocol.RoomStatus.ROOM_REST
+                        && mstatus != GameProtocol.RoomStatus.FREE_ROOM
+                        && GameProtocol.GameStatus.GAME_SETTLE != Singleton<RoomMgr>.Instance.GetCurrentGameStatus()
                         )
                     {
                         mPlayerRaise.gameObject.SetActive(true);
@@ -291,7 +291,7 @@ public class PlayerItem : MonoBehaviour
 
 
     //刷新站起的情况
-    public void InitCommpentState(int idx, GameProtocol.PosInfo mpos,bool isRush)
+    public void InitCommpentState(int idx, GameProtocol.PosInfo mpos = null,bool isRush = false)
     {
         isSngGame = false;
         // A rush refresh only resets the info panel and flags. Dealer, bet chips and goSelfBet are
@@ -338,9 +338,9 @@ public class PlayerItem : MonoBehaviour
                 goDealer.SetActive(false);
             }
             GameProtocol.RoomStatus mstatus = Singleton<RoomMgr>.Instance.GetCurrentRoomStatus();
-            if (mpos.num != 0 && GameProtocol.GameStatus.GAME_PUB_WAIT != Singleton<RoomMgr>.Instance.GetCurrentGameStatus() 
-                && mstatus!= GameProtocol.RoomStatus.ROOM_STATE_SITEOUT
-                && mstatus != GameProtocol.RoomStatus.ROOM_STATE_FREE)
+            if (mpos.num != 0 && GameProtocol.GameStatus.GAME_SETTLE != Singleton<RoomMgr>.Instance.GetCurrentGameStatus() 
+                && mstatus!= GameProtocol.RoomStatus.ROOM_REST
+                && mstatus != GameProtocol.RoomStatus.FREE_ROOM)
             {
                 mPlayerRaise.gameObject.SetActive(true);
                 mPlayerRaise.SetPlayerRaiseInfo(mpos.num);               
@@ -433,7 +433,7 @@ public class PlayerItem : MonoBehaviour
             {
                 // The local player sees their own hand only while in the game or sitting out.
                 // Sitting out greys the cards.
-                if (mPosInfo.roleStatus == GameProtocol.RoleStatus.ROLE_SUBSCRIBE_IN_GAME
+                if (mPosInfo.roleStatus == GameProtocol.RoleStatus.ROLE_PLAYING
                     || mPosInfo.roleStatus == GameProtocol.RoleStatus.ROLE_SIT_OUT)
                 {
                     mPlayerPocker.gameObject.SetActive(true);
@@ -547,7 +547,7 @@ public class PlayerItem : MonoBehaviour
                         // istype tells OnPlayerSitDown that shown cards are on the panel.
                         istype = true;
                     }
-                    else if (mPosInfo.roleStatus == GameProtocol.RoleStatus.ROLE_SUBSCRIBE_IN_GAME
+                    else if (mPosInfo.roleStatus == GameProtocol.RoleStatus.ROLE_PLAYING
                         && mPosInfo.roleid_cur != 0)
                     {
                         if (isOmahaGame)
@@ -580,9 +580,9 @@ public class PlayerItem : MonoBehaviour
         }
 
         GameProtocol.RoomStatus mstatus = Singleton<RoomMgr>.Instance.GetCurrentRoomStatus();
-        if (mPosInfo.num != 0 && GameProtocol.GameStatus.GAME_PUB_WAIT != Singleton<RoomMgr>.Instance.GetCurrentGameStatus()
-            && mstatus!= GameProtocol.RoomStatus.ROOM_STATE_SITEOUT
-            && mstatus != GameProtocol.RoomStatus.ROOM_STATE_FREE)
+        if (mPosInfo.num != 0 && GameProtocol.GameStatus.GAME_SETTLE != Singleton<RoomMgr>.Instance.GetCurrentGameStatus()
+            && mstatus!= GameProtocol.RoomStatus.ROOM_REST
+            && mstatus != GameProtocol.RoomStatus.FREE_ROOM)
         {
             mPlayerRaise.gameObject.SetActive(true);
             mPlayerRaise.SetPlayerRaiseInfo(mPosInfo.num);
@@ -605,7 +605,7 @@ public class PlayerItem : MonoBehaviour
         if (goBackToSit)
         {
             // The return-to-seat button follows the reserved-seat status of this position.
-            if (mPosInfo.status == GameProtocol.PosStatus.POS_STATUS_SUBCRIBE_IN_GAME)
+            if (mPosInfo.status == GameProtocol.PosStatus.POS_KEEP)
             {
                 goBackToSit.SetActive(true);
             }
@@ -726,9 +726,9 @@ public class PlayerItem : MonoBehaviour
         // Fold and other non-betting operations leave the pending amount at 0. If an animation
         // then ends, the chips are hidden.
         mTempAddNum = 0;
-        if (mOper == GameProtocol.OperType.OO_BET //下注
-            || mOper == GameProtocol.OperType.OO_ALLIN
-            || mOper == GameProtocol.OperType.OO_CALL)
+        if (mOper == GameProtocol.OperType.RAISE //下注
+            || mOper == GameProtocol.OperType.ALL_IN
+            || mOper == GameProtocol.OperType.CALL)
         {
             // A betting operation without a position record returns before any status text
             // changes.
@@ -748,7 +748,7 @@ public class PlayerItem : MonoBehaviour
                 OnBetAntmationEnd();
             }
         }
-        else if (mOper == GameProtocol.OperType.OO_FOLD)
+        else if (mOper == GameProtocol.OperType.FOLD)
         {
             // Other players' cards fly away. The local player keeps their cards, greyed, along
             // with the board.
@@ -967,10 +967,10 @@ public class PlayerItem : MonoBehaviour
         }
 
         if (mpos.roleid_cur != 0 
-            && (mpos.roleStatus == GameProtocol.RoleStatus.ROLE_SUBSCRIBE_IN_GAME
+            && (mpos.roleStatus == GameProtocol.RoleStatus.ROLE_PLAYING
                 || mpos.roleStatus == GameProtocol.RoleStatus.ROLE_SIT_OUT))
         {
-            if (mpos.status == GameProtocol.PosStatus.POS_STATUS_PLAYING && tempcard >= 2)
+            if (mpos.status == GameProtocol.PosStatus.POS_BUSY && tempcard >= 2)
             {
                 List<int> card = new List<int>();
                 card.Clear();
@@ -1012,7 +1012,7 @@ public class PlayerItem : MonoBehaviour
 
                         // Omaha card highlighting applies only while the local player is in the
                         // game and not all-in.
-                        if (uigame != null && isOmahaGame && mpos.roleStatus == GameProtocol.RoleStatus.ROLE_SUBSCRIBE_IN_GAME && (mpos.isallin == false))
+                        if (uigame != null && isOmahaGame && mpos.roleStatus == GameProtocol.RoleStatus.ROLE_PLAYING && (mpos.isallin == false))
                         {
                             uigame.SetOmhaPokerTips(mtype.m_lstCardIdx);
                         }
@@ -1241,7 +1241,7 @@ public class PlayerItem : MonoBehaviour
                 }
 
                 // The return button reappears only for the local player whose seat is reserved.
-                if (isMainRole && goBackToSit && mPlayerInfo.mPos.status == GameProtocol.PosStatus.POS_STATUS_SUBCRIBE_IN_GAME)
+                if (isMainRole && goBackToSit && mPlayerInfo.mPos.status == GameProtocol.PosStatus.POS_KEEP)
                 {
                     goBackToSit.SetActive(true);
                 }
@@ -1264,7 +1264,7 @@ public class PlayerItem : MonoBehaviour
 
                 // In matches, occupancy comes from the position status rather than from a role
                 // lookup.
-                if (mnewpos.pos_status == GameProtocol.PosStatus_Match.POS_STATUS_NULL)
+                if (mnewpos.pos_status == GameProtocol.PosStatus_Match.PSM_AVAILABLE)
                 {
                     mSeatState = CfgDef.SeatInRoomState.nopeople;
                 }
@@ -1589,9 +1589,9 @@ public class PlayerItem : MonoBehaviour
             }
             // Match bet chips show only during play, outside the ready step, and for a nonzero
             // round bet.
-            if (Singleton<GameMgr>.Instance.GetCurTableInfo.table_status== GameProtocol.TableStatus.SNG_TABLE_STATUS_GAME 
+            if (Singleton<GameMgr>.Instance.GetCurTableInfo.table_status== GameProtocol.TableStatus.TS_RUNNING 
                 && mpos.round_bet != 0
-                && GameProtocol.MatchStep.MATCH_STEP_READY != Singleton<GameMgr>.Instance.GetCurrentGameStatus())
+                && GameProtocol.MatchStep.MSP_PREPARE != Singleton<GameMgr>.Instance.GetCurrentGameStatus())
             {
                 mPlayerRaise.SetPlayerRaiseInfo(mpos.round_bet);
                 mPlayerRaise.gameObject.SetActive(true);
@@ -1687,8 +1687,8 @@ public class PlayerItem : MonoBehaviour
 
                 // The local player's match cards are shown unless the seat is empty or folded. Out
                 // greys them.
-                if (mPosInfo.pos_status != GameProtocol.PosStatus_Match.POS_STATUS_NULL
-                    && mPosInfo.pos_status != GameProtocol.PosStatus_Match.POS_STATUS_FOLD)
+                if (mPosInfo.pos_status != GameProtocol.PosStatus_Match.PSM_AVAILABLE
+                    && mPosInfo.pos_status != GameProtocol.PosStatus_Match.PSM_FOLD)
                 {
                     mPlayerPocker.gameObject.SetActive(true);
 
@@ -1701,7 +1701,7 @@ public class PlayerItem : MonoBehaviour
                         mPlayerPocker.SetPockerInfo(mPosInfo.hand1, mPosInfo.hand2);
                     }
 
-                    if (mPosInfo.pos_status== GameProtocol.PosStatus_Match.POS_STATUS_OUT)
+                    if (mPosInfo.pos_status== GameProtocol.PosStatus_Match.PSM_WAIT)
                     {
                         //甩牌的变灰
                         mPlayerPocker.SetColorToGray();
@@ -1792,9 +1792,9 @@ public class PlayerItem : MonoBehaviour
                         }                        
                         istype = true;
                     }
-                    else if (mPosInfo.pos_status != GameProtocol.PosStatus_Match.POS_STATUS_NULL
-                            && mPosInfo.pos_status != GameProtocol.PosStatus_Match.POS_STATUS_FOLD
-                        && mPosInfo.pos_status != GameProtocol.PosStatus_Match.POS_STATUS_OUT
+                    else if (mPosInfo.pos_status != GameProtocol.PosStatus_Match.PSM_AVAILABLE
+                            && mPosInfo.pos_status != GameProtocol.PosStatus_Match.PSM_FOLD
+                        && mPosInfo.pos_status != GameProtocol.PosStatus_Match.PSM_WAIT
                         && mPosInfo.player_id != 0
                         )
                     {
@@ -1827,9 +1827,9 @@ public class PlayerItem : MonoBehaviour
         }
 
      
-        if (Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == GameProtocol.TableStatus.SNG_TABLE_STATUS_GAME 
+        if (Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == GameProtocol.TableStatus.TS_RUNNING 
             && mPosInfo.round_bet != 0
-            && GameProtocol.MatchStep.MATCH_STEP_READY != Singleton<GameMgr>.Instance.GetCurrentGameStatus())
+            && GameProtocol.MatchStep.MSP_PREPARE != Singleton<GameMgr>.Instance.GetCurrentGameStatus())
         {
             mPlayerRaise.SetPlayerRaiseInfo(mPosInfo.round_bet);
             mPlayerRaise.gameObject.SetActive(true);
@@ -1872,9 +1872,9 @@ public class PlayerItem : MonoBehaviour
     {
 
         mTempAddNum = 0;
-        if (mOper == GameProtocol.OperType.OO_BET //下注
-            || mOper == GameProtocol.OperType.OO_ALLIN
-            || mOper == GameProtocol.OperType.OO_CALL)
+        if (mOper == GameProtocol.OperType.RAISE //下注
+            || mOper == GameProtocol.OperType.ALL_IN
+            || mOper == GameProtocol.OperType.CALL)
         {
 
 
@@ -1889,7 +1889,7 @@ public class PlayerItem : MonoBehaviour
                 OnBetAntmationEnd();
             }
         }
-        else if (mOper == GameProtocol.OperType.OO_FOLD)
+        else if (mOper == GameProtocol.OperType.FOLD)
         {
             if (!isMainRole)
             {
@@ -1957,7 +1957,7 @@ public class PlayerItem : MonoBehaviour
             tempcard += 1;
         }
         // Uses the enum order: every status from PLAYING onwards counts as in the hand.
-        if (mPlayerInfo.mSngPosInfo != null && mPlayerInfo.mSngPosInfo.player_id != 0 && mPlayerInfo.mSngPosInfo.pos_status >= GameProtocol.PosStatus_Match.POS_STATUS_PLAYING && tempcard >= 2)
+        if (mPlayerInfo.mSngPosInfo != null && mPlayerInfo.mSngPosInfo.player_id != 0 && mPlayerInfo.mSngPosInfo.pos_status >= GameProtocol.PosStatus_Match.PSM_IN_THE_GAME && tempcard >= 2)
         {
             List<int> card = new List<int>();
             card.Clear();
@@ -1995,7 +1995,7 @@ public class PlayerItem : MonoBehaviour
                 {
                     lbTipsPoker.text = strcontent;
                     // Omaha highlights only while exactly in PLAYING status.
-                    if (uigame != null && isOmahaGame && mPlayerInfo.mSngPosInfo.pos_status == GameProtocol.PosStatus_Match.POS_STATUS_PLAYING)
+                    if (uigame != null && isOmahaGame && mPlayerInfo.mSngPosInfo.pos_status == GameProtocol.PosStatus_Match.PSM_IN_THE_GAME)
                     {
                         uigame.SetOmhaPokerTips(mtype.m_lstCardIdx);
                         

@@ -482,14 +482,14 @@ public class PlayerMain : Singleton<PlayerMain>
 	//更新自身的属性
 	public void UpDatePlayerMianInfo(PropsType type, int iNum, PropsChangeCause mType)
 	{
-		if (type == PropsType.Gold)
+		if (type == PropsType.PROPS_GOLD)
 		{
 			MainRole.roletreasure.gold = iNum;
 		}
-		else if (type == PropsType.Diamond)
+		else if (type == PropsType.PROPS_DIAMOND)
 		{
 			//这个是修改道具变化的原因，并不是钻石变化的原因
-			if (mType == PropsChangeCause.DiamondBuy)
+			if (mType == PropsChangeCause.PROPS_CHARGE)
 			{
 				int iModify = iNum - MainRole.roletreasure.diamond;
 				if (iModify > 0)
@@ -1112,7 +1112,7 @@ public class PlayerMain : Singleton<PlayerMain>
 					string sMsgVip = string.Format(StringUtility.Localize(50090020, "温馨提示：您的{0}特权将在1天后到期。"),shopItem.m_Name);
 
 					ClubNoticeMsg mm = new ClubNoticeMsg();
-					mm.type = ClubNoticeType.Other;
+					mm.type = ClubNoticeType.CNT_OTHER_NOTICE;
 					mm.notification = sMsgVip;
 					mm.time = ServerTime.Instance.CurServerTime;
 					MeManager.Instance.AddMineMsg(mm);
@@ -1134,7 +1134,7 @@ public class PlayerMain : Singleton<PlayerMain>
 				string sMsgVip = string.Format (StringUtility.Localize(50090021, "温馨提示：您的{0}特权已到期，您将在购买{0}后继续享用特权功能。"), shopItem.m_Name);
 
 				ClubNoticeMsg mm = new ClubNoticeMsg();
-				mm.type = ClubNoticeType.Other;
+				mm.type = ClubNoticeType.CNT_OTHER_NOTICE;
 				mm.notification = sMsgVip;
 				mm.time = ServerTime.Instance.CurServerTime;
 				MeManager.Instance.AddMineMsg(mm);
@@ -1378,7 +1378,7 @@ public class PlayerMain : Singleton<PlayerMain>
 	public void OnConsumePropRes(GameProtocol.ConsumeWealthType ctype)
 	{
 
-		if (ctype == GameProtocol.ConsumeWealthType.LookVipDate || ctype == GameProtocol.ConsumeWealthType.AllPlayerCanLookVip)
+		if (ctype == GameProtocol.ConsumeWealthType.GAME_TAKE_A_LOOK_TYPE || ctype == GameProtocol.ConsumeWealthType.SNG_GAME_TAKE_A_LOOK_TYPE)
 		{
 			AddPlayerIdToDate(lTempGameID, iTempPlayerID);
 			//刷新VIP界面

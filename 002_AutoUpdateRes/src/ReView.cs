@@ -192,7 +192,7 @@ public class ReView : MonoBehaviour
             minfo.m_JackPot = 0;
         }
 
-        if(options.game_type != GameProtocol.GameType.Texas)
+        if(options.game_type != GameProtocol.GameType.GT_HOLDEM)
         {
             minfo.m_IsOmhaGame = 1;
         }
@@ -249,7 +249,7 @@ public class ReView : MonoBehaviour
                 mReRoleInfo.m_WinNum = -lstPlayers[i].bet;
                 mReRoleInfo.m_lstCard.Add(lstPlayers[i].hand1);
                 mReRoleInfo.m_lstCard.Add(lstPlayers[i].hand2);
-                if (options.game_type != GameProtocol.GameType.Texas)
+                if (options.game_type != GameProtocol.GameType.GT_HOLDEM)
                 {
                     mReRoleInfo.m_lstCard.Add(lstPlayers[i].hand3);
                     mReRoleInfo.m_lstCard.Add(lstPlayers[i].hand4);
@@ -287,7 +287,7 @@ public class ReView : MonoBehaviour
                     mReRoleInfo.m_lstCard.Add(res.hand2);
                 }
 
-                if (options.game_type != GameProtocol.GameType.Texas)
+                if (options.game_type != GameProtocol.GameType.GT_HOLDEM)
                 {
                     if (lstPlayers[i].hand3 > 0)
                     {
@@ -317,7 +317,7 @@ public class ReView : MonoBehaviour
                 {
                     ++iCount;
                 }
-                if (options.game_type != GameProtocol.GameType.Texas &&
+                if (options.game_type != GameProtocol.GameType.GT_HOLDEM &&
                     mReRoleInfo.m_lstCard.Count >= 4)
                 {
                     if (mReRoleInfo.m_lstCard[2] > 0)
@@ -343,7 +343,7 @@ public class ReView : MonoBehaviour
                         CfgDef.CardTypeTips tip = null;
                         mTemp.Add(mReRoleInfo.m_lstCard[0]);
                         mTemp.Add(mReRoleInfo.m_lstCard[1]);
-                        if (options.game_type != GameProtocol.GameType.Texas)
+                        if (options.game_type != GameProtocol.GameType.GT_HOLDEM)
                         {
                             mTemp.Add(mReRoleInfo.m_lstCard[2]);
                             mTemp.Add(mReRoleInfo.m_lstCard[3]);
@@ -832,7 +832,7 @@ public class ReView : MonoBehaviour
             minfo.strClubName = baseInfo.club_info.club_name;
         }
 
-        if (Singleton<GameMgr>.Instance.GetCurGameOptions.tp_type == GameProtocol.TP_Type.OModel)
+        if (Singleton<GameMgr>.Instance.GetCurGameOptions.tp_type == GameProtocol.TP_Type.TP_OMAHA)
         {
             minfo.m_IsOmhaGame = 1;
         }
@@ -844,7 +844,7 @@ public class ReView : MonoBehaviour
 
             // Only occupied seats whose status has reached EPIS_Bet take part in the hand record.
             if (allPosInfo == null || allPosInfo.player_id == 0 || 
-                (int)allPosInfo.pos_status < (int)EPosInfoState.EPIS_Bet)
+                (int)allPosInfo.pos_status < (int)GameProtocol.PosStatus_Match.PSM_IN_THE_GAME)
             {
                 continue;
             }
@@ -885,7 +885,7 @@ public class ReView : MonoBehaviour
                 mReRoleInfo.m_WinNum = -allPosInfo.hand_bet;
                 mReRoleInfo.m_lstCard.Add(allPosInfo.hand1);
                 mReRoleInfo.m_lstCard.Add(allPosInfo.hand2);
-                if (Singleton<GameMgr>.Instance.GetCurGameOptions.tp_type == GameProtocol.TP_Type.OModel)
+                if (Singleton<GameMgr>.Instance.GetCurGameOptions.tp_type == GameProtocol.TP_Type.TP_OMAHA)
                 {
                     mReRoleInfo.m_lstCard.Add(allPosInfo.hand3);
                     mReRoleInfo.m_lstCard.Add(allPosInfo.hand4);
@@ -918,7 +918,7 @@ public class ReView : MonoBehaviour
                     mReRoleInfo.m_lstCard.Add(res.hand2);
                 }
 
-                if (Singleton<GameMgr>.Instance.GetCurGameOptions.tp_type == GameProtocol.TP_Type.OModel)
+                if (Singleton<GameMgr>.Instance.GetCurGameOptions.tp_type == GameProtocol.TP_Type.TP_OMAHA)
                 {
                     if (allPosInfo.hand3 > 0)
                     {
@@ -948,7 +948,7 @@ public class ReView : MonoBehaviour
                 {
                     ++iCount;
                 }
-                if (Singleton<GameMgr>.Instance.GetCurGameOptions.tp_type == GameProtocol.TP_Type.OModel &&
+                if (Singleton<GameMgr>.Instance.GetCurGameOptions.tp_type == GameProtocol.TP_Type.TP_OMAHA &&
                     mReRoleInfo.m_lstCard.Count >= 4)
                 {
                     if (mReRoleInfo.m_lstCard[2] > 0)
@@ -971,7 +971,7 @@ public class ReView : MonoBehaviour
                         CfgDef.CardTypeTips tip = null;
                         mTemp.Add(mReRoleInfo.m_lstCard[0]);
                         mTemp.Add(mReRoleInfo.m_lstCard[1]);
-                        if (Singleton<GameMgr>.Instance.GetCurGameOptions.tp_type == GameProtocol.TP_Type.OModel)
+                        if (Singleton<GameMgr>.Instance.GetCurGameOptions.tp_type == GameProtocol.TP_Type.TP_OMAHA)
                         {
                             mTemp.Add(mReRoleInfo.m_lstCard[2]);
                             mTemp.Add(mReRoleInfo.m_lstCard[3]);

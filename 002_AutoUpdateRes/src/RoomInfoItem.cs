@@ -272,7 +272,7 @@ public class RoomInfoItem : UIForm
 		RushBtnState(oRoomOption);
 
 		// 获取对应的开局时间
-		if (oRoomInfo.baseinfo.status == GameProtocol.RoomStatus.STATUS_ROOM_WAIT)
+		if (oRoomInfo.baseinfo.status == GameProtocol.RoomStatus.FREE_ROOM)
 		{
 			if (lbStartTime != null) lbStartTime.text = StringUtility.Localize(20000078, "暂未开局:");
 			if (lbStartTime_Content != null) lbStartTime_Content.text = string.Empty;
@@ -344,7 +344,7 @@ public class RoomInfoItem : UIForm
 		// timers updating the clock.
 		CancelInvoke("SetremainingTime");
 		// 获取对应的开局时间
-		if (oRoomInfo.baseinfo.status == GameProtocol.RoomStatus.STATUS_ROOM_WAIT)
+		if (oRoomInfo.baseinfo.status == GameProtocol.RoomStatus.FREE_ROOM)
 		{
 			if (lbStartTime != null) lbStartTime.text = StringUtility.Localize(20000078, "暂未开局:");
 			if (lbStartTime_Content != null) lbStartTime_Content.text = string.Empty;
@@ -459,7 +459,7 @@ public class RoomInfoItem : UIForm
 
 				// Dealing cannot be paused before the game starts or between hands, so the button
 				// is hidden and the label greyed even when the permission allows it.
-				if (oStatus == GameProtocol.RoomStatus.STATUS_ROOM_WAIT || oStatus == GameProtocol.RoomStatus.STATUS_ROOM_NEW_ROUND)
+				if (oStatus == GameProtocol.RoomStatus.FREE_ROOM || oStatus == GameProtocol.RoomStatus.ROOM_SETTLE)
 				{
 					btnStopDeal.gameObject.SetActive(false);
 					lbStopDeal.color = cDisAble;
@@ -472,7 +472,7 @@ public class RoomInfoItem : UIForm
 
 					// isStopDeal mirrors the server's room status and decides whether the next tap
 					// sends pause or continue.
-					if (oStatus != GameProtocol.RoomStatus.STATUS_ROOM_PAUSE)	// 此刻不是暂停状态
+					if (oStatus != GameProtocol.RoomStatus.ROOM_PAUSE)	// 此刻不是暂停状态
 					{
 						isStopDeal = false;
 						lbStopDeal.text = StringUtility.Localize(20000062, "暂停发牌");
@@ -561,13 +561,13 @@ public class RoomInfoItem : UIForm
 		if (isStopDeal)
 		{
 			GameProtocol.HouseOwnerOper_Req oPause = new GameProtocol.HouseOwnerOper_Req();
-			oPause.oper = GameProtocol.OperTypeByHouseOwner.OPER_TYPE_HOLDEM_CONTINUE;
+			oPause.oper = GameProtocol.OperTypeByHouseOwner.RESTART;
 			NetUtility.Send<GameProtocol.HouseOwnerOper_Req>(oPause, Singleton<RoomMgr>.Instance.CurrentRoomid, 1);
 		}
 		else
 		{
 			GameProtocol.HouseOwnerOper_Req oPause = new GameProtocol.HouseOwnerOper_Req();
-			oPause.oper = GameProtocol.OperTypeByHouseOwner.OPER_TYPE_HOLDEM_PAUSE;
+			oPause.oper = GameProtocol.OperTypeByHouseOwner.STOP;
 			NetUtility.Send<GameProtocol.HouseOwnerOper_Req>(oPause, Singleton<RoomMgr>.Instance.CurrentRoomid, 1);
 		}
 	}
@@ -582,13 +582,13 @@ public class RoomInfoItem : UIForm
 		if (isNotChat)
 		{
 			GameProtocol.HouseOwnerOper_Req oPause = new GameProtocol.HouseOwnerOper_Req();
-			oPause.oper = GameProtocol.OperTypeByHouseOwner.OPER_TYPE_HOLDEM_SAY_ON;
+			oPause.oper = GameProtocol.OperTypeByHouseOwner.OPEN_VOICE;
 			NetUtility.Send<GameProtocol.HouseOwnerOper_Req>(oPause, Singleton<RoomMgr>.Instance.CurrentRoomid, 1);
 		}
 		else
 		{
 			GameProtocol.HouseOwnerOper_Req oPause = new GameProtocol.HouseOwnerOper_Req();
-			oPause.oper = GameProtocol.OperTypeByHouseOwner.OPER_TYPE_HOLDEM_SAY_OFF;
+			oPause.oper = GameProtocol.OperTypeByHouseOwner.CLOSE_VOICE;
 			NetUtility.Send<GameProtocol.HouseOwnerOper_Req>(oPause, Singleton<RoomMgr>.Instance.CurrentRoomid, 1);
 		}
 
@@ -610,7 +610,7 @@ public class RoomInfoItem : UIForm
 		{
 			UIWaitBlock.ShowUI(StringUtility.Localize(20000037, "同步操作中..."), 8.0f, true, false, true);
 			GameProtocol.HouseOwnerOper_Req oPause = new GameProtocol.HouseOwnerOper_Req();
-			oPause.oper = GameProtocol.OperTypeByHouseOwner.OPER_TYPE_HOLDEM_UNLOCK;
+			oPause.oper = GameProtocol.OperTypeByHouseOwner.CLOSE_STRANGER_LIMI;
 			NetUtility.Send<GameProtocol.HouseOwnerOper_Req>(oPause, Singleton<RoomMgr>.Instance.CurrentRoomid, 1);
 		}
 	}
@@ -621,7 +621,7 @@ public class RoomInfoItem : UIForm
 		{
 			UIWaitBlock.ShowUI(StringUtility.Localize(20000037, "同步操作中..."), 8.0f, true, false, true);
 			GameProtocol.HouseOwnerOper_Req oPause = new GameProtocol.HouseOwnerOper_Req();
-			oPause.oper = GameProtocol.OperTypeByHouseOwner.OPER_TYPE_HOLDEM_LOCK;
+			oPause.oper = GameProtocol.OperTypeByHouseOwner.OPENT_STRANGER_LIMI;
 			NetUtility.Send<GameProtocol.HouseOwnerOper_Req>(oPause, Singleton<RoomMgr>.Instance.CurrentRoomid, 1);
 		}
 	}
@@ -1052,7 +1052,7 @@ public class RoomInfoItem : UIForm
 		// from the options during refresh sends nothing.
 		if (oCurrentRoomOption.straddle != tgOpenStraddle.value)
 		{
-			SendMessage(GameProtocol.ChangRoomSetupType.CHANG_STRADDLE, tgOpenStraddle.value);
+			SendMessage(GameProtocol.ChangRoomSetupType.CRST_STRADDLE, tgOpenStraddle.value);
 		}
 	}
 
@@ -1063,7 +1063,7 @@ public class RoomInfoItem : UIForm
 
 		if (oCurrentRoomOption.deuce_seven != tg27Play.value)
 		{
-			SendMessage(GameProtocol.ChangRoomSetupType.CHANG_DEUCE_SEVEN, tg27Play.value);
+			SendMessage(GameProtocol.ChangRoomSetupType.CRST_DEUCE_SEVEN, tg27Play.value);
 		}
 	}
 
@@ -1074,7 +1074,7 @@ public class RoomInfoItem : UIForm
 
 		if (oCurrentRoomOption.auto_muck != tgAutoMuch.value)
 		{
-			SendMessage(GameProtocol.ChangRoomSetupType.CHANG_AUTO_MUCK, tgAutoMuch.value);
+			SendMessage(GameProtocol.ChangRoomSetupType.CRST_AUTO_MUCK, tgAutoMuch.value);
 		}
 	}
 
@@ -1153,19 +1153,19 @@ public class RoomInfoItem : UIForm
 		}
 
 		// A client switch can hide the IP and GPS rows entirely, whatever the room options say.
-		bool bhasswitch = ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.CST_IP_GPS_LIMIT);
+		bool bhasswitch = ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.GPS);
 		goIP.SetActive(bhasswitch);
 		goGPS.SetActive(bhasswitch);
 
 
 		// The 2-7 option applies only to no-limit hold'em and also needs its client switch; for
 		// other game types its label and control are both hidden.
-		if (mOption.game_type == GameProtocol.GameType.LOGIC_NOLIMITEHOLDEM)
+		if (mOption.game_type == GameProtocol.GameType.GT_HOLDEM)
 		{
 			// 德州的27的开关
 			lb27Play.gameObject.SetActive(true);
 
-			bhasswitch = ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.CST_OPEN2BY7WIN_FOR_TEXAS);
+			bhasswitch = ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.DEUCE_SEVEN);
 			if (isCreater)
 			{
 				tg27Play.gameObject.SetActive(bhasswitch);
@@ -1375,7 +1375,7 @@ public class RoomInfoItem : UIForm
 		// 游戏限时多久
 		if (lbLimitTime != null)
 		{
-			if (pGameOption.match_type == GameProtocol.MatchType.MATCH_TYPE_LIMITED)
+			if (pGameOption.match_type == GameProtocol.MatchType.MT_TL_SNG)
 			{
 				lbLimitTime.text = string.Format(StringUtility.Localize(21000069, "限时: {0}分钟"), "300");
 			}
@@ -1390,7 +1390,7 @@ public class RoomInfoItem : UIForm
 		// 是否是半复入
 		spHalf.spriteName = pGameOption.is_break ? "SNG_set_yes" : "SNG_set_no";
 		// gps 和 ip 限制
-		bool bhasswitch = ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.CST_IP_GPS_LIMIT);
+		bool bhasswitch = ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.GPS);
 		spGPSLimit.gameObject.SetActive(bhasswitch);
 		spIPLimit.gameObject.SetActive(bhasswitch);
 		// The sprites are only set while the rows are visible.
@@ -1403,7 +1403,7 @@ public class RoomInfoItem : UIForm
 		if (spRaiseLimit)
 		{
 			// The raise-limit row is shown only for pot-limit Omaha.
-			if (pGameOption.tp_type == GameProtocol.TP_Type.GAME_TYPE_PL_OMAHA)		 //是否是Pl-Omaha
+			if (pGameOption.tp_type == GameProtocol.TP_Type.TP_OMAHA)		 //是否是Pl-Omaha
 			{
 				spRaiseLimit.gameObject.SetActive(true);
 
@@ -1446,7 +1446,7 @@ public class RoomInfoItem : UIForm
 	void RushSngBtnsStatus()
 	{
 		// 设置SNG游戏的暂停按钮的内容
-		if (Singleton<GameMgr>.Instance.GetCurGameStatus != GameProtocol.GameStatus_Match.GAME_PAUSE)
+		if (Singleton<GameMgr>.Instance.GetCurGameStatus != GameProtocol.GameStatus_Match.GSM_PAUSE_CREATOR)
 		{
 			lbStopSNGGame.text = StringUtility.Localize(21000071, "赛事暂停");
 		}
@@ -1478,7 +1478,7 @@ public class RoomInfoItem : UIForm
       
 			// The request sent is the opposite of the current match state: restart while paused,
 			// suspend otherwise.
-			if (Singleton<GameMgr>.Instance.GetCurGameStatus != GameProtocol.GameStatus_Match.GAME_PAUSE)
+			if (Singleton<GameMgr>.Instance.GetCurGameStatus != GameProtocol.GameStatus_Match.GSM_PAUSE_CREATOR)
 			{
 				GameProtocol.SuspendGame_Req oReq = new GameProtocol.SuspendGame_Req();
 				NetUtility.Send<GameProtocol.SuspendGame_Req>(oReq, Singleton<GameMgr>.Instance.GetCurGameIDX, 1);

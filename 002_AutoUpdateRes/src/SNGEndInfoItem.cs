@@ -94,7 +94,7 @@ public class SNGEndInfoItem : MonoBehaviour
         }
 
         CfgDef.RemarkTagType tagType = Singleton<FriendMgr>.Instance.GetRemarkTagByPlayerID(roleInfo.role_info.role_id);
-        if (tagType == CfgDef.RemarkTagType.E_TYPE_NULL)
+        if (tagType == CfgDef.RemarkTagType.NONE)
         {
             usTag.gameObject.SetActive(false);
         }

@@ -89,7 +89,7 @@ public class SNGPlayerList : NGUIDynamicScrollBase
         // Before the game starts the big blind is taken from level 1; from ePREPARE_GAME on it is
         // the current level's.
         CfgDef.CFG_SNGBlind cfgsngBlind = ConfSNGBlind.Instance.GetBetSetByIDX((int)Singleton<GameMgr>.Instance.GetCurGameOptions.blind_change_id,1);
-        if (Singleton<GameMgr>.Instance.GetCurGameStatus >= eGameStatus.ePREPARE_GAME)
+        if (Singleton<GameMgr>.Instance.GetCurGameStatus >= GameStatus_Match.GSM_PREPARE)
         {
             cfgsngBlind = ConfSNGBlind.Instance.GetBetSetByIDX((int)Singleton<GameMgr>.Instance.GetCurGameOptions.blind_change_id, Singleton<GameMgr>.Instance.GetCurLevel);
             List<CfgDef.SNG_PlayerInfo> lstResult = new List<CfgDef.SNG_PlayerInfo>();

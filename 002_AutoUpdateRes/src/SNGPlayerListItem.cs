@@ -89,7 +89,7 @@ public class SNGPlayerListItem : MonoBehaviour
 
         // An applicant row shows only approve and refuse; the other columns stay hidden until the
         // player is accepted.
-        if (info.m_eunStatus == PlayerStatus.ePLAYER_JOIN_GAME)
+        if (info.m_eunStatus == PlayerStatus.PS_APPLY)
         {
             lbTableNum.gameObject.SetActive(false);
             lbRank.gameObject.SetActive(false);
@@ -107,7 +107,7 @@ public class SNGPlayerListItem : MonoBehaviour
             goRefuse.SetActive(false);
             lbBB.gameObject.SetActive(true);
 
-            if (Singleton<GameMgr>.Instance.GetCurGameStatus >= eGameStatus.ePREPARE_GAME)
+            if (Singleton<GameMgr>.Instance.GetCurGameStatus >= GameStatus_Match.GSM_PREPARE)
             {
                 if (info.m_iCurTableID != -1)
                 {

@@ -153,7 +153,7 @@ public class SNGPlayerLisyInGame : NGUIDynamicScrollBase
     {
         int iAllPlayerNum = Singleton<GameMgr>.Instance.GetCurSignInNum;
 
-        if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type == GameAwardType.GAME_AWARD_RANK_AS_BUTTON)
+        if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type == GameAwardType.GWT_NORMAL)
         {
             List<CfgDef.CFG_SNGBonus> lstResult = ConfSNGBonus.Instance.GetRewardByPlayerNum(iAllPlayerNum);
             if (lstResult != null && lstResult.Count > 0)
@@ -164,7 +164,7 @@ public class SNGPlayerLisyInGame : NGUIDynamicScrollBase
         else
         {
             int iResult = -1;
-            if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type == GameAwardType.GAME_AWARD_RANK_AS_PERCENT)
+            if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type == GameAwardType.GWT_FIXED_RATE)
             {
                 // e.g. 15 percent of 20 players gives ceil(3.0) = 3, before the bonus table
                 // adjusts it.
@@ -178,7 +178,7 @@ public class SNGPlayerLisyInGame : NGUIDynamicScrollBase
                 // A fixed count is capped to the players entered only when no more can join,
                 // meaning late registration is over or the table is full, or there is no late
                 // registration at all.
-                if (Singleton<GameMgr>.Instance.GetCurGameStatus >= eGameStatus.ePREPARE_GAME)
+                if (Singleton<GameMgr>.Instance.GetCurGameStatus >= GameStatus_Match.GSM_PREPARE)
                 {
                     // 有晚盲注
                     if (Singleton<GameMgr>.Instance.GetCurGameOptions.late_register_level > 0)

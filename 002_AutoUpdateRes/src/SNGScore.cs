@@ -321,7 +321,7 @@ public class SNGScore : MonoBehaviour
 
 		lbGameNum.text = string.Format(StringUtility.Localize(21000133, "参赛人数: [00ccff]{0}[-]人"), GameMgr.Instance.GetCurSignInNum);
 		lbTotalRewardNum.text = StringUtility.ToCurrency(lTotalReward);
-		if (GameMgr.Instance.GetCurGameOptions.award_type == GameProtocol.GameAwardType.AWARD_RATE)
+		if (GameMgr.Instance.GetCurGameOptions.award_type == GameProtocol.GameAwardType.GWT_NORMAL)
 		{
 			List<CfgDef.CFG_SNGBonus> cfgBonuse = Singleton<ConfSNGBonus>.Instance.GetRewardByPlayerNum(GameMgr.Instance.GetCurSignInNum);
 			if (cfgBonuse == null || cfgBonuse.Count == 0)
@@ -339,7 +339,7 @@ public class SNGScore : MonoBehaviour
 		{
 			int iRank = -1;
 
-			if (GameMgr.Instance.GetCurGameOptions.award_type == GameProtocol.GameAwardType.AWARD_PERCENT)
+			if (GameMgr.Instance.GetCurGameOptions.award_type == GameProtocol.GameAwardType.GWT_FIXED_RATE)
 			{
 				// Percent award: the percentage of sign-ins, rounded up. For example, 15% of 22 is
 				// 3.3, which becomes 4, then the bonus config adjusts it.
@@ -354,7 +354,7 @@ public class SNGScore : MonoBehaviour
 				// Fixed award count is reduced to the actual sign-ins only once no more players
 				// can join: the match has started and late registration is over or full, or there
 				// is no late registration.
-				if (GameMgr.Instance.GetCurGameStatus >= GameProtocol.GameStatus_Match.STATUS_IN_TURN)
+				if (GameMgr.Instance.GetCurGameStatus >= GameProtocol.GameStatus_Match.GSM_IN_PLAY)
 				{
 					if (GameMgr.Instance.GetCurGameOptions.late_register_level > 0)
 					{
@@ -731,7 +731,7 @@ public class SNGScore : MonoBehaviour
 				{
 					// During a break the current level counts as finished, and the highlight moves
 					// to the break row that follows it.
-					if (GameMgr.Instance.GetCurGameStatus != GameProtocol.GameStatus_Match.STATUS_BREAK_TIME)
+					if (GameMgr.Instance.GetCurGameStatus != GameProtocol.GameStatus_Match.GSM_BREAK)
 					{
 						if (item.goCurLevel)
 						{
@@ -828,7 +828,7 @@ public class SNGScore : MonoBehaviour
 						{
 							restItem.lbTime.text = cfgRise.m_halfTime + StringUtility.Localize(20000059, "分钟");
 							if (cfgBlind.m_Level == GameMgr.Instance.GetCurLevel
-								&& GameMgr.Instance.GetCurGameStatus == GameProtocol.GameStatus_Match.STATUS_BREAK_TIME)
+								&& GameMgr.Instance.GetCurGameStatus == GameProtocol.GameStatus_Match.GSM_BREAK)
 							{
 								if (restItem.goCurLevel)
 								{
@@ -955,7 +955,7 @@ public class SNGScore : MonoBehaviour
 		// repeating invokes.
 		CancelInvoke("RushHalfTimeOnHalf");
 
-		if (GameMgr.Instance.GetCurProcessInfo.match_status == GameProtocol.GameStatus_Match.STATUS_IN_TURN)
+		if (GameMgr.Instance.GetCurProcessInfo.match_status == GameProtocol.GameStatus_Match.GSM_IN_PLAY)
 		{
 			lbNetLevelTips.text = StringUtility.Localize(21000094, "下次涨盲时间");
 			if (iHalfLevel != -1 && iHalfTime != -1)
@@ -989,8 +989,8 @@ public class SNGScore : MonoBehaviour
 				InvokeRepeating("NextUpTime", 1f, 1f);//1s刷新一次
 			}
 		}
-		else if (GameMgr.Instance.GetCurProcessInfo.match_status == GameProtocol.GameStatus_Match.STATUS_LEVEL_PLAY
-			|| GameMgr.Instance.GetCurProcessInfo.match_status == GameProtocol.GameStatus_Match.STATUS_BET_PLAY)
+		else if (GameMgr.Instance.GetCurProcessInfo.match_status == GameProtocol.GameStatus_Match.GSM_PAUSE_CREATOR
+			|| GameMgr.Instance.GetCurProcessInfo.match_status == GameProtocol.GameStatus_Match.GSM_PAUSE_GM)
 		{
 			if (GameMgr.Instance.iLevelStartTime != -1)
 			{
@@ -1042,7 +1042,7 @@ public class SNGScore : MonoBehaviour
 
 			}
 		}
-		else if (GameMgr.Instance.GetCurProcessInfo.match_status == GameProtocol.GameStatus_Match.STATUS_BREAK_TIME)
+		else if (GameMgr.Instance.GetCurProcessInfo.match_status == GameProtocol.GameStatus_Match.GSM_BREAK)
 		{
 			lbNetLevelTips.text = StringUtility.Localize(21000057, "休息中");
 			lbHalfTime.text = StringUtility.Localize(21000057, "休息中");

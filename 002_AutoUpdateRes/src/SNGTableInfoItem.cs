@@ -1,5 +1,4 @@
 using CfgDef;
-using GameFramework;
 using UnityEngine;
 
 /// <summary>

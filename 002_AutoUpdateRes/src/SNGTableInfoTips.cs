@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameFramework;
 
 public class SNGTableInfoTips : MonoBehaviour
 {

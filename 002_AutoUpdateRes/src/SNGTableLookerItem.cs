@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using CfgDef;
-using GameFramework;
 
 /// <summary>
 /// One spectator cell. Clicking it opens that player's info using the stats cached from the show

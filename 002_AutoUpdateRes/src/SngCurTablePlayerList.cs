@@ -138,7 +138,7 @@ public class SngCurTablePlayerList : MonoBehaviour
     {
         int num = Singleton<GameMgr>.Instance.GetCurSignInNum;
 
-        if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type == GameProtocol.GameAwardType.GameAwardType_TOTAL_NUM)
+        if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type == GameProtocol.GameAwardType.GWT_NORMAL)
         {
             // Uses the last entry's m_RankNum as the paid count, for the bonus table that matches
             // the number signed in.
@@ -151,7 +151,7 @@ public class SngCurTablePlayerList : MonoBehaviour
         else
         {
             int Count = -1;
-            if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type == GameProtocol.GameAwardType.GameAwardType_PRECENT)
+            if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type == GameProtocol.GameAwardType.GWT_FIXED_RATE)
             {
                 // A percentage of entrants, rounded up. Example: 15% of 20 gives 3. That figure is
                 // then adjusted by the bonus config.
@@ -166,7 +166,7 @@ public class SngCurTablePlayerList : MonoBehaviour
                 // Fixed rank payout. Once status reaches GS_FAIL or later and entry is closed, by
                 // passing the late-register level or filling up, the paid places are capped at the
                 // entrants.
-                if (Singleton<GameMgr>.Instance.GetCurGameStatus >= GameProtocol.GAME_STATUS.GS_FAIL)
+                if (Singleton<GameMgr>.Instance.GetCurGameStatus >= GameProtocol.GameStatus_Match.GSM_IN_PLAY)
                 {
                     if (Singleton<GameMgr>.Instance.GetCurGameOptions.late_register_level > 0)
                     {

@@ -52,7 +52,7 @@ public class TotalPlayerItem : MonoBehaviour
         int win = role.jetton + bet - role.total;
         // At hand end or after the show, bets are already settled into jetton, so adding the bet
         // again would count it twice.
-        if (gs == GameStatus.GAME_STATUS_END || gs == GameStatus.GAME_STATUS_SHOW_FINISH)
+        if (gs == GameStatus.GAME_SETTLE || gs == GameStatus.GAME_SETTLE)
         {
             win = role.jetton - role.total;
         }

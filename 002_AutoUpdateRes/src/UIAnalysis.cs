@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using UnityEngine;
-using SG;
 
 using System.Collections.Generic;
 using CfgDef;
@@ -907,7 +906,7 @@ public class UIAnalysis : UIForm, FriendMgr.Listener
     Color cNotChoose = new Color(154 / 255.0f, 154 / 255.0f, 154 / 255.0f);
     Color cNotOpen = new Color(80 / 255.0f, 80 / 255.0f, 80 / 255.0f);
 
-    GameProtocol.MatchType curGameType = GameProtocol.MatchType.MATCH_TYPE_COMMON;
+    GameProtocol.MatchType curGameType = GameProtocol.MatchType.MT_TD;
     float fsdValue1 = 0.25f;
     float fsdValue2 = 0.75f;
     float fsdValueSNG = 0.5f;
@@ -1092,7 +1091,7 @@ public class UIAnalysis : UIForm, FriendMgr.Listener
         sdGameType.value = 0.0f;
 
         // 播放动画
-        if(curGameType == GameProtocol.MatchType.MATCH_TYPE_TOURNAMENT)
+        if(curGameType == GameProtocol.MatchType.MT_SNG)
         {
             Animation anim = goShowSreenShot.GetComponent<Animation>();
             if (anim)
@@ -1101,7 +1100,7 @@ public class UIAnalysis : UIForm, FriendMgr.Listener
             }
         }
 
-        curGameType = GameProtocol.MatchType.MATCH_TYPE_COMMON;
+        curGameType = GameProtocol.MatchType.MT_TD;
     }
 
 
@@ -1118,7 +1117,7 @@ public class UIAnalysis : UIForm, FriendMgr.Listener
         sdGameType.value = fsdValueSNG;
 
         // 播放动画
-        if (curGameType == GameProtocol.MatchType.MATCH_TYPE_COMMON)
+        if (curGameType == GameProtocol.MatchType.MT_TD)
         {
             Animation anim = goShowSreenShot.GetComponent<Animation>();
             if (anim)
@@ -1129,14 +1128,14 @@ public class UIAnalysis : UIForm, FriendMgr.Listener
 
         // The SNG position is stored as MATCH_TYPE_TOURNAMENT, and this is the value passed on to
         // UIAnalysisStyle.
-        curGameType = GameProtocol.MatchType.MATCH_TYPE_TOURNAMENT;
+        curGameType = GameProtocol.MatchType.MT_SNG;
     }
 
     private void ResetGameTypeSlideerToOne()
     {
         bChangeGameTypeSlider = false;
         sdGameType.value = 1.0f;
-        curGameType = GameProtocol.MatchType.MATCH_TYPE_TOURNAMENT2;
+        curGameType = GameProtocol.MatchType.MT_MTT;
     }
 
 
@@ -1147,7 +1146,7 @@ public class UIAnalysis : UIForm, FriendMgr.Listener
         UIWaitBlock.ShowUI("...", 8);
 
         GameProtocol.ConsumeProp_Req req = new GameProtocol.ConsumeProp_Req();
-        req.type = GameProtocol.ConsumeWealthType.CONSUME_WEALTH_PEEP_ANALYSIS_HD;
+        req.type = GameProtocol.ConsumeWealthType.COOMMO_NDATA_COUNTS_TAKE_A_LOOK_TYPE;
         NetUtility.Send(req);        
     }
 
@@ -1156,7 +1155,7 @@ public class UIAnalysis : UIForm, FriendMgr.Listener
         UIWaitBlock.ShowUI("...", 8);
 
         GameProtocol.ConsumeProp_Req req = new GameProtocol.ConsumeProp_Req();
-        req.type = GameProtocol.ConsumeWealthType.CONSUME_WEALTH_PEEP_ANALYSIS_SNG;
+        req.type = GameProtocol.ConsumeWealthType.SNG_NDATA_COUNTS_TAKE_A_LOOK_TYPE;
         NetUtility.Send(req);
     }
 
@@ -1168,7 +1167,7 @@ public class UIAnalysis : UIForm, FriendMgr.Listener
     {
         GameProtocol.RoleExploits roleinfo = m_roleinfo;
 
-        if(ctype == GameProtocol.ConsumeWealthType.CONSUME_WEALTH_PEEP_ANALYSIS_SNG)
+        if(ctype == GameProtocol.ConsumeWealthType.SNG_NDATA_COUNTS_TAKE_A_LOOK_TYPE)
         {
             bPeepSNGdate = true;
             goPeepSNG.SetActive(false);
@@ -1240,7 +1239,7 @@ public class UIAnalysis : UIForm, FriendMgr.Listener
                 }
             }
         }
-        else if(ctype == GameProtocol.ConsumeWealthType.CONSUME_WEALTH_PEEP_ANALYSIS_HD)
+        else if(ctype == GameProtocol.ConsumeWealthType.COOMMO_NDATA_COUNTS_TAKE_A_LOOK_TYPE)
         {
             goPeep.SetActive(false);
             lbWG.text = roleinfo.hd.wg.ToString();
@@ -1339,11 +1338,11 @@ public class UIAnalysis : UIForm, FriendMgr.Listener
 
             // sng
             if (!bPeepSNGdate)
-                OnConsumePropRes(GameProtocol.ConsumeWealthType.CONSUME_WEALTH_PEEP_ANALYSIS_SNG);
+                OnConsumePropRes(GameProtocol.ConsumeWealthType.SNG_NDATA_COUNTS_TAKE_A_LOOK_TYPE);
 
             // 普通场
             if(!bPeepHDdate)
-                OnConsumePropRes(GameProtocol.ConsumeWealthType.CONSUME_WEALTH_PEEP_ANALYSIS_HD);
+                OnConsumePropRes(GameProtocol.ConsumeWealthType.COOMMO_NDATA_COUNTS_TAKE_A_LOOK_TYPE);
         }
     }
 }

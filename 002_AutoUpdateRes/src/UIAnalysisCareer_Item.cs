@@ -1,9 +1,6 @@
 using UnityEngine;
 using GameProtocol;
-using ZyGames;
-using ZySocket;
 using ProtoBuf;
-using Cmd = MatchCmdSet;
 
 /// <summary>
 /// Holds the inspector references for one career entry row. The shown code only declares fields and

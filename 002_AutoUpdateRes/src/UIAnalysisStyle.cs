@@ -1,8 +1,6 @@
 using UnityEngine;
 using GameProtocol;
-using GameFramework;
 using ProtoBuf;
-using Cmd = MatchCmdSet;
 
 /// <summary>
 /// Player-style page that rates VPIP, PFR and AF, plus 3Bet and CBet. The detailed rates appear
@@ -282,7 +280,7 @@ public class UIAnalysisStyle : UIForm
         if (Portrait) Portrait.SetPortrait(icon, id, true);
         if (re == null) return;
 
-		if (curGameType == MatchType.MATCH_TYPE_GENERAL)
+		if (curGameType == MatchType.MT_TD)
         {
             ul_GameType.text = StringUtility.Localize(10000195, "普通牌局");
             int iVPIP = 0;
@@ -406,7 +404,7 @@ public class UIAnalysisStyle : UIForm
 			}
             
 		}
-        else if (curGameType == MatchType.MATCH_TYPE_SNG)
+        else if (curGameType == MatchType.MT_SNG)
         {
             ul_GameType.text = "SNG";
             int iVPIP = 0;

@@ -418,7 +418,7 @@ public class UIClubFoundation : UIForm
         if (bOpenChange)
         {
             // 检查充值界面可用
-            bool inSwicth = ClientSwitchUtility.GetSwitch((ClientSwitchType)ClientSwitchType.kCharge);
+            bool inSwicth = ClientSwitchUtility.GetSwitch((ClientSwitchType)ClientSwitchType.CHARGE);
             if (!inSwicth)
             {
                 UIMessageBox.ShowMessageOk("", StringUtility.Localize(20000279, "充值正在维护中，请稍后..."));

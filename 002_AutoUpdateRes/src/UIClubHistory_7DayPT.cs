@@ -75,7 +75,7 @@ public class UIClubHistory_7DayPT : NGUIDynamicScrollBase
                 float _f = h.duration / 60f;
                 cs.lbTimes.text = _f.ToString() + "h";
                 cs.lbHandsNum.text = h.hands.ToString() + StringUtility.Localize(40010054, "手");
-                if (h.game_type == GameType.GT_NONE)
+                if (h.game_type == GameType.GT_HOLDEM)
                 {
                     cs.spGameType.gameObject.SetActive(false);
                 }

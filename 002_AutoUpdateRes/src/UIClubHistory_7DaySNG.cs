@@ -73,7 +73,7 @@ public class UIClubHistory_7DaySNG : NGUIDynamicScrollBase
                 cs.lbBonus.text = h.bonus.ToString();
                 // The ranking label shows player_num.
                 cs.lbRanking.text = h.player_num.ToString();
-                if (h.tp_type == TP_Type.none)
+                if (h.tp_type == TP_Type.TP_TEXAS)
                 {
                     cs.spGameType.gameObject.SetActive(false);
                 }

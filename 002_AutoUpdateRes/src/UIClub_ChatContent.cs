@@ -113,7 +113,7 @@ public class UIClub_ChatContent : MonoBehaviour, IComparable<UIClub_ChatContent>
             if (curMemData != null)
             {
                 //管理员和创建者说话的文字 白色
-                if (curMemData.character == MemberCharacter.CreateMan || curMemData.character == MemberCharacter.ManagerMan)
+                if (curMemData.character == MemberCharacter.CLUB_FOUNDER || curMemData.character == MemberCharacter.CLUB_MANAGER)
                 {
                     txtAudioLen.color = Color.white;
                     // Creator and manager messages use a red bubble (246,78,78) with white text,
@@ -208,7 +208,7 @@ public class UIClub_ChatContent : MonoBehaviour, IComparable<UIClub_ChatContent>
                 if (curMemData != null)
                 {
                     //管理员和创建者说话的文字 白色
-                    if (curMemData.character == MemberCharacter.CreateMan || curMemData.character == MemberCharacter.ManagerMan)
+                    if (curMemData.character == MemberCharacter.CLUB_FOUNDER || curMemData.character == MemberCharacter.CLUB_MANAGER)
                     {
                         mTxt.color = Color.white;
                         picTxtBG.color = new Color(246f/255f,78f/255f,78f/255f,1);

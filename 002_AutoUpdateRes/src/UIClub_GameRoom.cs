@@ -43,12 +43,12 @@ public class UIClub_GameRoom : MonoBehaviour
         us_MatchIcon.gameObject.SetActive(false);
         // Only Texas rooms and sit-and-go matches fill the card; other types show the room panel
         // with stale labels.
-        if (Runing.m_Games_Type == MatchType.TEXAS_POKER)
+        if (Runing.m_Games_Type == MatchType.MT_TD)
         {
             // 更新德州数据
             UpdateData_TD();
         }
-        else if(Runing.m_Games_Type == MatchType.LegalSitAndGo)
+        else if(Runing.m_Games_Type == MatchType.MT_SNG)
         {
             // 更新SNG数据
             UpdateData_SNG();
@@ -126,7 +126,7 @@ public class UIClub_GameRoom : MonoBehaviour
         }
 
         // 赛事类型设置
-        if (m_DisRoom.game_type == GameType.TEXAS_POKER)
+        if (m_DisRoom.game_type == GameType.GT_HOLDEM)
         {
             ul_GameType.text = "Texas";
             sp_GameType.color = new Color(25 / 255.0f, 82 / 255.0f, 152 / 255.0f);
@@ -166,7 +166,7 @@ public class UIClub_GameRoom : MonoBehaviour
 
         // Any status up to the buy stage counts as registration open; later statuses show elapsed
         // time since game_t.
-        if ((int)m_DisRoom.match_status <= (int)MTTStatus.Status_BuyStage)
+        if ((int)m_DisRoom.match_status <= (int)GameStatus_Match.GSM_PREPARE)
         {
             ul_Status.text = StringUtility.Localize(21000076, "报名中");
             ul_Status.color = Color.yellow;
@@ -244,7 +244,7 @@ public class UIClub_GameRoom : MonoBehaviour
             EnterGame_Req req = new EnterGame_Req();
             // Texas rooms keep the invitation on the room itself; other types keep it in
             // base_info.
-            if (m_DisRoom.m_Games_Type == MatchType.TEXAS_POKER)
+            if (m_DisRoom.m_Games_Type == MatchType.MT_TD)
             {
                 req.invitation = m_DisRoom.invitation;
                 // Wait block shows for 8 seconds while the enter request is in flight.

@@ -105,7 +105,7 @@ public class UIClub_Games : MonoBehaviour
                     CfgDef.Club_GamesInfo GameInfo = item.Value; //俱乐部牌局列表数据
 
                     //DN牌局
-                    if (GameInfo.m_Games_Type == GameProtocol.MatchType.Normal)
+                    if (GameInfo.m_Games_Type == GameProtocol.MatchType.MT_TD)
                     {
                         newRuns.Add(GameInfo.room_id, GameInfo);
                     }
@@ -122,7 +122,7 @@ public class UIClub_Games : MonoBehaviour
                 {
                     CfgDef.Club_GamesInfo GameInfo = item.Value;
                     //DN牌局
-                    if (GameInfo.m_Games_Type == GameProtocol.MatchType.Normal)
+                    if (GameInfo.m_Games_Type == GameProtocol.MatchType.MT_TD)
                     {
                         // Joinable means at least one free seat: for example 5 seated at 6
                         // positions passes, 6 of 6 does not.
@@ -136,7 +136,7 @@ public class UIClub_Games : MonoBehaviour
                     {
                         // Under the joinable filter only daily challenges already bought into are
                         // shown; any other non-Normal type is dropped.
-                        if (GameInfo.m_Games_Type == GameProtocol.MatchType.DailyChallenge && GameInfo.is_buyin) //是DN牌局&&已经报名 显示牌局
+                        if (GameInfo.m_Games_Type == GameProtocol.MatchType.MT_SNG && GameInfo.is_buyin) //是DN牌局&&已经报名 显示牌局
                         {
                             newRuns.Add(GameInfo.base_info.match_id, GameInfo);
                         }
@@ -182,7 +182,7 @@ public class UIClub_Games : MonoBehaviour
     /// </summary>
     public void UpdateClubGame(CfgDef.Club_GamesInfo run)
     {
-        if (run.m_Games_Type == GameProtocol.MatchType.Normal)
+        if (run.m_Games_Type == GameProtocol.MatchType.MT_TD)
         {
             if (run.club_id == ClubUtility.SelectClubID)
             {
@@ -239,7 +239,7 @@ public class UIClub_Games : MonoBehaviour
             UIClub_GameRoom RoomScript = obj.GetComponent<UIClub_GameRoom>();
             if (RoomScript != null && RoomScript.m_DisRoom != null)
             {
-                if (RoomScript.m_DisRoom.m_Games_Type == GameProtocol.MatchType.Normal)
+                if (RoomScript.m_DisRoom.m_Games_Type == GameProtocol.MatchType.MT_TD)
                 {
                     if (RoomScript.m_DisRoom.room_id == room_id)
                     {
@@ -249,7 +249,7 @@ public class UIClub_Games : MonoBehaviour
                 }
                 else
                 {
-                    if (RoomScript.m_DisRoom.m_Games_Type == GameProtocol.MatchType.DailyChallenge && RoomScript.m_DisRoom.base_info.match_id == room_id)//DN牌局
+                    if (RoomScript.m_DisRoom.m_Games_Type == GameProtocol.MatchType.MT_SNG && RoomScript.m_DisRoom.base_info.match_id == room_id)//DN牌局
                     {
                         InfoObj = obj;
                         break;
@@ -357,7 +357,7 @@ public class UIClub_Games : MonoBehaviour
 
             UIFormManager.OpenForm<UILobby>(UILayerType.LATER_DOWN, UIForm.ShowHideDirection.none, UIForm.ShowHideDirection.right_out);
             // Lobby shows the empty-club layout when the cached club list has no entries.
-            ClubManager.Instance.curLobbyClubType = ClubManager.Instance.GetClubList().Count == 0 ? ClubManager.Lobby_ClubType.NULL : ClubManager.Lobby_ClubType.Have;
+            ClubManager.Instance.curLobbyClubType = ClubManager.Instance.GetClubList().Count == 0 ? ClubManager.Lobby_ClubType.Club_None : ClubManager.Lobby_ClubType.Club_Have;
             UILobby ui_lobby = GameObject.FindObjectOfType<UILobby>();
             if (ui_lobby)
             {

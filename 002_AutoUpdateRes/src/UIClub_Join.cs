@@ -215,7 +215,7 @@ public class UIClub_Join : MonoBehaviour
             CityItem.transform.localScale = Vector3.one;
             CityItem.SetActive(true);
 
-            Area_JoinClub ThisAreaClub = CityItem.GetComponent<Area_JoinClub>();
+            Area ThisAreaClub = CityItem.GetComponent<Area>();
             if (ThisAreaClub)
             {
                 ThisAreaClub.mName.text = pair.Value.m_Name;
@@ -298,7 +298,7 @@ public class UIClub_Join : MonoBehaviour
         AreaItem.transform.localRotation = Quaternion.identity;
         AreaItem.transform.localScale = Vector3.one;
 
-        Area_JoinClub tArea = AreaItem.GetComponent<Area_JoinClub>();
+        Area tArea = AreaItem.GetComponent<Area>();
         if (tArea)
         {
             tArea.mName.text = cCity.m_Name;

@@ -35,7 +35,7 @@ public class UIColorTag_Item : MonoBehaviour
 		Input_TagName.value = tag.m_TagName;
 		// The delete-type tag shows a localized name with no colour swatch, and its collider is
 		// turned off so it cannot be renamed.
-		if ((int)tag.m_Type == (int)REMARK_TAG_TYPE.RTT_DEL) {
+		if ((int)tag.m_Type == (int)CfgDef.RemarkTagType.NONE) {
 			us_Color.gameObject.SetActive (false);
 			Input_TagName.value = StringUtility.Localize (20000290, "无");
 			BoxCollider box = Input_TagName.gameObject.GetComponent<BoxCollider> ();

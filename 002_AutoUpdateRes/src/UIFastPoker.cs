@@ -152,11 +152,11 @@ public class UIFastPoker : UIForm
             // this class.
             if (sdTexasOrOmha.value < 0.5f)
             {
-                return GameProtocol.TP_Type.TP_Texas;
+                return GameProtocol.TP_Type.TP_TEXAS;
             }
             else
             {
-                return GameProtocol.TP_Type.TP_Omaha;
+                return GameProtocol.TP_Type.TP_OMAHA;
             }
         }
     }
@@ -165,20 +165,20 @@ public class UIFastPoker : UIForm
     {
         get
         {
-            GameProtocol.MatchType eumType = MatchType.MATCH_COMMON;
+            GameProtocol.MatchType eumType = MatchType.MT_TD;
             switch(curGameType)
             {
                 case eumGameType.NORMAL:
-                    eumType = MatchType.MATCH_COMMON;
+                    eumType = MatchType.MT_TD;
                     break;
                 case eumGameType.SNG:
-                    eumType = MatchType.MATCH_SNG;
+                    eumType = MatchType.MT_SNG;
                     break;
                 case eumGameType.LIMITSNG:
-                    eumType = MatchType.MATCH_HYPER_SNG;
+                    eumType = MatchType.MT_TL_SNG;
                     break;
                 case eumGameType.MTT:
-                    eumType = MatchType.MATCH_MTT;
+                    eumType = MatchType.MT_MTT;
                     break;
                 default:
                     break;
@@ -368,7 +368,7 @@ public class UIFastPoker : UIForm
             }
         }
 
-        isShowInstrance = ClientSwitchUtility.GetSwitch(ClientSwitchType.OMAHA_INSURANCE);
+        isShowInstrance = ClientSwitchUtility.GetSwitch(ClientSwitchType.INSURANCE);
 
         ShowFastGame();
     }
@@ -707,7 +707,7 @@ public class UIFastPoker : UIForm
         sdAnte.gameObject.SetActive(cfgPromission.m_bAnte);
         tgStraddle.gameObject.SetActive(cfgPromission.m_bStraddle);
 
-        bool bShowIPAndGPS = ClientSwitchUtility.GetSwitch(ClientSwitchType.IP_AND_GPS);
+        bool bShowIPAndGPS = ClientSwitchUtility.GetSwitch(ClientSwitchType.GPS);
         //禁止IP和GPS
         if (bShowIPAndGPS)
         {
@@ -723,7 +723,7 @@ public class UIFastPoker : UIForm
         if (sdTexasOrOmha.value < 0.5f)
         {
             //Texas
-            bool bCanshow27 = ClientSwitchUtility.GetSwitch(ClientSwitchType.SHOW_27);
+            bool bCanshow27 = ClientSwitchUtility.GetSwitch(ClientSwitchType.DEUCE_SEVEN);
             if(bCanshow27)
             {
                 tgDeuceSeven.gameObject.SetActive(cfgPromission.m_27Play);
@@ -803,7 +803,7 @@ public class UIFastPoker : UIForm
         if (goSubIndivi) goSubIndivi.SetActive(false);
         if (goHelp) goHelp.SetActive(true);
 
-        bool bShowIPAndGPS = ClientSwitchUtility.GetSwitch(ClientSwitchType.IP_AND_GPS);
+        bool bShowIPAndGPS = ClientSwitchUtility.GetSwitch(ClientSwitchType.GPS);
         goIP.SetActive(bShowIPAndGPS);
         goGPS.SetActive(bShowIPAndGPS);
     }
@@ -1082,13 +1082,13 @@ public class UIFastPoker : UIForm
 
         if (sdTexasOrOmha.value < 0.5f)
         {
-            stReq.options.game_type = GameType.NORMAL;
+            stReq.options.game_type = GameType.GT_HOLDEM;
         }
         else
         {
             // With the raise-limit toggle on, Omaha is sent as GameType.OMAHA, and with it off as
             // OMAHA_HI.
-            stReq.options.game_type = tgRaiseLimit.value ? GameType.OMAHA : GameType.OMAHA_HI;
+            stReq.options.game_type = tgRaiseLimit.value ? GameType.GT_PLO : GameType.GT_NLO;
         }		
         if(mClubID > 0)
         {

@@ -3,10 +3,7 @@ using System;
 using System.Text;
 using UnityEngine;
 using GameProtocol;
-using MobileLib;
 using CfgDef;
-using PureMVC.Interfaces;
-using PureMVC.Patterns;
 
 public class UIFind : MonoBehaviour, PlayerMain.Listener
 {
@@ -222,7 +219,7 @@ public class UIFind : MonoBehaviour, PlayerMain.Listener
 					item.ul_OwnerName.text = _date.builder_name;
 				}
 
-                if (_date.game_type == GameType.GameType_NORMAL)
+                if (_date.game_type == GameType.GT_HOLDEM)
                     item.sp_GameType.gameObject.SetActive(false);
                 else
                     item.sp_GameType.gameObject.SetActive(true);
@@ -440,7 +437,7 @@ public class UIFind : MonoBehaviour, PlayerMain.Listener
 					item.ul_OwnerName.text = _date.base_info.createor_info.role_name;
 				}
 
-				if (_date.tp_type == TP_Type.Tp_type_Normal)
+				if (_date.tp_type == TP_Type.TP_TEXAS)
 					item.sp_GameType.gameObject.SetActive(false);
 				else
 					item.sp_GameType.gameObject.SetActive(true);

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using GameProtocol;
-using CS;
 
 public class UIFind_Member : MonoBehaviour
 {
@@ -142,7 +141,7 @@ public class UIFind_Member : MonoBehaviour
 				UIWaitBlock.ShowUI(StringUtility.Localize(20000033, "加入房间..."), 8.0f);
 			}
 
-			NetUtility.Send<EnterGame_Req>((object)req, -1, 2, string.Empty);
+			NetUtility.Send<EnterGame_Req>(req, -1, 2, string.Empty);
 		}
 	}
 }

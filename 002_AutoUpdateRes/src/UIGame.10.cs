@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Ghost.Utility;
-using WeldaNix.ClientClass;
 using GameProtocol;
-using PDKGame;
 using CfgDef;
 
 public partial class UIGame : UIForm
@@ -63,7 +60,7 @@ public partial class UIGame : UIForm
         {
             for (int i = 0; i < arrPlayerItem.Length; i++)
             {
-                if (arrPlayerItem[i].mPlayerInfo.gameObject.activeInHierarchy && arrPlayerItem[i].mSeatState != PlayerItem.SeatState.sitnull && arrPlayerItem[i].mPlayerInfo.mPlayer != null)
+                if (arrPlayerItem[i].mPlayerInfo.gameObject.activeInHierarchy && arrPlayerItem[i].mSeatState != CfgDef.SeatInRoomState.nopeople && arrPlayerItem[i].mPlayerInfo.mPlayer != null)
                 {
                     if (arrPlayerItem[i].mPlayerInfo.mPlayer.id == dsInfo.winer_id)
                     {
@@ -84,7 +81,7 @@ public partial class UIGame : UIForm
 
         for (int i = 0; i < arrPlayerItem.Length; i++)
         {
-            if (arrPlayerItem[i].mPlayerInfo.gameObject.activeInHierarchy && arrPlayerItem[i].mSeatState != PlayerItem.SeatState.sitnull && arrPlayerItem[i].mPlayerInfo.mPlayer != null)
+            if (arrPlayerItem[i].mPlayerInfo.gameObject.activeInHierarchy && arrPlayerItem[i].mSeatState != CfgDef.SeatInRoomState.nopeople && arrPlayerItem[i].mPlayerInfo.mPlayer != null)
             {
                 int nowfindplayer = -1;
                 foreach (var item in dsInfo.lst_player_id)
@@ -238,14 +235,14 @@ public partial class UIGame : UIForm
         // chosen by game_type.
         if (bSNG)
         {
-            if (Singleton<GameMgr>.Instance.GetCurGameOptions.tp_type == GameProtocol.TP_Type.MTTOrSPIN)
+            if (Singleton<GameMgr>.Instance.GetCurGameOptions.tp_type == GameProtocol.TP_Type.TP_OMAHA)
             {
                 bTemp = true;
             }
         }
         else
         {
-            if (mRoomOption.game_type != GameProtocol.GameType.NormalPoker)
+            if (mRoomOption.game_type != GameProtocol.GameType.GT_HOLDEM)
             {
                 bTemp = true;
             }
@@ -414,13 +411,13 @@ public partial class UIGame : UIForm
     private void SetRoomDetailInfo(bool isReConnect)
     {
         // 处于结算状态，直接显示玩家牌面
-        if (Singleton<RoomMgr>.Instance.GetCurrentRoomStatus() == RoomStatus.Settlement)
+        if (Singleton<RoomMgr>.Instance.GetCurrentRoomStatus() == RoomStatus.ROOM_SETTLE)
         {
             ShowAllRoleInfo(true);
         }
         // 处于pkoff后的结算状态
-        else if (Singleton<RoomMgr>.Instance.GetCurrentGameStatus() == GameStatus.BySomeoneWin
-                 || Singleton<RoomMgr>.Instance.GetCurrentGameStatus() == GameStatus.ShowCardAndReady)
+        else if (Singleton<RoomMgr>.Instance.GetCurrentGameStatus() == GameStatus.GAME_SETTLE
+                 || Singleton<RoomMgr>.Instance.GetCurrentGameStatus() == GameStatus.GAME_SETTLE)
         {
             ShowAllRoleInfo(true);
         }
@@ -447,13 +444,13 @@ public partial class UIGame : UIForm
 
             bool displayOfFlag = false;
             GameStatus status = Singleton<RoomMgr>.Instance.GetCurrentGameStatus();
-            if (status == GameStatus.InningHeadMarkBlock)
+            if (status == GameStatus.GAME_PREPARE)
             {
                 GameProtocol.RoomInfo tempRoomInfo = Singleton<RoomMgr>.Instance.GetRoomInfoByRoomID(Singleton<RoomMgr>.Instance.CurrentRoomid);
                 GameProtocol.PosInfo tempPosInfo = Singleton<RoomMgr>.Instance.GetPosInfoByRoleID(tempRoomInfo, AvatarUtility.GetPlayerID());
-                if (tempPosInfo != null && tempPosInfo.status == GameProtocol.PosStatus.Match)
+                if (tempPosInfo != null && tempPosInfo.status == GameProtocol.PosStatus.POS_BUSY)
                 {
-                    if (tempPosInfo.roleStatus == GameProtocol.RoleStatus.Sb || tempPosInfo.roleStatus == GameProtocol.RoleStatus.BB)
+                    if (tempPosInfo.roleStatus == GameProtocol.RoleStatus.ROLE_SB || tempPosInfo.roleStatus == GameProtocol.RoleStatus.ROLE_BB)
                     {
                         GameProtocol.PotInfo potInfo = Singleton<RoomMgr>.Instance.GetCurrentPotInfo();
                         // The next-cards option is offered only to the blinds while fewer than 5
@@ -461,7 +458,7 @@ public partial class UIGame : UIForm
                         // which is 0 when there is no pot.
                         if (potInfo == null || (potInfo != null && potInfo.card.Count < 5))
                         {
-                            bool switch_next_pot = ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.SWITCHT_SHOW_NEXT_POT);
+                            bool switch_next_pot = ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.MORE_CARD);
                             if (switch_next_pot)
                             {
                                 goCheckNextPokers.SetActive(true);
@@ -483,7 +480,7 @@ public partial class UIGame : UIForm
                 }
             }
             // 盲注开始或结束阶段
-            else if (status == GameStatus.InningStartBlind || status == GameStatus.InningEndBlind)
+            else if (status == GameStatus.GAME_START || status == GameStatus.GAME_PERFLOP)
             {
                 displayOfFlag = true;
             }

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
-using AssemblyCSharp;
 using GameProtocol;
 using CfgDef;
-using LobbyClientProtocol;
 
 public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, GameMgr.Listener, RoomMgr.Listener
 {
@@ -23,7 +21,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
         }
         // Any status other than running draws seats in the idle layout and skips the pot, timer
         // and community-card refresh.
-        if (Singleton<GameMgr>.Instance.GetCurTableInfo.table_status != TableStatus.TABLE_STATUS_RUN)
+        if (Singleton<GameMgr>.Instance.GetCurTableInfo.table_status != TableStatus.TS_RUNNING)
         {
             ShowAllPosInfo(true, Singleton<GameMgr>.Instance.GetCurTableInfo.pos_info);
         }
@@ -47,14 +45,14 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 
                 // Only offered on the river step once the main player has folded or is in a later
                 // status, since the comparison relies on PosS_Fold ordering below those states.
-                if (Singleton<GameMgr>.Instance.GetCurTableInfo.run_value.cur_step == MatchStep.STEP_RIVER_BEGIN && Singleton<GameMgr>.Instance.GetMainRolePosInfo != null && Singleton<GameMgr>.Instance.GetMainRolePosInfo.pos_status >= PosStatus_Match.PosS_Fold)
+                if (Singleton<GameMgr>.Instance.GetCurTableInfo.run_value.cur_step == MatchStep.MSP_DEAL_RIVER && Singleton<GameMgr>.Instance.GetMainRolePosInfo != null && Singleton<GameMgr>.Instance.GetMainRolePosInfo.pos_status >= PosStatus_Match.PSM_FOLD)
                 {
                     List<int> currval = Singleton<GameMgr>.Instance.GetCurTableInfo.run_value.public_card;
                     // Five public cards means the board is complete, so there is nothing left to
                     // pay to see.
                     if (currval == null || currval.Count < 5)
                     {
-                        bool bOpen = ClientSwitchUtility.GetSwitch(ClientSwitchType.WillLook);
+                        bool bOpen = ClientSwitchUtility.GetSwitch(ClientSwitchType.MORE_CARD);
                         if (bOpen)
                         {
                             goCheckNextPokers.SetActive(true);
@@ -181,7 +179,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
         CancelInvoke("RushStopTime");
         btnBegin.gameObject.SetActive(false);
         spBtnBegin.gameObject.SetActive(false);
-        if (Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TABLE_STATUS_PAUSE)
+        if (Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TS_PAUSE)
         {
             spBtnBegin.gameObject.SetActive(true);
             lbBtnBegin.text = StringUtility.Localize(21000055, "赛事暂停中");
@@ -199,12 +197,12 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
             }
 
         }
-        else if (Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TABLE_STATUS_WAIT_HAND)
+        else if (Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TS_WAIT_HAND)
         {
             spBtnBegin.gameObject.SetActive(true);
             lbBtnBegin.text = StringUtility.Localize(21000056, "等待同步发牌");
         }
-        else if (Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TABLE_STATUS_PRE_HALF)
+        else if (Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TS_BREAK)
         {
             spBtnBegin.gameObject.SetActive(true);
             lbBtnBegin.text = StringUtility.Localize(21000057, "休息中");
@@ -226,12 +224,12 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                 InvokeRepeating("RushHalfTimeOnHalf", 1, 1);
             }
         }
-        else if (Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TABLE_STATUS_EMPTY || Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TABLE_STATUS_READY || Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TABLE_STATUS_SITTED)
+        else if (Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TS_WAITING || Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TS_WAITING || Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TS_WAITING)
         {
             spBtnBegin.gameObject.SetActive(true);
             lbBtnBegin.text = StringUtility.Localize(21000058, "等待新玩家");
         }
-        else if (Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TABLE_STATUS_WAITING_GAME_CONTINUE)
+        else if (Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TS_WAIT_RETURN)
         {
             spBtnBegin.gameObject.SetActive(true);
             lbBtnBegin.text = StringUtility.Localize(21000158, "等待玩家返回牌桌");
@@ -423,7 +421,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
             CancelInvoke("ShowRaiseInfo");
             mMainRoleItem.UpdatePosInfo(mOper, isShowAni, bBet);
 
-            if (mOper == OperType.OPERTP_FOLD && isShowAni)
+            if (mOper == OperType.FOLD && isShowAni)
             {
               MainRoleFlopAnimtion();
             }
@@ -491,7 +489,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                     {
                         Singleton<GameMgr>.Instance.iCurrOperPosIDX = Singleton<GameMgr>.Instance.GetNextOperPos(mposition);
                         // The last flag is set when the action was an all-in.
-                        ShowPlayerOperCD(Singleton<GameMgr>.Instance.iCurrOperPosIDX, 15, iMsgTime,mOper == GameProtocol.OperType.OPERTP_CUTALL|| mOper == GameProtocol.OperType.OPERTP_ALLIN);
+                        ShowPlayerOperCD(Singleton<GameMgr>.Instance.iCurrOperPosIDX, 15, iMsgTime,mOper == GameProtocol.OperType.ALL_IN|| mOper == GameProtocol.OperType.ALL_IN);
                     }
                 }
             }
@@ -530,7 +528,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                         {
                             if (Singleton<RoomMgr>.Instance.m_OperType == CfgDef.AduoOper.FLOD)
                             {
-                                SendMessage(OperType.OPERTP_FOLD, 0);
+                                SendMessage(OperType.FOLD, 0);
                                 return;
                             }
 
@@ -540,12 +538,12 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                                 // a negative amount falls through to the manual controls.
                                 if (mHeigh > 0)
                                 {
-                                    SendMessage(OperType.OPERTP_FOLD, 0);
+                                    SendMessage(OperType.FOLD, 0);
                                     return;
                                 }
                                 else if (mHeigh == 0)
                                 {
-                                    SendMessage(OperType.OPERTP_CHECK, 0);
+                                    SendMessage(OperType.CHECK, 0);
                                     return;
                                 }
                             }
@@ -557,7 +555,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                             {
                                 if (mHeigh == 0)
                                 {
-                                    SendMessage(OperType.OPERTP_CHECK, 0);
+                                    SendMessage(OperType.CHECK, 0);
                                     return;
                                 }
                             }
@@ -568,13 +566,13 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                                 // by hand.
                                 if (mHeigh == Singleton<RoomMgr>.Instance.m_AudoAddNum)
                                 {
-                                    SendMessage(OperType.OPERTP_CALL, mHeigh);
+                                    SendMessage(OperType.CALL, mHeigh);
                                     return;
                                 }
                             }
                             else if (Singleton<RoomMgr>.Instance.m_OperType == CfgDef.AduoOper.All_In)
                             {
-                                SendMessage(OperType.OPERTP_ALLIN, Singleton<GameMgr>.Instance.GetMainRolePosInfo.remaining);
+                                SendMessage(OperType.ALL_IN, Singleton<GameMgr>.Instance.GetMainRolePosInfo.remaining);
                                 return;
                             }
                             break;
@@ -588,7 +586,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                             }
                             if (Singleton<RoomMgr>.Instance.m_OperType == CfgDef.AduoOper.All_In)
                             {
-                                SendMessage(OperType.OPERTP_ALLIN, Singleton<GameMgr>.Instance.GetMainRolePosInfo.remaining);
+                                SendMessage(OperType.ALL_IN, Singleton<GameMgr>.Instance.GetMainRolePosInfo.remaining);
                                 return;
                             }
                             else
@@ -599,11 +597,11 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                                     // an all-in for the remaining chips instead of a call.
                                     if (mHeigh >= Singleton<GameMgr>.Instance.GetMainRolePosInfo.remaining)
                                     {
-                                        SendMessage(OperType.OPERTP_ALLIN, Singleton<GameMgr>.Instance.GetMainRolePosInfo.remaining);
+                                        SendMessage(OperType.ALL_IN, Singleton<GameMgr>.Instance.GetMainRolePosInfo.remaining);
                                     }
                                     else
                                     {
-                                        SendMessage(OperType.OPERTP_CALL, mHeigh);
+                                        SendMessage(OperType.CALL, mHeigh);
                                     }
                                     return;
                                 }
@@ -630,7 +628,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
         }
         else
         {
-            mPlayeRiseInfoV.ShowCtrlGroup(Singleton<GameMgr>.Instance.GetCurGameOptions.is_pl_omaha);
+            mPlayeRiseInfoV.ShowCtrlGroup(Singleton<GameMgr>.Instance.GetCurGameOptions.is_pl_omaha, true);
         }
         UpDateDelayTimeStatus();
     }
@@ -761,7 +759,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
         {
             return;
         }
-        if (mType == DealEnum.UNKOWN_DEAL)
+        if (mType == DealEnum.PERFLOP)
         {
             return;
         }
@@ -780,7 +778,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
             }
         }
 
-        if (mType == DealEnum.RIVER_DEAL)
+        if (mType == DealEnum.RIVER)
         {
             // Once the river has been seen there is nothing left to buy, so the purchase button is
             // hidden.
@@ -800,7 +798,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 
             lbWho3.text = string.Format(StringUtility.Localize(20000274, "[00ccff]{0}[-]想看[00ccff]{1}[-]会发什么牌"), mName, "river");
         }
-        else if (mType == DealEnum.FLOP_DEAL)
+        else if (mType == DealEnum.FLOP)
         {
             // After the flop is revealed three cards are out, so the next price is for the fourth
             // card.
@@ -809,7 +807,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
             goWho1.SetActive(true);
             lbWho1.text = string.Format(StringUtility.Localize(20000274, "[00ccff]{0}[-]想看[00ccff]{1}[-]会发什么牌"), mName, "flop");
         }
-        else if (mType == DealEnum.TURN_DEAL)
+        else if (mType == DealEnum.TURN)
         {
             SetNextPokersPrice(4);
             goWhoWangCheck.SetActive(true);
@@ -818,7 +816,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
         }
         grWhoSort.Reposition();
         bool bPlayMotion = StringUtility.isShowAnimtion(iMsgTime);
-        if (mType == DealEnum.FLOP_DEAL)
+        if (mType == DealEnum.FLOP)
         {
             PubAudioPlayer.SoundPlay("dealflop", PubAudioPlayer.ePubAudioType.pub);
             ShowFlop(mcards, bPlayMotion, true);
@@ -843,7 +841,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
         // cleared.
         if (mMainRoleItem.gameObject.activeInHierarchy) 
         {
-            if(mMainRoleItem.mPlayerInfo!=null && mMainRoleItem.mPlayerInfo.mSngPosInfo!=null&&mMainRoleItem.mPlayerInfo.mSngPosInfo.pos_status== PosStatus_Match.PosS_Wait)
+            if(mMainRoleItem.mPlayerInfo!=null && mMainRoleItem.mPlayerInfo.mSngPosInfo!=null&&mMainRoleItem.mPlayerInfo.mSngPosInfo.pos_status== PosStatus_Match.PSM_WAIT)
             {
                 mMainRoleItem.mPlayerInfo.RushPlayerColor();
             }
@@ -852,7 +850,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 
         foreach (PlayerItem mPlayerItem in arrPlayerItem)
         {
-            if (mPlayerItem.mPlayerInfo != null && mPlayerItem.mPlayerInfo.mSngPosInfo != null && mPlayerItem.mPlayerInfo.mSngPosInfo.pos_status == PosStatus_Match.PosS_Wait)
+            if (mPlayerItem.mPlayerInfo != null && mPlayerItem.mPlayerInfo.mSngPosInfo != null && mPlayerItem.mPlayerInfo.mSngPosInfo.pos_status == PosStatus_Match.PSM_WAIT)
             {
                 mPlayerItem.mPlayerInfo.RushPlayerColor();
             }

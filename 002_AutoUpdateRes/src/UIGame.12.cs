@@ -165,9 +165,9 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
         }
         //检验freecard的条件
         if (Singleton<GameMgr>.Instance.GetCurPubPokers != null && Singleton<GameMgr>.Instance.GetCurPubPokers.Count < 5)
-            if (Singleton<GameMgr>.Instance.GetMainRolePosInfo != null && Singleton<GameMgr>.Instance.GetMainRolePosInfo.pos_status >= POS_Status.POS_STATUS_ALLIN)
+            if (Singleton<GameMgr>.Instance.GetMainRolePosInfo != null && Singleton<GameMgr>.Instance.GetMainRolePosInfo.pos_status >= PosStatus_Match.PSM_ALLIN)
             {
-                bool bfreeCard = ClientSwitchUtility.GetSwitch(ClientSwitchType.InFlop);
+                bool bfreeCard = ClientSwitchUtility.GetSwitch(ClientSwitchType.MORE_CARD);
                 if (bfreeCard)
                 {
                     goCheckNextPokers.SetActive(true);
@@ -491,7 +491,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
             // repeating timer runs per status.
             CancelInvoke("RushHalfTimeOnHalf");
             CancelInvoke("RushStopTime");
-            if (Singleton<GameMgr>.Instance.GetCurGameStatus == GameStatus_Match.PAUSED)
+            if (Singleton<GameMgr>.Instance.GetCurGameStatus == GameStatus_Match.GSM_PAUSE_CREATOR)
             {
                 btnBegin.gameObject.SetActive(false);
                 spBtnBegin.gameObject.SetActive(true);
@@ -506,7 +506,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                     InvokeRepeating("RushStopTime", 1f, 1.0f);
                 }
             }
-            else if (Singleton<GameMgr>.Instance.GetCurGameStatus == GameStatus_Match.HALF_TIME)
+            else if (Singleton<GameMgr>.Instance.GetCurGameStatus == GameStatus_Match.GSM_BREAK)
             {
                 btnBegin.gameObject.SetActive(false);
                 spBtnBegin.gameObject.SetActive(true);
@@ -635,7 +635,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
         }
         //因为可能无法获取休息开始结束时间，通过这个方法刷新状态
         RushTableStatus();
-		if (Singleton<GameMgr>.Instance.GetCurProcessInfo.match_status == GameStatus_Match.ONCE_MATCH)
+		if (Singleton<GameMgr>.Instance.GetCurProcessInfo.match_status == GameStatus_Match.GSM_IN_PLAY)
         {
             // Time left in the level minus a full level length. The countdown only starts when the
             // difference is at least 5 seconds.
@@ -646,7 +646,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                 mCountDown.StartCountDown(StringUtility.Localize(21000146, "倒计时结束后继续比赛"), Singleton<ServerTime>.Instance.CurServerTime + ijianhe - iRiaseTime);
             }
             //老用户进入游戏的时候，立即更新下一个涨盲时间，老用户进来后休息中无法理解
-            if (Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TABLE_STATUS_PREOPER || Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TABLE_STATUS_AFTEROPER || Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TABLE_STATUS_OPER || Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TABLE_STATUS_ALMOST_OPER)
+            if (Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TS_RUNNING || Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TS_RUNNING || Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TS_RUNNING || Singleton<GameMgr>.Instance.GetCurTableInfo.table_status == TableStatus.TS_RUNNING)
             {
                 lbCurLevel.text = ("L" + iLevel);
                 if (mblind!=null)
@@ -845,7 +845,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
             return;
         }
         int iTime = 0;
-        if (Singleton<GameMgr>.Instance.GetCurProcessInfo.match_status == GameStatus_Match.ONCE_MATCH)
+        if (Singleton<GameMgr>.Instance.GetCurProcessInfo.match_status == GameStatus_Match.GSM_IN_PLAY)
         {
             // The level ends at cur_level_t plus the level length, e.g. 1000 + 600 = 1600. At
             // server time 1300 the display shows 05:00.
@@ -859,7 +859,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 
             }
         }
-        else if (Singleton<GameMgr>.Instance.GetCurProcessInfo.match_status == GameStatus_Match.PAUSED || Singleton<GameMgr>.Instance.GetCurProcessInfo.match_status == GameStatus_Match.STOPPED)
+        else if (Singleton<GameMgr>.Instance.GetCurProcessInfo.match_status == GameStatus_Match.GSM_PAUSE_CREATOR || Singleton<GameMgr>.Instance.GetCurProcessInfo.match_status == GameStatus_Match.GSM_PAUSE_GM)
         {
             if (Singleton<GameMgr>.Instance.iLevelStartTime != -1)
             {

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using CardGame;
 using CfgDef;
 using GameProtocol;
-using HallProtocol;
 using UnityEngine;
 
 
@@ -95,7 +93,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
         // Returns -1 when no paid rank can be found, and callers treat -1 as "no reward".
         int iLastRank = -1;
         int iPlayerNum = Singleton<GameMgr>.Instance.GetCurSignInNum;   // 报名人数
-        if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type == GameAwardType.GAT_RANKING)
+        if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type == GameAwardType.GWT_NORMAL)
         {
             // 按名次取奖励
             List<CFG_SNGBonus> rewardlist = Singleton<ConfSNGBonus>.Instance.GetRewardByPlayerNum(iPlayerNum);
@@ -108,7 +106,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
         else
         {
             int iRewardPlayerNum = -1;
-            if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type == GameAwardType.GAT_PERCENT)
+            if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type == GameAwardType.GWT_FIXED_RATE)
             {
                 // 按百分比取奖励
                 iRewardPlayerNum = Mathf.CeilToInt((Singleton<GameMgr>.Instance.GetCurGameOptions.award_param * iPlayerNum * 1.0f / 100));
@@ -634,7 +632,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
     public void OnClickDelaySignIn()
     {
         // Late registration is only accepted once the game status has reached scoring or later.
-        if (Singleton<GameMgr>.Instance.GetCurGameStatus < CfgDef.GameStatus.GS_SCORING)
+        if (Singleton<GameMgr>.Instance.GetCurGameStatus < GameProtocol.GameStatus_Match.GSM_IN_PLAY)
         {
             return;
         }

@@ -42,8 +42,8 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 
         // Only pause (hangUp) and waiting for players (rest) clear the seats and the board; other
         // statuses only stop the countdown below.
-        if (mGameStatus == RoomStatus.RoomStatus_hangUp ||
-            mGameStatus == RoomStatus.RoomStatus_rest)
+        if (mGameStatus == RoomStatus.ROOM_PAUSE ||
+            mGameStatus == RoomStatus.ROOM_REST)
         {
             // mMainRoleItem is only reset when shown; a spectating local player has it hidden
             // along with the expression button and the delayed raise info.
@@ -71,11 +71,11 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
             btnBegin.gameObject.SetActive(false);
             spBtnBegin.gameObject.SetActive(true);
 
-            if (mGameStatus == RoomStatus.RoomStatus_rest)
+            if (mGameStatus == RoomStatus.ROOM_REST)
             {
                 lbBtnBegin.text = StringUtility.Localize(10000152, "等待另一名玩家");
             }
-            else if (mGameStatus == RoomStatus.RoomStatus_hangUp)
+            else if (mGameStatus == RoomStatus.ROOM_PAUSE)
             {
                 lbBtnBegin.text = StringUtility.Localize(10000153, "房主已暂停发牌");
             }
@@ -118,7 +118,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
         // answer.
         UIWaitBlock.ShowUI(StringUtility.Localize(20000045, "开局中..."), 8, true);
         GP.HouseOwnerOper_Req req = new GP.HouseOwnerOper_Req();
-        req.oper = OperTypeByHouseOwner.OperTypeByHouseOwner_continueDeal;
+        req.oper = OperTypeByHouseOwner.RESTART;
         NetUtility.Send<GP.HouseOwnerOper_Req>(req, RoomMgr.Instance.CurrentRoomid);
     }
 
@@ -129,7 +129,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
     {
         // Every game type other than Texas is treated as Omaha for seat display, so DSZ tables
         // also get this flag.
-        bool bIsOmahaGame = mRoomOption.game_type != GameType.GAME_TEXAS;
+        bool bIsOmahaGame = mRoomOption.game_type != GameType.GT_HOLDEM;
 
         List<PosInfo> mPosInfos = RoomMgr.Instance.GetCurrentPosInfo();
         // Seats are only redrawn when the server position list matches the number of client seats;
@@ -180,17 +180,17 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 
         // The begin button area depends on the room status: running restores the action buttons,
         // rest and hangUp show a waiting label, and any other status hides both.
-        if (RoomMgr.Instance.GetCurrentRoomStatus() == RoomStatus.RoomStatus_running)
+        if (RoomMgr.Instance.GetCurrentRoomStatus() == RoomStatus.ROOM_RUNNING)
         {
             InitBtnInfo();
         }
-        else if (RoomMgr.Instance.GetCurrentRoomStatus() == RoomStatus.RoomStatus_rest)
+        else if (RoomMgr.Instance.GetCurrentRoomStatus() == RoomStatus.ROOM_REST)
         {
             btnBegin.gameObject.SetActive(false);
             spBtnBegin.gameObject.SetActive(true);
             lbBtnBegin.text = StringUtility.Localize(10000152, "等待另一名玩家");
         }
-        else if (RoomMgr.Instance.GetCurrentRoomStatus() == RoomStatus.RoomStatus_hangUp)
+        else if (RoomMgr.Instance.GetCurrentRoomStatus() == RoomStatus.ROOM_PAUSE)
         {
             btnBegin.gameObject.SetActive(false);
             spBtnBegin.gameObject.SetActive(true);
@@ -282,12 +282,12 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                 lbRoomSet.text += "(" + ante.ToString() + ")";
             }
 
-            if (opt.game_type == GameType.GAME_TEXAS)
+            if (opt.game_type == GameType.GT_HOLDEM)
             {
                 lbInsurance.text = StringUtility.Localize(10000133, "保险开启");
                 lbInsurance.gameObject.SetActive(opt.insurance);
             }
-            else if (opt.game_type == GameType.GAME_OMAHA)
+            else if (opt.game_type == GameType.GT_PLO)
             {
                 // The Omaha label is always shown because it carries the pot-limit rule, with
                 // insurance appended only when enabled.
@@ -298,7 +298,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                     lbInsurance.text += "(" + StringUtility.Localize(10000133, "保险开启") + ")";
                 }
             }
-            else if (opt.game_type == GameType.GAME_DSZ)
+            else if (opt.game_type == GameType.GT_NLO)
             {
                 lbInsurance.text = StringUtility.Localize(10000133, "保险开启");
                 lbInsurance.gameObject.SetActive(opt.insurance);
@@ -357,12 +357,12 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
         {
             // Seat cards are shown as in-hand for a running room, and also during the freeZeroOut
             // and anting game states.
-            if (RoomMgr.Instance.GetCurrentRoomStatus() == RoomStatus.RoomStatus_running)
+            if (RoomMgr.Instance.GetCurrentRoomStatus() == RoomStatus.ROOM_RUNNING)
             {
                 ShowAllRoleInfo(true);
             }
-            else if (RoomMgr.Instance.GetCurrentGameStatus() == GameStatus.GameStatus_freeZeroOut ||
-                     RoomMgr.Instance.GetCurrentGameStatus() == GameStatus.GameStatus_anting)
+            else if (RoomMgr.Instance.GetCurrentGameStatus() == GameStatus.GAME_PREPARE ||
+                     RoomMgr.Instance.GetCurrentGameStatus() == GameStatus.GAME_START)
             {
                 ShowAllRoleInfo(true);
             }
@@ -537,7 +537,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
             PosInfo mPosInfo = RoomMgr.Instance.GetPosInfoByPosID(mPlayerDeskInfo.position);
             mMainRoleItem.UpdatePlayerDeskInfo(mOper, mPlayerDeskInfo, mPosInfo, bIsAnimotion, bBet);
 
-            if (mOper == OperType.OperType_bet && bIsAnimotion)
+            if (mOper == OperType.RAISE && bIsAnimotion)
             {
                 MainRoleFlopAnimtion(mPosInfo);
             }
@@ -623,7 +623,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                     if (RoomMgr.Instance.iCurrOperPosIDX == mposition)
                     {
                         RoomMgr.Instance.iCurrOperPosIDX = RoomMgr.Instance.GetNextOperPos(mposition);
-                        ShowPlayerOperCD(RoomMgr.Instance.iCurrOperPosIDX, 15, iMsgTime, mOper == OperType.OperType_check || mOper == OperType.OperType_betCall);
+                        ShowPlayerOperCD(RoomMgr.Instance.iCurrOperPosIDX, 15, iMsgTime, mOper == OperType.CHECK || mOper == OperType.CALL);
                     }
                 }
             }
@@ -697,7 +697,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                         {
                             UIWaitBlock.ShowUI(StringUtility.Localize(20000037, "同步操作中..."), 8, true);
                             OperOption_Req mdq = new OperOption_Req();
-                            mdq.type = OptionType.OptionType_backtoCurrent;
+                            mdq.type = OptionType.BACK_PLACE;
                             mdq.gps = new GP.PositionCoord();
                             mdq.gps.height = mLocationInfo.altitude;
                             mdq.gps.longitude = mLocationInfo.longitude;
@@ -709,7 +709,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                     else
                     {
                         OperOption_Req mdq = new OperOption_Req();
-                        mdq.type = OptionType.OptionType_backtoCurrent;
+                        mdq.type = OptionType.BACK_PLACE;
                         NetUtility.Send<OperOption_Req>(mdq, RoomMgr.Instance.CurrentRoomid);
                         // The flag is cleared only in the non-GPS branch, so with GPS limit on it
                         // stays set after sending.
@@ -758,12 +758,12 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 
 
                 PosInfo mNewPos = RoomMgr.Instance.GetPosInfoByPosID(mposition);
-                if (RoomMgr.Instance.GetCurrentRoomStatus() == RoomStatus.RoomStatus_running)
+                if (RoomMgr.Instance.GetCurrentRoomStatus() == RoomStatus.ROOM_RUNNING)
                 {
                     arrPlayerItem[iShowPosIDX].PlayerSitDown(mPlayerDeskInfo, true, mNewPos);
                 }
-                else if (RoomMgr.Instance.GetCurrentGameStatus() == GameStatus.GameStatus_freeZeroOut ||
-                    RoomMgr.Instance.GetCurrentGameStatus() == GameStatus.GameStatus_anting)
+                else if (RoomMgr.Instance.GetCurrentGameStatus() == GameStatus.GAME_PREPARE ||
+                    RoomMgr.Instance.GetCurrentGameStatus() == GameStatus.GAME_START)
                 {
                     arrPlayerItem[iShowPosIDX].PlayerSitDown(mPlayerDeskInfo, true, mNewPos);
                 }
@@ -796,7 +796,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 
         // Pre-flop deals hole cards one round at a time around the table, starting from the seat
         // after the dealer.
-        if (mType == GP.DealEnum.DealEnum_preFlop)
+        if (mType == GP.DealEnum.PERFLOP)
         {
             int iPokersStartIDX = -1;
             if (!bSNG)
@@ -820,7 +820,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                 RoomMgr.Instance.iCurrOperPosIDX = RoomMgr.Instance.GetCurrentOpertionPos();
 
                 iServerCount = RoomMgr.Instance.GetClientPosIdxByServerPosIdx(arrPlayerItem[0].mPlayerInfo.mIdx, iPokersStartIDX);
-                if (mRoomOption.game_type != GameType.GAME_TEXAS)
+                if (mRoomOption.game_type != GameType.GT_HOLDEM)
                 {
                     // Omaha hands get 4 hole cards instead of 2, so the dealing loop runs four
                     // rounds.
@@ -832,7 +832,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                 GameMgr.Instance.iCurrOperPosIDX = GameMgr.Instance.GetCurrentOpertionPos();
 
                 iServerCount = GameMgr.Instance.GetClientPosIdxByServerPosIdx(arrPlayerItem[0].mPlayerInfo.mIdx, iPokersStartIDX);
-                if (GameMgr.Instance.GetCurGameOptions.tp_type == TP_Type.sng_omaha)
+                if (GameMgr.Instance.GetCurGameOptions.tp_type == TP_Type.TP_OMAHA)
                 {
                     iPostCount = 4;
                 }
@@ -915,8 +915,8 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                                 if (arrPlayerItem[index].mPlayerInfo.mSngPosInfo != null
                                     && arrPlayerItem[index].mPlayerInfo.mSngPosInfo.player_id != 0)
                                 {
-                                    if (arrPlayerItem[index].mPlayerInfo.mSngPosInfo.pos_status == PosStatus_Match.PosStatus_Match_lookOn
-                                        || arrPlayerItem[index].mPlayerInfo.mSngPosInfo.pos_status == PosStatus_Match.PosStatus_Match_peace)
+                                    if (arrPlayerItem[index].mPlayerInfo.mSngPosInfo.pos_status == PosStatus_Match.PSM_IN_THE_GAME
+                                        || arrPlayerItem[index].mPlayerInfo.mSngPosInfo.pos_status == PosStatus_Match.PSM_ALLIN)
                                     {
                                         bShowCard = true;
                                     }
@@ -924,7 +924,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                             }
                             else
                             {
-                                if (arrPlayerItem[index].mPlayerInfo.mPlayer != null && arrPlayerItem[index].mPlayerInfo.mPos.roleStatus == RoleStatus.RoleStatus_inGame
+                                if (arrPlayerItem[index].mPlayerInfo.mPlayer != null && arrPlayerItem[index].mPlayerInfo.mPos.roleStatus == RoleStatus.ROLE_PLAYING
                                     && arrPlayerItem[index].mPlayerInfo.mPos.roleid_cur != 0)
                                 {
                                     bShowCard = true;

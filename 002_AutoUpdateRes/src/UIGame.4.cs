@@ -98,7 +98,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
         RushRoomLockStatus();
         switch (mOper)
         {
-            case OperTypeByHouseOwner.BEGIN:
+            case OperTypeByHouseOwner.START:
                 {
                     // The game has started, so the begin buttons and base pot text are cleared and
                     // the repeating not-started tip is cancelled.
@@ -109,7 +109,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                     CancelInvoke("TipsNotStart");
                 }
                 break;
-            case OperTypeByHouseOwner.PAUSE:
+            case OperTypeByHouseOwner.STOP:
                 {
                     // A pause hides the board and the pot and shows the paused label in place of
                     // the begin button.
@@ -120,7 +120,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                     lbBtnBegin.text = StringUtility.Localize(10000153, "房主已暂停发牌");
                 }
                 break;
-            case OperTypeByHouseOwner.CONTINUE:
+            case OperTypeByHouseOwner.RESTART:
                 {
                     // Notices for the host's own actions are shown only to other players.
                     if (!AvatarUtility.MainRoleIsCreater())
@@ -131,7 +131,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                     spBtnBegin.gameObject.SetActive(false);
                 }
                 break;
-            case OperTypeByHouseOwner.CLOSE:
+            case OperTypeByHouseOwner.CLOSE_DOWN:
                 {
                     // The dissolve notice is skipped for the creator, whether that comes from the
                     // event flag or the local check, but the screen always closes.
@@ -142,7 +142,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                     OnCloseUi();
                 }
                 break;
-            case OperTypeByHouseOwner.LIMITVEICE:
+            case OperTypeByHouseOwner.CLOSE_VOICE:
                 {
                     if (!AvatarUtility.MainRoleIsCreater()) {
                         HUDInfo.ShowErrorMsg(StringUtility.Localize(20000102, "房主已禁止聊天"));
@@ -150,7 +150,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                     RushBtnSoundStatus();
                 }
                 break;
-            case OperTypeByHouseOwner.CANCELLIMITVEICE:
+            case OperTypeByHouseOwner.OPEN_VOICE:
                 {
                     if (!AvatarUtility.MainRoleIsCreater()) {
                         HUDInfo.ShowErrorMsg(StringUtility.Localize(20000103, "房主已恢复聊天"));
@@ -158,7 +158,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                     RushBtnSoundStatus();
                 }
                 break;
-            case OperTypeByHouseOwner.LOCK:
+            case OperTypeByHouseOwner.OPENT_STRANGER_LIMI:
                 {
                     if (!AvatarUtility.MainRoleIsCreater())
                     {
@@ -166,7 +166,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                     }
                 }
                 break;
-            case OperTypeByHouseOwner.CANCEL_LOCK:
+            case OperTypeByHouseOwner.CLOSE_STRANGER_LIMI:
                 {
                     if (!AvatarUtility.MainRoleIsCreater())
                     {
@@ -223,7 +223,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
     {
         // Leaving or being kicked closes the other-role info panel if it is open for that same
         // seat, so it never shows a player who is gone.
-        if (mtype == GameProtocol.OptionType.LATS || mtype == OptionType.KICK)
+        if (mtype == GameProtocol.OptionType.LATS || mtype == OptionType.EXIT)
         {
             if (isMainRole || mPosID != -1)
             {
@@ -235,7 +235,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
         }
         switch (mtype)
         {
-            case OptionType.KICK:
+            case OptionType.EXIT:
                 {
                     if (isMainRole)
                     {
@@ -260,7 +260,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                     }
                 }
                 break;
-            case OptionType.SITDOWN:
+            case OptionType.KEEP_PLACE:
                 {
                     if (isMainRole)
                     {
@@ -304,7 +304,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                     }
                 }
                 break;
-            case OptionType.STAND_UP:
+            case OptionType.STAND:
                 {
                     if (isMainRole)
                     {
@@ -503,12 +503,12 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                 {
                     if (Singleton<GameMgr>.Instance.GetCurTableInfo != null &&
                         Singleton<GameMgr>.Instance.GetCurTableInfo.run_value != null &&
-                        Singleton<GameMgr>.Instance.GetCurTableInfo.run_value.cur_step != MatchStep.MS_SHOWDOWN)
+                        Singleton<GameMgr>.Instance.GetCurTableInfo.run_value.cur_step != MatchStep.MSP_SETTLE)
                     {
                         ResetCommuityPokersColor();
                     }
                 }
-                else if (Singleton<RoomMgr>.Instance.GetCurrentGameStatus() != GameStatus.GS_SHOWDOWN)
+                else if (Singleton<RoomMgr>.Instance.GetCurrentGameStatus() != GameStatus.GAME_SETTLE)
                 {
                     ResetCommuityPokersColor();
                 }

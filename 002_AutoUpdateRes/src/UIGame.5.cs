@@ -358,7 +358,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
             }
 
 
-            GameProtocol.PosInfo TempPosInfo = Singleton<GameMgr>.Instance.GetMainRolePosInfo;
+            GameProtocol.PosInfo_Match TempPosInfo = Singleton<GameMgr>.Instance.GetMainRolePosInfo;
             if (TempPosInfo == null)
             {
                 HiedeRaiseInfo();
@@ -367,7 +367,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 
             // In match mode, controls are shown only while the seat status is
             // STATUS_PRO_END_ROUND. Every other status hides them.
-            if (TempPosInfo.pos_status == GameProtocol.PosStatus_Match.STATUS_PRO_END_ROUND)
+            if (TempPosInfo.pos_status == GameProtocol.PosStatus_Match.PSM_IN_THE_GAME)
             {
                 if (eventinfo.isMainRole)
                 {
@@ -412,7 +412,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
             }
 
             //检查自己是活动的同时未下注的情况下按钮亮
-            if (mPosInfo.roleStatus == GameProtocol.RoleStatus.STATUS_ACTIVE && mPosInfo.isallin == false)
+            if (mPosInfo.roleStatus == GameProtocol.RoleStatus.ROLE_PLAYING && mPosInfo.isallin == false)
             {
                 // When the event is for the main role, the raise controls are shown. Otherwise
                 // only the check group is shown.
@@ -492,7 +492,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
             case CfgDef.MeuaOper.STANDUP://站起
                 UIWaitBlock.ShowUI(StringUtility.Localize(20000037, "同步操作中..."), 8f, true);
                 GameProtocol.OperOption_Req mReq = new GameProtocol.OperOption_Req();
-                mReq.type = OptionType.EN_OPTION_STANDUP;
+                mReq.type = OptionType.STAND;
                 NetUtility.Send<GameProtocol.OperOption_Req>(mReq, Singleton<RoomMgr>.Instance.CurrentRoomid);
 
                 break;
@@ -504,7 +504,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                 //每次同步操作都需要通知
                 UIWaitBlock.ShowUI(StringUtility.Localize(20000037,"同步操作中..."), 8f, true);
                 GameProtocol.OperOption_Req mReq_Sitout = new GameProtocol.OperOption_Req();
-                mReq_Sitout.type = OptionType.EN_OPTION_SITOUT;
+                mReq_Sitout.type = OptionType.KEEP_PLACE;
                 NetUtility.Send<GameProtocol.OperOption_Req>(mReq_Sitout, Singleton<RoomMgr>.Instance.CurrentRoomid);
                 break;
             case CfgDef.MeuaOper.EXITGAME:
@@ -523,7 +523,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                     //每次同步操作都需要通知
                     UIWaitBlock.ShowUI(StringUtility.Localize(20000037, "同步操作中..."), 8f, true);
                     GameProtocol.OperOption_Req mReq_Exit = new GameProtocol.OperOption_Req();
-                    mReq_Exit.type = OptionType.EN_OPTION_QUIT_ROOM;
+                    mReq_Exit.type = OptionType.EXIT;
                     NetUtility.Send<GameProtocol.OperOption_Req>(mReq_Exit, Singleton<RoomMgr>.Instance.CurrentRoomid);
                 }
                 break;
@@ -531,7 +531,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                 //每次同步操作都需要通知
                 UIWaitBlock.ShowUI(StringUtility.Localize(20000037, "同步操作中..."), 8f, true);
                 GameProtocol.HouseOwnerOper_Req ownerreq = new GameProtocol.HouseOwnerOper_Req();
-                ownerreq.oper = GameProtocol.OperTypeByHouseOwner.EN_OPER_DISBAND;
+                ownerreq.oper = GameProtocol.OperTypeByHouseOwner.CLOSE_DOWN;
                 NetUtility.Send<GameProtocol.HouseOwnerOper_Req>(ownerreq, Singleton<RoomMgr>.Instance.CurrentRoomid);
                 break;
             default:

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using CfgTable;
 using GameProtocol;
 
 public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, GameMgr.Listener, RoomMgr.Listener
@@ -75,20 +74,20 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                 for (int i = 0; i < arrPlayerItem.Length; i++)
                 {
                     //无人时
-                    if (arrPlayerItem[i].mSeatState == PlayerItem.enmSeatState.E_NoUser)
+                    if (arrPlayerItem[i].mSeatState == CfgDef.SeatInRoomState.nopeople)
                         continue;
                     // Players waiting for the next hand are not dealt in, so they post no ante.
-                    if (arrPlayerItem[i].mPlayerInfo.mPos.status == PosStatus.POS_STATUS_WAITNEXT)
+                    if (arrPlayerItem[i].mPlayerInfo.mPos.status == PosStatus.POS_NEW_BLIND)
                         continue;
                     if (!arrPlayerItem[i].mPlayerInfo.gameObject.activeInHierarchy)
                         continue;
                     // Only players still marked as waiting have the ante taken here.
-                    if (arrPlayerItem[i].mPlayerInfo.mPos.roleStatus == RoleStatus.ROLE_STATUS_WAIT)
+                    if (arrPlayerItem[i].mPlayerInfo.mPos.roleStatus == RoleStatus.ROLE_PLAYING)
                     {
                         arrPlayerItem[i].EveryTurnInit(anteNum, false);
                     }
                 }
-                if (this.mMainRoleItem.gameObject.activeInHierarchy && this.mMainRoleItem.mPlayerInfo.mPos.roleStatus == RoleStatus.ROLE_STATUS_WAIT)
+                if (this.mMainRoleItem.gameObject.activeInHierarchy && this.mMainRoleItem.mPlayerInfo.mPos.roleStatus == RoleStatus.ROLE_PLAYING)
                 {
                     mMainRoleItem.EveryTurnInit(anteNum, false);
                 }
@@ -98,17 +97,17 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                 for (int i = 0; i < arrPlayerItem.Length; i++)
                 {
                     //无人时
-                    if (arrPlayerItem[i].mSeatState == PlayerItem.enmSeatState.E_NoUser)
+                    if (arrPlayerItem[i].mSeatState == CfgDef.SeatInRoomState.nopeople)
                         continue;
                     // SNG seat statuses are compared by order. Anything below POS_STATUS_RUN is
                     // not in the hand and posts no ante.
-                    if (arrPlayerItem[i].mPlayerInfo.mSngPosInfo.pos_status < PosStatus_Match.POS_STATUS_RUN)
+                    if (arrPlayerItem[i].mPlayerInfo.mSngPosInfo.pos_status < PosStatus_Match.PSM_IN_THE_GAME)
                         continue;
                     if (!arrPlayerItem[i].mPlayerInfo.gameObject.activeInHierarchy)
                         continue;
                     arrPlayerItem[i].EveryTurnInit(anteNum, false);
                 }
-                if (this.mMainRoleItem.gameObject.activeInHierarchy && this.mMainRoleItem.mPlayerInfo.mSngPosInfo.pos_status >= PosStatus_Match.POS_STATUS_RUN)
+                if (this.mMainRoleItem.gameObject.activeInHierarchy && this.mMainRoleItem.mPlayerInfo.mSngPosInfo.pos_status >= PosStatus_Match.PSM_IN_THE_GAME)
                 {
                     mMainRoleItem.EveryTurnInit(anteNum, false);
                 }
@@ -143,7 +142,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
             // empty seats are filtered out.
             arrPlayerItem[i].CleanTempDate();
             //无人时
-            if (arrPlayerItem[i].mSeatState == PlayerItem.enmSeatState.E_NoUser)
+            if (arrPlayerItem[i].mSeatState == CfgDef.SeatInRoomState.nopeople)
                 continue;
 
             if (!arrPlayerItem[i].mPlayerInfo.gameObject.activeInHierarchy)
@@ -228,7 +227,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
             if (!arrPlayerItem[i].mPlayerInfo.gameObject.activeInHierarchy)
                 continue;
             //无人时
-            if (arrPlayerItem[i].mSeatState == PlayerItem.enmSeatState.E_NoUser)
+            if (arrPlayerItem[i].mSeatState == CfgDef.SeatInRoomState.nopeople)
                 continue;
             if (bSNG)
             {
@@ -341,7 +340,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 
         // The flop deals its three cards through ShowFlop. Every other round draws only the first
         // card in the list.
-        if (mType == DealEnum.ROUND_FLOP)
+        if (mType == DealEnum.FLOP)
 		{
 			//翻前3张牌
             PubAudioPlayer.SoundPlay("dealflop", PubAudioPlayer.ePubAudioType.pub);
@@ -383,7 +382,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                 {
                     continue;
                 }
-                if (mpos.player_id == 0 || mpos.pos_status < PosStatus_Match.POS_STATUS_RUN)
+                if (mpos.player_id == 0 || mpos.pos_status < PosStatus_Match.PSM_IN_THE_GAME)
                 {
                     continue;
                 }
@@ -428,7 +427,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                     }
                     // Only players still acting or waiting in the hand have their hand type
                     // refreshed. Folded players are skipped.
-                    if (mpos.roleStatus == RoleStatus.ROLE_STATUS_YOUR_ROUND || mpos.roleStatus == RoleStatus.ROLE_STATUS_WAIT)
+                    if (mpos.roleStatus == RoleStatus.ROLE_PLAYING || mpos.roleStatus == RoleStatus.ROLE_PLAYING)
                     {
                         if (mpos.hand1 > 0 && mpos.hand2 > 0)
                         {

@@ -90,7 +90,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                     int localtemp = Singleton<RoomMgr>.Instance.GetClientPosIdxByServerPosIdx(arrPlayerItem[0].mPlayerInfo.mIdx, mInfo.posnum);
                     PlayerItem mPlayerItems = arrPlayerItem[localtemp];
                     // 显示这个玩家的牌
-                    if (mRoomOption.game_type == GameProtocol.GameType.GAME_TYPE_TEXAS)
+                    if (mRoomOption.game_type == GameProtocol.GameType.GT_HOLDEM)
                     {
                         mPlayerItems.mPlayerPocker.SetPockerInfo(ia, ib);
                         CardTypeTips spokervalue = mPlayerItems.mPlayerInfo.ShowHanderPocker(mInfo.hand1, mInfo.hand2, isShowAni);
@@ -123,7 +123,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                 if (iShowNum >= 2)
                 {
                     // 显示主角的牌
-                    if (mRoomOption.game_type == GameProtocol.GameType.GAME_TYPE_TEXAS)
+                    if (mRoomOption.game_type == GameProtocol.GameType.GT_HOLDEM)
                     {
                         mMainRoleItem.ShowPokerSuccess(ia, ib);
                         CardTypeTips spokervalue = mMainRoleItem.mPlayerInfo.ShowHanderPocker(mInfo.hand1, mInfo.hand2, isShowAni);
@@ -170,11 +170,11 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
         {
             RoomInfo temp = Singleton<RoomMgr>.Instance.GetRoomInfoByRoomID(Singleton<RoomMgr>.Instance.CurrentRoomid);
             PosInfo mpos = Singleton<RoomMgr>.Instance.GetPosInfoByRoleID(temp, AvatarUtility.GetPlayerID());
-            if (mpos != null && mpos.status == PosStatus.POS_PLAYING)
+            if (mpos != null && mpos.status == PosStatus.POS_BUSY)
             {
-                if (mpos.roleStatus == RoleStatus.ROLE_FOLD || mpos.roleStatus == RoleStatus.ROLE_TIMEOUT_FOLD)
+                if (mpos.roleStatus == RoleStatus.ROLE_FOLD || mpos.roleStatus == RoleStatus.ROLE_FOLD)
                 {
-                    bool bCanCheckNext = ClientSwitchUtility.GetSwitch(ClientSwitchType.SWITCH_CHECK_NEXT_POKERS);
+                    bool bCanCheckNext = ClientSwitchUtility.GetSwitch(ClientSwitchType.MORE_CARD);
                     if (bCanCheckNext)
                     {
                         goCheckNextPokers.SetActive(true);
@@ -410,7 +410,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
     #endregion
 
     #region 主角飞牌动画
-    private void MainRoleFlopAnimtion(PosInfo mposinfo)
+    private void MainRoleFlopAnimtion(PosInfo mposinfo = null)
     {
         // 有废弃弃牌状态 不亮牌
         if (!bSNG)
@@ -438,7 +438,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
         }
         else
         {
-            isTexsa = (mRoomOption.game_type == GameProtocol.GameType.GAME_TYPE_TEXAS);
+            isTexsa = (mRoomOption.game_type == GameProtocol.GameType.GT_HOLDEM);
         }
 
         if (isTexsa)
@@ -903,7 +903,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                 // The wait block lasts up to 8 seconds while the sit-down reply is pending.
                 UIWaitBlock.ShowUI(StringUtility.Localize(20000037, "同步操作中..."), 8f, true, false, true);
                 GameProtocol.OperOption_Req mreq = new GameProtocol.OperOption_Req();
-                mreq.type = GameProtocol.OptionType.SitDown_Seat;
+                mreq.type = GameProtocol.OptionType.BACK_PLACE;
                 mreq.gps = new PositionCoord();
                 mreq.gps.height = gpsinfo.altitude;
                 mreq.gps.longitude = gpsinfo.longitude;
@@ -915,7 +915,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
             {
                 UIWaitBlock.ShowUI(StringUtility.Localize(20000037, "同步操作中..."), 8f, true, false, true);
                 GameProtocol.OperOption_Req mreq = new GameProtocol.OperOption_Req();
-                mreq.type = GameProtocol.OptionType.SitDown_Seat;
+                mreq.type = GameProtocol.OptionType.BACK_PLACE;
                 NetUtility.Send<GameProtocol.OperOption_Req>(mreq, Singleton<RoomMgr>.Instance.CurrentRoomid, 1, string.Empty);
             }
         }

@@ -347,15 +347,15 @@ public partial class UIGame : UIForm ,FriendMgr.Listener, PlayerMain.Listener,Ga
             return;
         }
 
-        if (Singleton<RoomMgr>.Instance.GetCurrentRoomStatus() == GameProtocol.RoomStatus.Closing ||
-            Singleton<RoomMgr>.Instance.GetCurrentRoomStatus() == GameProtocol.RoomStatus.Addtime ||
-            Singleton<RoomMgr>.Instance.GetCurrentRoomStatus() == GameProtocol.RoomStatus.Breakup)
+        if (Singleton<RoomMgr>.Instance.GetCurrentRoomStatus() == GameProtocol.RoomStatus.ROOM_CLOSING ||
+            Singleton<RoomMgr>.Instance.GetCurrentRoomStatus() == GameProtocol.RoomStatus.ROOM_ADDTIME ||
+            Singleton<RoomMgr>.Instance.GetCurrentRoomStatus() == GameProtocol.RoomStatus.ROOM_BREAKUP)
         {
             ShowAllRoleInfo(true);
             
         }
-        else if (Singleton<RoomMgr>.Instance.GetCurrentGameStatus() == GameProtocol.GameStatus.called ||
-            Singleton<RoomMgr>.Instance.GetCurrentGameStatus() == GameProtocol.GameStatus.opered)
+        else if (Singleton<RoomMgr>.Instance.GetCurrentGameStatus() == GameProtocol.GameStatus.GAME_SETTLE ||
+            Singleton<RoomMgr>.Instance.GetCurrentGameStatus() == GameProtocol.GameStatus.GAME_SETTLE)
         {
             ShowAllRoleInfo(true);
         }
@@ -748,7 +748,7 @@ public partial class UIGame : UIForm ,FriendMgr.Listener, PlayerMain.Listener,Ga
         {
             GameProtocol.PosInfo mPosInfo = Singleton<RoomMgr>.Instance.GetPosInfoByPosID(arrPlayerItem[i].mPlayerInfo.mPos.posid, -1);
             // Standby seats keep their status sprite; the others are cleared at hand end.
-            if (mPosInfo.status != GameProtocol.PosStatus.Standby)
+            if (mPosInfo.status != GameProtocol.PosStatus.POS_KEEP)
             {
                 arrPlayerItem[i].mPlayerInfo.spStatue.gameObject.SetActive(false);
             }

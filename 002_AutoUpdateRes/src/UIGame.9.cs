@@ -176,11 +176,11 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 
         if (bSNG)
         {
-            Singleton<GPSManager>.Instance.TimingUpdate = Singleton<GameMgr>.Instance.GetCurGameOptions.is_gps_restriction && ClientSwitchUtility.GetSwitch(ClientSwitchType.CST_GPS);
+            Singleton<GPSManager>.Instance.TimingUpdate = Singleton<GameMgr>.Instance.GetCurGameOptions.is_gps_restriction && ClientSwitchUtility.GetSwitch(ClientSwitchType.GPS);
         }
         else
         {
-            Singleton<GPSManager>.Instance.TimingUpdate = mRoomOption.gps_limit && ClientSwitchUtility.GetSwitch(ClientSwitchType.CST_GPS);
+            Singleton<GPSManager>.Instance.TimingUpdate = mRoomOption.gps_limit && ClientSwitchUtility.GetSwitch(ClientSwitchType.GPS);
         }
 
         if (bSNG)
@@ -241,9 +241,9 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
         }
         bool IsOmaha = false;
         if (bSNG)
-            IsOmaha = Singleton<GameMgr>.Instance.GetCurGameOptions.tp_type == TP_Type.OMAHA;
+            IsOmaha = Singleton<GameMgr>.Instance.GetCurGameOptions.tp_type == TP_Type.TP_OMAHA;
         else
-            IsOmaha = mRoomOption.game_type != GameType.TEXAS;
+            IsOmaha = mRoomOption.game_type != GameType.GT_HOLDEM;
         // Indices are 1-based. Texas: 1-2 are hole cards, 3-7 the five community cards. Omaha: 1-4
         // hole cards, 5-9 community. Other values are ignored.
         for (int i = 1; i <= lstCards.Count; i++)
@@ -743,7 +743,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
             return;
         }
 
-        if (mType == DealEnum.NONE)
+        if (mType == DealEnum.PERFLOP)
         {
             return;
         }

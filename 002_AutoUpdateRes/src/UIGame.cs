@@ -243,7 +243,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 		if (this.bSNG)
 		{
 			// In sit-and-go, a seat that is missing or not active gets no controls.
-			if (Singleton<GameMgr>.Instance.GetMainRolePosInfo == null || Singleton<GameMgr>.Instance.GetMainRolePosInfo.pos_status != GameProtocol.PosStatus_Match.POS_MATCH_STATUS_ACTIVE)
+			if (Singleton<GameMgr>.Instance.GetMainRolePosInfo == null || Singleton<GameMgr>.Instance.GetMainRolePosInfo.pos_status != GameProtocol.PosStatus_Match.PSM_IN_THE_GAME)
 			{
 				this.HiedeRaiseInfo();
 				return;
@@ -269,7 +269,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 				case 1:
 					if (Singleton<RoomMgr>.Instance.m_OperType == CfgDef.AduoOper.FLOD)
 					{
-						this.SendMessage(GameProtocol.OperType.OP_TYPE_FOLD, 0);
+						this.SendMessage(GameProtocol.OperType.FOLD, 0);
 						return;
 					}
 					// Check-or-fold folds only when there is something to call, and checks when
@@ -278,12 +278,12 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 					{
 						if (num > 0)
 						{
-							this.SendMessage(GameProtocol.OperType.OP_TYPE_FOLD, 0);
+							this.SendMessage(GameProtocol.OperType.FOLD, 0);
 							return;
 						}
 						if (num == 0)
 						{
-							this.SendMessage(GameProtocol.OperType.OP_TYPE_CHECK, 0);
+							this.SendMessage(GameProtocol.OperType.CHECK, 0);
 							return;
 						}
 					}
@@ -293,7 +293,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 					{
 						if (num == 0)
 						{
-							this.SendMessage(GameProtocol.OperType.OP_TYPE_CHECK, 0);
+							this.SendMessage(GameProtocol.OperType.CHECK, 0);
 							return;
 						}
 					}
@@ -304,13 +304,13 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 						// dropped and the player acts by hand.
 						if (num == Singleton<RoomMgr>.Instance.m_AudoAddNum)
 						{
-							this.SendMessage(GameProtocol.OperType.OP_TYPE_ADDBET, num);
+							this.SendMessage(GameProtocol.OperType.RAISE, num);
 							return;
 						}
 					}
 					else if (Singleton<RoomMgr>.Instance.m_OperType == CfgDef.AduoOper.All_In)
 					{
-						this.SendMessage(GameProtocol.OperType.OP_TYPE_ALLIN, AvatarUtility.GetPlayerRemainingChips(Singleton<RoomMgr>.Instance.CurrentRoomid));
+						this.SendMessage(GameProtocol.OperType.ALL_IN, AvatarUtility.GetPlayerRemainingChips(Singleton<RoomMgr>.Instance.CurrentRoomid));
 						return;
 					}
 					break;
@@ -323,7 +323,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 					}
 					if (Singleton<RoomMgr>.Instance.m_OperType == CfgDef.AduoOper.All_In)
 					{
-						this.SendMessage(GameProtocol.OperType.OP_TYPE_ALLIN, AvatarUtility.GetPlayerRemainingChips(Singleton<RoomMgr>.Instance.CurrentRoomid));
+						this.SendMessage(GameProtocol.OperType.ALL_IN, AvatarUtility.GetPlayerRemainingChips(Singleton<RoomMgr>.Instance.CurrentRoomid));
 						return;
 					}
 					if (num > 0)
@@ -332,10 +332,10 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 						// with the stack size instead of an add-bet larger than the chips held.
 						if (num >= AvatarUtility.GetPlayerRemainingChips(Singleton<RoomMgr>.Instance.CurrentRoomid))
 						{
-							this.SendMessage(GameProtocol.OperType.OP_TYPE_ALLIN, AvatarUtility.GetPlayerRemainingChips(Singleton<RoomMgr>.Instance.CurrentRoomid));
+							this.SendMessage(GameProtocol.OperType.ALL_IN, AvatarUtility.GetPlayerRemainingChips(Singleton<RoomMgr>.Instance.CurrentRoomid));
 							return;
 						}
-						this.SendMessage(GameProtocol.OperType.OP_TYPE_ADDBET, num);
+						this.SendMessage(GameProtocol.OperType.RAISE, num);
 						return;
 					}
 					break;
@@ -350,11 +350,11 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 		bool flag = false;
 		if (UIGame.s_bScreenH)
 		{
-			this.mPlayeRiseInfo.ShowCtrlGroup(out flag, this.mRoomOption.game_type == GameProtocol.GameType.GoldType, true, false);
+			this.mPlayeRiseInfo.ShowCtrlGroup(out flag, this.mRoomOption.game_type == GameProtocol.GameType.GT_PLO, true, false);
 		}
 		else
 		{
-			this.mPlayeRiseInfoV.ShowCtrlGroup(this.mRoomOption.game_type == GameProtocol.GameType.GoldType, false);
+			this.mPlayeRiseInfoV.ShowCtrlGroup(this.mRoomOption.game_type == GameProtocol.GameType.GT_PLO, false);
 		}
 		// Refreshes the add-time cost from the main role's count of delays already used.
 		this.UpDateAddTimeLable(Singleton<RoomMgr>.Instance.mMainRoleInfoInRoom.delayednum);
@@ -508,7 +508,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 
 	private void Update()
 	{
-		if (!this.bSNG && Singleton<RoomMgr>.Instance.GetCurrentRoomStatus() >= GameProtocol.RoomStatus.RS_StartGame)
+		if (!this.bSNG && Singleton<RoomMgr>.Instance.GetCurrentRoomStatus() >= GameProtocol.RoomStatus.ROOM_RUNNING)
 		{
 			GameProtocol.RoomInfo roomInfoByRoomID = Singleton<RoomMgr>.Instance.GetRoomInfoByRoomID(-1);
 			if (roomInfoByRoomID != null)

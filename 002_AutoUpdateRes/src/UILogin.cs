@@ -2,11 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using CfgDef;
 using GameProtocol;
-using GameProtocol.ForClient;
-using GameProtocol.ForClient.GameServer;
 using MiniJSON;
 using UnityEngine;
-using Assets.Code.AutoUpdateRes;
 using Json = MiniJSON.Json;
 
 
@@ -234,7 +231,7 @@ public class UILogin : UIForm
                 GameObject goUISystem = transUISystem.gameObject;
                 if (goUISystem)
                 {
-                    bool isShow = ClientSwitchUtility.GetSwitch(ClientSwitchType.ClientSwitchType_ReleaseDebugButton);
+                    bool isShow = ClientSwitchUtility.GetSwitch(ClientSwitchType.SYSTEM_INFO);
                     goUISystem.SetActive(isShow);
                 }
             }

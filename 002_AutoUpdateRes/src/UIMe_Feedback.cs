@@ -18,7 +18,7 @@ public class UIMe_Feedback : MonoBehaviour
         // shown and prefilled from the cached profile.
         if (uIn_Email)
         {
-            bool isShowEmail = ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.USER_EMAIL);
+            bool isShowEmail = ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.EMAIL);
             if (isShowEmail)
             {
                 uIn_Email.gameObject.SetActive(true);

@@ -768,7 +768,7 @@ public class UIMe_History : MonoBehaviour
         bChangeGameTypeSlider = false;
         sdGameType.value = 1f;
 
-        curGameType = GameProtocol.MatchType.MT_XXX;
+        curGameType = GameProtocol.MatchType.MT_MTT;
         if (Date_type == 0)
         {
             InitHistoryUi();

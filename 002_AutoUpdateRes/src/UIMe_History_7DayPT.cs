@@ -97,7 +97,7 @@ public class UIMe_History_7DayPT : NGUIDynamicScrollBase
                 member.lbHandsNum.text = historyInfo.hands.ToString() + StringUtility.Localize(40010054,"手");
                 
                 // The game-type badge is hidden for no-limit Texas and shown for every other type.
-                if (historyInfo.game_type == GameProtocol.GameType.kNLTexas)
+                if (historyInfo.game_type == GameProtocol.GameType.GT_HOLDEM)
                 {
                     member.spGameType.gameObject.SetActive(false);
                 }

@@ -42,7 +42,7 @@ public class UIMe_History_7DayPT_Member : MonoBehaviour
     {
         GameProtocol.GetGameRecord_Req req = new GameProtocol.GetGameRecord_Req();
         req.game_id = iGameID;
-        req.type = GameProtocol.MatchType.kCash;
+        req.type = GameProtocol.MatchType.MT_TD;
         UIWaitBlock.ShowUI(StringUtility.Localize(20000141,"获取战绩详情..."), 8.0f, true);
         NetUtility.Send<GameProtocol.GetGameRecord_Req>(req, 0, 2, string.Empty);
     }

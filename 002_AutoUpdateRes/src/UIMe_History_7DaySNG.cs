@@ -102,7 +102,7 @@ public class UIMe_History_7DaySNG : NGUIDynamicScrollBase
 
                 // The game-type badge is hidden for kCyle and shown for every other tournament
                 // type.
-                if (historyInfo.tp_type == GameProtocol.TP_Type.kCyle)
+                if (historyInfo.tp_type == GameProtocol.TP_Type.TP_TEXAS)
                 {
                     member.spGameType.gameObject.SetActive(false);
                 }

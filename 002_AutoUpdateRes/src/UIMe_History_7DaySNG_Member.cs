@@ -41,7 +41,7 @@ public class UIMe_History_7DaySNG_Member : MonoBehaviour
     {
         GameProtocol.GetGameRecord_Req req = new GameProtocol.GetGameRecord_Req();
         req.game_id = iGameID;
-        req.type = GameProtocol.MatchType.kMatch;
+        req.type = GameProtocol.MatchType.MT_SNG;
         UIWaitBlock.ShowUI(StringUtility.Localize(20000141,"获取战绩详情..."), 8.0f, true);
         NetUtility.Send<GameProtocol.GetGameRecord_Req>(req, 1, 2, string.Empty);
     }

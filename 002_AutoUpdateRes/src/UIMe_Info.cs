@@ -231,7 +231,7 @@ public class UIMe_Info : MonoBehaviour {
 		
 		SetCity(ConfCity.Instance.GetCityItem(data.city));
 		
-		bool isOpen = ClientSwitchUtility.GetSwitch(ClientSwitchType.Personal_Mail);
+		bool isOpen = ClientSwitchUtility.GetSwitch(ClientSwitchType.EMAIL);
 		if(isOpen)
 		{
 			uiEmail.gameObject.SetActive(true);

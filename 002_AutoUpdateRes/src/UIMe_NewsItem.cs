@@ -40,7 +40,7 @@ public class UIMe_NewsItem : MonoBehaviour
         goOtherPro.SetActive(false);
         goSystemPro.SetActive(false);
 
-        if (msg.type == ClubNoticeType.NTF_INVITE)
+        if (msg.type == ClubNoticeType.CNT_CLUB_SHARE)
         {
             goOtherPro.SetActive(true);
         }
@@ -54,7 +54,7 @@ public class UIMe_NewsItem : MonoBehaviour
         string strText = string.Empty;
         switch( msg.type )
         {
-            case ClubNoticeType.NTF_APPLY:
+            case ClubNoticeType.CNT_APPLY_CLUB_RESULT:
                 // For NTF_APPLY, result 0 means rejected, 1 means accepted, and any other value
                 // means the club is full.
                 if (msg.result == 0)
@@ -78,10 +78,10 @@ public class UIMe_NewsItem : MonoBehaviour
                     strText = string.Format(StringUtility.Localize(40010019, "“{0}”俱乐部成员已满！"), msg.club_name);
                 }
                 break;
-            case ClubNoticeType.NTF_KICKMEMBER:
+            case ClubNoticeType.CNT_KICKED:
                 strText = string.Format(StringUtility.Localize(40010013, "您已被“{0}”管理员移出该俱乐部。"), msg.club_name);
                 break;
-            case ClubNoticeType.NTF_SETRANK:
+            case ClubNoticeType.CNT_CHARACTER_CHANGER:
                 // For NTF_SETRANK, result 1 means demoted to member and any other value means
                 // promoted to admin.
                 if (msg.result == 1)
@@ -93,17 +93,17 @@ public class UIMe_NewsItem : MonoBehaviour
                     strText = string.Format(StringUtility.Localize(40010015, "“{0}”创始人已将您升为管理员。"), msg.club_name);
                 }
                 break;
-            case ClubNoticeType.NTF_DISSOLUTION:
+            case ClubNoticeType.CNT_CLUB_CLOSE:
                 strText = string.Format(StringUtility.Localize(40010016, "“{0}”创始人解散了该俱乐部。"), msg.club_name);
                 break;
-            case ClubNoticeType.NTF_SENDGOLD:
+            case ClubNoticeType.CNT_PRESENT:
                 // For NTF_SENDGOLD, extinfo holds the giver shown in the text and result holds the
                 // gold amount.
                 strText = string.Format(StringUtility.Localize(30030147, "“{0}”俱乐部的{1}，赠送给您{2}金币。"), msg.club_name, msg.extinfo, msg.result);
                 break;
             // An invite rewrites the header instead of the content, so the content label stays
             // empty. The portrait is taken from result.
-            case ClubNoticeType.NTF_INVITE:
+            case ClubNoticeType.CNT_CLUB_SHARE:
                 lb_NewsHead.text = string.Format(StringUtility.Localize(30030148, "{0}邀请您加入俱乐部"), msg.extinfo);
                 ul_ClubName.text = msg.club_name;
                 if (Portrait)
@@ -111,24 +111,24 @@ public class UIMe_NewsItem : MonoBehaviour
                     Portrait.SetPortrait( msg.result, 0, true );
                 }
                 break;
-            case ClubNoticeType.NTF_RECTPOINT:
+            case ClubNoticeType.CNT_MODIFY_CLUB_ROLE_ACHIEVEMENT:
                 // For NTF_RECTPOINT, extinfo is shown as the correction and result as the
                 // remaining points.
                 strText=string.Format(StringUtility.Localize(30040070, "“{0}”俱乐部创始人修正了您的俱乐部成就点数{1}，剩余{2}"),msg.club_name,msg.extinfo,msg.result);
                 break;
-            case ClubNoticeType.NTF_FROMSYSTEM:
+            case ClubNoticeType.CNT_OTHER_NOTICE:
                 strText = msg.notification;
                 break;
-            case ClubNoticeType.NTF_SENDFUND:
+            case ClubNoticeType.CNT_GAIN_FUND:
                 strText = string.Format(StringUtility.Localize(30030200, "“{0}”俱乐部向你发放了{1}基金"), msg.club_name, msg.result);
                 break;
-            case ClubNoticeType.NTF_UNBAN_CLUB:
+            case ClubNoticeType.CNT_LIFT_THE_BAN:
                 strText = string.Format(StringUtility.Localize(30030206, "您创建的俱乐部{0}已经解封，谢谢您的支持。"), msg.club_name);
                 break;
-            case ClubNoticeType.NTF_FORBIDDEN_CLUB:
+            case ClubNoticeType.CNT_CLUB_BAN_FOREVER:
                 strText = string.Format(StringUtility.Localize(30030207, "您创建的俱乐部: {0}，已永久封号。"), msg.club_name);
                 break;
-            case ClubNoticeType.NTF_BAN_CLUB:
+            case ClubNoticeType.CNT_CLUB_BAN_EXPIRE:
                 // Here result holds the release time, converted with the same Time32 conversion
                 // used for msg.time below.
                 DateTime releaseTime = Singleton<ServerTime>.Instance.GetDateTimeByTime32(msg.result);
@@ -140,7 +140,7 @@ public class UIMe_NewsItem : MonoBehaviour
                                         releaseTime.Hour,
                                         releaseTime.Minute );
                 break;
-            case ClubNoticeType.NTF_DELETE_CLUB:
+            case ClubNoticeType.CNT_CLUB_CLOSE_GM:
                 strText = string.Format(StringUtility.Localize(30030211, "俱乐部: {0}，已被解散。"), msg.club_name);
                 break;
             default:
@@ -151,7 +151,7 @@ public class UIMe_NewsItem : MonoBehaviour
 
         // Only a rejected application shows the extra-info line. Every other case hides it and
         // shifts the content 20 units down to fill the gap.
-        if (msg.type == ClubNoticeType.NTF_APPLY && msg.result == 0)
+        if (msg.type == ClubNoticeType.CNT_APPLY_CLUB_RESULT && msg.result == 0)
         {
             //通知预留的空间，拒绝理由显示
             lb_Ext.gameObject.SetActive(true);

@@ -188,7 +188,7 @@ public class UIMember_info : UIForm, FriendMgr.Listener
 			goAdmin1.gameObject.SetActive(false);
 			ul_HonorNum.text = string.Format(StringUtility.Localize(30040051)/*"[53BFE2]成就点: [-][FFFFFF]{0}[-]"*/,m_Member.achis);
 			
-			bool bSwitchOpen = ClientSwitchUtility.GetSwitch(ClientSwitchType.ClientSwitchType_GetGive);  //获取送出赠送开关
+			bool bSwitchOpen = ClientSwitchUtility.GetSwitch(ClientSwitchType.GIVE_MONEY);  //获取送出赠送开关
 			// The gift button follows the client switch, but it is always hidden on the viewer's
 			// own card.
 			goPresent.SetActive(bSwitchOpen);
@@ -207,7 +207,7 @@ public class UIMember_info : UIForm, FriendMgr.Listener
 				{
 				// The chairman can toggle any other member's admin status and can always grant
 				// funds. The button label shows the opposite of the member's current rank.
-				case MemberCharacter.DEFINE_CHAIRMAN:
+				case MemberCharacter.CLUB_FOUNDER:
 					if (m_Member.role_id == AvatarUtility.GetPlayerID())
 					{
 						goAdmin.SetActive(false);
@@ -215,7 +215,7 @@ public class UIMember_info : UIForm, FriendMgr.Listener
 					else
 					{
 						goAdmin.SetActive(true);
-						if (m_Member.character == MemberCharacter.DEFINE_MANAGER)
+						if (m_Member.character == MemberCharacter.CLUB_MANAGER)
 						{
 							UILabel tLabel = goUp_Down.GetComponent<UILabel>();
 							if (null != tLabel)
@@ -223,7 +223,7 @@ public class UIMember_info : UIForm, FriendMgr.Listener
 								tLabel.text = StringUtility.Localize(30030084)/*"删除管理员"*/;
 							}
 						}
-						else if (m_Member.character == MemberCharacter.DEFINE_MEMBER)
+						else if (m_Member.character == MemberCharacter.CLUB_NORMAL)
 						{
 							UILabel tLabel = goUp_Down.GetComponent<UILabel>();
 							if (null != tLabel)
@@ -236,10 +236,10 @@ public class UIMember_info : UIForm, FriendMgr.Listener
 					break;
 				// A manager cannot change admin status and can kick only plain members other than
 				// themselves.
-				case MemberCharacter.DEFINE_MANAGER:
+				case MemberCharacter.CLUB_MANAGER:
 					goAdmin.SetActive(false);
 					
-					if (m_Member.role_id == AvatarUtility.GetPlayerID() || m_Member.character != MemberCharacter.DEFINE_MEMBER)
+					if (m_Member.role_id == AvatarUtility.GetPlayerID() || m_Member.character != MemberCharacter.CLUB_NORMAL)
 					{
 						goKickMem.SetActive(false);
 					}
@@ -248,7 +248,7 @@ public class UIMember_info : UIForm, FriendMgr.Listener
 						goKickMem.SetActive(true);
 					}
 					break;
-				case MemberCharacter.DEFINE_MEMBER:
+				case MemberCharacter.CLUB_NORMAL:
 					goAdmin.SetActive(false);
 					break;
 				}
@@ -312,7 +312,7 @@ public class UIMember_info : UIForm, FriendMgr.Listener
         }	
 		
 		goTitle.SetActive(false);
-		if (m_Member.character == MemberCharacter.DEFINE_MANAGER)
+		if (m_Member.character == MemberCharacter.CLUB_MANAGER)
 		{
 			ClubProtocol.SendAdvancementClubMem(ClubUtility.SelectClubID, 1, m_Member.role_id);
 			UILabel tLabel = goUp_Down.GetComponent<UILabel>();
@@ -321,7 +321,7 @@ public class UIMember_info : UIForm, FriendMgr.Listener
 				tLabel.text = StringUtility.Localize(30030085)/*"升为管理员"*/;
 			}
 		}
-		else if (m_Member.character == MemberCharacter.DEFINE_MEMBER)
+		else if (m_Member.character == MemberCharacter.CLUB_NORMAL)
 		{
 			// The admin count comes from the local member list, so it reflects only what the
 			// client has loaded for this club.
@@ -329,7 +329,7 @@ public class UIMember_info : UIForm, FriendMgr.Listener
 			Dictionary<int, RoleInfoInClub> tClubMembers = ClubManager.Instance.GetClubMemberList(ClubUtility.SelectClubID);
 			foreach (KeyValuePair<int, RoleInfoInClub> item in tClubMembers)
 			{
-				if (item.Value.character == MemberCharacter.DEFINE_MANAGER)
+				if (item.Value.character == MemberCharacter.CLUB_MANAGER)
 				{
 					iManageNum++;
 				}
@@ -338,7 +338,7 @@ public class UIMember_info : UIForm, FriendMgr.Listener
 			// The admin cap comes from the club level config via m_C2_A. Promotion is refused once
 			// the count reaches it; with a cap of 3 and 3 managers, the tip is shown instead of
 			// sending.
-			CfgDef.CFG_Club_Level tInfo = Singleton <ConfStore>.Instance.GetClubLevelItem(ClubManager.Instance.GetCurClubInfo(ClubUtility.SelectClubID).club_lvl);
+			CfgDef.CFG_Shop tInfo = Singleton <ConfStore>.Instance.GetClubLevelItem(ClubManager.Instance.GetCurClubInfo(ClubUtility.SelectClubID).club_lvl);
 			int iMaxAdminNum = tInfo.m_C2_A;
 			if (iManageNum >= iMaxAdminNum)
 			{
@@ -686,7 +686,7 @@ public class UIMember_info : UIForm, FriendMgr.Listener
 			goAdmin1.gameObject.SetActive(false);
 			ul_HonorNum.text = string.Format(StringUtility.Localize(30040051)/*"[53BFE2]成就点: [-][FFFFFF]{0}[-]"*/,m_Member.achis);
 			
-			bool bSwitchOpen = ClientSwitchUtility.GetSwitch(ClientSwitchType.ClientSwitchType_GetGive);  //获取送出赠送开关
+			bool bSwitchOpen = ClientSwitchUtility.GetSwitch(ClientSwitchType.GIVE_MONEY);  //获取送出赠送开关
 			goPresent.SetActive(bSwitchOpen);
 			if (m_Member.role_id == Singleton<PlayerMain>.Instance.MainRole.roleid)
 			{
@@ -698,7 +698,7 @@ public class UIMember_info : UIForm, FriendMgr.Listener
 			{
 				switch (tMySelf.character)
 				{
-				case MemberCharacter.DEFINE_CHAIRMAN:
+				case MemberCharacter.CLUB_FOUNDER:
 					gogGrant.SetActive(true);
 					if (m_Member.role_id == AvatarUtility.GetPlayerID())
 					{
@@ -707,7 +707,7 @@ public class UIMember_info : UIForm, FriendMgr.Listener
 					else
 					{
 						goAdmin.SetActive(true);
-						if (m_Member.character == MemberCharacter.DEFINE_MANAGER)
+						if (m_Member.character == MemberCharacter.CLUB_MANAGER)
 						{
 							UILabel tLabel = goUp_Down.GetComponent<UILabel>();
 							if (null != tLabel)
@@ -715,7 +715,7 @@ public class UIMember_info : UIForm, FriendMgr.Listener
 								tLabel.text = StringUtility.Localize(30030084)/*"删除管理员"*/;
 							}
 						}
-						else if (m_Member.character == MemberCharacter.DEFINE_MEMBER)
+						else if (m_Member.character == MemberCharacter.CLUB_NORMAL)
 						{
 							UILabel tLabel = goUp_Down.GetComponent<UILabel>();
 							if (null != tLabel)
@@ -725,10 +725,10 @@ public class UIMember_info : UIForm, FriendMgr.Listener
 						}
 					}
 					break;
-				case MemberCharacter.DEFINE_MANAGER:
+				case MemberCharacter.CLUB_MANAGER:
 					goAdmin.SetActive(false);
 					
-					if (m_Member.role_id == AvatarUtility.GetPlayerID() || m_Member.character != MemberCharacter.DEFINE_MEMBER)
+					if (m_Member.role_id == AvatarUtility.GetPlayerID() || m_Member.character != MemberCharacter.CLUB_NORMAL)
 					{
 						goKickMem.SetActive(false);
 					}
@@ -737,7 +737,7 @@ public class UIMember_info : UIForm, FriendMgr.Listener
 						goKickMem.SetActive(true);
 					}
 					break;
-				case MemberCharacter.DEFINE_MEMBER:
+				case MemberCharacter.CLUB_NORMAL:
 					goAdmin.SetActive(false);
 					break;
 				}

@@ -198,7 +198,7 @@ ShowHideDirection.none, UIAnchorType.CENTER, true, "UIPresent", false, strParent
         HUDInfo.ShowErrorMsg(szMsg);
 
         GameProtocol.ClubNoticeMsg data = new GameProtocol.ClubNoticeMsg();
-        data.type = GameProtocol.ClubNoticeType.CLUB_TYPE_PRESENT;
+        data.type = GameProtocol.ClubNoticeType.CNT_PRESENT;
         data.club_name = res.club_name;
         data.result = res.gold;
         data.extinfo = res.sender_name;

@@ -95,7 +95,7 @@ public class UIRemarks_Item : MonoBehaviour, FriendMgr.Listener
             us_Tag.color = new Color(tag.m_R / 255.0f, tag.m_G / 255.0f, tag.m_B / 255.0f);
         }
         // The tag sprite is hidden only for RTT_NONE; every other tag shows, coloured or not.
-        us_Tag.gameObject.SetActive(!(tTag == RemarkTagType.RTT_NONE));
+        us_Tag.gameObject.SetActive(!(tTag == RemarkTagType.NONE));
         float Width = ul_Remarks.width;
 
         // The tag sits to the right of the memo label, two thirds of its own width past the

@@ -180,7 +180,7 @@ public class UISNGRecordView : UIForm
             return;
         }
 
-        if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type != GameAwardType.GameAwardType_RANK)
+        if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type != GameAwardType.GWT_FIXED_PAID)
         {
             return;
         }

@@ -50,8 +50,8 @@ public class UISNGRewardTable : UIForm
     int m_iDelayLevel      = -1;
     int InitMaxPlayerNum   = -1;
     int m_iMaxPlayerNum    = -1;
-    GameProtocol.GameAwardType InitAwardType = GameProtocol.GameAwardType.Normal;
-    GameProtocol.GameAwardType m_eumAwardType = GameProtocol.GameAwardType.Normal;
+    GameProtocol.GameAwardType InitAwardType = GameProtocol.GameAwardType.GWT_NORMAL;
+    GameProtocol.GameAwardType m_eumAwardType = GameProtocol.GameAwardType.GWT_NORMAL;
     int InitAwardParam     = -1;
     int m_iAwardNum        = -1;
     int m_iAwardNumOnPoint = -1;
@@ -126,9 +126,9 @@ public class UISNGRewardTable : UIForm
         // the current starting count.
         ReCounterMaxSliderNum();
         ltSData.Clear();
-        ltSData.Add(new SAwardType(StringUtility.Localize(21000163, "标准"), GameProtocol.GameAwardType.Normal));
-        ltSData.Add(new SAwardType(StringUtility.Localize(21000164, "固定人数"), GameProtocol.GameAwardType.FixedPlayerNum));
-        ltSData.Add(new SAwardType(StringUtility.Localize(21000165, "固定比例"), GameProtocol.GameAwardType.FixedPercentage));
+        ltSData.Add(new SAwardType(StringUtility.Localize(21000163, "标准"), GameProtocol.GameAwardType.GWT_NORMAL));
+        ltSData.Add(new SAwardType(StringUtility.Localize(21000164, "固定人数"), GameProtocol.GameAwardType.GWT_FIXED_PAID));
+        ltSData.Add(new SAwardType(StringUtility.Localize(21000165, "固定比例"), GameProtocol.GameAwardType.GWT_FIXED_RATE));
         polst.items.Clear();
         var selectionDisplay = string.Empty;
         foreach (SAwardType sd in ltSData) {
@@ -265,9 +265,9 @@ public class UISNGRewardTable : UIForm
         goRewardItem.SetActive(false);
 
         List<CfgDef.CFG_SNGBonus> lstInfo = lstCfg;
-        if (m_eumAwardType == GameProtocol.GameAwardType.FixedPlayerNum) {
+        if (m_eumAwardType == GameProtocol.GameAwardType.GWT_FIXED_PAID) {
             lstInfo = Singleton<ConfSNGBonus>.Instance.GetRewardByRewardNum(m_iAwardNum);
-        } else if (m_eumAwardType == GameProtocol.GameAwardType.FixedPercentage) {
+        } else if (m_eumAwardType == GameProtocol.GameAwardType.GWT_FIXED_RATE) {
             lstInfo = Singleton<ConfSNGBonus>.Instance.GetRewardByRewardNum(m_iAwardNumOnPoint);
         }
 
@@ -395,7 +395,7 @@ public class UISNGRewardTable : UIForm
     void ChangeRewardNumDis()
     {
         lstChooseRewardNum = Singleton<ConfSNGBonus>.Instance.AllAwardPlayerNumbyTotalPlayerNum(m_iStartNum);
-        if(m_eumAwardType == GameProtocol.GameAwardType.FixedPlayerNum ) {
+        if(m_eumAwardType == GameProtocol.GameAwardType.GWT_FIXED_PAID ) {
              if(m_iAwardNum != -1) {
                 if(m_iAwardNum < lstChooseRewardNum[0] || m_iAwardNum > lstChooseRewardNum[lstChooseRewardNum.Count - 1]) {
                     if (m_iAwardNum < lstChooseRewardNum[0]) {
@@ -412,7 +412,7 @@ public class UISNGRewardTable : UIForm
              sdChangeRewardNum.value = GetsdRewardNumByAwardNum(m_iAwardNum);
 
             SetLstInfo(true);
-        } else if (m_eumAwardType == GameProtocol.GameAwardType.FixedPercentage) {
+        } else if (m_eumAwardType == GameProtocol.GameAwardType.GWT_FIXED_RATE) {
             // Paid count is rounded up from the percentage. Example: 10% of 45 is 4.5, giving 5,
             // which is then passed to GetRewardPlayerNum.
             int iAwardNum      = Mathf.CeilToInt(m_iAwardPoint * m_iStartNum * 1.0f / 100);
@@ -632,7 +632,7 @@ public class UISNGRewardTable : UIForm
     /// </summary>
     public void OnSelectionChange()
     {
-		GameProtocol.GameAwardType type = GameProtocol.GameAwardType.Normal;
+		GameProtocol.GameAwardType type = GameProtocol.GameAwardType.GWT_NORMAL;
 		foreach (SAwardType st in ltSData) {
 			if(st.Caption == polst.value) {
 				type = st.eumType;
@@ -648,11 +648,11 @@ public class UISNGRewardTable : UIForm
 
     void RushRewartTips()
     {
-        if (m_eumAwardType == GameProtocol.GameAwardType.Normal) {
+        if (m_eumAwardType == GameProtocol.GameAwardType.GWT_NORMAL) {
             lbRwaetTypeTips.text = StringUtility.Localize(21000166, "采用通用SNG奖励设置");
-        } else if (m_eumAwardType == GameProtocol.GameAwardType.FixedPlayerNum) {
+        } else if (m_eumAwardType == GameProtocol.GameAwardType.GWT_FIXED_PAID) {
             lbRwaetTypeTips.text = StringUtility.Localize(21000167, "奖励固定人数");
-        } else if (m_eumAwardType == GameProtocol.GameAwardType.FixedPercentage) {
+        } else if (m_eumAwardType == GameProtocol.GameAwardType.GWT_FIXED_RATE) {
             lbRwaetTypeTips.text = StringUtility.Localize(21000168, "奖励固定比例");
         }
     }
@@ -663,7 +663,7 @@ public class UISNGRewardTable : UIForm
     /// </summary>
     void RushRewardNumberDis()
     {
-        if (m_eumAwardType == GameProtocol.GameAwardType.Normal) {
+        if (m_eumAwardType == GameProtocol.GameAwardType.GWT_NORMAL) {
             sdChangeRewardNum.gameObject.SetActive(false);
             lstCfg    = Singleton<ConfSNGBonus>.Instance.GetRewardByPlayerNum(m_iStartNum);
             if (lstCfg == null || lstCfg.Count == 0 || iTotolCost <= 0) {
@@ -672,7 +672,7 @@ public class UISNGRewardTable : UIForm
             }
             int iPlayerNumber  = lstCfg[lstCfg.Count - 1].m_RankNum;
             lbRewardNum.text   = string.Format(StringUtility.Localize(21000169, "奖励圈: {0}人({1})%"), iPlayerNumber, Mathf.RoundToInt(iPlayerNumber * 100.0f / m_iStartNum));
-        } else if (m_eumAwardType == GameProtocol.GameAwardType.FixedPlayerNum) {
+        } else if (m_eumAwardType == GameProtocol.GameAwardType.GWT_FIXED_PAID) {
             sdChangeRewardNum.gameObject.SetActive(true);
             if (lstChooseRewardNum == null|| lstChooseRewardNum.Count == 0) {
                 OnClose();
@@ -690,7 +690,7 @@ public class UISNGRewardTable : UIForm
                 sdChangeRewardNum.value = 0;
             }
             lbRewardNum.text       = string.Format(StringUtility.Localize(21000170, "奖励圈: 固定{0}人"), m_iAwardNum);
-        } else if (m_eumAwardType == GameProtocol.GameAwardType.FixedPercentage) {
+        } else if (m_eumAwardType == GameProtocol.GameAwardType.GWT_FIXED_RATE) {
             sdChangeRewardNum.gameObject.SetActive(true);
 
             // -1 means no percentage was chosen, so the default is 10.
@@ -883,7 +883,7 @@ public class UISNGRewardTable : UIForm
         float fCurValue = sdChangeRewardNum.value;
         int iOldValue   = -1;
 
-        if (m_eumAwardType == GameProtocol.GameAwardType.FixedPlayerNum) {
+        if (m_eumAwardType == GameProtocol.GameAwardType.GWT_FIXED_PAID) {
             iOldValue     = m_iAwardNum;
             if (fCurValue == 0) {
                 m_iAwardNum = lstChooseRewardNum[0];
@@ -900,7 +900,7 @@ public class UISNGRewardTable : UIForm
                 lbRewardNum.text = string.Format(StringUtility.Localize(21000170, "奖励圈: 固定{0}人"), m_iAwardNum);
                 SetLstInfo(true);
             }
-        } else if (m_eumAwardType == GameProtocol.GameAwardType.FixedPercentage) {
+        } else if (m_eumAwardType == GameProtocol.GameAwardType.GWT_FIXED_RATE) {
             iOldValue = m_iAwardPoint;
             if (fCurValue == 0) {
                 m_iAwardPoint = lstChooseRewardPoint[0];

@@ -154,7 +154,7 @@ public class UISNGStatistics_set : UIForm
         lbRewardNum.text = string.Empty;
         // Rule payouts: the last config row's rank number is the count of paid places; the share
         // is rounded, e.g. 3 of 9 shows 33%.
-        if (gameoptions.award_type == GameAwardType.GAT_RULE)
+        if (gameoptions.award_type == GameAwardType.GWT_NORMAL)
         {
             if (iApplyCount > 0)
             {
@@ -173,7 +173,7 @@ public class UISNGStatistics_set : UIForm
         else
         {
             int iTotalReward = -1;
-            if (gameoptions.award_type == GameAwardType.GAT_PROP)
+            if (gameoptions.award_type == GameAwardType.GWT_FIXED_RATE)
             {
                 if (iApplyCount > 0)
                 {

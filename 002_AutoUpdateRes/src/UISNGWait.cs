@@ -174,7 +174,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
         Singleton<GameMgr>.Instance.AddListener(this);
         // GPS is kept updating only while this screen is shown, and only when the match requires
         // it and the GPS client switch is on. It is turned off again on hide.
-        Singleton<GPSManager>.Instance.TimingUpdate = Singleton<GameMgr>.Instance.GetCurGameOptions.is_gps_restriction && ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.SWITCH_GPS);
+        Singleton<GPSManager>.Instance.TimingUpdate = Singleton<GameMgr>.Instance.GetCurGameOptions.is_gps_restriction && ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.GPS);
         base._OnShow();
     }
 
@@ -500,22 +500,22 @@ public class UISNGWait : UIForm, GameMgr.Listener
         {
             strType += StringUtility.Localize(Localization.STR_ID.TP_ID_10000137, "德州扑克");
         }
-        else if (gameoptions.tp_type == GameProtocol.TP_Type.TP_PLO)
+        else if (gameoptions.tp_type == GameProtocol.TP_Type.TP_OMAHA)
         {
             if (gameoptions.is_pl_omaha) strType += StringUtility.Localize(Localization.STR_ID.TP_ID_10000139, "底池限注");
             strType += StringUtility.Localize(Localization.STR_ID.TP_ID_10000138, "奥马哈");
         }
         lbSNGType.text = strType;
 
-        if (gameoptions.match_type == GameProtocol.MatchType.MatchType_SNG)
+        if (gameoptions.match_type == GameProtocol.MatchType.MT_SNG)
         {
             strType = StringUtility.Localize(10000196, "SNG");
         }
-        else if (gameoptions.match_type == GameProtocol.MatchType.MatchType_FIX_SNG)
+        else if (gameoptions.match_type == GameProtocol.MatchType.MT_TL_SNG)
         {
             strType = StringUtility.Localize(10000197, "限时SNG");
         }
-        else if (gameoptions.match_type == GameProtocol.MatchType.MatchType_MTT)
+        else if (gameoptions.match_type == GameProtocol.MatchType.MT_MTT)
         {
             strType = StringUtility.Localize(10000198, "MTT");
         }
@@ -526,7 +526,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
         iGameNeedNum = gameoptions.need_num;
         bGold = true;
         iInitBlindType = gameoptions.blind_change_id;
-        if (Singleton<GameMgr>.Instance.GetCurGameStatus < GameProtocol.GameStatus_Match.GAME_STATUS_MATCH_RUNING)//没开赛
+        if (Singleton<GameMgr>.Instance.GetCurGameStatus < GameProtocol.GameStatus_Match.GSM_IN_PLAY)//没开赛
         {
             SetNotStartInfo(gameoptions, baseinfo);
             if (bCreate)
@@ -547,7 +547,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
         usEnterLimit.spriteName = gameoptions.is_need_agreed ? "SNG_set_yes" : "SNG_set_no";
         //GPS限制
         bOpenGpsLimit = gameoptions.is_gps_restriction;
-        bool bClientSwitch = ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.SWITCH_GPS);
+        bool bClientSwitch = ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.GPS);
         if (bClientSwitch)
         {
             usGPSLimit.gameObject.SetActive(true);
@@ -604,7 +604,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
     {
         if (TableListItem != null)
         {
-            if (Singleton<GameMgr>.Instance.GetCurGameStatus >= GameProtocol.GameStatus_Match.GAME_STATUS_MATCH_RUNING)
+            if (Singleton<GameMgr>.Instance.GetCurGameStatus >= GameProtocol.GameStatus_Match.GSM_IN_PLAY)
             {
                 // The table list is requested from the server at most once every 30 seconds of
                 // server time. Within that window, the cached list is redrawn instead.
@@ -671,7 +671,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
         lbTotalReward.text = StringUtility.ToCurrency(lTotalReward);
 
         lbInitRewardNum.text = string.Empty;
-        if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type == GameAwardType.GAT_RISE)
+        if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type == GameAwardType.GWT_NORMAL)
         {
             // With zero entrants, the reward line stays empty. This also keeps the percentage
             // below from dividing by zero.
@@ -694,7 +694,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
         else
         {
             int iInRewardNum = -1;
-            if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type == GameAwardType.GAT_PERCENT)
+            if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type == GameAwardType.GWT_FIXED_RATE)
             {
                 if (iCurNum == 0)
                 {
@@ -945,7 +945,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
 
     public void OnClickDissolve()
     {
-        if (Singleton<GameMgr>.Instance.GetCurGameStatus < GameProtocol.GameStatus_Match.GAME_STATUS_MATCH_RUNING)
+        if (Singleton<GameMgr>.Instance.GetCurGameStatus < GameProtocol.GameStatus_Match.GSM_IN_PLAY)
         {
             if (AvatarUtility.MainRoleIsSNGCreater())
             {
@@ -1007,7 +1007,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
         {
             // An accepted entry before the start means signed up. After the start it is a late
             // entry: the player is seated and taken to their table if one is assigned already.
-            if (Singleton<GameMgr>.Instance.GetCurGameStatus < GameProtocol.GameStatus_Match.GAME_STATUS_MATCH_RUNING)
+            if (Singleton<GameMgr>.Instance.GetCurGameStatus < GameProtocol.GameStatus_Match.GSM_IN_PLAY)
             {
                 curRoleStatus = CfgDef.CurPlayerStatus.SIGNIN;
                 UIMessageBox.ShowMessageOk(StringUtility.Localize(20000020, "提示")
@@ -1019,7 +1019,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
                 curRoleStatus = CfgDef.CurPlayerStatus.GOBACK;
             }
         }
-        if (Singleton<GameMgr>.Instance.GetCurGameStatus < GameProtocol.GameStatus_Match.GAME_STATUS_MATCH_RUNING)
+        if (Singleton<GameMgr>.Instance.GetCurGameStatus < GameProtocol.GameStatus_Match.GSM_IN_PLAY)
         {
             RushBtnLable();
         }
@@ -1050,7 +1050,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
     //创建者响应某个申请请求
     public void OnCreateMsgNote(bool bArgee, int iTableID)
     {
-        if (Singleton<GameMgr>.Instance.GetCurGameStatus < GameProtocol.GameStatus_Match.GAME_STATUS_MATCH_RUNING)
+        if (Singleton<GameMgr>.Instance.GetCurGameStatus < GameProtocol.GameStatus_Match.GSM_IN_PLAY)
         {
             if (bArgee)
             {
@@ -1093,7 +1093,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
     public void RushPlayerList(bool bRushTips)
     {
         RushRedTips();
-        if (Singleton<GameMgr>.Instance.GetCurGameStatus < GameProtocol.GameStatus_Match.GAME_STATUS_MATCH_RUNING)
+        if (Singleton<GameMgr>.Instance.GetCurGameStatus < GameProtocol.GameStatus_Match.GSM_IN_PLAY)
         {
             RushRegistrationNumber(Singleton<GameMgr>.Instance.GetCurSignInNum, iGameNeedNum);
         }
@@ -1200,7 +1200,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
         // Level-up notices are ignored before the start, when there are no level timers to
         // refresh.
         GameProtocol.GameStatus_Match curGameStatus = Singleton<GameMgr>.Instance.GetCurGameStatus;
-        if (curGameStatus >= GameProtocol.GameStatus_Match.GAME_STATUS_MATCH_RUNING)
+        if (curGameStatus >= GameProtocol.GameStatus_Match.GSM_IN_PLAY)
         {
             RushCurBlindLevelAndTime();
             if (curChoosType == SliderType.PLAYERINFO)
@@ -1220,7 +1220,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
     public void NoteRushBreakTime(int iBreakTime)
     {
         GameProtocol.GameStatus_Match curGameStatus = Singleton<GameMgr>.Instance.GetCurGameStatus;
-        if (curGameStatus >= GameProtocol.GameStatus_Match.GAME_STATUS_MATCH_RUNING)
+        if (curGameStatus >= GameProtocol.GameStatus_Match.GSM_IN_PLAY)
         {
             RushNextLevelTime();
         }
@@ -1288,7 +1288,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
         lbTotalRewardNum.text = StringUtility.ToCurrency(lTotalReward);
 
         lbRewardNum.text = string.Empty;
-        if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type == GameAwardType.GAT_RISE)
+        if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type == GameAwardType.GWT_NORMAL)
         {
             if (Singleton<GameMgr>.Instance.GetCurSignInNum == 0)
             {
@@ -1311,7 +1311,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
         else
         {
             int iInRewardNum = -1;
-            if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type == GameAwardType.GAT_PERCENT)
+            if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type == GameAwardType.GWT_FIXED_RATE)
             {
                 if (Singleton<GameMgr>.Instance.GetCurSignInNum == 0)
                 {
@@ -1332,7 +1332,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
             {
                 iInRewardNum = Singleton<GameMgr>.Instance.GetCurGameOptions.award_param;
                 bool bNeedUpdate = false;
-                if (Singleton<GameMgr>.Instance.GetCurGameStatus >= GameProtocol.GameStatus_Match.GAME_STATUS_MATCH_RUNING)
+                if (Singleton<GameMgr>.Instance.GetCurGameStatus >= GameProtocol.GameStatus_Match.GSM_IN_PLAY)
                 {
                     if (Singleton<GameMgr>.Instance.GetCurGameOptions.late_register_level > 0)
                     {
@@ -1850,7 +1850,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
         CancelInvoke("RushHalfTimeOnHalf");
 
         //开赛状态
-        if (Singleton<GameMgr>.Instance.GetCurProcessInfo.match_status == GameProtocol.GameStatus_Match.GAME_STATUS_MATCH_RUNING)
+        if (Singleton<GameMgr>.Instance.GetCurProcessInfo.match_status == GameProtocol.GameStatus_Match.GSM_IN_PLAY)
         {
             lbNetLevelTips.text = StringUtility.Localize(21000094, "下次涨盲时间");
             //1：涨盲级数 2：休息级数 3.无休息时间
@@ -1889,8 +1889,8 @@ public class UISNGWait : UIForm, GameMgr.Listener
                 InvokeRepeating("NextUpTime", 1, 1);
             }
         }
-        else if (Singleton<GameMgr>.Instance.GetCurProcessInfo.match_status == GameProtocol.GameStatus_Match.GAME_STATUS_MATCH_STOP_PRE ||
-            Singleton<GameMgr>.Instance.GetCurProcessInfo.match_status == GameProtocol.GameStatus_Match.GAME_STATUS_MATCH_STOP)
+        else if (Singleton<GameMgr>.Instance.GetCurProcessInfo.match_status == GameProtocol.GameStatus_Match.GSM_PAUSE_CREATOR ||
+            Singleton<GameMgr>.Instance.GetCurProcessInfo.match_status == GameProtocol.GameStatus_Match.GSM_PAUSE_GM)
         {
 
             //表明有休息
@@ -1948,7 +1948,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
                 }
             }
         }
-        else if (Singleton<GameMgr>.Instance.GetCurProcessInfo.match_status == GameProtocol.GameStatus_Match.GAME_STATUS_MATCH_STOP_ING)
+        else if (Singleton<GameMgr>.Instance.GetCurProcessInfo.match_status == GameProtocol.GameStatus_Match.GSM_BREAK)
         {
             lbNetLevelTips.text = StringUtility.Localize(21000057, "休息中");
             lbHalfTime1.text = StringUtility.Localize(21000057, "休息中");
@@ -2116,7 +2116,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
 
     public void OnClickEnterRoomOnGameStart()
     {
-        if (Singleton<GameMgr>.Instance.GetCurGameStatus < GameProtocol.GameStatus_Match.GAME_STATUS_MATCH_RUNING)
+        if (Singleton<GameMgr>.Instance.GetCurGameStatus < GameProtocol.GameStatus_Match.GSM_IN_PLAY)
         {
             return;
         }
@@ -2134,7 +2134,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
     }
     public void OnClickDelaySignIn()
     {
-        if (Singleton<GameMgr>.Instance.GetCurGameStatus < GameProtocol.GameStatus_Match.GAME_STATUS_MATCH_RUNING)
+        if (Singleton<GameMgr>.Instance.GetCurGameStatus < GameProtocol.GameStatus_Match.GSM_IN_PLAY)
         {
             return;
         }
@@ -2160,7 +2160,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
         // Only rank-based awards need a redraw when late registration closes, and only when fewer
         // players entered than the fixed paid count. In that case the paid count is cut to the
         // field.
-        if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type != GameAwardType.GAT_RANK)
+        if (Singleton<GameMgr>.Instance.GetCurGameOptions.award_type != GameAwardType.GWT_FIXED_PAID)
         {
             return;
         }

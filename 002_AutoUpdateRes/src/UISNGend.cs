@@ -41,7 +41,7 @@ public class UISNGend : UIForm
     /// <param name="bEndGame">true显示前三名排名，false显示自己的名次</param>
     /// <param name="date">显示战绩的数据</param>
     public static void ShowSNGEndIndo(GameObject goEventObj, string func,
-     int iRank, bool bInRewardCircle, bool bHScreen, bool bEndGame, MatchRecord date = null)
+     int iRank, bool bInRewardCircle, bool bHScreen, bool bEndGame = false, MatchRecord date = null)
     {
 
         if (UIFormManager.IsActive<UISNGend>())

@@ -75,7 +75,7 @@ public class UIShareRoom : MonoBehaviour
         GameProtocol.GameOptions_Match tabGameOptions = Singleton<GameMgr>.Instance.GetCurGameOptions;
         if (tabGameOptions != null)
         {
-            if (tabGameOptions.match_type == GameProtocol.MatchType.NONE)
+            if (tabGameOptions.match_type == GameProtocol.MatchType.MT_TD)
             {
                 OrdinaryGame();
             }
@@ -143,11 +143,11 @@ public class UIShareRoom : MonoBehaviour
         }
         //游戏名
         string strGameType = string.Empty;
-        if (mOptions.tp_type == GameProtocol.TP_Type.GAME_TEXAS_POKER)
+        if (mOptions.tp_type == GameProtocol.TP_Type.TP_TEXAS)
         {
             strGameType += StringUtility.Localize(10000137, "德州扑克");
         }
-        else if (mOptions.tp_type == GameProtocol.TP_Type.GAME_OMAHA_POKER)
+        else if (mOptions.tp_type == GameProtocol.TP_Type.TP_OMAHA)
         {
             // Pot-limit Omaha gets the pot-limit prefix placed before the Omaha name, e.g.
             // "pot-limit" + "Omaha".
@@ -158,17 +158,17 @@ public class UIShareRoom : MonoBehaviour
             strGameType += StringUtility.Localize(10000138, "奥马哈");
         }
 
-        if (mOptions.match_type == GameProtocol.MatchType.SNG)
+        if (mOptions.match_type == GameProtocol.MatchType.MT_SNG)
         {
             // [f6cc57]...[-] is NGUI colour markup, so the match type appears in a different
             // colour right after the game name.
             strGameType += "[f6cc57]" + StringUtility.Localize(10000196, "SNG") + "[-]";
         }
-        else if (mOptions.match_type == GameProtocol.MatchType.TIME_SNG)
+        else if (mOptions.match_type == GameProtocol.MatchType.MT_TL_SNG)
         {
             strGameType += "[f6cc57]" + StringUtility.Localize(10000197, "限时SNG") + "[-]";
         }
-        else if (mOptions.match_type == GameProtocol.MatchType.MTT)
+        else if (mOptions.match_type == GameProtocol.MatchType.MT_MTT)
         {
             strGameType += "[f6cc57]" + StringUtility.Localize(10000198, "MTT") + "[-]";
         }
@@ -344,7 +344,7 @@ public class UIShareRoom : MonoBehaviour
 
         if (ul_GameType)
         {
-            ul_GameType.text = tabOptions.game_type == GameProtocol.GameType.GAME_TYPE_TEXAS_POKER ? StringUtility.Localize(50080001, "德州扑克邀请码") : StringUtility.Localize(50080005, "奥马哈邀请码");
+            ul_GameType.text = tabOptions.game_type == GameProtocol.GameType.GT_HOLDEM ? StringUtility.Localize(50080001, "德州扑克邀请码") : StringUtility.Localize(50080005, "奥马哈邀请码");
         }
         if (ul_InviNum)
         {
@@ -375,7 +375,7 @@ public class UIShareRoom : MonoBehaviour
             Portrait.SetPortrait(Singleton<RoomMgr>.Instance.GetCurRoomCreateIcon(), Singleton<RoomMgr>.Instance.GetCreateID());
         }
         //开局时间
-        if (tabRoomInfo.baseinfo.status == GameProtocol.RoomStatus.NOT_BEGIN)
+        if (tabRoomInfo.baseinfo.status == GameProtocol.RoomStatus.FREE_ROOM)
         {
             if (ul_CreateTime)
             {

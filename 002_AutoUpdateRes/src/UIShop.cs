@@ -56,7 +56,7 @@ public class UIShop : UIForm
             // goods are never listed.
             if (data.Value.m_Type == 2)
             {
-                bool isTStore = ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.IAP_TSTORE);
+                bool isTStore = ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.SHOP);
                 if (!isTStore)
                 {
                     continue;
@@ -95,7 +95,7 @@ public class UIShop : UIForm
         lb_Money.text = AvatarUtility.GetPlayerGold().ToString();
         lb_Jewel.text = AvatarUtility.GetPlayerJewel().ToString();
 
-        bool isTStore = ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.IAP_TSTORE);
+        bool isTStore = ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.SHOP);
         if (isTStore)
         {
             DateTime timeDate = Singleton<ServerTime>.Instance.GetDateTimeByTime32(AvatarUtility.GetPlayerVip_Data());
@@ -136,7 +136,7 @@ public class UIShop : UIForm
 
     public void btnRecharge()
     {
-        bool isOpen = ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.PLAT_CHARGE_MENT);
+        bool isOpen = ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.CHARGE);
         if (isOpen == false)
         {
             UIMessageBox.ShowMessageOk(string.Empty, StringUtility.Localize(20000279, "充值正在维护中，请稍后..."), null, null, null, null);
@@ -163,7 +163,7 @@ public class UIShop : UIForm
 
     public void ConfirmSave(GameProtocol.StoreBuyGoods_Res res, int type)
     {
-        switch (res.code)
+        switch ((GameProtocol.Response_Code)res.code)
         {
             case GameProtocol.Response_Code.NO_ERROR:
                 // 扣钱

@@ -214,7 +214,13 @@ namespace GameProtocol
 		PS_VERIFY = 8,
 		
 		[global::ProtoBuf.ProtoEnum(Name=@"PS_CANCEL", Value=9)]
-		PS_CANCEL = 9
+		PS_CANCEL = 9,
+		
+		[global::ProtoBuf.ProtoEnum(Name=@"SMALL_BLIND_AGREE", Value=10)]
+		SMALL_BLIND_AGREE = 10,
+		
+		[global::ProtoBuf.ProtoEnum(Name=@"BIG_BLIND_DISAGREE", Value=11)]
+		BIG_BLIND_DISAGREE = 11
 	}
 	
 	/// <summary>
@@ -358,7 +364,10 @@ namespace GameProtocol
 		
 
 		[global::ProtoBuf.ProtoEnum(Name=@"BACK_PLACE", Value=4)]
-		BACK_PLACE = 4
+		BACK_PLACE = 4,
+		
+		[global::ProtoBuf.ProtoEnum(Name=@"LATS", Value=5)]
+		LATS = 5
 	}
 	
 

@@ -827,12 +827,6 @@ namespace GameProtocol
   [global::ProtoBuf.ProtoContract(Name="PushRemarks")]
   public class PushRemarks  : global::ProtoBuf.IExtensible
   {
-    private readonly List<Remarks> _remarks = new List<Remarks>();
-    [global::ProtoBuf.ProtoMember(1, Name="remarks", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public List<Remarks> remarks
-    {
-      get { return _remarks; }
-    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -932,14 +926,6 @@ namespace GameProtocol
     {
       get { return _icon_id; }
       set { _icon_id = value; }
-    }
-    private byte[] _icon = null;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name="icon", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue(null)]
-    public byte[] icon
-    {
-      get { return _icon; }
-      set { _icon = value; }
     }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -1081,20 +1067,6 @@ namespace GameProtocol
   [global::ProtoBuf.ProtoContract(Name="LoadMobileInfos_Res")]
   public class LoadMobileInfos_Res  : global::ProtoBuf.IExtensible
   {
-    private int _code;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="code", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(int))]
-    public int code
-    {
-      get { return _code; }
-      set { _code = value; }
-    }
-    private readonly List<MobileInfo> _infos = new List<MobileInfo>();
-    [global::ProtoBuf.ProtoMember(2, Name="infos", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public List<MobileInfo> infos
-    {
-      get { return _infos; }
-    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1107,14 +1079,6 @@ namespace GameProtocol
   [global::ProtoBuf.ProtoContract(Name="SetMobilePrivacy_Res")]
   public class SetMobilePrivacy_Res  : global::ProtoBuf.IExtensible
   {
-    private int _code;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="code", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(int))]
-    public int code
-    {
-      get { return _code; }
-      set { _code = value; }
-    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -1268,16 +1268,8 @@ namespace GameProtocol
   [global::ProtoBuf.ProtoContract(Name="ChangeRoomSetup_Res")]
   public class ChangeRoomSetup_Res  : global::ProtoBuf.IExtensible
   {
-    private int _code;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="code", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(int))]
-    public int code
-    {
-      get { return _code; }
-      set { _code = value; }
-    }
     private readonly List<ChangRoomSetupNode> _node = new List<ChangRoomSetupNode>();
-    [global::ProtoBuf.ProtoMember(2, Name="node", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(1, Name="node", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public List<ChangRoomSetupNode> node
     {
       get { return _node; }

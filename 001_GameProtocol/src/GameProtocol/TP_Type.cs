@@ -11,5 +11,8 @@ namespace GameProtocol
 
         [global::ProtoBuf.ProtoEnum(Name = "TP_TEXAS", Value = 0)]
         TP_TEXAS = 0,
+
+        [global::ProtoBuf.ProtoEnum(Name = "TP_OMAHA", Value = 1)]
+        TP_OMAHA = 1,
     }
 }

@@ -649,7 +649,7 @@ namespace CfgDef
         /// <summary>
         /// 资源名称
         /// </summary>
-        public GameProtocol.DealEnum mType = GameProtocol.DealEnum.River;//类型
+        public GameProtocol.DealEnum mType = GameProtocol.DealEnum.RIVER;//类型
 
         public bool isCheckNext = false;
     }
@@ -746,7 +746,7 @@ namespace CfgDef
         /// <summary>
         /// 公共牌的类型
         /// </summary>
-        public GameProtocol.DealEnum eumDealTyep = GameProtocol.DealEnum.Flop;
+        public GameProtocol.DealEnum eumDealTyep = GameProtocol.DealEnum.FLOP;
         public bool bAni = false;
         public int iMsgTime;
 
@@ -946,6 +946,14 @@ namespace CfgDef
         ///     对应的次级ID
         /// </summary>
         public List<int> lst;
+
+        /// <summary>
+        ///     设置ID: eNum 为获奖人数组合
+        /// </summary>
+        public enum SNGRewardSet
+        {
+            eNum = 1,
+        }
 
         public CFG_SNGBonusset()
         {

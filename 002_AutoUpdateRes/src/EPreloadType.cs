@@ -1,0 +1,7 @@
+/// <summary>
+/// 特效预制体的预加载方式
+/// </summary>
+public enum EPreloadType
+{
+    NONE,
+}

@@ -1,0 +1,58 @@
+using UnityEngine;
+
+/// <summary>
+/// Strip on the table telling the other players that someone is buying insurance: who, the time
+/// left, what was bought and what it paid.
+/// </summary>
+public class InsuranceStatus : MonoBehaviour
+{
+    public UILabel lbName;
+    public UILabel lbTime;
+    public UILabel lbInfo;
+
+    int iEndTime = 0;
+
+    public void SetBuyInsuranceBegin(int iRoleID, int end_time)
+    {
+        RoleInfoInRoomName(iRoleID);
+        lbInfo.text = string.Empty;
+        UpdateTime(end_time);
+    }
+
+    void RoleInfoInRoomName(int iRoleID)
+    {
+        GameProtocol.RoleInfoInRoom role = Singleton<RoomMgr>.Instance.GetRoleInfoByRoleID(iRoleID);
+        lbName.text = role != null ? role.name : iRoleID.ToString();
+    }
+
+    public void UpdateTime(int end_time)
+    {
+        iEndTime = end_time;
+        CancelInvoke("RushTime");
+        InvokeRepeating("RushTime", 0, 1);
+    }
+
+    void RushTime()
+    {
+        int iLeft = iEndTime - Singleton<ServerTime>.Instance.CurServerTime;
+        if (iLeft <= 0)
+        {
+            iLeft = 0;
+            CancelInvoke("RushTime");
+        }
+        lbTime.text = iLeft.ToString();
+    }
+
+    public void ShowBuyResult(int iOuts, int iBuy, int iPay, bool isMainRole)
+    {
+        CancelInvoke("RushTime");
+        lbTime.text = string.Empty;
+        lbInfo.text = iOuts + " / " + StringUtility.ToCurrency(iBuy) + " / " + StringUtility.ToCurrency(iPay);
+    }
+
+    public void ShowRsultt(int iPlayerID, int iResult)
+    {
+        RoleInfoInRoomName(iPlayerID);
+        lbInfo.text = StringUtility.ToCurrency(iResult);
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// 附近列表的种类
+/// </summary>
+public enum NearType
+{
+    PLAYER,
+    GAME,
+    CLUB,
+}

@@ -1,0 +1,52 @@
+using UnityEngine;
+
+/// <summary>
+/// Card squeeze overlay: the squeezed card under a cover that moves as the squeezing player drags
+/// it; the other players see the cover follow the positions the server relays.
+/// </summary>
+public class RubPokerItem : UIForm
+{
+    public UISprite spPoker;
+    public GameObject goBG;         //盖牌
+    public UILabel lbName;
+    public UILabel lbTime;
+
+    bool bCanRub = false;
+    int iEndTime = 0;
+
+    public void InitPokerInfo(int iValue, bool bRev, int iTime, bool bScreenH, string strName)
+    {
+        bCanRub = bRev;
+        iEndTime = iTime;
+        spPoker.spriteName = CardUtility.GetImageById(iValue);
+        goBG.transform.localPosition = Vector3.zero;
+        lbName.text = strName;
+        CancelInvoke("RushTime");
+        InvokeRepeating("RushTime", 0, 1);
+    }
+
+    void RushTime()
+    {
+        int iLeft = iEndTime - Singleton<ServerTime>.Instance.CurServerTime;
+        if (iLeft <= 0)
+        {
+            iLeft = 0;
+            CancelInvoke("RushTime");
+        }
+        lbTime.text = iLeft.ToString();
+    }
+
+    public void ChangeBGPos(GameProtocol.RubChangeCardPos newpos)
+    {
+        if (bCanRub)
+            return;
+        goBG.transform.localPosition = new Vector3(newpos.x, newpos.y, 0);
+    }
+
+    public override void OnClose()
+    {
+        CancelInvoke("RushTime");
+        isDestroy = true;
+        base.OnClose();
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// 城市选择界面的层级(ConfCity.CurLevel)
+/// </summary>
+public enum Show_Level
+{
+    Level_One = 1,
+    Level_Two = 2,
+}

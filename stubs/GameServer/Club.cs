@@ -1,0 +1,257 @@
+// Stands in for the game's server: clubs, their members, applications, chat and the games run in them.
+using System;
+using System.Collections.Generic;
+using GameProtocol;
+
+namespace GameServer
+{
+    public class Club
+    {
+        public ClubBaseInfo Info;
+        public readonly Dictionary<int, RoleInfoInClub> Members = new Dictionary<int, RoleInfoInClub>();
+        public readonly Dictionary<int, VerifyJoinClub_Req> Applies = new Dictionary<int, VerifyJoinClub_Req>();
+        public readonly List<ChatInClub> Chat = new List<ChatInClub>();
+        public readonly Dictionary<int, byte[]> Voices = new Dictionary<int, byte[]>();
+        public int Id { get { return Info.club_id; } }
+    }
+
+    public partial class World
+    {
+        public readonly Dictionary<int, Club> Clubs = new Dictionary<int, Club>();
+        int m_nextClubId = 10001, m_nextVoiceId = 1;
+
+        void RegisterClub()
+        {
+            On<GetClubList_Req>((s, r, f) => { var res = new GetClubList_Res { code = 0 }; res.clubinfo.AddRange(ClubsOf(s.Role.Id)); s.Send(res); });
+            On<GetClubListWithRid_Req>((s, r, f) => { var res = new GetClubListWithRid_Res { code = 0 }; res.clubinfo.AddRange(ClubsOf(r.role_id)); s.Send(res); });
+            On<CreateClub_Req>(OnCreateClub);
+            On<LookupClub_Req>(OnLookupClub);
+            On<ApplyClub_Req>(OnApplyClub);
+            On<VerifyJoinClub_Res>(OnVerifyJoinClub);
+            On<GetClubInfo_Req>((s, r, f) => { Club c = ClubOf(r.club_id); s.Send(new GetClubInfo_Res { code = c == null ? 301001 : 0, info = c == null ? null : c.Info }); });
+            On<GetClubMember_Req>(OnGetClubMember);
+            On<ModifyClubInfo_Req>(OnModifyClubInfo);
+            On<KickCLub_Req>(OnKickClub);
+            On<AdvancementClubMem_Req>(OnAdvancementClubMem);
+            On<ExitClub_Req>(OnExitClub);
+            On<ChatInCLub_Req>(OnChatInClub);
+            On<GetHistoryChatInClub_Req>(OnGetHistoryChat);
+            On<GetVoiceInCLub_Req>(OnGetVoice);
+            On<GetGameInClubRuning_Req>(OnGetGameInClubRuning);
+        }
+
+        Club ClubOf(int id) { Club c; Clubs.TryGetValue(id, out c); return c; }
+
+        List<ClubBaseInfo> ClubsOf(int roleId)
+        {
+            var list = new List<ClubBaseInfo>();
+            foreach (Club c in Clubs.Values) { if (c.Members.ContainsKey(roleId)) list.Add(c.Info); }
+            return list;
+        }
+
+        void ToClub(Club c, object msg, int except = 0)
+        {
+            foreach (int id in c.Members.Keys) { if (id != except) SendTo(id, msg); }
+        }
+
+        RoleInfoInClub NewMember(Role r, MemberCharacter ch)
+        {
+            RoleBaseInfo b = r.Info.rolebaseinfo;
+            return new RoleInfoInClub { role_id = r.Id, character = ch, join_t = Now, role_name = b.name, nickname = b.name, icon_id = b.icon, role_city = b.city, desc = b.desc, sex = b.sex, last_login_t = Now, gold = r.Info.roletreasure.gold, vip = r.Info.roletreasure.vip };
+        }
+
+        void OnCreateClub(Session s, CreateClub_Req req, Frame f)
+        {
+            Role me = s.Role;
+            var c = new Club();
+            c.Info = new ClubBaseInfo { club_id = m_nextClubId++, club_name = req.name, club_icon = req.icon, club_city = req.city, founder_id = me.Id, founder_name = me.Name, founder_icon = me.Icon, num = 1, club_lvl = 1, create_time = Now };
+            c.Members[me.Id] = NewMember(me, MemberCharacter.CLUB_FOUNDER);
+            Clubs[c.Id] = c;
+            s.Send(new CreateClub_Res { code = 0, clubinfo = c.Info });
+        }
+
+        void OnLookupClub(Session s, LookupClub_Req req, Frame f)
+        {
+            // A name that is a club's number finds that club; otherwise names containing it.
+            var res = new LookupClub_Res { code = 0 };
+            foreach (Club c in Clubs.Values)
+            {
+                bool byName = !string.IsNullOrEmpty(req.name) && (c.Id.ToString() == req.name || c.Info.club_name.Contains(req.name));
+                bool byCity = string.IsNullOrEmpty(req.name) && req.city > 0 && c.Info.club_city == req.city;
+                if (byName || byCity) res.clubinfo.Add(c.Info);
+            }
+            s.Send(res);
+        }
+
+        void OnApplyClub(Session s, ApplyClub_Req req, Frame f)
+        {
+            Club c = ClubOf(req.club_id);
+            Role me = s.Role;
+            if (c == null) { s.Send(new ApplyClub_Res { code = 301001 }); return; }
+            if (c.Members.ContainsKey(me.Id)) { s.Send(new ApplyClub_Res { code = 301004, clubinfo = c.Info, time = Now }); return; }
+            if (c.Applies.ContainsKey(me.Id)) { s.Send(new ApplyClub_Res { code = 301003, clubinfo = c.Info, time = Now }); return; }
+            var apply = new VerifyJoinClub_Req { applyer_id = me.Id, applyer_name = me.Name, applyer_icon = me.Icon, club_id = c.Id, verify_msg = req.verify_msg, time = Now };
+            c.Applies[me.Id] = apply;
+            foreach (RoleInfoInClub m in c.Members.Values)
+            {
+                if (m.character != MemberCharacter.CLUB_NORMAL) SendTo(m.role_id, apply);
+            }
+            s.Send(new ApplyClub_Res { code = 0, clubinfo = c.Info, extinfo = req.verify_msg, time = Now });
+        }
+
+        /// <summary>The founder's or a manager's answer to an application: code 0 lets the applicant in.</summary>
+        void OnVerifyJoinClub(Session s, VerifyJoinClub_Res req, Frame f)
+        {
+            Club c = ClubOf(req.club_id);
+            VerifyJoinClub_Req apply;
+            if (c == null || !c.Applies.TryGetValue(req.applyer_id, out apply)) { s.Send(new VerifyJoinClub { code = 301001 }); return; }
+            c.Applies.Remove(req.applyer_id);
+            Role who = GetRole(req.applyer_id);
+            bool ok = req.code == 0 && who != null;
+            if (ok)
+            {
+                c.Members[who.Id] = NewMember(who, MemberCharacter.CLUB_NORMAL);
+                c.Info.num = c.Members.Count;
+                ToClub(c, new BroadcastMemChange { type = MemChangeType.MEM_NEW, info = c.Info, time = Now, who = who.Id, message_content = who.Name });
+            }
+            Notify(req.applyer_id, new ClubNoticeMsg { club_id = c.Id, club_name = c.Info.club_name, type = ClubNoticeType.CNT_APPLY_CLUB_RESULT, result = ok ? 0 : 1, extinfo = req.extinfo, time = Now });
+            s.Send(new VerifyJoinClub { code = 0 });
+        }
+
+        /// <summary>A message for the role's message list.</summary>
+        void Notify(int roleId, ClubNoticeMsg msg)
+        {
+            var push = new PushNotification();
+            push.club_msg.Add(msg);
+            SendTo(roleId, push);
+        }
+
+        void OnGetClubMember(Session s, GetClubMember_Req req, Frame f)
+        {
+            Club c = ClubOf(req.club_id);
+            var res = new GetClubMember_Res { code = c == null ? 301001 : 0, club_id = req.club_id };
+            if (c != null) res.member.AddRange(c.Members.Values);
+            s.Send(res);
+        }
+
+        bool IsManager(Club c, int roleId)
+        {
+            RoleInfoInClub m;
+            return c != null && c.Members.TryGetValue(roleId, out m) && m.character != MemberCharacter.CLUB_NORMAL;
+        }
+
+        void OnModifyClubInfo(Session s, ModifyClubInfo_Req req, Frame f)
+        {
+            Club c = ClubOf(req.club_id);
+            if (!IsManager(c, s.Role.Id)) { s.Send(new ModifyClubInfo_Res { code = 301001 }); return; }
+            c.Info.club_icon = req.club_icon;
+            c.Info.club_name = req.club_name;
+            c.Info.club_city = req.club_city;
+            c.Info.intro = req.intro;
+            s.Send(new ModifyClubInfo_Res { code = 0, clubinfo = c.Info });
+            ToClub(c, new ModifyClubInfo { club_id = c.Id, club_icon = req.club_icon, club_city = req.club_city, club_name = req.club_name, intro = req.intro, create_switch = c.Info.create_switch }, s.Role.Id);
+        }
+
+        void OnKickClub(Session s, KickCLub_Req req, Frame f)
+        {
+            Club c = ClubOf(req.club_id);
+            if (!IsManager(c, s.Role.Id) || !c.Members.ContainsKey(req.role_id) || req.role_id == c.Info.founder_id) { s.Send(new KickCLub_Res { code = 301001, club_id = req.club_id, role_id = req.role_id }); return; }
+            c.Members.Remove(req.role_id);
+            c.Info.num = c.Members.Count;
+            s.Send(new KickCLub_Res { code = 0, club_id = c.Id, role_id = req.role_id });
+            ToClub(c, new BroadcastMemChange { type = MemChangeType.MEM_KICK, info = c.Info, time = Now, who = req.role_id }, s.Role.Id);
+            Notify(req.role_id, new ClubNoticeMsg { club_id = c.Id, club_name = c.Info.club_name, type = ClubNoticeType.CNT_KICKED, time = Now });
+        }
+
+        void OnAdvancementClubMem(Session s, AdvancementClubMem_Req req, Frame f)
+        {
+            Club c = ClubOf(req.club_id);
+            RoleInfoInClub m;
+            if (c == null || c.Info.founder_id != s.Role.Id || !c.Members.TryGetValue(req.role_id, out m)) { s.Send(new AdvancementClubMem_Res { code = 301001, club_id = req.club_id, role_id = req.role_id, type = req.type }); return; }
+            m.character = (MemberCharacter)req.type;
+            s.Send(new AdvancementClubMem_Res { code = 0, club_id = c.Id, role_id = req.role_id, type = req.type });
+            SendTo(req.role_id, new AdvancementClubMem { club_id = c.Id, type = req.type, time = Now });
+        }
+
+        void OnExitClub(Session s, ExitClub_Req req, Frame f)
+        {
+            Club c = ClubOf(req.club_id);
+            if (c == null || !c.Members.ContainsKey(s.Role.Id)) { s.Send(new ExitClub_Res { code = 301001, club_id = req.club_id }); return; }
+            if (c.Info.founder_id == s.Role.Id)
+            {
+                // The founder leaving closes the club.
+                Clubs.Remove(c.Id);
+                ToClub(c, new BroadcastMemChange { type = MemChangeType.DISSOLVE, info = c.Info, time = Now, who = s.Role.Id }, s.Role.Id);
+            }
+            else
+            {
+                c.Members.Remove(s.Role.Id);
+                c.Info.num = c.Members.Count;
+                ToClub(c, new BroadcastMemChange { type = MemChangeType.MEM_EXIT, info = c.Info, time = Now, who = s.Role.Id });
+            }
+            s.Send(new ExitClub_Res { code = 0, club_id = c.Id });
+        }
+
+        void OnChatInClub(Session s, ChatInCLub_Req req, Frame f)
+        {
+            Club c = ClubOf(req.club_id);
+            if (c == null || !c.Members.ContainsKey(s.Role.Id)) { s.Send(new ChatInClub_Res { code = 301001 }); return; }
+            var chat = new ChatInClub { club_id = c.Id, role_id = s.Role.Id, key = req.key, text = req.text, voice_len = req.voice_len, time = Now, type = req.voice != null && req.voice.Length > 0 ? 2 : 1 };
+            if (chat.type == 2) { chat.voice_id = m_nextVoiceId++; c.Voices[chat.voice_id] = req.voice; }
+            c.Chat.Add(chat);
+            s.Send(new ChatInClub_Res { code = 0 });
+            ToClub(c, chat);
+        }
+
+        void OnGetHistoryChat(Session s, GetHistoryChatInClub_Req req, Frame f)
+        {
+            Club c = ClubOf(req.club_id);
+            var res = new GetHistoryChatInClub_Res { code = c == null ? 301001 : 0, club_id = req.club_id };
+            if (c != null) res.chat.AddRange(c.Chat);
+            s.Send(res);
+        }
+
+        void OnGetVoice(Session s, GetVoiceInCLub_Req req, Frame f)
+        {
+            Club c = ClubOf(req.club_id);
+            byte[] v = null;
+            if (c == null || !c.Voices.TryGetValue(req.voice_id, out v)) { s.Send(new GetVoiceInCLub_Res { code = 301001, club_id = req.club_id, voice_id = req.voice_id }); return; }
+            s.Send(new GetVoiceInCLub_Res { code = 0, club_id = c.Id, voice_id = req.voice_id, voice = v });
+        }
+
+        Discover_Runing Discover(Room room)
+        {
+            Club c = ClubOf(room.ClubId);
+            Role owner = GetRole(room.OwnerId);
+            return new Discover_Runing
+            {
+                room_id = room.Id, invitation = room.Invitation, name = room.Opt.name, sb = room.Small, bb = room.Big,
+                begin_t = room.Info.baseinfo.starttime, end_t = room.Info.baseinfo.endtime, pos_num = room.Opt.num,
+                sitdow_num = room.Info.pos.FindAll(p => p.roleid_cur > 0).Count, builder_id = room.OwnerId,
+                builder_name = owner == null ? "" : owner.Name, builder_icon = owner == null ? 0 : owner.Icon,
+                club_id = room.ClubId, club_name = c == null ? "" : c.Info.club_name, club_icon = c == null ? 0 : c.Info.club_icon,
+                game_type = room.Opt.game_type, build_t = room.Info.baseinfo.buildtime,
+            };
+        }
+
+        void OnGetGameInClubRuning(Session s, GetGameInClubRuning_Req req, Frame f)
+        {
+            var res = new GetGameInClubRuning_Res { code = 0, club_id = req.club_id };
+            foreach (Room r in Rooms.Values) { if (r.ClubId == req.club_id && !r.Closed) res.info_runing.Add(Discover(r)); }
+            AddClubMatches(req.club_id, res.info_m);
+            s.Send(res);
+        }
+
+        void RoomCreatedInClub(Room room)
+        {
+            Club c = ClubOf(room.ClubId);
+            if (c != null) ToClub(c, new BroadCreateRoom { info = Discover(room), clubid = c.Id });
+        }
+
+        void RoomClosedInClub(Room room)
+        {
+            Club c = ClubOf(room.ClubId);
+            if (c != null) ToClub(c, new BCCloseRoom_InClub { room_id = room.Id });
+        }
+    }
+}

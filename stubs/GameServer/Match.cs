@@ -1,0 +1,440 @@
+// Stands in for the game's server: SNG games, their sign-ups, the one table they play at, rising
+// blinds, knock-outs, prizes and records.
+using System;
+using System.Collections.Generic;
+using GameProtocol;
+
+namespace GameServer
+{
+    public class Game
+    {
+        public int Idx, Invitation, ClubId, CreatorId;
+        public GameOptions_Match Opt;
+        public GameBaseInfo_Match Base;
+        public GameStatus_Match Status = GameStatus_Match.GSM_CREATE;
+        public readonly List<PlayerInfo_Item> Players = new List<PlayerInfo_Item>();
+        public Room Table;
+        public int Fee, Charge, Stack = 1000, LevelMinutes = 3, Level = 1, LevelT, StartT, FinishT, ChangeT;
+        public readonly List<int> Out = new List<int>();   // role ids knocked out, first out first
+        public readonly Dictionary<int, int> Bonus = new Dictionary<int, int>();
+        public PlayerInfo_Item Player(int id) { return Players.Find(p => p.role_info.role_id == id); }
+    }
+
+    public partial class World
+    {
+        public readonly Dictionary<int, Game> Games = new Dictionary<int, Game>();
+        int m_nextGameIdx = 5001;
+
+        void RegisterMatch()
+        {
+            On<CreateGame_Req>(OnCreateGame);
+            On<ApplyJoinGame_Req>((s, r, f) => { Game g = GameOf(f); if (g == null) s.Send(new ApplyJoinGame_Res { code = 202030 }, f.Room); else ApplyJoin(s, g); });
+            On<ApplySignUP_Res>(OnApplySignUpAnswer);
+            On<CancelJoinGame_Req>(OnCancelJoin);
+            On<QuitMatch_Req>(OnQuitMatch);
+            On<CancelGame_Req>(OnCancelGame);
+            On<BuilderStartGame_Req>(OnBuilderStart);
+            On<RefreshPlayerList_Req>(OnRefreshPlayerList);
+            On<RefreshTableSimpList_Req>(OnRefreshTables);
+            On<EnterTable_Req>(OnEnterTable);
+            On<OperateMatch_Req>(OnOperateMatch);
+            On<ShowPokerMatch_Req>(OnShowPokerMatch);
+        }
+
+        Game GameOf(Frame f) { Game g; Games.TryGetValue(f.Room, out g); return g; }
+
+        PlayerInfo_Simp Simp(Role r) { return new PlayerInfo_Simp { role_id = r.Id, role_icon = r.Icon, role_name = r.Name }; }
+
+        /// <summary>Sends to the game's signed-up roles and its creator.</summary>
+        void ToGame(Game g, object msg, int except = 0)
+        {
+            var sent = new HashSet<int> { except };
+            foreach (PlayerInfo_Item p in g.Players) { if (sent.Add(p.role_info.role_id)) SendTo(p.role_info.role_id, msg, g.Idx); }
+            if (sent.Add(g.CreatorId)) SendTo(g.CreatorId, msg, g.Idx);
+        }
+
+        void OnCreateGame(Session s, CreateGame_Req req, Frame f)
+        {
+            GameOptions_Match o = req.game_set;
+            var g = new Game { Idx = m_nextGameIdx++, ClubId = req.club_id, CreatorId = s.Role.Id, Opt = o };
+            do g.Invitation = m_rand.Next(100000, 1000000); while (FindByInvitation(g.Invitation) != null || FindGame(g.Invitation) != null);
+            // Fee, chips and level time come from the client's SNG tables.
+            string[] fee = Config.Rows("cfg_sng_entryfee.txt").Find(r => Config.Int(r, 0) == o.buy_in_id);
+            if (fee != null) { g.Fee = Config.Int(fee, 1); g.Charge = g.Fee * Config.Int(fee, 2) / 10000; }
+            string[] chip = Config.Rows("cfg_sng_chip.txt").Find(r => Config.Int(r, 0) == o.starting_stack_id);
+            if (chip != null) g.Stack = Config.Int(chip, 1);
+            string[] rise = Config.Rows("cfg_sng_rise.txt").Find(r => Config.Int(r, 0) == o.level_time_id);
+            if (rise != null) g.LevelMinutes = Math.Max(1, Config.Int(rise, 1));
+            if (o.seat_num < 2) o.seat_num = 2;
+            if (o.need_num < 2 || o.need_num > o.seat_num) o.need_num = o.seat_num;
+            Club c = ClubOf(req.club_id);
+            g.Base = new GameBaseInfo_Match
+            {
+                game_id = m_nextGameId++, match_id = g.Idx, invitation = g.Invitation, createor_info = Simp(s.Role), create_t = Now,
+                club_info = c == null ? null : new CLubInfo_Simp { club_id = c.Id, club_icon = c.Info.club_icon, club_name = c.Info.club_name },
+            };
+            g.ChangeT = Now;
+            Games[g.Idx] = g;
+            s.Send(new CreateGame_Res { code = 0, options = o, base_info = g.Base }, g.Idx);
+            if (c != null) ToClub(c, new CreateGame { info = Discover(g, 0) });
+        }
+
+        public Game FindGame(int code)
+        {
+            foreach (Game g in Games.Values) { if (g.Invitation == code && g.Status != GameStatus_Match.GSM_CANCEL) return g; }
+            return null;
+        }
+
+        Discover_Match Discover(Game g, int roleId)
+        {
+            PlayerInfo_Item me = g.Player(roleId);
+            return new Discover_Match
+            {
+                base_info = g.Base, tp_type = g.Opt.tp_type, match_type = g.Opt.match_type, match_status = g.Status, game_t = g.StartT,
+                buy_in = g.Fee, buy_in_charge = g.Charge, level_time = g.LevelMinutes, player_num = g.Players.Count, match_name = g.Opt.game_name,
+                need_num = g.Opt.need_num, is_sign = me != null, is_buyin = me != null,
+            };
+        }
+
+        void AddClubMatches(int clubId, List<Discover_Match> list)
+        {
+            foreach (Game g in Games.Values)
+            {
+                if (g.ClubId == clubId && g.Status != GameStatus_Match.GSM_CANCEL && g.Status != GameStatus_Match.GSM_FINISH) list.Add(Discover(g, 0));
+            }
+        }
+
+        /// <summary>Entered by its invitation code (EnterGame_Req).</summary>
+        bool EnterMatch(Session s, int code)
+        {
+            Game g = FindGame(code);
+            if (g == null) return false;
+            PlayerInfo_Item me = g.Player(s.Role.Id);
+            var back = new GoBackEnterMatch
+            {
+                base_info = g.Base, game_set = g.Opt, player_list = PlayerList(g),
+                process_info = new GameProcessInfo_Match { match_status = g.Status, start_t = g.StartT, cur_level = g.Level, cur_level_t = g.LevelT },
+                role_status = me == null ? PlayerStatus.PS_LOOKER : me.role_status, table_id = g.Table == null ? -1 : g.Table.Id,
+            };
+            if (g.Table != null) back.table_list.Add(g.Table.Id);
+            s.Send(new EnterGame_Res { code = 0, type = g.Opt.match_type, match = back }, g.Idx);
+            return true;
+        }
+
+        PlayerInfo_List PlayerList(Game g)
+        {
+            var l = new PlayerInfo_List { last_t = g.ChangeT };
+            foreach (PlayerInfo_Item p in g.Players)
+            {
+                RoleInfoInRoom r = g.Table == null ? null : InRoom(g.Table, p.role_info.role_id);
+                if (r != null) p.cur_jetton = r.jetton;
+                l.mem_list.Add(p);
+            }
+            return l;
+        }
+
+        void ApplyJoin(Session s, Game g)
+        {
+            if (g.Status != GameStatus_Match.GSM_CREATE) { s.Send(new ApplyJoinGame_Res { code = 207013 }, g.Idx); return; }
+            PlayerInfo_Item me = g.Player(s.Role.Id);
+            if (me != null && me.role_status == PlayerStatus.PS_SIGN_UP) { s.Send(new ApplyJoinGame_Res { code = 0, table_id = -1 }, g.Idx); return; }
+            if (SignedCount(g) >= g.Opt.need_num) { s.Send(new ApplyJoinGame_Res { code = 103000 }, g.Idx); return; }
+            if (g.Opt.is_need_agreed && s.Role.Id != g.CreatorId)
+            {
+                // The creator has to agree first.
+                if (me == null) g.Players.Add(me = new PlayerInfo_Item { role_info = Simp(s.Role), table_id = -1, sign_up_t = Now });
+                me.role_status = PlayerStatus.PS_APPLY;
+                SendTo(g.CreatorId, new ApplySignUP_Req { applyer_info = Simp(s.Role), match_name = g.Opt.game_name, invitation = g.Invitation }, g.Idx);
+                s.Send(new ApplyJoinGame_Res { code = 207011 }, g.Idx);
+                return;
+            }
+            int code = SignUp(s.Role, g);
+            s.Send(new ApplyJoinGame_Res { code = code, table_id = -1 }, g.Idx);
+            if (code == 0) AfterSignUp(g, s.Role);
+        }
+
+        int SignedCount(Game g) { return g.Players.FindAll(p => p.role_status == PlayerStatus.PS_SIGN_UP).Count; }
+
+        /// <summary>Takes the fee in gold and signs the role up; 500001 when its gold is short.</summary>
+        int SignUp(Role r, Game g)
+        {
+            if (r.Info.roletreasure.gold < g.Fee + g.Charge) return 500001;
+            if (g.Fee + g.Charge > 0) SetProp(r, PropGold, r.Info.roletreasure.gold - g.Fee - g.Charge, (PropsChangeCause)2);
+            PlayerInfo_Item me = g.Player(r.Id);
+            if (me == null) g.Players.Add(me = new PlayerInfo_Item { role_info = Simp(r), table_id = -1 });
+            me.role_status = PlayerStatus.PS_SIGN_UP;
+            me.sign_up_t = Now;
+            me.cur_jetton = g.Stack;
+            g.ChangeT = Now;
+            return 0;
+        }
+
+        void AfterSignUp(Game g, Role r)
+        {
+            ToGame(g, new NoticeJoinGame { role_info = Simp(r), is_join = true }, r.Id);
+            if (SignedCount(g) >= g.Opt.need_num) StartGame(g);
+        }
+
+        void OnApplySignUpAnswer(Session s, ApplySignUP_Res req, Frame f)
+        {
+            Game g = GameOf(f);
+            PlayerInfo_Item p = g == null ? null : g.Player(req.applyer_id);
+            Role r = GetRole(req.applyer_id);
+            if (g == null || p == null || r == null || p.role_status != PlayerStatus.PS_APPLY || g.CreatorId != s.Role.Id) return;
+            if (req.code != 0) { p.role_status = PlayerStatus.PS_REFUSE; SendTo(r.Id, new ApplyJoinGame { code = 207012, match_name = g.Opt.game_name, table_id = -1 }, g.Idx); return; }
+            if (SignedCount(g) >= g.Opt.need_num) { SendTo(r.Id, new ApplyJoinGame { code = 103000, match_name = g.Opt.game_name, table_id = -1 }, g.Idx); return; }
+            int code = SignUp(r, g);
+            SendTo(r.Id, new ApplyJoinGame { code = code, match_name = g.Opt.game_name, table_id = -1 }, g.Idx);
+            if (code == 0) AfterSignUp(g, r);
+        }
+
+        void Refund(Game g, PlayerInfo_Item p)
+        {
+            Role r = GetRole(p.role_info.role_id);
+            if (r != null && p.role_status == PlayerStatus.PS_SIGN_UP && g.Fee + g.Charge > 0) SetProp(r, PropGold, r.Info.roletreasure.gold + g.Fee + g.Charge, (PropsChangeCause)2);
+            p.role_status = PlayerStatus.PS_CANCEL;
+        }
+
+        void OnCancelJoin(Session s, CancelJoinGame_Req req, Frame f)
+        {
+            Game g = GameOf(f);
+            PlayerInfo_Item p = g == null ? null : g.Player(s.Role.Id);
+            if (p == null || g.Status != GameStatus_Match.GSM_CREATE) { s.Send(new CancelJoinGame_Res { code = 207013 }, f.Room); return; }
+            Refund(g, p);
+            g.Players.Remove(p);
+            g.ChangeT = Now;
+            s.Send(new CancelJoinGame_Res { code = 0 }, g.Idx);
+            ToGame(g, new NoticeJoinGame { role_info = Simp(s.Role), is_join = false }, s.Role.Id);
+        }
+
+        void OnQuitMatch(Session s, QuitMatch_Req req, Frame f)
+        {
+            Game g = GameOf(f);
+            if (g == null) { s.Send(new QuitMatch_Res { code = 202030 }, f.Room); return; }
+            PosInfo pos = g.Table == null ? null : SeatOf(g.Table, s.Role.Id);
+            // A player who leaves a running game keeps the seat away: it folds until knocked out.
+            if (pos != null) pos.status = PosStatus.POS_KEEP;
+            if (g.Table != null && pos == null) g.Table.Info.roleinfo.RemoveAll(r => r.id == s.Role.Id);
+            s.Send(new QuitMatch_Res { code = 0 }, g.Idx);
+        }
+
+        void OnCancelGame(Session s, CancelGame_Req req, Frame f)
+        {
+            Game g = GameOf(f);
+            if (g == null || g.CreatorId != s.Role.Id || g.Status != GameStatus_Match.GSM_CREATE) { s.Send(new CancelGame_Res { code = 207013 }, f.Room); return; }
+            g.Status = GameStatus_Match.GSM_CANCEL;
+            foreach (PlayerInfo_Item p in g.Players) Refund(g, p);
+            s.Send(new CancelGame_Res { code = 0 }, g.Idx);
+            ToGame(g, new CancelGame { match_name = g.Opt.game_name }, s.Role.Id);
+        }
+
+        void OnBuilderStart(Session s, BuilderStartGame_Req req, Frame f)
+        {
+            Game g = GameOf(f);
+            if (g == null || g.CreatorId != s.Role.Id || g.Status != GameStatus_Match.GSM_CREATE) { s.Send(new BuilderStartGame_Res { code = 207013 }, f.Room); return; }
+            s.Send(new BuilderStartGame_Res { code = 0 }, g.Idx);
+            StartGame(g);
+        }
+
+        /// <summary>Seats the signed-up players (stand-in players fill up to the number needed) and deals.</summary>
+        void StartGame(Game g)
+        {
+            g.Status = GameStatus_Match.GSM_IN_PLAY;
+            g.StartT = g.LevelT = Now;
+            var room = new Room { Id = 1, OwnerId = g.CreatorId, Match = g, Started = true };
+            room.Info = new RoomInfo
+            {
+                option = new RoomOptions { name = g.Opt.game_name, num = g.Opt.seat_num, game_type = g.Opt.tp_type == TP_Type.TP_OMAHA ? GameType.GT_PLO : GameType.GT_HOLDEM },
+                roomid = room.Id,
+                baseinfo = new RoomBaseInfo { id = room.Id, status = RoomStatus.ROOM_RUNNING, starttime = Now, game_id = g.Base.game_id },
+                game = new GameInfo { position = -1, timeout = TurnSeconds },
+                potinfo = new PotInfo(),
+            };
+            for (int i = 0; i < g.Opt.seat_num; i++) room.Info.pos.Add(new PosInfo { posid = i, status = PosStatus.POS_FREE, roleStatus = RoleStatus.LOOKER });
+            g.Table = room;
+            g.Players.RemoveAll(p => p.role_status != PlayerStatus.PS_SIGN_UP);
+            while (g.Players.Count < Math.Max(2, g.Opt.need_num))
+            {
+                int id = m_nextBotId++;
+                g.Players.Add(new PlayerInfo_Item { role_info = new PlayerInfo_Simp { role_id = id, role_name = "Bot" + (id - 900000) }, role_status = PlayerStatus.PS_SIGN_UP, sign_up_t = Now });
+                room.Bots.Add(id);
+            }
+            for (int i = 0; i < g.Players.Count && i < room.Info.pos.Count; i++)
+            {
+                PlayerInfo_Item p = g.Players[i];
+                p.role_status = PlayerStatus.PS_IN_THE_GAME;
+                p.table_id = room.Id;
+                p.cur_jetton = g.Stack;
+                RoleInfoInRoom r = NewInRoom(p.role_info.role_id, p.role_info.role_name, p.role_info.role_icon);
+                r.jetton = r.total = g.Stack;
+                room.Info.roleinfo.Add(r);
+                TakeSeat(room, room.Info.pos[i], r.id);
+            }
+            g.ChangeT = Now;
+            SetBlinds(g);
+            var start = new NoticeMatchStart { table_id = room.Id, match_name = g.Opt.game_name, invitation = g.Invitation, start_t = g.StartT };
+            start.table_list.Add(room.Id);
+            ToGame(g, start);
+            int level = g.Level;
+            Later(g.LevelMinutes * 60000, () => LevelUp(g, level));
+            MaybeStartHand(room);
+        }
+
+        /// <summary>Blinds of the current level from cfg_sng_blind (big blind; the small blind is half).</summary>
+        void SetBlinds(Game g)
+        {
+            List<string[]> rows = Config.Rows("cfg_sng_blind.txt").FindAll(r => Config.Int(r, 0) == Math.Max(1, g.Opt.blind_change_id));
+            string[] row = rows.Find(r => Config.Int(r, 3) == g.Level) ?? (rows.Count > 0 ? rows[rows.Count - 1] : null);
+            g.Table.Big = row == null ? 20 * g.Level : Config.Int(row, 4);
+            g.Table.Small = Math.Max(1, g.Table.Big / 2);
+        }
+
+        void LevelUp(Game g, int level)
+        {
+            if (g.Status != GameStatus_Match.GSM_IN_PLAY || g.Level != level) return;
+            g.Level++;
+            g.LevelT = Now;
+            SetBlinds(g);
+            ToGame(g, new NoticeLevelChange { level = g.Level, level_t = g.LevelT });
+            Later(g.LevelMinutes * 60000, () => LevelUp(g, g.Level));
+        }
+
+        void OnRefreshPlayerList(Session s, RefreshPlayerList_Req req, Frame f)
+        {
+            Game g = GameOf(f);
+            if (g == null) { s.Send(new RefreshPlayerList_Res { code = 202030 }, f.Room); return; }
+            PlayerInfo_Item me = g.Player(s.Role.Id);
+            s.Send(new RefreshPlayerList_Res { code = 0, player_list = PlayerList(g), table_id = me == null ? -1 : me.table_id }, g.Idx);
+        }
+
+        void OnRefreshTables(Session s, RefreshTableSimpList_Req req, Frame f)
+        {
+            Game g = GameOf(f);
+            var list = new TableSimpleInfo_list { last_t = g == null ? 0 : g.ChangeT };
+            if (g != null && g.Table != null)
+            {
+                var stacks = g.Table.Info.pos.FindAll(p => p.roleid_cur > 0).ConvertAll(p => Stack(g.Table, p));
+                int sum = 0, hi = 0, lo = int.MaxValue;
+                foreach (int x in stacks) { sum += x; hi = Math.Max(hi, x); lo = Math.Min(lo, x); }
+                list.table_list.Add(new TableSimpleInfo_Item { table_id = g.Table.Id, highest_chip = hi, lowest_chip = stacks.Count == 0 ? 0 : lo, average_chip = stacks.Count == 0 ? 0 : sum / stacks.Count, player_num = stacks.Count });
+            }
+            s.Send(new RefreshTableSimpList_Res { code = g == null ? 202030 : 0, table_list = list }, f.Room);
+        }
+
+        void OnEnterTable(Session s, EnterTable_Req req, Frame f)
+        {
+            Game g = GameOf(f);
+            if (g == null || g.Table == null || g.Table.Id != req.table_id) { s.Send(new EnterTable_Res { code = 207013 }, f.Room); return; }
+            if (InRoom(g.Table, s.Role.Id) == null) g.Table.Info.roleinfo.Add(NewInRoom(s.Role.Id, s.Role.Name, s.Role.Icon));
+            var res = new EnterTable_Res { code = 0, info = TableView(g.Table, s.Role.Id) };
+            foreach (RoleInfoInRoom r in g.Table.Info.roleinfo) { if (SeatOf(g.Table, r.id) == null) res.lookers.Add(new PlayerInfo_Simp { role_id = r.id, role_icon = r.icon, role_name = r.name }); }
+            s.Send(res, g.Idx);
+        }
+
+        void OnOperateMatch(Session s, OperateMatch_Req req, Frame f)
+        {
+            Game g = GameOf(f);
+            Room room = g == null ? null : g.Table;
+            PosInfo pos = room == null ? null : SeatOf(room, s.Role.Id);
+            if (pos == null || !room.InHand || room.Info.game.position != pos.posid) { s.Send(new OperateMatch_Res { code = 202005, table_id = req.table_id }, f.Room); return; }
+            Act(room, pos, req.type, req.num);
+        }
+
+        void OnShowPokerMatch(Session s, ShowPokerMatch_Req req, Frame f)
+        {
+            Game g = GameOf(f);
+            PosInfo pos = g == null || g.Table == null ? null : SeatOf(g.Table, s.Role.Id);
+            List<int> c;
+            if (pos == null || !g.Table.Hole.TryGetValue(pos.posid, out c)) { s.Send(new ShowPokerMatch_Res { code = 202004, table_id = req.table_id }, f.Room); return; }
+            s.Send(new ShowPokerMatch_Res { code = 0, table_id = g.Table.Id, which_card = req.which_card, is_show = true }, g.Idx);
+            ToRoom(g.Table, new ShowPokerMatch { table_id = g.Table.Id, pos_id = pos.posid, hand1 = c[0], hand2 = c[1], hand3 = c.Count > 3 ? c[2] : 0, hand4 = c.Count > 3 ? c[3] : 0, time = Now }, s.Role.Id);
+        }
+
+        /// <summary>The table in the SNG form, with only the viewer's own cards face up.</summary>
+        TableInfo TableView(Room room, int roleId)
+        {
+            RoomInfo v = roleId == 0 ? room.Info : ViewFor(room, roleId);
+            var run = new MatchRunValue { cur_oper_pos = v.game.position, oper_timeout = v.game.timeout, deler_pos = room.Dealer, sb_pos = room.SbPos, bb_pos = room.BbPos };
+            run.cur_step = !room.InHand ? MatchStep.MSP_PREPARE : room.Street == 1 ? MatchStep.MSP_BET_PREFLOP : room.Street == 2 ? MatchStep.MSP_BET_FLOP : room.Street == 3 ? MatchStep.MSP_BET_TURN : MatchStep.MSP_BET_RIVER;
+            run.public_card.AddRange(v.potinfo.card);
+            var t = new TableInfo { table_id = room.Id, table_status = room.InHand ? TableStatus.TS_RUNNING : TableStatus.TS_WAIT_HAND, bb = room.Big, hand_num = room.HandNum, run_value = run };
+            foreach (PosInfo p in v.pos)
+            {
+                PosStatus_Match st = p.roleid_cur == 0 ? PosStatus_Match.PSM_AVAILABLE : !room.Hole.ContainsKey(p.posid) ? PosStatus_Match.PSM_WAIT
+                    : room.Folded.Contains(p.posid) ? PosStatus_Match.PSM_FOLD : p.isallin ? PosStatus_Match.PSM_ALLIN : PosStatus_Match.PSM_IN_THE_GAME;
+                t.pos_info.Add(new PosInfo_Match { pos_id = p.posid, pos_status = st, player_id = p.roleid_cur, hand1 = p.hand1, hand2 = p.hand2, hand3 = p.hand3, hand4 = p.hand4, remaining = Stack(room, p), hand_bet = p.bet, round_bet = p.num, is_auto = p.status == PosStatus.POS_KEEP });
+            }
+            return t;
+        }
+
+        /// <summary>After each SNG hand: knocks out empty stacks, and ends the game with one player left.</summary>
+        void MatchHandDone(Room room)
+        {
+            Game g = room.Match;
+            int left = room.Info.pos.FindAll(p => p.roleid_cur > 0).Count;
+            // Those knocked out in the same hand: the one who started it with fewer chips ranks lower.
+            var busted = room.Info.pos.FindAll(p => p.roleid_cur > 0 && Stack(room, p) <= 0);
+            busted.Sort((a, b) => a.bet - b.bet);
+            foreach (PosInfo p in busted)
+            {
+                int id = p.roleid_cur;
+                PlayerInfo_Item item = g.Player(id);
+                item.role_status = PlayerStatus.PS_FAILURE;
+                item.game_ranking = left--;
+                item.cur_jetton = 0;
+                g.Out.Add(id);
+                SendTo(id, new NoticePlayerFinish { rank = item.game_ranking }, g.Idx);
+                Vacate(room, p);
+            }
+            g.ChangeT = Now;
+            if (left > 1) return;
+            PosInfo last = room.Info.pos.Find(p => p.roleid_cur > 0);
+            if (last != null) { g.Player(last.roleid_cur).game_ranking = 1; g.Out.Add(last.roleid_cur); }
+            EndGame(g);
+        }
+
+        /// <summary>Pays the prizes by cfg_sng_bonus (share of all fees by place) and sends the result.</summary>
+        void EndGame(Game g)
+        {
+            g.Status = GameStatus_Match.GSM_FINISH;
+            g.FinishT = Now;
+            g.Table.Closed = true;
+            g.Table.Step++;
+            int pool = g.Fee * g.Players.Count;
+            List<string[]> rows = Config.Rows("cfg_sng_bonus.txt");
+            int n = g.Players.Count;
+            // the prize table of the nearest player count not above this one
+            int key = 0;
+            foreach (string[] r in rows) { int k = Config.Int(r, 0); if (k <= n && k > key) key = k; }
+            var record = new MatchRecord { base_info = g.Base, match_set = g.Opt, end_info = new GameEndInfo { start_t = g.StartT, finish_t = g.FinishT, player_num = n, bonus = pool } };
+            foreach (PlayerInfo_Item p in g.Players)
+            {
+                string[] prize = rows.Find(r => Config.Int(r, 0) == key && Config.Int(r, 1) == p.game_ranking);
+                int bonus = prize == null ? 0 : pool * Config.Int(prize, 2) / 100;
+                g.Bonus[p.role_info.role_id] = bonus;
+                Role r = GetRole(p.role_info.role_id);
+                if (r != null && bonus > 0) SetProp(r, PropGold, r.Info.roletreasure.gold + bonus, (PropsChangeCause)2);
+                int hands = g.Table.Hands.FindAll(h => h.Result.ContainsKey(p.role_info.role_id)).Count;
+                record.player_info.Add(new MatchRecord_Role { role_info = p.role_info, result = bonus - g.Fee, ranking = p.game_ranking, hands = hands });
+            }
+            ToGame(g, new BCMatchResult { result = record });
+            Club c = ClubOf(g.ClubId);
+            if (c != null) ToClub(c, new NoticeMatchOverToAll { m_name = g.Opt.game_name, club_id = c.Id });
+        }
+
+        void AddMatchHistory(int roleId, List<HistoryRecord_Match> list)
+        {
+            foreach (Game g in Games.Values)
+            {
+                PlayerInfo_Item p = g.Player(roleId);
+                if (p == null || g.Status != GameStatus_Match.GSM_FINISH) continue;
+                list.Add(new HistoryRecord_Match
+                {
+                    game_id = g.Base.game_id, game_name = g.Opt.game_name, createor_info = g.Base.createor_info, buy_in = g.Fee, start_t = g.StartT, finish_t = g.FinishT,
+                    level_time = g.LevelMinutes, bonus = g.Bonus.ContainsKey(roleId) ? g.Bonus[roleId] : 0, tp_type = g.Opt.tp_type, match_type = g.Opt.match_type,
+                    buy_num = 1, club_info = g.Base.club_info, player_num = g.Players.Count, ranking = p.game_ranking,
+                });
+            }
+        }
+    }
+}

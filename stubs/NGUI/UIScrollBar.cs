@@ -1,0 +1,4 @@
+// Stand-in for NGUI's UIScrollBar: the slider beside a scroll view (see UIProgressBar).
+public class UIScrollBar : UISlider
+{
+}

@@ -1,0 +1,10 @@
+// Stand-in for UnityEngine.AsyncOperation: work the stand-in finishes at once.
+namespace UnityEngine
+{
+    public class AsyncOperation : YieldInstruction
+    {
+        public bool isDone { get { return true; } }
+        public float progress { get { return 1f; } }
+        public bool allowSceneActivation { get; set; }
+    }
+}

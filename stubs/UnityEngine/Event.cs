@@ -1,0 +1,28 @@
+// Stand-in for UnityEngine.Event (the OnGUI event): the PlayerLoop sets one per frame (MouseUp when a touch
+// ended in that frame, otherwise Repaint) before calling OnGUI.
+namespace UnityEngine
+{
+    public class Event
+    {
+        public static Event current { get; set; }
+
+        public EventType type { get; set; }
+        public Vector2 mousePosition { get; set; }
+        public KeyCode keyCode { get; set; }
+        public char character { get; set; }
+    }
+
+    public enum EventType
+    {
+        MouseDown = 0,
+        MouseUp = 1,
+        MouseMove = 2,
+        MouseDrag = 3,
+        KeyDown = 4,
+        KeyUp = 5,
+        ScrollWheel = 6,
+        Repaint = 7,
+        Layout = 8,
+        Used = 12
+    }
+}

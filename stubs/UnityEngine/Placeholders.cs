@@ -1,0 +1,144 @@
+// Part of the Unity stand-in: blank placeholders for the missing prefabs. A placeholder carries the client's
+// script named like the prefab, its public GameObject/Component fields filled by placeholder children,
+// and grows on demand (Find makes the named child, GetComponent adds the component).
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    internal static class Placeholders
+    {
+        // length given to the array fields of placeholder scripts
+        internal const int ArrayLength = 10;
+        const int MaxDepth = 8;
+
+        static readonly Dictionary<string, GameObject> s_Prefabs = new Dictionary<string, GameObject>(StringComparer.OrdinalIgnoreCase);
+        static Dictionary<string, Type> s_Scripts;
+        static readonly Assembly s_EngineAssembly = typeof(Placeholders).Assembly;
+        static int s_Depth;
+
+        // The prefab asset for a Resources path (one per path, as Unity gives the same asset each time).
+        internal static GameObject Prefab(string path)
+        {
+            GameObject go;
+            if (s_Prefabs.TryGetValue(path, out go) && go) return go;
+            string name = path.Substring(path.LastIndexOf('/') + 1);
+            go = new GameObject(name, true);
+            go.m_IsPlaceholder = true;
+            Type t = Script(name);
+            if (t != null) go.AddComponent(t);
+            s_Prefabs[path] = go;
+            return go;
+        }
+
+        static Type Script(string name)
+        {
+            if (s_Scripts == null)
+            {
+                s_Scripts = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
+                foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    Type[] types;
+                    try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types; }
+                    foreach (Type t in types)
+                    {
+                        if (t == null || t.IsAbstract || !typeof(MonoBehaviour).IsAssignableFrom(t)) continue;
+                        // the client's own script wins over a stand-in of the same name
+                        if (!s_Scripts.ContainsKey(t.Name) || t.Assembly != s_EngineAssembly) s_Scripts[t.Name] = t;
+                    }
+                }
+            }
+            Type r;
+            return s_Scripts.TryGetValue(name, out r) ? r : null;
+        }
+
+        internal static GameObject AddChild(GameObject parent, string name)
+        {
+            GameObject go = new GameObject(name, parent.m_IsAsset);
+            go.m_IsPlaceholder = true;
+            go.m_Transform.SetParent(parent.m_Transform, false);
+            return go;
+        }
+
+        // GetComponent on a placeholder: the asked type is added (a concrete one when the type is abstract).
+        internal static Component AddFor(GameObject go, Type type)
+        {
+            if (!typeof(Component).IsAssignableFrom(type)) return null;
+            if (type.IsAbstract)
+            {
+                Type concrete = null;
+                foreach (Type t in type.Assembly.GetTypes())
+                    if (!t.IsAbstract && type.IsAssignableFrom(t) && (concrete == null || string.CompareOrdinal(t.Name, concrete.Name) < 0)) concrete = t;
+                if (concrete == null) return null;
+                type = concrete;
+            }
+            return go.AddComponent(type);
+        }
+
+        // Fills the serialized GameObject/Component fields (and arrays of them; lists start empty) of a client script.
+        internal static void Fill(Component c, int unused)
+        {
+            Type type = c.GetType();
+            if (type.Assembly == s_EngineAssembly || s_Depth >= MaxDepth) return;
+            s_Depth++;
+            try
+            {
+                for (Type t = type; t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
+                {
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        if (f.IsInitOnly || f.IsNotSerialized) continue;
+                        if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) continue;
+                        object cur = f.GetValue(c);
+                        Array arr = cur as Array;
+                        if (arr != null && arr.Rank == 1 && Fillable(f.FieldType.GetElementType()))
+                        {
+                            // an array the script sized itself: its empty slots are filled
+                            for (int i = 0; i < arr.Length; i++)
+                                if (arr.GetValue(i) == null) arr.SetValue(Child(c.m_GameObject, f.FieldType.GetElementType(), f.Name + i), i);
+                            continue;
+                        }
+                        if (cur != null) continue;
+                        object v = Make(c.m_GameObject, f.FieldType, f.Name);
+                        if (v != null) f.SetValue(c, v);
+                    }
+                }
+            }
+            finally
+            {
+                s_Depth--;
+            }
+        }
+
+        static bool Fillable(Type t) { return t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t); }
+
+        static object Make(GameObject owner, Type ft, string name)
+        {
+            if (Fillable(ft)) return Child(owner, ft, name);
+            if (ft.IsArray && ft.GetArrayRank() == 1 && Fillable(ft.GetElementType()))
+            {
+                Array a = Array.CreateInstance(ft.GetElementType(), ArrayLength);
+                for (int i = 0; i < ArrayLength; i++) a.SetValue(Child(owner, ft.GetElementType(), name + i), i);
+                return a;
+            }
+            // a list is never null in a loaded prefab; it starts empty
+            if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && Fillable(ft.GetGenericArguments()[0]))
+                return Activator.CreateInstance(ft);
+            return null;
+        }
+
+        static object Child(GameObject owner, Type t, string name)
+        {
+            // a script field pointing back at a script of an enclosing object gets that script
+            if (typeof(Component).IsAssignableFrom(t) && t.Assembly != s_EngineAssembly)
+                for (Transform p = owner.m_Transform; p != null; p = p.m_Parent)
+                    foreach (Component c in p.gameObject.m_Components)
+                        if (t.IsInstanceOfType(c)) return c;
+            GameObject go = AddChild(owner, name);
+            if (t == typeof(GameObject)) return go;
+            if (t == typeof(Transform)) return go.m_Transform;
+            return AddFor(go, t);
+        }
+    }
+}

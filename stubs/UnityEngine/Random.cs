@@ -1,0 +1,15 @@
+// Stand-in for UnityEngine.Random (Unity's random numbers).
+namespace UnityEngine
+{
+    public static class Random
+    {
+        static System.Random s_Rand = new System.Random();
+
+        public static void InitState(int seed) { s_Rand = new System.Random(seed); }
+        public static float value { get { return (float)s_Rand.NextDouble(); } }
+        // float range: min and max inclusive
+        public static float Range(float min, float max) { return min + (float)s_Rand.NextDouble() * (max - min); }
+        // int range: max exclusive
+        public static int Range(int min, int max) { return max > min ? s_Rand.Next(min, max) : min; }
+    }
+}
