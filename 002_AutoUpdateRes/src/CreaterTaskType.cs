@@ -1,7 +1,7 @@
 /// <summary>
-/// 房主待处理事项的类型(CFG_CreaterTask.m_iTaskType)
+/// 房主待处理事项的类型(CreaterTask.m_iTaskType)
 /// </summary>
 public enum CreaterTaskType
 {
-    CT_APPLYMAXBUY = 3,     //申请增加最大带入
+    CT_APPLYMAXBUY = 1,     //玩家申请增加带入
 }

@@ -1103,7 +1103,7 @@ public class RoomMgr : Singleton<RoomMgr>
     }
 
     /// <summary>
-    /// 房间里的人(含自己)进入房间，带来最新的房间信息
+    /// 有人进入房间(广播)，带来房间信息
     /// </summary>
     public void OnEnterRoom(int iRoomID, RoomInfo info)
     {
@@ -1111,8 +1111,14 @@ public class RoomMgr : Singleton<RoomMgr>
         {
             return;
         }
-        CurRoomInfo.roleinfo.Clear();
-        CurRoomInfo.roleinfo.AddRange(info.roleinfo);
+        //新来的玩家加进来，已有的玩家信息不动
+        foreach (RoleInfoInRoom role in info.roleinfo)
+        {
+            if (GetRoleInfoByRoleID(role.id) == null)
+            {
+                CurRoomInfo.roleinfo.Add(role);
+            }
+        }
         RoleInfoInRoom me = GetRoleInfoByRoleID(AvatarUtility.GetPlayerID());
         if (me != null)
         {
@@ -1190,12 +1196,20 @@ public class RoomMgr : Singleton<RoomMgr>
         {
             return;
         }
+        //已有的玩家就地更新，界面上持有的还是同一个对象
         RoleInfoInRoom old = GetRoleInfoByRoleID(role.id);
         if (old != null)
         {
-            CurRoomInfo.roleinfo.Remove(old);
+            old.jetton = role.jetton;
+            old.total = role.total;
+            old.maxbuy = role.maxbuy;
+            old.position = role.position;
+            role = old;
         }
-        CurRoomInfo.roleinfo.Add(role);
+        else
+        {
+            CurRoomInfo.roleinfo.Add(role);
+        }
         if (role.id == AvatarUtility.GetPlayerID())
         {
             mMainRoleInfoInRoom = role;
@@ -1465,6 +1479,7 @@ public class RoomMgr : Singleton<RoomMgr>
             return;
         }
         bool isMainRole = iRoleid == -1 || iRoleid == AvatarUtility.GetPlayerID();
+        bool isNote = iRoleid != -1;
         if (iRoleid == -1)
         {
             iRoleid = AvatarUtility.GetPlayerID();
@@ -1485,7 +1500,10 @@ public class RoomMgr : Singleton<RoomMgr>
         }
         else if (pos != null && mType == OptionType.KEEP_PLACE)
         {
-            pos.status = PosStatus.POS_KEEP;
+            if (pos.status == PosStatus.POS_BUSY)
+            {
+                pos.status = PosStatus.POS_KEEP;
+            }
             if (!IsPosInHand(pos))
             {
                 pos.roleStatus = RoleStatus.ROLE_SIT_OUT;
@@ -1493,7 +1511,10 @@ public class RoomMgr : Singleton<RoomMgr>
         }
         else if (pos != null && mType == OptionType.BACK_PLACE)
         {
-            pos.status = PosStatus.POS_BUSY;
+            if (pos.status == PosStatus.POS_KEEP)
+            {
+                pos.status = PosStatus.POS_BUSY;
+            }
             if (pos.roleStatus == RoleStatus.ROLE_SIT_OUT)
             {
                 pos.roleStatus = RoleStatus.ROLE_WATCH;
@@ -1515,7 +1536,7 @@ public class RoomMgr : Singleton<RoomMgr>
                 mMainRoleInfoInRoom.position = -1;
             }
         }
-        Note(lsn => lsn.OnRoleOper(mType, isMainRole, iRoleid, iPosID, true));
+        Note(lsn => lsn.OnRoleOper(mType, isMainRole, iRoleid, iPosID, isNote));
         if (isMainRole && mType == OptionType.EXIT)
         {
             CleanRoomInfo();

@@ -108,7 +108,7 @@ namespace GameServer
         }
 
         public const PropsType PropGold = (PropsType)100001, PropDiamond = (PropsType)100002, PropJetton = (PropsType)100003;
-        const ClubNoticeType SystemNotice = (ClubNoticeType)20;
+        const ClubNoticeType SystemNotice = ClubNoticeType.CNT_OTHER_NOTICE;
 
         /// <summary>Sets a balance and tells the role.</summary>
         public void SetProp(Role r, PropsType type, int value, PropsChangeCause why)

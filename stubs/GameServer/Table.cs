@@ -69,11 +69,24 @@ namespace GameServer
             On<UploadingIcon_Req>(OnUploadingIcon);
         }
 
+        /// <summary>Timers waiting to fire (held here so they are not collected first).</summary>
+        readonly HashSet<Timer> m_timers = new HashSet<Timer>();
+
         /// <summary>Runs an action later, under Lock.</summary>
         public void Later(int ms, Action a)
         {
             Timer t = null;
-            t = new Timer(_ => { lock (Lock) { try { a(); } catch (Exception e) { Console.WriteLine(e); } } t.Dispose(); }, null, ms, Timeout.Infinite);
+            t = new Timer(_ =>
+            {
+                lock (Lock)
+                {
+                    m_timers.Remove(t);
+                    try { a(); } catch (Exception e) { Console.WriteLine(e); }
+                }
+                t.Dispose();
+            }, null, Timeout.Infinite, Timeout.Infinite);
+            lock (Lock) m_timers.Add(t);
+            t.Change(ms, Timeout.Infinite);
         }
 
         Room RoomOf(Frame f) { Room r; Rooms.TryGetValue(f.Room, out r); return r; }
@@ -350,10 +363,16 @@ namespace GameServer
             return -1;
         }
 
+        /// <summary>A seat dealt in: taken, with chips, and not kept while away (in an SNG away seats are dealt in and fold).</summary>
+        bool Dealable(Room room, PosInfo p)
+        {
+            return p.roleid_cur > 0 && Stack(room, p) > 0 && (p.status != PosStatus.POS_KEEP || room.Match != null);
+        }
+
         void MaybeStartHand(Room room)
         {
             if (room.InHand || !room.Started || room.Paused || room.Closed) return;
-            if (room.Info.pos.FindAll(p => p.roleid_cur > 0 && p.status != PosStatus.POS_KEEP && Stack(room, p) > 0).Count < 2) return;
+            if (room.Info.pos.FindAll(p => Dealable(room, p)).Count < 2) return;
             room.InHand = true;
             int step = ++room.Step;
             Later(1500, () => { if (room.Step == step) StartHand(room); });
@@ -361,7 +380,7 @@ namespace GameServer
 
         void StartHand(Room room)
         {
-            var players = room.Info.pos.FindAll(p => p.roleid_cur > 0 && p.status != PosStatus.POS_KEEP && Stack(room, p) > 0);
+            var players = room.Info.pos.FindAll(p => Dealable(room, p));
             if (players.Count < 2 || room.Paused || room.Closed) { room.InHand = false; return; }
             room.HandNum++;
             room.Hole.Clear();
@@ -402,6 +421,7 @@ namespace GameServer
             room.MinRaise = room.Big;
             room.Info.game.position = NextSeat(room, bb, p => CanAct(room, p));
             room.Info.game.timeout = TurnSeconds;
+            foreach (RoleInfoInRoom r in room.Info.roleinfo) r.delayednum = 0;
             ToRoom(room, RoomState(room, 0));
             foreach (RoleInfoInRoom r in room.Info.roleinfo)
             {
@@ -485,6 +505,7 @@ namespace GameServer
             if (roundDone) { EndRound(room); return; }
             int next = first ? cur : NextSeat(room, cur, p => CanAct(room, p));
             room.Info.game.position = next;
+            room.Info.game.timeout = TurnSeconds;
             PosInfo pos = Seat(room, next);
             if (pos.status == PosStatus.POS_KEEP)
             {
@@ -497,8 +518,18 @@ namespace GameServer
             }
             else
             {
-                // A guest who lets the clock run out checks, or folds when it owes chips.
-                Later(TurnSeconds * 1000, () => { if (room.Step == step) Act(room, pos, OperType.CHECK, 0); });
+                // A guest who lets the clock run out checks, or folds when it owes chips; in an SNG
+                // the seat then plays on its own until the player comes back.
+                Later(TurnSeconds * 1000, () =>
+                {
+                    if (room.Step != step) return;
+                    if (room.Match != null)
+                    {
+                        pos.status = PosStatus.POS_KEEP;
+                        ToRoom(room, new NoticePlayerAuto { table_id = room.Id, pos_id = pos.posid, is_auto = true });
+                    }
+                    Act(room, pos, OperType.CHECK, 0);
+                });
             }
         }
 

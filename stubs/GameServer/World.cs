@@ -58,6 +58,7 @@ namespace GameServer
             RegisterTable();
             RegisterMatch();
             RegisterProfile();
+            RegisterMore();
         }
 
         static int TimeZone() { return (int)TimeZoneInfo.Local.BaseUtcOffset.TotalHours; }

@@ -175,7 +175,8 @@ namespace UnityEngine
 
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
-            bool found = Messages.Send(this, methodName, value);
+            // as in Unity, an inactive object gets no messages
+            bool found = activeInHierarchy && Messages.Send(this, methodName, value);
             if (!found && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
@@ -198,7 +199,7 @@ namespace UnityEngine
         public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
         {
             bool found = false;
-            for (Transform t = m_Transform; t != null; t = t.parent) found |= Messages.Send(t.gameObject, methodName, value);
+            for (Transform t = m_Transform; t != null; t = t.parent) if (t.gameObject.activeInHierarchy) found |= Messages.Send(t.gameObject, methodName, value);
             if (!found && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
         }

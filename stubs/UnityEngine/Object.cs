@@ -10,7 +10,7 @@ namespace UnityEngine
         string m_Name = "";
         internal bool m_Destroyed;
         static int s_NextId;
-        readonly int m_InstanceId = ++s_NextId;
+        readonly int m_InstanceId = System.Threading.Interlocked.Increment(ref s_NextId);
 
         public virtual string name
         {
@@ -30,8 +30,11 @@ namespace UnityEngine
 
         public static bool operator ==(Object a, Object b)
         {
-            bool la = Alive(a), lb = Alive(b);
-            if (!la || !lb) return la == lb;
+            // a destroyed object equals null; two real objects are equal only when they are the same
+            bool na = ReferenceEquals(a, null), nb = ReferenceEquals(b, null);
+            if (na && nb) return true;
+            if (nb) return !Alive(a);
+            if (na) return !Alive(b);
             return ReferenceEquals(a, b);
         }
 
