@@ -90,6 +90,7 @@ public class FrameworkTests
         {
             new GameObject("Anchor_Center");
         }
+        Singleton<GameSystem>.Instance.Initiate();
         UILogin login = UIFormManager.OpenForm<UILogin>();
         Assert.NotNull(login);
         Assert.True(login.IsShowed());

@@ -3,6 +3,6 @@
 /// </summary>
 public enum Show_Level
 {
-    Level_One = 1,
-    Level_Two = 2,
+    Level_One = 0,
+    Level_Two = 1,
 }

@@ -12,6 +12,7 @@ namespace GameServer
         public readonly Dictionary<int, VerifyJoinClub_Req> Applies = new Dictionary<int, VerifyJoinClub_Req>();
         public readonly List<ChatInClub> Chat = new List<ChatInClub>();
         public readonly Dictionary<int, byte[]> Voices = new Dictionary<int, byte[]>();
+        public readonly List<FundEventLog> FundLog = new List<FundEventLog>();
         public int Id { get { return Info.club_id; } }
     }
 

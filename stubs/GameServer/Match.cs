@@ -14,6 +14,7 @@ namespace GameServer
         public GameStatus_Match Status = GameStatus_Match.GSM_CREATE;
         public readonly List<PlayerInfo_Item> Players = new List<PlayerInfo_Item>();
         public Room Table;
+        public int GlobalBan;
         public int Fee, Charge, Stack = 1000, LevelMinutes = 3, Level = 1, LevelT, StartT, FinishT, ChangeT;
         public readonly List<int> Out = new List<int>();   // role ids knocked out, first out first
         public readonly Dictionary<int, int> Bonus = new Dictionary<int, int>();
@@ -75,6 +76,7 @@ namespace GameServer
             };
             g.ChangeT = Now;
             Games[g.Idx] = g;
+            Console.WriteLine("game " + g.Idx + " made, invitation " + g.Invitation);
             s.Send(new CreateGame_Res { code = 0, options = o, base_info = g.Base }, g.Idx);
             if (c != null) ToClub(c, new CreateGame { info = Discover(g, 0) });
         }

@@ -22,6 +22,225 @@ namespace GameServer
             On<ModifyClubName_Req>(OnModifyClubName);
             On<ShareClub_Req>(OnShareClub);
             On<GetClubHistoryRecord_Req>(OnGetClubHistory);
+            On<GetClubHistoryRecordGeneral_Req>(OnGetClubHistoryGeneral);
+            On<ApplyMaxBuy_Req>(OnApplyMaxBuy);
+            On<HOSetRoleMaxBuy_Req>(OnSetRoleMaxBuy);
+            On<ChangeRoomSetup_Req>(OnChangeRoomSetup);
+            On<ChooseStraddle_Req>(OnChooseStraddle);
+            On<InsertBlackList_Req>(OnInsertBlackList);
+            On<BuilderSetBan_Req>(OnBuilderSetBan);
+            On<BuilderSetGlobalBan_Req>(OnBuilderSetGlobalBan);
+            On<ConsumeProp_Req>(OnConsumeProp);
+            On<ClubNoticSelfHelp_Req>(OnClubNotice);
+            On<ClubBuyFund_Req>(OnClubBuyFund);
+            On<SendClubFund_Req>(OnSendClubFund);
+            On<GetClubFund_Req>((s, r, f) => { Club c = ClubOf(r.club_id); var res = new GetClubFund_Res { code = c == null ? 301001 : 0, club_id = r.club_id }; if (c != null) res.fund_events.AddRange(c.FundLog); s.Send(res); });
+            On<GetClubAchievement_Req>(OnGetClubAchievement);
+            On<GetClubRoleAchievement_Req>((s, r, f) => { Club c = ClubOf(r.club_id); s.Send(new GetClubRoleAchievement_Res { code = c == null ? 301001 : 0, role_id = r.role_id, infos = c == null ? null : Achievement(c, r.role_id) }); });
+            // No gift codes are on sale in this run.
+            On<GetGiftBagByCode_Req>((s, r, f) => s.Send(new GetGiftBagByCode_Res { code = 500004 }));
+        }
+
+        /// <summary>A fee from cfg_fee (1 club notice, 2 a look at data, 3 a share of club fund) times n.</summary>
+        int Fee(Role r, int id, int n)
+        {
+            string[] row = Config.Rows("cfg_fee.txt").Find(x => Config.Int(x, 0) == id);
+            if (row == null) return 0;
+            return Pay(r, Config.Int(row, 1), Config.Int(row, 2) * n) ? 0 : ShortCode(Config.Int(row, 1));
+        }
+
+        void OnConsumeProp(Session s, ConsumeProp_Req req, Frame f)
+        {
+            int code = Fee(s.Role, req.type == ConsumeWealthType.SELF_CLUB_NOTICE_TYPE ? 1 : 2, 1);
+            s.Send(new ConsumeProp_Res { code = code, type = req.type }, f.Room);
+        }
+
+        /// <summary>A paid notice from a club's founder or manager to every member's message list.</summary>
+        void OnClubNotice(Session s, ClubNoticSelfHelp_Req req, Frame f)
+        {
+            Club c = ClubOf(req.club_id);
+            if (!IsManager(c, s.Role.Id)) { s.Send(new ClubNoticSelfHelp_Res { code = 301001 }); return; }
+            int code = Fee(s.Role, 1, 1);
+            if (code == 0)
+            {
+                foreach (int id in c.Members.Keys) Notify(id, new ClubNoticeMsg { club_id = c.Id, club_name = c.Info.club_name, type = ClubNoticeType.CNT_OTHER_NOTICE, notification = req.info, time = Now });
+            }
+            s.Send(new ClubNoticSelfHelp_Res { code = code });
+        }
+
+        /// <summary>The founder buys fund shares: each costs cfg_fee row 3 and adds its count to the fund.</summary>
+        void OnClubBuyFund(Session s, ClubBuyFund_Req req, Frame f)
+        {
+            Club c = ClubOf(req.club_id);
+            if (c == null || c.Info.founder_id != s.Role.Id || req.part_num <= 0) { s.Send(new ClubBuyFund_Res { code = 301001 }); return; }
+            int code = Fee(s.Role, 3, req.part_num);
+            if (code != 0) { s.Send(new ClubBuyFund_Res { code = code }); return; }
+            string[] row = Config.Rows("cfg_fee.txt").Find(x => Config.Int(x, 0) == 3);
+            int add = req.part_num * (row == null ? 1 : Config.Int(row, 3));
+            c.Info.fund_num += add;
+            var log = new FundEventLog { time = Now, club_id = c.Id, e_role_id = s.Role.Id, e_role_name = s.Role.Name, num = add, e_class_type = EventClassType.CLUB_CREATER_BUY_FUND };
+            c.FundLog.Add(log);
+            s.Send(new ClubBuyFund_Res { code = 0, fund_event = log, clubinfo = c.Info });
+        }
+
+        /// <summary>The founder hands part of the fund to a member (it adds to the member's gold in the club).</summary>
+        void OnSendClubFund(Session s, SendClubFund_Req req, Frame f)
+        {
+            Club c = ClubOf(req.club_id);
+            RoleInfoInClub m;
+            if (c == null || c.Info.founder_id != s.Role.Id || !c.Members.TryGetValue(req.gain_rid_id, out m) || req.send_num <= 0 || req.send_num > c.Info.fund_num)
+            {
+                s.Send(new SendClubFund_Res { code = 301001 });
+                return;
+            }
+            c.Info.fund_num -= req.send_num;
+            m.gold += req.send_num;
+            var log = new FundEventLog { time = Now, club_id = c.Id, e_role_id = m.role_id, e_role_name = m.role_name, num = req.send_num, e_class_type = EventClassType.CLUB_CREATER_SEND_FUND };
+            c.FundLog.Add(log);
+            s.Send(new SendClubFund_Res { code = 0, fund_event = log, clubinfo = c.Info });
+        }
+
+        /// <summary>A member's hands and result in the club's rooms.</summary>
+        ClubAchievementInfo Achievement(Club c, int roleId)
+        {
+            var a = new ClubAchievementInfo { role_id = roleId, start_time = c.Info.create_time };
+            foreach (Room room in Rooms.Values)
+            {
+                if (room.ClubId != c.Id) continue;
+                foreach (HandRecord h in room.Hands)
+                {
+                    int won;
+                    if (!h.Result.TryGetValue(roleId, out won)) continue;
+                    a.hands++;
+                    a.achievements += won;
+                }
+            }
+            a.all_hands = a.hands;
+            a.all_achievements = a.achievements;
+            return a;
+        }
+
+        void OnGetClubAchievement(Session s, GetClubAchievement_Req req, Frame f)
+        {
+            Club c = ClubOf(req.club_id);
+            var res = new GetClubAchievement_Res { code = c == null ? 301001 : 0, club_id = req.club_id };
+            if (c != null) foreach (int id in c.Members.Keys) res.infos.Add(Achievement(c, id));
+            s.Send(res);
+        }
+
+        /// <summary>Chips bought in, hands and games in the club's rooms by month.</summary>
+        void OnGetClubHistoryGeneral(Session s, GetClubHistoryRecordGeneral_Req req, Frame f)
+        {
+            var res = new GetClubHistoryRecordGeneral_Res { code = ClubOf(req.club_id) == null ? 301001 : 0, club_id = req.club_id, type = req.type };
+            var months = new Dictionary<int, ClubRecordGeneral>();
+            foreach (Room room in Rooms.Values)
+            {
+                if (room.ClubId != req.club_id || room.Hands.Count == 0 || req.type != MatchType.MT_TD) continue;
+                DateTime d = DateTimeOffset.FromUnixTimeSeconds(room.Info.baseinfo.starttime).UtcDateTime;
+                ClubRecordGeneral g;
+                if (!months.TryGetValue(d.Year * 100 + d.Month, out g)) months[d.Year * 100 + d.Month] = g = new ClubRecordGeneral { year = d.Year, month = d.Month };
+                int bought = 0;
+                foreach (RoleInfoInRoom r in room.Info.roleinfo) bought += r.total;
+                if (room.Opt.game_type == GameType.GT_HOLDEM) { g.jettons_holdem += bought; g.hands_holdem += room.Hands.Count; g.games_holdem++; }
+                else if (room.Opt.game_type == GameType.GT_PLO) { g.jettons_plo += bought; g.hands_plo += room.Hands.Count; g.games_plo++; }
+                else { g.jettons_nlo += bought; g.hands_nlo += room.Hands.Count; g.games_nlo++; }
+            }
+            res.info.AddRange(months.Values);
+            s.Send(res, f.Room);
+        }
+
+        /// <summary>
+        /// A player asks for a higher buy-in limit; the owner is asked (code 202022) unless the
+        /// player is the owner.
+        /// </summary>
+        void OnApplyMaxBuy(Session s, ApplyMaxBuy_Req req, Frame f)
+        {
+            Room room = RoomOf(f);
+            RoleInfoInRoom me = room == null ? null : InRoom(room, s.Role.Id);
+            if (me == null) { s.Send(new ApplyMaxBuy_Res { code = 202001 }, f.Room); return; }
+            if (room.OwnerId == s.Role.Id)
+            {
+                me.maxbuy = req.newMax;
+                s.Send(new ApplyMaxBuy_Res { code = 0, newMax = req.newMax, room_name = room.Opt.name }, room.Idx);
+                return;
+            }
+            SendTo(room.OwnerId, new ApplyMaxBuyToHouseOwner_Req { room_name = room.Opt.name, applyerid = s.Role.Id, name = s.Role.Name, newMax = req.newMax, curMax = me.maxbuy, curBuy = me.total }, room.Idx);
+            s.Send(new ApplyMaxBuy_Res { code = 202022, newMax = req.newMax, room_name = room.Opt.name }, room.Idx);
+        }
+
+        void OnSetRoleMaxBuy(Session s, HOSetRoleMaxBuy_Req req, Frame f)
+        {
+            Room room = RoomOf(f);
+            RoleInfoInRoom who = room == null ? null : InRoom(room, req.role_id);
+            if (who == null || room.OwnerId != s.Role.Id) { s.Send(new HOSetRoleMaxBuy_Res { code = 202003, role_id = req.role_id }, f.Room); return; }
+            who.maxbuy = req.new_maxbuy;
+            s.Send(new HOSetRoleMaxBuy_Res { code = 0, role_id = req.role_id, new_maxbuy = req.new_maxbuy }, room.Idx);
+            SendTo(req.role_id, new HOSetRoleMaxBuy { new_maxbuy = req.new_maxbuy }, room.Idx);
+        }
+
+        void OnChangeRoomSetup(Session s, ChangeRoomSetup_Req req, Frame f)
+        {
+            Room room = RoomOf(f);
+            if (room == null || room.OwnerId != s.Role.Id) return;
+            foreach (ChangRoomSetupNode n in req.node)
+            {
+                switch (n.type)
+                {
+                    case ChangRoomSetupType.CRST_IP_LIMIT: room.Opt.ip_limit = n.value != 0; break;
+                    case ChangRoomSetupType.CRST_GPS_LIMIT: room.Opt.gps_limit = n.value != 0; break;
+                    case ChangRoomSetupType.CRST_ANTE: room.Opt.ante = n.value; break;
+                    case ChangRoomSetupType.CRST_STRADDLE: room.Opt.straddle = n.value != 0; break;
+                    case ChangRoomSetupType.CRST_MAX_BUY: room.Opt.max_buy = n.value; break;
+                    case ChangRoomSetupType.CRST_DEUCE_SEVEN: room.Opt.deuce_seven = n.value != 0; break;
+                    case ChangRoomSetupType.CRST_AUTO_MUCK: room.Opt.auto_muck = n.value != 0; break;
+                }
+            }
+            var res = new ChangeRoomSetup_Res();
+            res.node.AddRange(req.node);
+            s.Send(res, room.Idx);
+            var b = new ChangeRoomSetup();
+            b.node.AddRange(req.node);
+            ToRoom(room, b, s.Role.Id);
+        }
+
+        /// <summary>A straddle for the next hand, posted there if the seat is first after the big blind.</summary>
+        void OnChooseStraddle(Session s, ChooseStraddle_Req req, Frame f)
+        {
+            Room room = RoomOf(f);
+            PosInfo pos = room == null ? null : SeatOf(room, s.Role.Id);
+            if (pos == null || !room.Opt.straddle) { s.Send(new ChooseStraddle_Res { code = 202004 }, f.Room); return; }
+            room.StraddleRole = s.Role.Id;
+            s.Send(new ChooseStraddle_Res { code = 0 }, room.Idx);
+            ToRoom(room, new ChooseStraddle { pos = pos.posid }, s.Role.Id);
+        }
+
+        void OnInsertBlackList(Session s, InsertBlackList_Req req, Frame f)
+        {
+            Room room = RoomOf(f);
+            RoleInfoInRoom who = room == null ? null : InRoom(room, req.roleid);
+            if (who == null || room.OwnerId != s.Role.Id) { s.Send(new InsertBlackList_Res { code = 202003, roleid = req.roleid }, f.Room); return; }
+            who.ban = req.ban;
+            s.Send(new InsertBlackList_Res { code = 0, roleid = req.roleid, ban = req.ban, time = Now }, room.Idx);
+            ToRoom(room, new InsertBlackList { roleid = req.roleid, ban = req.ban, time = Now }, s.Role.Id);
+        }
+
+        void OnBuilderSetBan(Session s, BuilderSetBan_Req req, Frame f)
+        {
+            Game g = GameOf(f);
+            PlayerInfo_Item p = g == null ? null : g.Player(req.role_id);
+            if (p == null || g.CreatorId != s.Role.Id) { s.Send(new BuilderSetBan_Res { code = 207013, role_id = req.role_id }, f.Room); return; }
+            p.ban = req.ban;
+            s.Send(new BuilderSetBan_Res { code = 0, role_id = req.role_id, ban = req.ban }, g.Idx);
+            SendTo(req.role_id, new BuilderSetBan { ban = req.ban }, g.Idx);
+        }
+
+        void OnBuilderSetGlobalBan(Session s, BuilderSetGlobalBan_Req req, Frame f)
+        {
+            Game g = GameOf(f);
+            if (g == null || g.CreatorId != s.Role.Id) { s.Send(new BuilderSetGlobalBan_Res { code = 207013 }, f.Room); return; }
+            g.GlobalBan = req.ban;
+            s.Send(new BuilderSetGlobalBan_Res { code = 0, ban = req.ban }, g.Idx);
+            ToGame(g, new BuilderSetGlobalBan { ban = req.ban }, s.Role.Id);
         }
 
         /// <summary>Pays a cost of the given balance kind (the config's 100001 gold / 100002 diamond); false when short.</summary>

@@ -18,7 +18,7 @@ namespace GameServer
             int webPort = Port(args, 1, "GAMESERVER_WEB_PORT", 6544);
             MsgMap.Build();
             Config.Find();
-            var world = new World();
+            var world = new World { WebBase = "http://127.0.0.1:" + webPort + "/" };
             var web = new Web(world, webPort);
             web.Start();
 

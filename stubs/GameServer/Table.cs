@@ -33,7 +33,7 @@ namespace GameServer
         public readonly Dictionary<int, List<int>> Hole = new Dictionary<int, List<int>>();   // posid -> cards
         public readonly HashSet<int> Folded = new HashSet<int>(), Acted = new HashSet<int>();
         public int Street, HighBet, MinRaise, Dealer = -1, Step;
-        public int SbPos = -1, BbPos = -1;
+        public int SbPos = -1, BbPos = -1, StraddleRole;
         /// <summary>Set when this is an SNG game's table; its frames then carry the game's index.</summary>
         public Game Match;
         public int Idx { get { return Match != null ? Match.Idx : Id; } }
@@ -141,6 +141,7 @@ namespace GameServer
             for (int i = 0; i < req.options.num; i++) room.Info.pos.Add(new PosInfo { posid = i, status = PosStatus.POS_FREE, roleStatus = RoleStatus.LOOKER });
             room.Info.roleinfo.Add(NewInRoom(s.Role.Id, s.Role.Name, s.Role.Icon));
             Rooms[room.Id] = room;
+            Console.WriteLine("room " + room.Id + " made, invitation " + room.Invitation);
             s.Send(new CreateRoom_Res { code = 0, invitation_code = room.Invitation, roominfo = room.Info }, room.Id);
             RoomCreatedInClub(room);
         }
@@ -372,6 +373,8 @@ namespace GameServer
         void MaybeStartHand(Room room)
         {
             if (room.InHand || !room.Started || room.Paused || room.Closed) return;
+            // Stand-in players do not play on once every guest has left.
+            if (!room.Info.roleinfo.Exists(r => !room.Bots.Contains(r.id))) return;
             if (room.Info.pos.FindAll(p => Dealable(room, p)).Count < 2) return;
             room.InHand = true;
             int step = ++room.Step;
@@ -394,6 +397,7 @@ namespace GameServer
                 p.num = p.bet = 0;
                 p.hand1 = p.hand2 = p.hand3 = p.hand4 = 0;
                 p.isallin = false;
+                p.isstraddle = false;
                 if (p.status == PosStatus.POS_DELER_BUSY) p.status = PosStatus.POS_BUSY;
                 p.roleStatus = p.roleid_cur > 0 ? RoleStatus.ROLE_WATCH : RoleStatus.LOOKER;
             }
@@ -402,11 +406,14 @@ namespace GameServer
                 var cards = new List<int>();
                 for (int i = 0; i < (room.Omaha ? 4 : 2); i++) { cards.Add(room.Deck[0]); room.Deck.RemoveAt(0); }
                 room.Hole[p.posid] = cards;
+                // What everyone sees of a dealt seat: face-down cards (-1; 0 is no card).
+                p.hand1 = p.hand2 = -1;
+                if (room.Omaha) p.hand3 = p.hand4 = -1;
                 p.roleStatus = RoleStatus.ROLE_PLAYING;
             }
             Predicate<PosInfo> playing = p => room.Hole.ContainsKey(p.posid);
             room.Dealer = NextSeat(room, room.Dealer, playing);
-            Seat(room, room.Dealer).status = PosStatus.POS_DELER_BUSY;
+            if (Seat(room, room.Dealer).status == PosStatus.POS_BUSY) Seat(room, room.Dealer).status = PosStatus.POS_DELER_BUSY;
             // Heads-up the dealer posts the small blind.
             int sb = players.Count == 2 ? room.Dealer : NextSeat(room, room.Dealer, playing);
             int bb = NextSeat(room, sb, playing);
@@ -420,6 +427,16 @@ namespace GameServer
             room.HighBet = room.Big;
             room.MinRaise = room.Big;
             room.Info.game.position = NextSeat(room, bb, p => CanAct(room, p));
+            // A straddle chosen for this hand: the seat after the big blind posts two big blinds and acts last.
+            PosInfo utg = Seat(room, NextSeat(room, bb, playing));
+            if (room.Opt.straddle && players.Count > 2 && room.StraddleRole > 0 && utg.roleid_cur == room.StraddleRole && Stack(room, utg) > 0)
+            {
+                Put(room, utg, Math.Min(room.Big * 2, Stack(room, utg)));
+                utg.isstraddle = true;
+                room.HighBet = room.Big * 2;
+                room.Info.game.position = NextSeat(room, utg.posid, p => CanAct(room, p));
+            }
+            room.StraddleRole = 0;
             room.Info.game.timeout = TurnSeconds;
             foreach (RoleInfoInRoom r in room.Info.roleinfo) r.delayednum = 0;
             ToRoom(room, RoomState(room, 0));
@@ -636,6 +653,7 @@ namespace GameServer
                 if (room.Step != step) return;
                 room.InHand = false;
                 room.Hole.Clear();
+                foreach (PosInfo p in room.Info.pos) p.hand1 = p.hand2 = p.hand3 = p.hand4 = 0;
                 if (room.Match != null)
                 {
                     MatchHandDone(room);

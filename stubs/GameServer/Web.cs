@@ -14,12 +14,10 @@ namespace GameServer
     {
         readonly World m_world;
         readonly HttpListener m_http = new HttpListener();
-        readonly int m_port;
 
         public Web(World world, int port)
         {
             m_world = world;
-            m_port = port;
             m_http.Prefixes.Add("http://127.0.0.1:" + port + "/");
         }
 
@@ -57,7 +55,7 @@ namespace GameServer
                         text = Json(new { review = "0", testing = "0", multilang = "1" });
                         break;
                     case "version":
-                        text = Json(new { major = m_world.MajorVersion.ToString(), download = "http://127.0.0.1:" + m_port + "/download" });
+                        text = Json(new { major = m_world.MajorVersion.ToString(), download = m_world.WebBase + "download" });
                         break;
                     case "gmnotice":
                         string[] tc = m_world.GmNotice.Split(new[] { '|' }, 2);

@@ -11,6 +11,7 @@ namespace GameServer
     {
         public string UserId;
         public string Token;
+        public int LastSeen;
         public RoleInfo Info;
         public Session Session;
         public List<Remarks> Remarks = new List<Remarks>();
@@ -35,6 +36,8 @@ namespace GameServer
 
         /// <summary>Newest client version the web side offers; an older client is told to update.</summary>
         public int MajorVersion = 1;
+        /// <summary>The web side's address, e.g. http://127.0.0.1:6544/.</summary>
+        public string WebBase = "http://127.0.0.1:6544/";
         /// <summary>People ahead of a new sign-in; 0 lets sign-ins straight in.</summary>
         public int QueueAhead;
 
@@ -93,7 +96,7 @@ namespace GameServer
             lock (Lock)
             {
                 Sessions.Remove(s);
-                if (s.Role != null && s.Role.Session == s) s.Role.Session = null;
+                if (s.Role != null && s.Role.Session == s) { s.Role.Session = null; s.Role.LastSeen = Now; }
             }
         }
 
@@ -152,6 +155,15 @@ namespace GameServer
             s.Queued = false;
             s.Send(new Login_Res { code = 0, roleinfo = role.Info });
             PushSwitches(s);
+            s.Send(new PushIconAddress { address = WebBase + "portrait" });
+            // Club chat posted while the role was away.
+            var history = new PushClubChatHistory();
+            foreach (Club c in Clubs.Values)
+            {
+                int n = c.Members.ContainsKey(role.Id) ? c.Chat.FindAll(x => x.time >= role.LastSeen).Count : 0;
+                if (n > 0) history.history.Add(new ClubChatHistoryR { club_id = c.Id, num = n });
+            }
+            if (history.history.Count > 0) s.Send(history);
             Console.WriteLine("[" + s.Id + "] " + userId + " signed in as " + role.Id);
         }
 
