@@ -1,10 +1,23 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using Xunit;
+using Xunit.Abstractions;
 
 // The client keeps its state in singletons and one scene, as in Unity: tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+// The jobs run the whole program (server stand-in and player), after the tests of its parts.
+[assembly: TestCollectionOrderer("JobsLast", "Tests")]
+
+public class JobsLast : ITestCollectionOrderer
+{
+    public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections)
+    {
+        return collections.OrderBy(c => c.DisplayName.Contains("JobTests") ? 1 : 0).ThenBy(c => c.DisplayName);
+    }
+}
 
 static class TestSetup
 {
@@ -14,6 +27,7 @@ static class TestSetup
     {
         Environment.SetEnvironmentVariable("POKER_DATA_DIR", Path.Combine(Path.GetTempPath(), "poker-tests-" + Guid.NewGuid().ToString("N")));
         Environment.SetEnvironmentVariable("POKER_STREAMING_ASSETS", Path.Combine(RepoRoot(), "002_AutoUpdateRes", "StreamingAssets"));
+        Environment.SetEnvironmentVariable("GAMESERVER_CONFIG", Path.Combine(RepoRoot(), "002_AutoUpdateRes", "StreamingAssets", "Config_Csv.unity3d"));
     }
 
     internal static string RepoRoot([CallerFilePath] string file = "")

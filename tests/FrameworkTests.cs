@@ -57,9 +57,7 @@ public class FrameworkTests
             Login_Req req = new Login_Req();
             req.userID = "13800000000";
             NetUtility.Send(req, 7);
-            byte[] head = ReadExactly(s, 4);
-            int len = Pack.ReadInt(head, 0);
-            byte[] rest = ReadExactly(s, len);
+            byte[] rest = ReadExactly(s, Pack.ReadInt(ReadExactly(s, 4), 0));
             Assert.Equal((int)MsgCode.LOGIN_REQ, Pack.ReadInt(rest, 0));
             Assert.Equal(7, Pack.ReadInt(rest, 4));
             Login_Req got = new Pack((int)MsgCode.LOGIN_REQ, 7, rest[8..]).GetMessage<Login_Req>();

@@ -13,8 +13,8 @@ public class Area : MonoBehaviour
     void OnClick()
     {
         ConfCity conf = Singleton<ConfCity>.Instance;
-        UICity uiCity = FindOwner<UICity>();
-        UIClub_Join uiJoin = FindOwner<UIClub_Join>();
+        UICity uiCity = GetComponentInParent<UICity>();
+        UIClub_Join uiJoin = GetComponentInParent<UIClub_Join>();
         if (uiCity != null)
         {
             if (conf.CurLevel != (int)Show_Level.Level_Two)
@@ -50,16 +50,4 @@ public class Area : MonoBehaviour
         conf.SelectMotherName = m_City.m_Name;
     }
 
-    T FindOwner<T>() where T : Component
-    {
-        Transform tr = transform;
-        while (tr != null)
-        {
-            T owner = tr.GetComponent<T>();
-            if (owner != null)
-                return owner;
-            tr = tr.parent;
-        }
-        return null;
-    }
 }

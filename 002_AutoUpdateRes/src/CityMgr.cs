@@ -29,6 +29,11 @@ public class CityMgr
         {
             lstListener.Add(lsn);
         }
+        //界面重新显示时取回已选的城市
+        if (SelectCity != null)
+        {
+            lsn.OnUpdateCity(SelectCity);
+        }
     }
 
     public void RemoveListener(Listener lsn)

@@ -44,6 +44,7 @@ public class EngineFramework : MonoBehaviour
         //加载配置
         AssetUpdate.CheckResUpdate(null);
         ResLoaderMgr loader = SingletonBehaviour<ResLoaderMgr>.Instance;
+        UIFormManager.OpenForm<UILogin>(UILayerType.LATER_UP);   //进度条在登录界面上
         loader.LoadAllConfig();
         while (!loader.LoadConfigDone())
         {

@@ -14,8 +14,20 @@ namespace GameServer
         /// </summary>
         public static void Main(string[] args)
         {
-            int port = Port(args, 0, "GAMESERVER_PORT", 6543);
-            int webPort = Port(args, 1, "GAMESERVER_WEB_PORT", 6544);
+            World world = Start(Port(args, 0, "GAMESERVER_PORT", 6543), Port(args, 1, "GAMESERVER_WEB_PORT", 6544));
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                if (line.Trim() == "quit") break;
+                lock (world.Lock) Console.WriteLine(world.Operator(line.Trim()));
+            }
+            // Without stdin (started in the background) the server keeps running.
+            if (line == null) Thread.Sleep(Timeout.Infinite);
+        }
+
+        /// <summary>Starts the game server and the web side on 127.0.0.1; they run on background threads.</summary>
+        public static World Start(int port, int webPort)
+        {
             MsgMap.Build();
             Config.Find();
             var world = new World { WebBase = "http://127.0.0.1:" + webPort + "/" };
@@ -27,15 +39,7 @@ namespace GameServer
             Console.WriteLine("game server on 127.0.0.1:" + port + ", web on http://127.0.0.1:" + webPort + "/");
             new Thread(() => Accept(listener, world)) { IsBackground = true }.Start();
             new Thread(() => HeartBeat(world)) { IsBackground = true }.Start();
-
-            string line;
-            while ((line = Console.ReadLine()) != null)
-            {
-                if (line.Trim() == "quit") break;
-                lock (world.Lock) Console.WriteLine(world.Operator(line.Trim()));
-            }
-            // Without stdin (started in the background) the server keeps running.
-            if (line == null) Thread.Sleep(Timeout.Infinite);
+            return world;
         }
 
         static int Port(string[] args, int i, string env, int def)

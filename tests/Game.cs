@@ -1,0 +1,79 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using GameServer;
+using UnityPlayer;
+using Xunit;
+
+/// <summary>
+/// The program as a person runs it, in this process: the server stand-in on 127.0.0.1:6543/6544 and
+/// the player booted once; tests type the player's commands (call, set, wait, show) and the server's
+/// operator lines.
+/// </summary>
+static class Game
+{
+    static UnityPlayer.Player s_Player;
+    static World s_World;
+    static StringWriter s_Out = new StringWriter();
+
+    public static UnityPlayer.Player Player
+    {
+        get
+        {
+            if (s_Player == null)
+            {
+                s_World = GameServer.Program.Start(6543, 6544);
+                s_Player = new UnityPlayer.Player();
+                s_Player.Out = s_Out;
+                s_Player.Boot();
+                WaitFor(() => UIFormManager.GetForm<UILogin>() != null && UIFormManager.GetForm<UILogin>().IsShowed());
+            }
+            return s_Player;
+        }
+    }
+
+    /// <summary>Runs the lines as typed commands; returns what they printed.</summary>
+    public static string Run(params string[] lines)
+    {
+        UnityPlayer.Player p = Player;
+        s_Out.GetStringBuilder().Clear();
+        foreach (string line in lines)
+        {
+            p.RunCommand(line);
+        }
+        return s_Out.ToString();
+    }
+
+    public static string Show()
+    {
+        return Run("show");
+    }
+
+    /// <summary>An operator line typed on the server stand-in's stdin.</summary>
+    public static string Operator(string line)
+    {
+        Player.Step();
+        lock (s_World.Lock)
+        {
+            return s_World.Operator(line);
+        }
+    }
+
+    public static T Form<T>() where T : UIForm
+    {
+        T form = UIFormManager.GetForm<T>();
+        return form != null && form.IsShowed() ? form : null;
+    }
+
+    /// <summary>Runs frames until the condition holds (at most the given seconds), then asserts it.</summary>
+    public static void WaitFor(Func<bool> done, float seconds = 10f)
+    {
+        UnityPlayer.Player p = s_Player;
+        Stopwatch sw = Stopwatch.StartNew();
+        while (!done() && sw.Elapsed.TotalSeconds < seconds)
+        {
+            p.Step();
+        }
+        Assert.True(done());
+    }
+}
