@@ -27,7 +27,18 @@ static class TestSetup
     {
         Environment.SetEnvironmentVariable("POKER_DATA_DIR", Path.Combine(Path.GetTempPath(), "poker-tests-" + Guid.NewGuid().ToString("N")));
         Environment.SetEnvironmentVariable("POKER_STREAMING_ASSETS", Path.Combine(RepoRoot(), "002_AutoUpdateRes", "StreamingAssets"));
+        Environment.SetEnvironmentVariable("POKER_SERVER_PORT", FreePort().ToString());
+        Environment.SetEnvironmentVariable("POKER_WEB_PORT", FreePort().ToString());
         Environment.SetEnvironmentVariable("GAMESERVER_CONFIG", Path.Combine(RepoRoot(), "002_AutoUpdateRes", "StreamingAssets", "Config_Csv.unity3d"));
+    }
+
+    static int FreePort()
+    {
+        System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
     }
 
     internal static string RepoRoot([CallerFilePath] string file = "")

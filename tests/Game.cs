@@ -6,7 +6,8 @@ using UnityPlayer;
 using Xunit;
 
 /// <summary>
-/// The program as a person runs it, in this process: the server stand-in on 127.0.0.1:6543/6544 and
+/// The program as a person runs it, in this process: the server stand-in on free loopback ports (POKER_SERVER_PORT,
+/// POKER_WEB_PORT) and
 /// the player booted once; tests type the player's commands (call, set, wait, show) and the server's
 /// operator lines.
 /// </summary>
@@ -22,7 +23,7 @@ static class Game
         {
             if (s_Player == null)
             {
-                s_World = GameServer.Program.Start(6543, 6544);
+                s_World = GameServer.Program.Start(TagDef.iServerPort, int.Parse(Environment.GetEnvironmentVariable("POKER_WEB_PORT")));
                 s_Player = new UnityPlayer.Player();
                 s_Player.Out = s_Out;
                 s_Player.Boot();

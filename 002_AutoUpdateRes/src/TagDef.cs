@@ -10,10 +10,17 @@ public static class TagDef
 
     //游戏服务器
     public static string strServerIP = "127.0.0.1";
-    public static int iServerPort = 6543;
+    public static int iServerPort = PortSetting("POKER_SERVER_PORT", 6543);
 
     //Web服务器
-    public static string strWebUrl = "http://127.0.0.1:6544/";
+    public static string strWebUrl = "http://127.0.0.1:" + PortSetting("POKER_WEB_PORT", 6544) + "/";
+
+    //端口可由环境变量设置（同一台机器上可运行多份服务器替身）
+    static int PortSetting(string strName, int iDefault)
+    {
+        int iPort;
+        return int.TryParse(System.Environment.GetEnvironmentVariable(strName), out iPort) ? iPort : iDefault;
+    }
 
     //审核状态（由CheckApkLimit设置）
     public static bool isLimit = false;

@@ -12,15 +12,8 @@ namespace UnityEngine
         static string s_Streaming;
 
         public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-        public static bool isMobilePlatform { get { return true; } }
-        public static bool isEditor { get { return false; } }
         public static bool isPlaying { get { return true; } }
-        public static bool runInBackground { get; set; }
         public static int targetFrameRate { get; set; } = 30;
-        public static string version { get { return "1.0"; } }
-        public static string unityVersion { get { return "5.6.0"; } }
-        public static string productName { get { return "Poker"; } }
-        public static SystemLanguage systemLanguage { get { return SystemLanguage.ChineseSimplified; } }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
         // set by Quit; the host program stops its frame loop when it sees it
@@ -41,17 +34,6 @@ namespace UnityEngine
             }
         }
 
-        public static string temporaryCachePath
-        {
-            get
-            {
-                string d = Path.Combine(persistentDataPath, "Cache");
-                Directory.CreateDirectory(d);
-                return d;
-            }
-        }
-
-        public static string dataPath { get { return persistentDataPath; } }
 
         public static string streamingAssetsPath
         {
@@ -113,12 +95,4 @@ namespace UnityEngine
         ReachableViaLocalAreaNetwork = 2
     }
 
-    public enum SystemLanguage
-    {
-        Chinese = 6,
-        English = 10,
-        ChineseSimplified = 40,
-        ChineseTraditional = 41,
-        Unknown = 42
-    }
 }

@@ -29,13 +29,6 @@ namespace UnityEngine
             return fs;
         }
 
-        public string[] GetAllAssetNames()
-        {
-            List<string> r = new List<string>();
-            foreach (string f in Files()) r.Add(Path.GetFileNameWithoutExtension(f));
-            return r.ToArray();
-        }
-
         public bool Contains(string name) { return LoadAsset(name) != null; }
 
         public Object[] LoadAllAssets()
@@ -57,6 +50,5 @@ namespace UnityEngine
 
         public Object Load(string name) { return LoadAsset(name); }
 
-        public void Unload(bool unloadAllLoadedObjects) { m_Destroyed = true; }
     }
 }

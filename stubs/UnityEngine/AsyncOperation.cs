@@ -5,6 +5,5 @@ namespace UnityEngine
     {
         public bool isDone { get { return true; } }
         public float progress { get { return 1f; } }
-        public bool allowSceneActivation { get; set; }
     }
 }

@@ -10,7 +10,6 @@ namespace UnityEngine
         public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
         public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
 
         public bool isPlaying
         {
@@ -32,8 +31,5 @@ namespace UnityEngine
         public void Play(ulong delay) { Play(); }
         public void Stop() { m_StartedAt = -1f; }
         public void Pause() { m_StartedAt = -1f; }
-        public void UnPause() { }
-        public void PlayOneShot(AudioClip clip) { }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
     }
 }

@@ -18,10 +18,7 @@ namespace UnityEngine
         public static void LogErrorFormat(string format, params object[] args) { Write("Error", string.Format(format, args)); }
         public static void Assert(bool condition) { if (!condition) Write("Assert", "Assertion failed"); }
         public static void Assert(bool condition, object message) { if (!condition) Write("Assert", message); }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-        public static void Break() { }
 
-        public static bool isDebugBuild { get { return true; } }
 
         static readonly object s_Lock = new object();
 

@@ -8,8 +8,6 @@ namespace UnityEngine
 
         public EventType type { get; set; }
         public Vector2 mousePosition { get; set; }
-        public KeyCode keyCode { get; set; }
-        public char character { get; set; }
     }
 
     public enum EventType

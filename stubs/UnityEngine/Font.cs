@@ -20,6 +20,5 @@ namespace UnityEngine
             if (characters != null) m_Characters.UnionWith(characters);
         }
 
-        public bool HasCharacter(char c) { return m_Characters.Contains(c); }
     }
 }

@@ -4,7 +4,5 @@ namespace UnityEngine
     public static class Handheld
     {
         public static void Vibrate() { Debug.Log("Handheld.Vibrate"); }
-        public static void StartActivityIndicator() { }
-        public static void StopActivityIndicator() { }
     }
 }

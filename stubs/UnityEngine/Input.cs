@@ -37,8 +37,6 @@ namespace UnityEngine
         }
 
         public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return false; }
-        public static bool GetKey(KeyCode key) { return s_Down.Contains(key); }
 
         public static bool GetMouseButtonDown(int button) { return button == 0 && s_Touches.Exists(t => t.phase == TouchPhase.Began); }
         public static bool GetMouseButtonUp(int button) { return button == 0 && s_Touches.Exists(t => t.phase == TouchPhase.Ended); }
@@ -53,9 +51,6 @@ namespace UnityEngine
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
     }
 

@@ -7,7 +7,6 @@ namespace UnityEngine
         LocationServiceStatus m_Status = LocationServiceStatus.Stopped;
         LocationInfo m_Last;
 
-        public bool isEnabledByUser { get { return true; } }
         public LocationServiceStatus status { get { return m_Status; } }
         public LocationInfo lastData { get { return m_Last; } }
 
@@ -27,9 +26,6 @@ namespace UnityEngine
     {
         public float latitude { get; internal set; }
         public float longitude { get; internal set; }
-        public float altitude { get; internal set; }
-        public float horizontalAccuracy { get; internal set; }
-        public float verticalAccuracy { get; internal set; }
         public double timestamp { get; internal set; }
     }
 

@@ -23,8 +23,6 @@ namespace UnityEngine
 
         public void SetTexture(string propertyName, Texture texture) { m_Textures[propertyName] = texture; }
         public Texture GetTexture(string propertyName) { Texture t; return m_Textures.TryGetValue(propertyName, out t) ? t : null; }
-        public bool HasProperty(string propertyName) { return propertyName == "_MainTex" || propertyName == "_Color" || m_Textures.ContainsKey(propertyName); }
-        public void CopyPropertiesFromMaterial(Material mat) { color = mat.color; m_Textures = new Dictionary<string, Texture>(mat.m_Textures); }
 
         internal override Object CloneAsset() { return new Material(this) { name = name }; }
     }

@@ -21,7 +21,6 @@ namespace UnityEngine
 
         public static void End(string deviceName) { s_Clip = null; }
 
-        public static bool IsRecording(string deviceName) { return s_Clip != null && (s_Loop || GetPosition(deviceName) < s_Clip.samples); }
 
         public static int GetPosition(string deviceName)
         {
@@ -30,10 +29,5 @@ namespace UnityEngine
             return s_Loop ? (s_Clip.samples > 0 ? pos % s_Clip.samples : 0) : Math.Min(pos, s_Clip.samples);
         }
 
-        public static void GetDeviceCaps(string deviceName, out int minFreq, out int maxFreq)
-        {
-            minFreq = 0;
-            maxFreq = 0;
-        }
     }
 }

@@ -11,7 +11,6 @@ namespace UnityEngine
         // OnEnable was sent and OnDisable not yet
         internal bool m_OnEnableSent;
 
-        public bool useGUILayout { get; set; }
 
         public Coroutine StartCoroutine(IEnumerator routine) { return PlayerLoop.StartCoroutine(this, routine, null); }
 

@@ -18,9 +18,7 @@ namespace UnityEngine
             set { m_Name = value; }
         }
 
-        public HideFlags hideFlags { get; set; }
 
-        public int GetInstanceID() { return m_InstanceId; }
 
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
         public override bool Equals(object other) { return this == (other as Object); }
@@ -144,16 +142,4 @@ namespace UnityEngine
         }
     }
 
-    public enum HideFlags
-    {
-        None = 0,
-        HideInHierarchy = 1,
-        HideInInspector = 2,
-        DontSaveInEditor = 4,
-        NotEditable = 8,
-        DontSaveInBuild = 16,
-        DontUnloadUnusedAsset = 32,
-        DontSave = 52,
-        HideAndDontSave = 61
-    }
 }

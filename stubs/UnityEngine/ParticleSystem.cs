@@ -7,8 +7,6 @@ namespace UnityEngine
         bool m_Paused;
 
         public bool isPlaying { get { return m_Playing && !m_Paused; } }
-        public bool isPaused { get { return m_Paused; } }
-        public bool isStopped { get { return !m_Playing; } }
         public bool loop { get; set; }
         public float duration { get; set; } = 5f;
         public float time { get; set; }
@@ -22,6 +20,5 @@ namespace UnityEngine
         public void Pause(bool withChildren) { if (m_Playing) m_Paused = true; }
         public void Clear() { }
         public void Clear(bool withChildren) { }
-        public void Simulate(float t) { time = t; }
     }
 }

@@ -30,14 +30,6 @@ namespace UnityEngine
             return r.ToArray();
         }
 
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
-        {
-            RaycastHit[] all = RaycastAll(ray, maxDistance, layerMask);
-            hitInfo = default(RaycastHit);
-            foreach (RaycastHit h in all)
-                if (hitInfo.collider == null || h.distance < hitInfo.distance) hitInfo = h;
-            return all.Length > 0;
-        }
     }
 
     public struct Ray
@@ -46,7 +38,6 @@ namespace UnityEngine
 
         public Vector3 origin { get; set; }
         public Vector3 direction { get; set; }
-        public Vector3 GetPoint(float distance) { return origin + direction * distance; }
     }
 
     public struct RaycastHit

@@ -41,7 +41,6 @@ namespace UnityEngine
         }
 
         public static void SetInt(string key, int value) { Set(key, "i:" + value.ToString(CultureInfo.InvariantCulture)); }
-        public static void SetFloat(string key, float value) { Set(key, "f:" + value.ToString("R", CultureInfo.InvariantCulture)); }
         public static void SetString(string key, string value) { Set(key, "s:" + value); }
 
         public static int GetInt(string key) { return GetInt(key, 0); }
@@ -65,11 +64,8 @@ namespace UnityEngine
             return v ?? defaultValue;
         }
 
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
 
-        public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
 
-        public static void DeleteAll() { Values.Clear(); Save(); }
 
         public static void Save()
         {

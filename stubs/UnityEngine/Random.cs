@@ -5,7 +5,6 @@ namespace UnityEngine
     {
         static System.Random s_Rand = new System.Random();
 
-        public static void InitState(int seed) { s_Rand = new System.Random(seed); }
         public static float value { get { return (float)s_Rand.NextDouble(); } }
         // float range: min and max inclusive
         public static float Range(float min, float max) { return min + (float)s_Rand.NextDouble() * (max - min); }

@@ -15,6 +15,5 @@ namespace UnityEngine
         }
 
         public bool Create() { return true; }
-        public void Release() { }
     }
 }

@@ -7,8 +7,6 @@ namespace UnityEngine
 
         public bool enabled { get; set; } = true;
         public Material sharedMaterial { get; set; }
-        public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
         public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
         // an own copy of the shared material, made on first use as in Unity

@@ -50,7 +50,6 @@ namespace UnityEngine
 
         public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
 
-        public static void UnloadAsset(Object assetToUnload) { }
 
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
     }

@@ -79,18 +79,6 @@ namespace UnityEngine
             if (miplevel == 0) Array.Copy(colors, m_Pixels, Math.Min(colors.Length, m_Pixels.Length));
         }
 
-        public Color32[] GetPixels32()
-        {
-            Color32[] r = new Color32[m_Pixels.Length];
-            for (int i = 0; i < r.Length; i++) r[i] = m_Pixels[i];
-            return r;
-        }
-
-        public void SetPixels32(Color32[] colors)
-        {
-            for (int i = 0; i < colors.Length && i < m_Pixels.Length; i++) m_Pixels[i] = colors[i];
-        }
-
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
         public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }

@@ -78,10 +78,8 @@ namespace UnityEngine
         public string url { get { return m_Url; } }
         public bool isDone { get { return m_Done; } }
         public float progress { get { return m_Done ? 1f : 0f; } }
-        public float uploadProgress { get { return m_Done ? 1f : 0f; } }
         public string error { get { return m_Done ? m_Error : null; } }
         public byte[] bytes { get { return m_Done ? m_Bytes : new byte[0]; } }
-        public int bytesDownloaded { get { return bytes.Length; } }
         public Dictionary<string, string> responseHeaders { get { return m_Done ? m_Headers : new Dictionary<string, string>(); } }
 
         public string text
@@ -104,14 +102,9 @@ namespace UnityEngine
             }
         }
 
-        public Texture2D textureNonReadable { get { return texture; } }
 
-        public AudioClip audioClip { get { return AudioClip.Create(Path.GetFileNameWithoutExtension(m_Url), 0, 1, 8000, false); } }
 
-        public void LoadImageIntoTexture(Texture2D tex) { if (m_Done) tex.LoadImage(m_Bytes); }
 
-        public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
-        public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
 
         public void Dispose() { }
     }
