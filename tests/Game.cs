@@ -60,6 +60,45 @@ static class Game
         }
     }
 
+    static int s_LobbyRole;
+
+    /// <summary>
+    /// Brings the client to UILobby, logged in as the shared test account (the first time with its profile:
+    /// a city and a name, then the new player's finish step), closing whatever stands on top.
+    /// </summary>
+    public static void EnsureLobby()
+    {
+        UnityPlayer.Player p = Player;
+        WaitFor(() => GameSystem.Instance.isGameIng);
+        UIFormManager.Instance.CloseAllModalForm();
+        if (Form<UILogin>() == null && (PlayerMain.Instance.MainRole == null || PlayerMain.Instance.MainRole.roleid != s_LobbyRole ||
+            !NetworkManager.Instance.IsConnected()))
+        {
+            MELVARIO.Instance.MELVARIOLogout();   // signed in as another account, or cut off
+            WaitFor(() => Form<UILogin>() != null);
+        }
+        if (Form<UILogin>() != null)
+        {
+            Run("set UILogin.edUserName 13900000000", "set UILogin.edPassword secret1", "set UILogin.tgArgeeTips true",
+                "call UILogin.OnClickLogin");
+            WaitFor(() => Form<UILobby>() != null || Form<UIMe>() != null);
+            if (Form<UILobby>() == null)
+            {
+                Run("call UIMe_Info.btnCity", "call \"UICity/=China mainland.OnClick\"", "call UICity/=Beijing.OnClick",
+                    "set UIMe_Info.uiName Tester", "call UIMe_Info.OnClickSave");
+                WaitFor(() => MeManager.Instance.CurMeType == UIMeTypeEnum.FindClub);
+                Run("call UIMe/uiFindClub/UIMe_JoinClub.OnClickFinish");
+            }
+            s_LobbyRole = PlayerMain.Instance.MainRole.roleid;
+        }
+        foreach (UnityEngine.Component f in p.OpenForms())
+        {
+            if (!(f is UILobby) && !(f is UITopNotice)) UIFormManager.CloseForm((UIForm)f);
+        }
+        if (Form<UILobby>() == null) UIFormManager.OpenForm<UILobby>(UILayerType.LATER_UP);
+        WaitFor(() => Form<UILobby>() != null);
+    }
+
     public static T Form<T>() where T : UIForm
     {
         T form = UIFormManager.GetForm<T>();

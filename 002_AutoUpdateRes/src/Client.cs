@@ -83,6 +83,11 @@ public class Client : NetworkManager.Listener
     public void ReConnect()
     {
         LoginMgr.isReLogin = true;
+        // 牌桌上断线：记下牌桌的邀请码，登陆后LoginMgr.OnLoginOK凭它回到牌桌
+        if (UIFormManager.IsActive<UIGame>())
+        {
+            LoginMgr.iTempInvitationCode = Singleton<RoomMgr>.Instance.CurrentRoomid != -1 ? Singleton<RoomMgr>.Instance.CurrentShowRoomId : Singleton<GameMgr>.Instance.GetCurGameInvitation;
+        }
         mLoginMgr.isUseOldToken = true;
         UIWaitBlock.ShowUI(StringUtility.Localize(20000011, "连接服务器..."), 60, false, false);
         Connect();

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Expression panel opened from the table; remembers whether the table is an SNG table.
+/// Expression panel opened from the table; remembers whether the table is an SNG table, and sends
+/// the chosen face.
 /// </summary>
 public class ExpressionItem : MonoBehaviour
 {
@@ -10,6 +11,27 @@ public class ExpressionItem : MonoBehaviour
     public void Init(bool isSNG)
     {
         bSNG = isSNG;
+    }
+
+    /// <summary>
+    /// 发送表情：牌局里发给房间里的人，自己的座位上也播放；比赛桌上没有发送表情的请求
+    /// </summary>
+    public void OnClickFace(int iFaceID)
+    {
+        if (!bSNG)
+        {
+            GameProtocol.ChatInRoom_Req tMsg = new GameProtocol.ChatInRoom_Req();
+            tMsg.type = (int)GameProtocol.ChatType.CHAT_EXP;
+            tMsg.id = iFaceID;
+            NetUtility.Send<GameProtocol.ChatInRoom_Req>(tMsg, Singleton<RoomMgr>.Instance.CurrentRoomid, (int)NotifyType.RET_UNICAST, string.Empty);
+
+            UIGame mform = UIFormManager.GetForm<UIGame>();
+            if (mform != null)
+            {
+                mform.PlayerExpression(iFaceID);
+            }
+        }
+        OnClickClose();
     }
 
     public void OnClickClose()

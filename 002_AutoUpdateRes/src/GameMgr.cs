@@ -3021,7 +3021,7 @@ public class GameMgr : Singleton<GameMgr>
             foreach (CfgDef.CFG_ReView review in m_lstTempReView)
             {
                 AddReViewInfo(review);
-                ReView.WiteFile(review);
+                ReView.WiteFile(review, true);
             }
             m_lstTempReView.Clear();
 

@@ -1655,6 +1655,7 @@ public class PlayerItem : MonoBehaviour
 
         mPlayerInfo.mSngPlayerIndo = mplayerinfo;
         mPlayerInfo.mSngPosInfo = mPosInfo;
+        mPlayerInfo.isSng = true;
         mPlayerInfo.mPlayer= null;
         mPlayerInfo.mPos = null;
 

@@ -80,6 +80,7 @@ public class PortraitManager : Singleton<PortraitManager>
 
         // 检测根目录
         string RootPath = GetRootPath(); if (!Directory.Exists(RootPath)) Directory.CreateDirectory(RootPath);
+        if (!Directory.Exists(GetPictureRootPath())) Directory.CreateDirectory(GetPictureRootPath());
 
         // 加载头像数据
         LoadDataFromFile();

@@ -1788,9 +1788,9 @@ public class RoomMgr : Singleton<RoomMgr>
         {
             return;
         }
+        //iPos 为 -1 表示主角自己(UIGame 按 -1 刷新主角的倒计时)
         if (iPos == -1)
         {
-            iPos = PlayerMainIsSitDown();
             mMainRoleInfoInRoom.delayednum += 1;
         }
         if (CurRoomInfo.game != null)

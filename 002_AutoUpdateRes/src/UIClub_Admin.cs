@@ -57,7 +57,12 @@ public class UIClub_Admin : MonoBehaviour
 
     public void btnInfo()
     {
-        Target.GetComponent<UIClub>()._ReShowClubUI(UITypeEnum.Club_info);
+        UIClub club = Target.GetComponent<UIClub>();
+        club._ReShowClubUI(UITypeEnum.Club_info);
+        // the edit page fills itself from the selected club when opened
+        UIClub_InfoEdit edit = club.uiClub_info.GetComponent<UIClub_InfoEdit>();
+        if (edit)
+            edit._Show();
     }
 
     public void btnApply()
@@ -78,6 +83,20 @@ public class UIClub_Admin : MonoBehaviour
     public void btnHonor()
     {
         UIFormManager.OpenForm<UIHonor>(UILayerType.LATER_UP, UIForm.ShowHideDirection.right_in, UIForm.ShowHideDirection.none, UIAnchorType.CENTER, true, null);
+    }
+
+    public void btnFund()
+    {
+        UIClubFoundation form = UIFormManager.OpenForm<UIClubFoundation>(UILayerType.LATER_UP, UIForm.ShowHideDirection.right_in, UIForm.ShowHideDirection.none, UIAnchorType.CENTER, true, null);
+        if (form)
+            form.SetInfoOnInit();
+    }
+
+    public void btnHistory()
+    {
+        UIClubHistory form = UIFormManager.OpenForm<UIClubHistory>(UILayerType.LATER_UP, UIForm.ShowHideDirection.right_in, UIForm.ShowHideDirection.none, UIAnchorType.CENTER, true, null);
+        if (form)
+            form.InitHistoryUi(true);
     }
 
     /// <summary>

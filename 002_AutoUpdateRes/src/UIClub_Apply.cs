@@ -47,7 +47,10 @@ public class UIClub_Apply : MonoBehaviour
                 go.transform.parent = gridApply.transform;
                 go.transform.localScale = Vector3.one;
                 go.SetActive(true);
-                go.GetComponentInChildren<UILabel>().text = info.applyer_name + "  " + info.verify_msg;
+                // An answered request shows its verdict (result 1 agreed, 0 refused).
+                string verdict = info.msgType != GameProtocol.ClubOptMsgType.CLUB_APPLAY_OPT_CACHE_TYPE ? string.Empty
+                    : "  " + (info.result == 0 ? StringUtility.Localize(20000091, "已拒绝") : StringUtility.Localize(20000194, "已同意"));
+                go.GetComponentInChildren<UILabel>().text = info.applyer_name + "  " + info.verify_msg + verdict;
                 lstItem.Add(go);
             }
         }

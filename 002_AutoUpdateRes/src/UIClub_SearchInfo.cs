@@ -43,8 +43,11 @@ public class UIClub_SearchInfo : MonoBehaviour
         GameProtocol.ClubBaseInfo info = ClubUtility.SelectSearchClub;
         if (info == null)
             return;
-        UIWaitBlock.ShowUI(StringUtility.Localize(20000037, "同步操作中..."), 8f, true, false, true);
-        ClubProtocol.SendApplyClub(info.club_id, in_VerifyMsg.value);
+        // The apply page (UIClub_Add) takes the message and sends it; its back goes where this page came from.
+        Target.GetComponent<UIClub>()._ReShowClubUI(UITypeEnum.Club_Add);
+        UIClub_Add add = GameObject.FindObjectOfType<UIClub_Add>();
+        if (add != null)
+            add.init(iFrom);
     }
 
     /// <summary>

@@ -14,12 +14,13 @@ public class UILobby : UIForm
         ME,         //我
     }
 
-    public GameObject uiFind;
+    public UIFind uiFind;
     public GameObject uiClubHave;
     public GameObject uiFrends;
-    public GameObject uiSubMe;
+    public UISubMe uiSubMe;
     public GameObject goMineNews;       //我的未读消息红点
     public UILabel ulMineNewsNum;
+    public UIInput ipInvitation;       //邀请码
 
     ChooseType mCurChoose = ChooseType.GAME;
 
@@ -41,9 +42,9 @@ public class UILobby : UIForm
     public void _ReShowLobbyUI(ChooseType type)
     {
         mCurChoose = type;
-        uiFind.SetActive(type == ChooseType.GAME);
+        uiFind.gameObject.SetActive(type == ChooseType.GAME);
         uiFrends.SetActive(type == ChooseType.FRIEND);
-        uiSubMe.SetActive(type == ChooseType.ME);
+        uiSubMe.gameObject.SetActive(type == ChooseType.ME);
         if (type == ChooseType.CLUB)
         {
             InitClubInfo(ClubManager.Instance.curLobbyClubType);
@@ -57,9 +58,9 @@ public class UILobby : UIForm
     public void InitClubInfo(ClubManager.Lobby_ClubType type)
     {
         mCurChoose = ChooseType.CLUB;
-        uiFind.SetActive(false);
+        uiFind.gameObject.SetActive(false);
         uiFrends.SetActive(false);
-        uiSubMe.SetActive(false);
+        uiSubMe.gameObject.SetActive(false);
         uiClubHave.SetActive(true);
         UIClub_Have have = uiClubHave.GetComponent<UIClub_Have>();
         have._Show();
@@ -74,6 +75,27 @@ public class UILobby : UIForm
         int iNum = MeManager.Instance.GetMineNews().Admin_num;
         goMineNews.SetActive(iNum > 0);
         ulMineNewsNum.text = iNum.ToString();
+    }
+
+    /// <summary>
+    /// 创建牌局
+    /// </summary>
+    public void OnClickCreateGame()
+    {
+        UIFormManager.OpenForm<UIFastPoker>(UILayerType.LATER_UP, UIForm.ShowHideDirection.none, UIForm.ShowHideDirection.none);
+    }
+
+    /// <summary>
+    /// 输入邀请码加入牌局或比赛；房间不存在时由服务器回复错误码
+    /// </summary>
+    public void OnClickJoinGame()
+    {
+        int iInvitation;
+        int.TryParse(ipInvitation.value, out iInvitation);
+        GameProtocol.EnterGame_Req req = new GameProtocol.EnterGame_Req();
+        req.invitation = iInvitation;
+        UIWaitBlock.ShowUI(StringUtility.Localize(20000033, "加入房间..."), 8.0f);
+        NetUtility.Send<GameProtocol.EnterGame_Req>(req, -1, 2, string.Empty);
     }
 
     public void OnClickGame()

@@ -29,7 +29,8 @@ public class UIRegisterGetVerNumber : MonoBehaviour
 
     VailNumType GetVailNumType()
     {
-        return UIRegister.isChangePassWord ? VailNumType.CHANGEPASS : VailNumType.REGISTER;
+        // Opened from the Me page by a guest or Facebook login (UIMe_System), the pages bind a phone.
+        return UIRegister.isChangePassWord ? VailNumType.CHANGEPASS : LoginMgr.iLoginType > 1 ? VailNumType.ACCOUNTBINDING : VailNumType.REGISTER;
     }
 
     void Update()

@@ -28,6 +28,8 @@ public class UIRegisterInputPassword : MonoBehaviour
         UIWaitBlock.ShowUI(StringUtility.Localize(20000037, "同步操作中..."), 8f, true, false, true);
         if (UIRegister.isChangePassWord)
             MELVARIO.Instance.MELVARIOStartChangePassWord(inputPassword.value, GameSystem.Instance.mClient.mLoginMgr.strAreaCode);
+        else if (LoginMgr.iLoginType > 1)
+            MELVARIO.Instance.MELVARIOStartAccountbinding(inputPassword.value, GameSystem.Instance.mClient.mLoginMgr.strAreaCode);
         else
             MELVARIO.Instance.MELVARIOStartRegister(inputPassword.value, inputEmail.value, GameSystem.Instance.mClient.mLoginMgr.strAreaCode);
     }

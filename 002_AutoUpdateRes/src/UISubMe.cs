@@ -35,7 +35,9 @@ public class UISubMe : MonoBehaviour
     {
         // UIMe shows MeManager's current page when it opens.
         MeManager.Instance.CurMeType = (UIMeTypeEnum)iType;
-        UIFormManager.OpenForm<UIMe>(UILayerType.LATER_UP, UIForm.ShowHideDirection.right_in, UIForm.ShowHideDirection.none);
+        UIMe me = UIFormManager.OpenForm<UIMe>(UILayerType.LATER_UP, UIForm.ShowHideDirection.right_in, UIForm.ShowHideDirection.none);
+        // The profile page is filled from the role each time it is opened (LoginMgr does the same for a new player).
+        if (me && me.uiInfo.activeSelf) me.uiInfo.GetComponent<UIMe_Info>().InitMeInfo();
     }
 
     public void OnClickShop()

@@ -1,6 +1,8 @@
 // Stands in for the game's server: clubs, their members, applications, chat and the games run in them.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Text;
 using GameProtocol;
 
 namespace GameServer
@@ -97,10 +99,12 @@ namespace GameServer
             {
                 if (m.character != MemberCharacter.CLUB_NORMAL) SendTo(m.role_id, apply);
             }
-            s.Send(new ApplyClub_Res { code = 0, clubinfo = c.Info, extinfo = req.verify_msg, time = Now });
+            // "Request sent"; the verdict comes later (code 0 with the club when let in).
+            s.Send(new ApplyClub_Res { code = 301003, clubinfo = c.Info, extinfo = req.verify_msg, time = Now });
         }
 
-        /// <summary>The founder's or a manager's answer to an application: code 0 lets the applicant in.</summary>
+        /// <summary>The founder's or a manager's answer to an application: code 1 lets the applicant in, 0 refuses
+        /// (the result values of the club's notices).</summary>
         void OnVerifyJoinClub(Session s, VerifyJoinClub_Res req, Frame f)
         {
             Club c = ClubOf(req.club_id);
@@ -108,14 +112,19 @@ namespace GameServer
             if (c == null || !c.Applies.TryGetValue(req.applyer_id, out apply)) { s.Send(new VerifyJoinClub { code = 301001 }); return; }
             c.Applies.Remove(req.applyer_id);
             Role who = GetRole(req.applyer_id);
-            bool ok = req.code == 0 && who != null;
+            bool ok = req.code == 1 && who != null;
             if (ok)
             {
                 c.Members[who.Id] = NewMember(who, MemberCharacter.CLUB_NORMAL);
                 c.Info.num = c.Members.Count;
                 ToClub(c, new BroadcastMemChange { type = MemChangeType.MEM_NEW, info = c.Info, time = Now, who = who.Id, message_content = who.Name });
             }
-            Notify(req.applyer_id, new ClubNoticeMsg { club_id = c.Id, club_name = c.Info.club_name, type = ClubNoticeType.CNT_APPLY_CLUB_RESULT, result = ok ? 0 : 1, extinfo = req.extinfo, time = Now });
+            // The managers' lists swap the application for its verdict.
+            var opt = new ClubOptMsgNotice { club_id = c.Id };
+            opt.opt_msg.Add(new ClubOptMsg { type = ClubOptMsgType.CLUB_APPLAY_OPT_CACHE_TYPE, role_id = apply.applyer_id, name = apply.applyer_name, icon = apply.applyer_icon, msg = apply.verify_msg, opt_role_id = s.Role.Id, time = Now, result = ok ? 1 : 0 });
+            foreach (RoleInfoInClub m in c.Members.Values) { if (m.character != MemberCharacter.CLUB_NORMAL) SendTo(m.role_id, opt); }
+            if (ok) SendTo(req.applyer_id, new ApplyClub_Res { code = 0, clubinfo = c.Info, extinfo = apply.verify_msg, time = Now });
+            else Notify(req.applyer_id, new ClubNoticeMsg { club_id = c.Id, club_name = c.Info.club_name, type = ClubNoticeType.CNT_APPLY_CLUB_RESULT, result = 0, extinfo = req.extinfo, time = Now });
             s.Send(new VerifyJoinClub { code = 0 });
         }
 
@@ -160,8 +169,10 @@ namespace GameServer
             c.Members.Remove(req.role_id);
             c.Info.num = c.Members.Count;
             s.Send(new KickCLub_Res { code = 0, club_id = c.Id, role_id = req.role_id });
-            ToClub(c, new BroadcastMemChange { type = MemChangeType.MEM_KICK, info = c.Info, time = Now, who = req.role_id }, s.Role.Id);
-            Notify(req.role_id, new ClubNoticeMsg { club_id = c.Id, club_name = c.Info.club_name, type = ClubNoticeType.CNT_KICKED, time = Now });
+            var change = new BroadcastMemChange { type = MemChangeType.MEM_KICK, info = c.Info, time = Now, who = req.role_id };
+            ToClub(c, change, s.Role.Id);
+            // The kicked member's client writes its own message from this.
+            SendTo(req.role_id, change);
         }
 
         void OnAdvancementClubMem(Session s, AdvancementClubMem_Req req, Frame f)
@@ -169,7 +180,8 @@ namespace GameServer
             Club c = ClubOf(req.club_id);
             RoleInfoInClub m;
             if (c == null || c.Info.founder_id != s.Role.Id || !c.Members.TryGetValue(req.role_id, out m)) { s.Send(new AdvancementClubMem_Res { code = 301001, club_id = req.club_id, role_id = req.role_id, type = req.type }); return; }
-            m.character = (MemberCharacter)req.type;
+            // type 0 makes a manager, 1 a member again
+            m.character = req.type == 0 ? MemberCharacter.CLUB_MANAGER : MemberCharacter.CLUB_NORMAL;
             s.Send(new AdvancementClubMem_Res { code = 0, club_id = c.Id, role_id = req.role_id, type = req.type });
             SendTo(req.role_id, new AdvancementClubMem { club_id = c.Id, type = req.type, time = Now });
         }
@@ -197,8 +209,9 @@ namespace GameServer
         {
             Club c = ClubOf(req.club_id);
             if (c == null || !c.Members.ContainsKey(s.Role.Id)) { s.Send(new ChatInClub_Res { code = 301001 }); return; }
-            var chat = new ChatInClub { club_id = c.Id, role_id = s.Role.Id, key = req.key, text = req.text, voice_len = req.voice_len, time = Now, type = req.voice != null && req.voice.Length > 0 ? 2 : 1 };
-            if (chat.type == 2) { chat.voice_id = m_nextVoiceId++; c.Voices[chat.voice_id] = req.voice; }
+            var chat = new ChatInClub { club_id = c.Id, role_id = s.Role.Id, key = req.key, text = req.text, voice_len = req.voice_len, time = Now, type = req.voice != null && req.voice.Length > 0 ? 1 : 0 };
+            // type 0 text, 1 voice (the client's chat types)
+            if (chat.type == 1) { chat.voice_id = m_nextVoiceId++; c.Voices[chat.voice_id] = req.voice; }
             c.Chat.Add(chat);
             s.Send(new ChatInClub_Res { code = 0 });
             ToClub(c, chat);
@@ -227,7 +240,7 @@ namespace GameServer
             return new Discover_Runing
             {
                 room_id = room.Id, invitation = room.Invitation, name = room.Opt.name, sb = room.Small, bb = room.Big,
-                begin_t = room.Info.baseinfo.starttime, end_t = room.Info.baseinfo.endtime, pos_num = room.Opt.num,
+                begin_t = room.Info.baseinfo.starttime, end_t = room.Opt.time, pos_num = room.Opt.num,
                 sitdow_num = room.Info.pos.FindAll(p => p.roleid_cur > 0).Count, builder_id = room.OwnerId,
                 builder_name = owner == null ? "" : owner.Name, builder_icon = owner == null ? 0 : owner.Icon,
                 club_id = room.ClubId, club_name = c == null ? "" : c.Info.club_name, club_icon = c == null ? 0 : c.Info.club_icon,
@@ -253,6 +266,80 @@ namespace GameServer
         {
             Club c = ClubOf(room.ClubId);
             if (c != null) ToClub(c, new BCCloseRoom_InClub { room_id = room.Id });
+        }
+
+        /// <summary>
+        /// Operator: "as &lt;userid&gt; &lt;Request&gt; field=value ..." sends that request as another user (made on
+        /// first use, left off line; bytes in base64); returns the answers that user got.
+        /// </summary>
+        string ClubOperatorAs(string[] w)
+        {
+            if (w.Length < 2) return "as <userid> <Request> [field=value ...]";
+            var s = new Session();
+            Role r;
+            if (!RolesByUser.TryGetValue(w[0], out r))
+            {
+                Admit(s, w[0], "", 0);
+                r = s.Role;
+                r.Session = null;
+                s.Sent.Clear();
+            }
+            s.Role = r;
+            Type t = typeof(Login_Req).Assembly.GetType("GameProtocol." + w[1]);
+            MsgCode c;
+            Action<Session, Frame> h;
+            if (t == null || !MsgMap.TryCode(t, out c) || !m_handlers.TryGetValue(c, out h)) return "no request " + w[1];
+            object req = Activator.CreateInstance(t);
+            for (int i = 2; i < w.Length; i++)
+            {
+                string[] kv = w[i].Split(new[] { '=' }, 2);
+                PropertyInfo p = t.GetProperty(kv[0]);
+                if (p == null || kv.Length < 2) return "no field " + w[i];
+                // bytes (a voice) are given in base64
+                p.SetValue(req, p.PropertyType.IsEnum ? Enum.Parse(p.PropertyType, kv[1]) : p.PropertyType == typeof(byte[]) ? Convert.FromBase64String(kv[1]) : Convert.ChangeType(kv[1], p.PropertyType));
+            }
+            var ms = new System.IO.MemoryStream();
+            ProtoBuf.Serializer.NonGeneric.Serialize(ms, req);
+            h(s, new Frame { Code = c, Room = -1, Body = ms.ToArray() });
+            var sb = new StringBuilder("role " + r.Id);
+            foreach (object m in s.Sent)
+            {
+                PropertyInfo code = m.GetType().GetProperty("code");
+                sb.Append('\n').Append(m.GetType().Name).Append(code != null ? " code=" + code.GetValue(m) : "");
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Operator: "ban &lt;clubid&gt; &lt;type&gt; [days]" bans a club (type 1 for ever, 2 for the days) or lifts the
+        /// ban (type 0), and tells its members.
+        /// </summary>
+        string ClubBan(string[] w)
+        {
+            int id = 0, type = 0, days = 0;
+            if (w.Length < 2 || !int.TryParse(w[0], out id) || !int.TryParse(w[1], out type) || (w.Length > 2 && !int.TryParse(w[2], out days))) return "ban <clubid> <0|1|2> [days]";
+            Club c = ClubOf(id);
+            if (c == null) return "no such club";
+            // achi_switch keeps bit 2 for a ban for ever, bit 4 for one with an end (the client's flags)
+            c.Info.achi_switch = type == 0 ? c.Info.achi_switch & 1 : c.Info.achi_switch | (type == 1 ? 2 : 4);
+            c.Info.expire_ban = type == 2 ? Now + days * 86400 : 0;
+            ToClub(c, new NoticeClubBan { club_id = c.Id, type = type, club_name = c.Info.club_name, expire = c.Info.expire_ban });
+            return "club " + c.Id + " ban " + type;
+        }
+
+        /// <summary>Operator: "clubs" lists each club with its members (role:character), applications, chat, hands played and fund.</summary>
+        string ClubList()
+        {
+            var sb = new StringBuilder();
+            foreach (Club c in Clubs.Values)
+            {
+                sb.Append("club ").Append(c.Id).Append(' ').Append(c.Info.club_name).Append(" founder ").Append(c.Info.founder_id).Append(" members");
+                foreach (RoleInfoInClub m in c.Members.Values) sb.Append(' ').Append(m.role_id).Append(':').Append((int)m.character);
+                int hands = 0;
+                foreach (Room r in Rooms.Values) { if (r.ClubId == c.Id) hands += r.Hands.Count; }
+                sb.Append(" applies ").Append(string.Join(",", c.Applies.Keys)).Append(" chat ").Append(c.Chat.Count).Append(" hands ").Append(hands).Append(" fund ").Append(c.Info.fund_num).Append('\n');
+            }
+            return sb.Append(Clubs.Count).Append(" clubs").ToString();
         }
     }
 }

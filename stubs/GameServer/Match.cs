@@ -16,8 +16,11 @@ namespace GameServer
         public Room Table;
         public int GlobalBan;
         public int Fee, Charge, Stack = 1000, LevelMinutes = 3, Level = 1, LevelT, StartT, FinishT, ChangeT;
+        public int BreakEvery, BreakMinutes;   // a break after every BreakEvery levels (when the game has breaks)
         public readonly List<int> Out = new List<int>();   // role ids knocked out, first out first
         public readonly Dictionary<int, int> Bonus = new Dictionary<int, int>();
+        /// <summary>The result sheet, once the game is over.</summary>
+        public MatchRecord Record;
         public PlayerInfo_Item Player(int id) { return Players.Find(p => p.role_info.role_id == id); }
     }
 
@@ -62,10 +65,12 @@ namespace GameServer
             // Fee, chips and level time come from the client's SNG tables.
             string[] fee = Config.Rows("cfg_sng_entryfee.txt").Find(r => Config.Int(r, 0) == o.buy_in_id);
             if (fee != null) { g.Fee = Config.Int(fee, 1); g.Charge = g.Fee * Config.Int(fee, 2) / 10000; }
+            // The starting stack is so many big blinds of the first level, as the create screen shows it.
             string[] chip = Config.Rows("cfg_sng_chip.txt").Find(r => Config.Int(r, 0) == o.starting_stack_id);
-            if (chip != null) g.Stack = Config.Int(chip, 1);
+            string[] first = Config.Rows("cfg_sng_blind.txt").Find(r => Config.Int(r, 0) == o.blind_change_id && Config.Int(r, 3) == 1);
+            if (chip != null && first != null) g.Stack = Config.Int(chip, 1) * Config.Int(first, 4);
             string[] rise = Config.Rows("cfg_sng_rise.txt").Find(r => Config.Int(r, 0) == o.level_time_id);
-            if (rise != null) g.LevelMinutes = Math.Max(1, Config.Int(rise, 1));
+            if (rise != null) { g.LevelMinutes = Math.Max(1, Config.Int(rise, 1)); g.BreakEvery = Config.Int(rise, 2); g.BreakMinutes = Config.Int(rise, 3); }
             if (o.seat_num < 2) o.seat_num = 2;
             if (o.need_num < 2 || o.need_num > o.seat_num) o.need_num = o.seat_num;
             Club c = ClubOf(req.club_id);
@@ -137,8 +142,9 @@ namespace GameServer
 
         void ApplyJoin(Session s, Game g)
         {
-            if (g.Status != GameStatus_Match.GSM_CREATE) { s.Send(new ApplyJoinGame_Res { code = 207013 }, g.Idx); return; }
             PlayerInfo_Item me = g.Player(s.Role.Id);
+            if (g.Status == GameStatus_Match.GSM_IN_PLAY && me == null && g.Level <= g.Opt.late_register_level) { LateSignUp(s, g); return; }
+            if (g.Status != GameStatus_Match.GSM_CREATE) { s.Send(new ApplyJoinGame_Res { code = 207013 }, g.Idx); return; }
             if (me != null && me.role_status == PlayerStatus.PS_SIGN_UP) { s.Send(new ApplyJoinGame_Res { code = 0, table_id = -1 }, g.Idx); return; }
             if (SignedCount(g) >= g.Opt.need_num) { s.Send(new ApplyJoinGame_Res { code = 103000 }, g.Idx); return; }
             if (g.Opt.is_need_agreed && s.Role.Id != g.CreatorId)
@@ -153,6 +159,25 @@ namespace GameServer
             int code = SignUp(s.Role, g);
             s.Send(new ApplyJoinGame_Res { code = code, table_id = -1 }, g.Idx);
             if (code == 0) AfterSignUp(g, s.Role);
+        }
+
+        /// <summary>Late registration: the fee is taken and the role sits at a free seat of the running table.</summary>
+        void LateSignUp(Session s, Game g)
+        {
+            PosInfo free = g.Table.Info.pos.Find(p => p.roleid_cur == 0);
+            if (free == null) { s.Send(new ApplyJoinGame_Res { code = 103000 }, g.Idx); return; }
+            int code = SignUp(s.Role, g);
+            if (code != 0) { s.Send(new ApplyJoinGame_Res { code = code }, g.Idx); return; }
+            PlayerInfo_Item me = g.Player(s.Role.Id);
+            me.role_status = PlayerStatus.PS_IN_THE_GAME;
+            me.table_id = g.Table.Id;
+            RoleInfoInRoom r = InRoom(g.Table, s.Role.Id);
+            if (r == null) g.Table.Info.roleinfo.Add(r = NewInRoom(s.Role.Id, s.Role.Name, s.Role.Icon));
+            r.jetton = r.total = g.Stack;
+            TakeSeat(g.Table, free, s.Role.Id);
+            s.Send(new ApplyJoinGame_Res { code = 0, table_id = g.Table.Id }, g.Idx);
+            ToGame(g, new NoticeNewerInMatch { role_info = Simp(s.Role) }, s.Role.Id);
+            MaybeStartHand(g.Table);
         }
 
         int SignedCount(Game g) { return g.Players.FindAll(p => p.role_status == PlayerStatus.PS_SIGN_UP).Count; }
@@ -243,7 +268,8 @@ namespace GameServer
         {
             g.Status = GameStatus_Match.GSM_IN_PLAY;
             g.StartT = g.LevelT = Now;
-            var room = new Room { Id = 1, OwnerId = g.CreatorId, Match = g, Started = true };
+            // tables are numbered from 0 within their game (the screen shows table 1)
+            var room = new Room { Id = 0, OwnerId = g.CreatorId, Match = g, Started = true };
             room.Info = new RoomInfo
             {
                 option = new RoomOptions { name = g.Opt.game_name, num = g.Opt.seat_num, game_type = g.Opt.tp_type == TP_Type.TP_OMAHA ? GameType.GT_PLO : GameType.GT_HOLDEM },
@@ -264,6 +290,7 @@ namespace GameServer
             for (int i = 0; i < g.Players.Count && i < room.Info.pos.Count; i++)
             {
                 PlayerInfo_Item p = g.Players[i];
+                if (GetRole(p.role_info.role_id) == null && !room.Bots.Contains(p.role_info.role_id)) room.Bots.Add(p.role_info.role_id);
                 p.role_status = PlayerStatus.PS_IN_THE_GAME;
                 p.table_id = room.Id;
                 p.cur_jetton = g.Stack;
@@ -277,6 +304,7 @@ namespace GameServer
             var start = new NoticeMatchStart { table_id = room.Id, match_name = g.Opt.game_name, invitation = g.Invitation, start_t = g.StartT };
             start.table_list.Add(room.Id);
             ToGame(g, start);
+            foreach (PlayerInfo_Item p in g.Players) { Role me = GetRole(p.role_info.role_id); if (me != null && me.Session != null) me.Session.SendRaw(MsgCode.NOTICE_START_MY_TABLE, g.Idx, new byte[0]); }
             int level = g.Level;
             Later(g.LevelMinutes * 60000, () => LevelUp(g, level));
             MaybeStartHand(room);
@@ -293,12 +321,33 @@ namespace GameServer
 
         void LevelUp(Game g, int level)
         {
-            if (g.Status != GameStatus_Match.GSM_IN_PLAY || g.Level != level) return;
+            if (g.Level != level) return;
+            // Held by the host: the level waits until the game goes on.
+            if (g.Status == GameStatus_Match.GSM_PAUSE_CREATOR) { Later(1000, () => LevelUp(g, level)); return; }
+            if (g.Status != GameStatus_Match.GSM_IN_PLAY && g.Status != GameStatus_Match.GSM_BREAK) return;
+            // A game with breaks rests after every BreakEvery levels; the next level ends the break.
+            if (g.Status == GameStatus_Match.GSM_IN_PLAY && g.Opt.is_break && g.BreakEvery > 0 && level % g.BreakEvery == 0)
+            {
+                g.Status = GameStatus_Match.GSM_BREAK;
+                g.Table.Paused = true;
+                ToGame(g, new NoticeBreak { from_t = Now, to_t = Now + g.BreakMinutes * 60 });
+                Later(g.BreakMinutes * 60000, () => LevelUp(g, level));
+                return;
+            }
+            g.Status = GameStatus_Match.GSM_IN_PLAY;
+            g.Table.Paused = false;
             g.Level++;
             g.LevelT = Now;
             SetBlinds(g);
             ToGame(g, new NoticeLevelChange { level = g.Level, level_t = g.LevelT });
-            Later(g.LevelMinutes * 60000, () => LevelUp(g, g.Level));
+            // Late registration closes after its last level.
+            if (g.Opt.late_register_level > 0 && g.Level == g.Opt.late_register_level + 1)
+            {
+                foreach (PlayerInfo_Item p in g.Players) { Role r = GetRole(p.role_info.role_id); if (r != null && r.Session != null) r.Session.SendRaw(MsgCode.NOTICE_BUY_IN_OVER, g.Idx, new byte[0]); }
+            }
+            int next = g.Level;
+            Later(g.LevelMinutes * 60000, () => LevelUp(g, next));
+            MaybeStartHand(g.Table);
         }
 
         void OnRefreshPlayerList(Session s, RefreshPlayerList_Req req, Frame f)
@@ -403,15 +452,12 @@ namespace GameServer
             g.Table.Closed = true;
             g.Table.Step++;
             int pool = g.Fee * g.Players.Count;
-            List<string[]> rows = Config.Rows("cfg_sng_bonus.txt");
             int n = g.Players.Count;
-            // the prize table of the nearest player count not above this one
-            int key = 0;
-            foreach (string[] r in rows) { int k = Config.Int(r, 0); if (k <= n && k > key) key = k; }
-            var record = new MatchRecord { base_info = g.Base, match_set = g.Opt, end_info = new GameEndInfo { start_t = g.StartT, finish_t = g.FinishT, player_num = n, bonus = pool } };
+            List<string[]> rows = PrizeRows(g, n);
+            var record = g.Record = new MatchRecord { base_info = g.Base, match_set = g.Opt, end_info = new GameEndInfo { start_t = g.StartT, finish_t = g.FinishT, player_num = n, man_time = n, bonus = pool } };
             foreach (PlayerInfo_Item p in g.Players)
             {
-                string[] prize = rows.Find(r => Config.Int(r, 0) == key && Config.Int(r, 1) == p.game_ranking);
+                string[] prize = rows.Find(r => Config.Int(r, 1) == p.game_ranking);
                 int bonus = prize == null ? 0 : pool * Config.Int(prize, 2) / 100;
                 g.Bonus[p.role_info.role_id] = bonus;
                 Role r = GetRole(p.role_info.role_id);
@@ -422,6 +468,53 @@ namespace GameServer
             ToGame(g, new BCMatchResult { result = record });
             Club c = ClubOf(g.ClubId);
             if (c != null) ToClub(c, new NoticeMatchOverToAll { m_name = g.Opt.game_name, club_id = c.Id });
+        }
+
+        /// <summary>The prize rows of cfg_sng_bonus as the client reads them: by the smallest player count not below
+        /// the entrants (else the largest), or by the number of places paid for a fixed count or share.</summary>
+        List<string[]> PrizeRows(Game g, int n)
+        {
+            List<string[]> rows = Config.Rows("cfg_sng_bonus.txt");
+            int paid = g.Opt.award_type == GameAwardType.GWT_FIXED_PAID ? g.Opt.award_param
+                : g.Opt.award_type == GameAwardType.GWT_FIXED_RATE ? (g.Opt.award_param * n + 99) / 100 : 0;
+            if (paid > 0 && rows.Exists(r => Config.Int(r, 3) == paid)) return rows.FindAll(r => Config.Int(r, 3) == paid && Config.Int(r, 0) == Config.Int(rows.Find(x => Config.Int(x, 3) == paid), 0));
+            int key = 0;
+            foreach (string[] r in rows) { int k = Config.Int(r, 0); if ((k >= n && (key < n || k < key)) || (key < n && k > key)) key = k; }
+            return rows.FindAll(r => Config.Int(r, 0) == key);
+        }
+
+        /// <summary>Operator lines: "sng" lists the games, "join &lt;game&gt;" signs a stand-in player up, "level &lt;game&gt;" raises a running game's blinds now.</summary>
+        string SngOperator(string verb, string arg)
+        {
+            Game g;
+            int n;
+            if (verb == "join")
+            {
+                // a stand-in player signs up, as a person would
+                if (!int.TryParse(arg, out n) || !Games.TryGetValue(n, out g) || g.Status != GameStatus_Match.GSM_CREATE) return "no such waiting game";
+                int id = m_nextBotId++;
+                var bot = new PlayerInfo_Item { role_info = new PlayerInfo_Simp { role_id = id, role_name = "Bot" + (id - 900000) }, role_status = PlayerStatus.PS_SIGN_UP, sign_up_t = Now, cur_jetton = g.Stack, table_id = -1 };
+                g.Players.Add(bot);
+                g.ChangeT = Now;
+                ToGame(g, new NoticeJoinGame { role_info = bot.role_info, is_join = true });
+                string said = "game " + g.Idx + " signed " + SignedCount(g) + "/" + g.Opt.need_num;
+                if (SignedCount(g) >= g.Opt.need_num) StartGame(g);
+                return said;
+            }
+            if (verb == "level")
+            {
+                if (!int.TryParse(arg, out n) || !Games.TryGetValue(n, out g) || g.Table == null) return "no such running game";
+                LevelUp(g, g.Level);
+                return "game " + g.Idx + " level " + g.Level + " blinds " + g.Table.Small + "/" + g.Table.Big;
+            }
+            var sb = new System.Text.StringBuilder();
+            foreach (Game x in Games.Values)
+            {
+                sb.Append("game " + x.Idx + " " + x.Opt.game_name + " invitation " + x.Invitation + " " + x.Status + " level " + x.Level + " players");
+                foreach (PlayerInfo_Item p in x.Players) sb.Append(" " + p.role_info.role_id + ":" + p.role_status + (p.game_ranking > 0 ? "#" + p.game_ranking : "") + (x.Bonus.ContainsKey(p.role_info.role_id) ? "+" + x.Bonus[p.role_info.role_id] : ""));
+                sb.Append('\n');
+            }
+            return sb.ToString() + Games.Count + " games";
         }
 
         void AddMatchHistory(int roleId, List<HistoryRecord_Match> list)

@@ -1,5 +1,6 @@
-// Stands in for the game's server: the smaller table and club requests (discover list, table chat and
-// actions, think-time delays, peeking at the board, SNG pause, club renaming, sharing and records).
+// Stands in for the game's server: the smaller table and club requests (discover list, locked rooms,
+// kicks and bans, table chat and actions, think-time delays, peeking at the board, SNG pause, club
+// renaming, sharing and records).
 using System;
 using System.Collections.Generic;
 using GameProtocol;
@@ -37,8 +38,59 @@ namespace GameServer
             On<GetClubFund_Req>((s, r, f) => { Club c = ClubOf(r.club_id); var res = new GetClubFund_Res { code = c == null ? 301001 : 0, club_id = r.club_id }; if (c != null) res.fund_events.AddRange(c.FundLog); s.Send(res); });
             On<GetClubAchievement_Req>(OnGetClubAchievement);
             On<GetClubRoleAchievement_Req>((s, r, f) => { Club c = ClubOf(r.club_id); s.Send(new GetClubRoleAchievement_Res { code = c == null ? 301001 : 0, role_id = r.role_id, infos = c == null ? null : Achievement(c, r.role_id) }); });
-            // No gift codes are on sale in this run.
-            On<GetGiftBagByCode_Req>((s, r, f) => s.Send(new GetGiftBagByCode_Res { code = 500004 }));
+        }
+
+        /// <summary>Requests to enter a locked room: applicant role id -> room id.</summary>
+        readonly Dictionary<int, int> m_enterApplies = new Dictionary<int, int>();
+
+        /// <summary>
+        /// A role kicked from the room is kept out (202025). A locked room (stranger limit) lets in its owner,
+        /// those already in it and its club's members; anyone else is asked for (ApplyEnterRoom_Req to the
+        /// owner) and told to wait (202023).
+        /// </summary>
+        bool AskToEnter(Session s, Room room)
+        {
+            RoleInfoInRoom me = InRoom(room, s.Role.Id);
+            if (me != null && (me.ban & 1) != 0) { s.Send(new EnterGame_Res { code = 202025 }); return true; }
+            Club c = ClubOf(room.ClubId);
+            if (!room.Opt.stranger || room.OwnerId == s.Role.Id || InRoom(room, s.Role.Id) != null || (c != null && c.Members.ContainsKey(s.Role.Id))) return false;
+            m_enterApplies[s.Role.Id] = room.Id;
+            SendTo(room.OwnerId, new ApplyEnterRoom_Req { room_id = room.Id, room_name = room.Opt.name, applyer_id = s.Role.Id, applyer_name = s.Role.Name }, room.Id);
+            s.Send(new EnterGame_Res { code = 202023 });
+            return true;
+        }
+
+        /// <summary>
+        /// Operator "admit roleid yes|no": the owner's answer to a request to enter (the client sends none);
+        /// on yes the role is let into the room. The applicant is told either way (ApplyEnterRoom).
+        /// </summary>
+        string AnswerEnter(string[] w)
+        {
+            int id, roomId;
+            Room room;
+            if (w.Length < 2 || !int.TryParse(w[0], out id) || !m_enterApplies.TryGetValue(id, out roomId) || !Rooms.TryGetValue(roomId, out room)) return "no request from that role";
+            m_enterApplies.Remove(id);
+            bool yes = w[1] == "yes";
+            Role r = GetRole(id);
+            if (yes && InRoom(room, id) == null)
+            {
+                room.Info.roleinfo.Add(NewInRoom(id, r.Name, r.Icon));
+                InRoom(room, id).maxbuy = MaxBuy(room);
+                ToRoom(room, new EnterRoom { info = room.Info }, id);
+            }
+            SendTo(id, new ApplyEnterRoom { code = yes ? 0 : 202024, room_id = room.Id }, room.Id);
+            return (yes ? "admitted " : "refused ") + id + " to room " + room.Id;
+        }
+
+        /// <summary>Operator "timeup code": the room's time runs out now; a hand being played is finished first.</summary>
+        string TimeUp(string rest)
+        {
+            int code;
+            Room room = int.TryParse(rest, out code) ? FindByInvitation(code) : null;
+            if (room == null) return "no such room";
+            room.Info.baseinfo.endtime = Now;
+            if (!room.InHand) CloseRoom(room);
+            return "room " + room.Id + " time up";
         }
 
         /// <summary>A fee from cfg_fee (1 club notice, 2 a look at data, 3 a share of club fund) times n.</summary>
@@ -222,6 +274,24 @@ namespace GameServer
             who.ban = req.ban;
             s.Send(new InsertBlackList_Res { code = 0, roleid = req.roleid, ban = req.ban, time = Now }, room.Idx);
             ToRoom(room, new InsertBlackList { roleid = req.roleid, ban = req.ban, time = Now }, s.Role.Id);
+            if ((req.ban & 3) != 0) PutOut(room, req.roleid, (req.ban & 1) != 0);
+        }
+
+        /// <summary>
+        /// A role kicked (ban 1) or barred from seats (ban 2) leaves its seat, a hand going on without it;
+        /// a kicked one is sent out of the room too, and stays on its list of bans.
+        /// </summary>
+        void PutOut(Room room, int roleId, bool kick)
+        {
+            PosInfo pos = SeatOf(room, roleId);
+            bool wasActor = pos != null && room.InHand && room.Info.game.position == pos.posid;
+            if (pos != null)
+            {
+                Vacate(room, pos);
+                ToRoom(room, new OperOption { roleid = roleId, type = OptionType.STAND, time = Now }, roleId);
+            }
+            if (kick) SendTo(roleId, new OperOption { roleid = roleId, type = OptionType.EXIT, time = Now }, room.Idx);
+            if (room.InHand && (wasActor || InHandCount(room) < 2)) NextTurn(room, false);
         }
 
         void OnBuilderSetBan(Session s, BuilderSetBan_Req req, Frame f)
@@ -286,10 +356,17 @@ namespace GameServer
         {
             Game g = GameOf(f);
             if (g == null || g.Table == null) { s.Send(new SendActonInTable_Res { code = 207013 }, f.Room); return; }
-            string[] row = Config.Rows("cfg_action.txt").Find(r => Config.Int(r, 0) == req.action_id);
-            if (row != null && !Pay(s.Role, Config.Int(row, 4), Config.Int(row, 5))) { s.Send(new SendActonInTable_Res { code = ShortCode(Config.Int(row, 4)) }, g.Idx); return; }
+            int code = PayAction(s.Role, req.action_id);
+            if (code != 0) { s.Send(new SendActonInTable_Res { code = code }, g.Idx); return; }
             s.Send(new SendActonInTable_Res { code = 0 }, g.Idx);
             ToRoom(g.Table, new SendActonInTable { table_id = g.Table.Id, role_id = s.Role.Id, name = s.Role.Name, action_id = req.action_id, to_pos_id = req.to_pos_id, time = Now }, s.Role.Id);
+        }
+
+        /// <summary>Pays for an action thrown at a seat (cfg_action); 0, or the code for a short balance.</summary>
+        int PayAction(Role r, int actionId)
+        {
+            string[] row = Config.Rows("cfg_action.txt").Find(x => Config.Int(x, 0) == actionId);
+            return row == null || Pay(r, Config.Int(row, 4), Config.Int(row, 5)) ? 0 : ShortCode(Config.Int(row, 4));
         }
 
         void OnCancelAuto(Session s, CancelAutoOper_Req req, Frame f)

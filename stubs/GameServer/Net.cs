@@ -88,6 +88,10 @@ namespace GameServer
 
         public Session(TcpClient tcp) { m_tcp = tcp; m_stream = tcp.GetStream(); }
 
+        /// <summary>A session with no connection (the operator acting as a user): it keeps what it is sent.</summary>
+        public Session() { Sent = new List<object>(); }
+        public readonly List<object> Sent;
+
         /// <summary>Reads frames until the connection closes; each one goes to the handler.</summary>
         public void Run(Action<Session, Frame> handle)
         {
@@ -130,6 +134,7 @@ namespace GameServer
         {
             MsgCode c;
             if (!MsgMap.TryCode(msg.GetType(), out c)) { Console.WriteLine("no code for " + msg.GetType().Name); return; }
+            if (Sent != null) { Sent.Add(msg); return; }
             using (var ms = new MemoryStream())
             {
                 ProtoBuf.Serializer.NonGeneric.Serialize(ms, msg);
@@ -140,6 +145,7 @@ namespace GameServer
         /// <summary>Sends a code with an empty body (for messages the client reads nothing from).</summary>
         public void SendRaw(MsgCode c, int room, byte[] body)
         {
+            if (m_stream == null) return;
             byte[] b = new byte[12 + body.Length];
             WriteInt(b, 0, 8 + body.Length);
             WriteInt(b, 4, (int)c);
@@ -158,7 +164,7 @@ namespace GameServer
         {
             if (Closed) return;
             Closed = true;
-            try { m_tcp.Close(); } catch (Exception) { }
+            try { if (m_tcp != null) m_tcp.Close(); } catch (Exception) { }
         }
     }
 }

@@ -13,7 +13,10 @@ namespace GameServer
 
         public const string OperatorHelp =
             "kick <roleid|all> [code] | notice <text> | sys <text> | queue <n> | move <k> | switch <n,n,...> | " +
-            "gold|diamond|jetton <roleid> <n> | vip <roleid> <level> <days> | gmnotice [title|content] | list | quit";
+            "gold|diamond|jetton <roleid> <n> | sng | join <game> | level <game> | vip <roleid> <level> <days> | giftcode <code> <gold> | role <roleid> | admit <roleid> yes|no | timeup <room code> | gmnotice [title|content] | version <n> | feedback | as <userid> <Request> [field=value ...] | clubs | ban <clubid> <0|1|2> [days] | close | open | list | quit";
+
+        /// <summary>The game port's listener; "close" stops it (and drops every connection), "open" starts it again.</summary>
+        public System.Net.Sockets.TcpListener Listener;
 
         /// <summary>Runs one operator line (under Lock) and returns what to print.</summary>
         public string Operator(string line)
@@ -38,7 +41,7 @@ namespace GameServer
                     }
                     return "kicked " + kicked;
                 case "notice":
-                    Broadcast(new Notice_BoardCast { time = Now, content = rest, repeat_num = 1, speed = 1 });
+                    Broadcast(new Notice_BoardCast { time = Now, content = rest, repeat_num = 1, speed = 8000 });   // speed: ms a pass takes
                     return "notice sent";
                 case "sys":
                     var push = new PushNotification();
@@ -79,9 +82,43 @@ namespace GameServer
                     r.Info.roletreasure.vip_date = Now + days * 86400;
                     SendTo(r.Id, new PropsVipChange { n_vip = lvl, n_vip_expire = r.Info.roletreasure.vip_date, why = (PropsChangeCause)8 });
                     return "vip of " + r.Id + " = " + lvl;
+                case "giftcode":
+                    if (w.Length < 2 || !int.TryParse(w[1], out n)) return OperatorHelp;
+                    GiftCodes[w[0]] = n;
+                    return "gift code " + w[0] + " = " + n + " gold";
+                case "feedback":
+                    return Feedback.Count + " posts" + (Feedback.Count > 0 ? "\n" + System.Net.WebUtility.UrlDecode(string.Join("\n", Feedback)) : "");
+                case "admit":
+                    return AnswerEnter(w);
+                case "timeup":
+                    return TimeUp(rest);
                 case "gmnotice":
                     GmNotice = rest;
                     return "gm notice " + (rest.Length == 0 ? "cleared" : "set");
+                case "sng":
+                case "join":
+                case "level":
+                    return SngOperator(a[0], rest);
+                case "version":
+                    // clients older than this are told to update (web version check and sign-in)
+                    if (!int.TryParse(rest, out n)) return OperatorHelp;
+                    MajorVersion = n;
+                    return "client version " + n;
+                case "close":
+                    Listener.Stop();
+                    foreach (Session s in Sessions.ToArray()) s.Close();
+                    return "game server closed";
+                case "open":
+                    Program.Listen(this);
+                    return "game server open";
+                case "as":
+                    return ClubOperatorAs(w);
+                case "clubs":
+                    return ClubList();
+                case "ban":
+                    return ClubBan(w);
+                case "role":
+                    return int.TryParse(rest, out n) && GetRole(n) != null ? RoleText(GetRole(n)) : "no such role";
                 case "list":
                     var sb = new StringBuilder();
                     foreach (Session s in Sessions)

@@ -34,10 +34,9 @@ namespace GameServer
             var web = new Web(world, webPort);
             web.Start();
 
-            var listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Start();
+            world.Listener = new TcpListener(IPAddress.Loopback, port);
+            Listen(world);
             Console.WriteLine("game server on 127.0.0.1:" + port + ", web on http://127.0.0.1:" + webPort + "/");
-            new Thread(() => Accept(listener, world)) { IsBackground = true }.Start();
             new Thread(() => HeartBeat(world)) { IsBackground = true }.Start();
             return world;
         }
@@ -50,11 +49,21 @@ namespace GameServer
             return def;
         }
 
+        /// <summary>Starts taking connections (again, after the operator's "close").</summary>
+        public static void Listen(World world)
+        {
+            TcpListener listener = world.Listener;
+            listener.Start();
+            new Thread(() => Accept(listener, world)) { IsBackground = true }.Start();
+        }
+
         static void Accept(TcpListener listener, World world)
         {
             while (true)
             {
-                TcpClient tcp = listener.AcceptTcpClient();
+                TcpClient tcp;
+                try { tcp = listener.AcceptTcpClient(); }
+                catch (SocketException) { return; }   // stopped by "close"
                 tcp.NoDelay = true;
                 var s = new Session(tcp);
                 world.Connected(s);

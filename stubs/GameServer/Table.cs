@@ -65,7 +65,7 @@ namespace GameServer
             On<ChatInRoom_Req>(OnChatInRoom);
             On<ShowPoker_Req>(OnShowPoker);
             On<GetRoomInfo_Req>(OnGetRoomInfo);
-            On<GetGameRecord_Req>((s, r, f) => s.Send(new GetGameRecord_Res { code = 0, type = r.type, record = new RoomRecord() }, f.Room));
+            On<GetGameRecord_Req>(OnGetGameRecord);
             On<UploadingIcon_Req>(OnUploadingIcon);
         }
 
@@ -140,6 +140,7 @@ namespace GameServer
             };
             for (int i = 0; i < req.options.num; i++) room.Info.pos.Add(new PosInfo { posid = i, status = PosStatus.POS_FREE, roleStatus = RoleStatus.LOOKER });
             room.Info.roleinfo.Add(NewInRoom(s.Role.Id, s.Role.Name, s.Role.Icon));
+            room.Info.roleinfo[0].maxbuy = MaxBuy(room);
             Rooms[room.Id] = room;
             Console.WriteLine("room " + room.Id + " made, invitation " + room.Invitation);
             s.Send(new CreateRoom_Res { code = 0, invitation_code = room.Invitation, roominfo = room.Info }, room.Id);
@@ -150,6 +151,9 @@ namespace GameServer
         {
             return new RoleInfoInRoom { id = id, name = name, icon = icon, position = -1, role_where = RoleWhere.ROLE_IN_ROOM };
         }
+
+        /// <summary>A guest's total buy-in cap: the room's max_buy in minimum buy-ins, -1 for none.</summary>
+        int MaxBuy(Room room) { return room.Opt.max_buy == -1 ? -1 : room.Opt.max_buy * room.MinBuy; }
 
         public Room FindByInvitation(int code)
         {
@@ -167,9 +171,11 @@ namespace GameServer
                 s.Send(new EnterGame_Res { code = 202001 });
                 return;
             }
+            if (AskToEnter(s, room)) return;
             if (InRoom(room, s.Role.Id) == null)
             {
                 room.Info.roleinfo.Add(NewInRoom(s.Role.Id, s.Role.Name, s.Role.Icon));
+                InRoom(room, s.Role.Id).maxbuy = MaxBuy(room);
                 ToRoom(room, new EnterRoom { info = room.Info }, s.Role.Id);
             }
             s.Send(new EnterGame_Res { code = 0, type = MatchType.MT_TD, room = new GoBackEnterRoom { room_id = room.Id, info = ViewFor(room, s.Role.Id) } }, room.Id);
@@ -222,6 +228,18 @@ namespace GameServer
             Room room = RoomOf(f);
             RoleInfoInRoom me = room == null ? null : InRoom(room, s.Role.Id);
             if (me == null || room.Closed || req.num <= 0) { s.Send(new BuyJettons_Res { code = 202001 }, f.Room); return; }
+            // chips are paid in gold, with the service fee of cfg_cost.txt
+            int cost = req.num;
+            foreach (string[] row in Config.Rows("cfg_cost.txt")) { if (Config.Int(row, 0) <= req.num) cost = req.num + Config.Int(row, 1); }
+            if (GetProp(s.Role, PropGold) < cost) { s.Send(new BuyJettons_Res { code = 202001 }, f.Room); return; }
+            SetProp(s.Role, PropGold, GetProp(s.Role, PropGold) - cost, PropsChangeCause.PROPS_BUU_JETTON);
+            // buying for a free seat while standing takes that seat ("buy in and sit down")
+            PosInfo seat = Seat(room, req.position);
+            if (me.position == -1 && seat != null && seat.roleid_cur == 0)
+            {
+                TakeSeat(room, seat, s.Role.Id);
+                ToRoom(room, new SitDown { topos = seat.posid, roleid = s.Role.Id });
+            }
             me.jetton += req.num;
             me.total += req.num;
             s.Send(new BuyJettons_Res { code = 0, num = req.num, position = req.position, time = Now }, room.Id);
@@ -295,7 +313,7 @@ namespace GameServer
                 if (pos.roleid_cur != 0) continue;
                 int id = m_nextBotId++;
                 RoleInfoInRoom bot = NewInRoom(id, "Bot" + (id - 900000), 0);
-                bot.jetton = bot.total = room.MinBuy * Math.Max(1, room.Opt.small_buy);
+                bot.jetton = bot.total = room.MinBuy * Math.Max(1, room.Opt.small_buy / 50);
                 room.Info.roleinfo.Add(bot);
                 room.Bots.Add(id);
                 TakeSeat(room, pos, id);
@@ -320,6 +338,8 @@ namespace GameServer
         {
             Room room = RoomOf(f);
             if (room == null) { s.Send(new ChatInRoom_Res { code = 202001 }, f.Room); return; }
+            int paid = req.type == (int)ChatType.CHAT_ACTION ? PayAction(s.Role, req.id) : 0;
+            if (paid != 0) { s.Send(new ChatInRoom_Res { code = paid }, room.Id); return; }
             s.Send(new ChatInRoom_Res { code = 0 }, room.Id);
             ToRoom(room, new ChatInRoom { type = req.type, roleid = s.Role.Id, id = req.id, topos = req.topos, voice = req.voice }, s.Role.Id);
         }
@@ -421,8 +441,7 @@ namespace GameServer
             Put(room, Seat(room, bb), Math.Min(room.Big, Stack(room, Seat(room, bb))));
             room.SbPos = sb;
             room.BbPos = bb;
-            Seat(room, sb).roleStatus = RoleStatus.ROLE_SB;
-            Seat(room, bb).roleStatus = RoleStatus.ROLE_BB;
+            // the blinds stay ROLE_PLAYING (the client finds them from the dealer and shows their buttons)
             room.Street = 1;
             room.HighBet = room.Big;
             room.MinRaise = room.Big;
@@ -437,7 +456,7 @@ namespace GameServer
                 room.Info.game.position = NextSeat(room, utg.posid, p => CanAct(room, p));
             }
             room.StraddleRole = 0;
-            room.Info.game.timeout = TurnSeconds;
+            room.Info.game.timeout = Now + TurnSeconds;   // the turn's deadline
             foreach (RoleInfoInRoom r in room.Info.roleinfo) r.delayednum = 0;
             ToRoom(room, RoomState(room, 0));
             foreach (RoleInfoInRoom r in room.Info.roleinfo)
@@ -522,7 +541,7 @@ namespace GameServer
             if (roundDone) { EndRound(room); return; }
             int next = first ? cur : NextSeat(room, cur, p => CanAct(room, p));
             room.Info.game.position = next;
-            room.Info.game.timeout = TurnSeconds;
+            room.Info.game.timeout = Now + TurnSeconds;
             PosInfo pos = Seat(room, next);
             if (pos.status == PosStatus.POS_KEEP)
             {
@@ -572,9 +591,57 @@ namespace GameServer
                 room.Acted.Clear();
                 room.Info.game.position = room.Dealer;
                 // With fewer than two able to bet, the board runs out without betting.
-                if (InHandSeats(room).FindAll(p => !p.isallin).Count < 2) { room.Step++; EndRound(room); return; }
+                if (InHandSeats(room).FindAll(p => !p.isallin).Count < 2)
+                {
+                    // In an insurance room the player ahead may insure against the cards still to come.
+                    if (room.Opt.insurance && room.Match == null && room.Street < 4 && OfferInsurance(room))
+                    {
+                        int wait = ++room.Step;
+                        Later(TurnSeconds * 1000, () => { if (room.Step != wait) return; InsuranceOver(room); room.Step++; EndRound(room); });
+                        return;
+                    }
+                    room.Step++; EndRound(room); return;
+                }
                 NextTurn(room, false);
             });
+        }
+
+        /// <summary>
+        /// Tells the room who is ahead (type 1) and, for each player behind (type 0), the cards still in the deck that
+        /// would put him ahead; false when nobody is behind.
+        /// </summary>
+        bool OfferInsurance(Room room)
+        {
+            List<PosInfo> live = InHandSeats(room);
+            List<int> board = room.Info.potinfo.card;
+            PosInfo lead = live[0];
+            foreach (PosInfo p in live) { if (Poker.Best(room.Hole[p.posid], board) > Poker.Best(room.Hole[lead.posid], board)) lead = p; }
+            var begin = new InsuranceBegin { end_time = Now + TurnSeconds, rub_role_id = lead.roleid_cur };
+            begin.player_hands.Add(new InsuranceHands { type = 1, player_id = lead.roleid_cur });
+            foreach (PosInfo p in live)
+            {
+                if (p == lead) continue;
+                var hand = new InsuranceHands { type = 0, player_id = p.roleid_cur };
+                foreach (int c in room.Deck)
+                {
+                    var next = new List<int>(board) { c };
+                    if (Poker.Best(room.Hole[p.posid], next) > Poker.Best(room.Hole[lead.posid], next)) hand.outs.Add(c);
+                }
+                if (hand.outs.Count > 0) begin.player_hands.Add(hand);
+            }
+            if (begin.player_hands.Count < 2) return false;
+            ToRoom(room, begin);
+            return true;
+        }
+
+        /// <summary>The insurance time is over (the message has no body).</summary>
+        void InsuranceOver(Room room)
+        {
+            foreach (RoleInfoInRoom r in room.Info.roleinfo)
+            {
+                Role role = GetRole(r.id);
+                if (role != null && role.Session != null) role.Session.SendRaw(MsgCode.INSURANCE_BOARDCAST_TIMEOUT, room.Idx, new byte[0]);
+            }
         }
 
         /// <summary>Main pot and side pots: amount and the seats (not folded) that can win it.</summary>
@@ -667,7 +734,7 @@ namespace GameServer
                 {
                     RoleInfoInRoom r = InRoom(room, p.roleid_cur);
                     if (r == null || r.jetton > 0 || !room.Bots.Contains(r.id)) continue;
-                    int buy = room.MinBuy * Math.Max(1, room.Opt.small_buy);
+                    int buy = room.MinBuy * Math.Max(1, room.Opt.small_buy / 50);
                     r.jetton += buy;
                     r.total += buy;
                     ToRoom(room, new BuyJettons { roominfo = r, position = p.posid, time = Now });

@@ -137,7 +137,7 @@ namespace GameServer
                 {
                     roleid = id,
                     rolebaseinfo = new RoleBaseInfo { roleid = id, name = "Player" + id, icon = 0, build_t = Now, language_id = language },
-                    roletreasure = new RoleTreasure { roleid = id, gold = 10000, diamond = 100, jetton = 0 },
+                    roletreasure = new RoleTreasure { roleid = id, gold = 10000, diamond = 100, jetton = 0, vip = 201 },
                     roleexploits = new RoleExploits { roleid = id, hd = new EXP_HD(), sng = new EXP_SNG() },
                 };
                 RolesByUser[userId] = role;
@@ -195,7 +195,8 @@ namespace GameServer
             b.city = req.city;
             b.email = req.email;
             b.desc = req.desc;
-            b.icon = req.icon;
+            // A save without a new picture sends no icon: the old one stays.
+            if (req.icon != 0) b.icon = req.icon;
             b.modify_t = Now;
             s.Send(new SetRoleInfo_Res { code = 0 });
         }
@@ -221,14 +222,16 @@ namespace GameServer
             Remarks r = s.Role.Remarks.Find(x => x.role_id == req.role_id);
             if (r == null)
             {
-                Role other = GetRole(req.role_id);
+                RoleInfo other = InfoOf(req.role_id);
                 r = new Remarks { role_id = req.role_id };
-                if (other != null) { r.role_name = other.Name; r.icon_id = other.Icon; }
+                if (other != null) { r.role_name = other.rolebaseinfo.name; r.icon_id = other.rolebaseinfo.icon; }
                 s.Role.Remarks.Add(r);
             }
             r.remarks = req.remarks;
             r.tag_id = req.tag_id;
             r.game_notes = req.game_notes;
+            // An empty remark, tag and notes is how the client deletes one.
+            if (string.IsNullOrEmpty(r.remarks) && r.tag_id == 0 && string.IsNullOrEmpty(r.game_notes)) s.Role.Remarks.Remove(r);
             s.Send(new SetRemarks_Res { code = 0, role_id = req.role_id });
         }
 

@@ -25,6 +25,8 @@ namespace Platform
 
         static object Handle(string className, string method, object[] args)
         {
+            // the phone's picture picker: the picked file is a setting (unset: nothing picked)
+            if (className == "NativeTools" && method == "GetPicture") return Environment.GetEnvironmentVariable("POKER_PICTURE");
             if (method != "MELVARIOPlatformRequest" || args.Length < 1) return null;
             Dictionary<string, object> req = Json.Deserialize(args[0] as string) as Dictionary<string, object>;
             if (req == null || !req.ContainsKey("uri")) return string.Empty;
@@ -42,7 +44,12 @@ namespace Platform
             switch (uri)
             {
                 case "sLogin":
-                    Login(r, "login", Value(req, "mobileNum"));
+                    string uid;
+                    Login(r, "login", s_Bound.TryGetValue(Value(req, "mobileNum"), out uid) ? uid : Value(req, "mobileNum"));
+                    break;
+                case "sVisAccount":
+                    // the phone now signs in to the guest's account
+                    s_Bound[Value(req, "mobileNum")] = s_LastUid;
                     break;
                 case "visitorLogin":
                     string num = Value(req, "mobileNum");
@@ -80,8 +87,13 @@ namespace Platform
             return r;
         }
 
+        // phone numbers bound to a guest account (sVisAccount), and the account signed in last
+        static readonly Dictionary<string, string> s_Bound = new Dictionary<string, string>();
+        static string s_LastUid;
+
         static void Login(Dictionary<string, object> r, string type, string uid)
         {
+            s_LastUid = uid;
             r["uri"] = "sLoginCall";
             r["type"] = type;
             r["uid"] = uid;

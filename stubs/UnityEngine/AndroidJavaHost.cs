@@ -11,8 +11,9 @@ namespace UnityEngine
         static readonly object s_Lock = new object();
         static readonly Queue<string[]> s_Messages = new Queue<string[]>();
 
-        // (className, method, args) -> result. Static field reads come as method "get:" + field name,
-        // writes as "set:" + field name, constructors as "<init>".
+        // (className, method, args) -> result. A static field read comes as method "get:" + field name; an
+        // AndroidJavaObject the handler does not give back is named className + "." + field, and calls on it
+        // come with that name (UnityPlayer's currentActivity: "com.unity3d.player.UnityPlayer.currentActivity").
         public static Func<string, string, object[], object> Handler { get; set; }
 
         public static void Register(Func<string, string, object[], object> handler) { Handler = handler; }

@@ -34,7 +34,6 @@ namespace UnityEngine
             }
         }
 
-
         public static string streamingAssetsPath
         {
             get
@@ -78,14 +77,9 @@ namespace UnityEngine
 
     public enum RuntimePlatform
     {
-        OSXEditor = 0,
-        OSXPlayer = 1,
         WindowsPlayer = 2,
         WindowsEditor = 7,
-        IPhonePlayer = 8,
-        Android = 11,
-        LinuxPlayer = 13,
-        LinuxEditor = 16
+        Android = 11
     }
 
     public enum NetworkReachability
@@ -94,5 +88,4 @@ namespace UnityEngine
         ReachableViaCarrierDataNetwork = 1,
         ReachableViaLocalAreaNetwork = 2
     }
-
 }

@@ -29,8 +29,6 @@ namespace UnityEngine
             return fs;
         }
 
-        public bool Contains(string name) { return LoadAsset(name) != null; }
-
         public Object[] LoadAllAssets()
         {
             List<Object> r = new List<Object>();
@@ -46,9 +44,6 @@ namespace UnityEngine
             return null;
         }
 
-        public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name) as T; }
-
         public Object Load(string name) { return LoadAsset(name); }
-
     }
 }

@@ -57,5 +57,4 @@ namespace UnityEngine
         public readonly string tooltip;
         public TooltipAttribute(string tooltip) { this.tooltip = tooltip; }
     }
-
 }

@@ -27,7 +27,6 @@ namespace UnityEngine
         }
 
         public int samples { get { return m_Data.Length / m_Channels; } }
-        public int channels { get { return m_Channels; } }
         public int frequency { get { return m_Frequency; } }
         public float length { get { return m_Frequency > 0 ? (float)samples / m_Frequency : 0f; } }
 

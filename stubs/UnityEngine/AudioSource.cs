@@ -7,9 +7,7 @@ namespace UnityEngine
 
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool mute { get; set; }
 
         public bool isPlaying
         {
@@ -28,8 +26,6 @@ namespace UnityEngine
         }
 
         public void Play() { m_StartedAt = Time.time; }
-        public void Play(ulong delay) { Play(); }
         public void Stop() { m_StartedAt = -1f; }
-        public void Pause() { m_StartedAt = -1f; }
     }
 }

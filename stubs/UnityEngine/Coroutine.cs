@@ -7,7 +7,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour m_Owner;
-        internal readonly IEnumerator m_Root;
         internal readonly string m_Method;
         internal readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
         internal bool m_Done;
@@ -20,7 +19,6 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, IEnumerator routine, string method)
         {
             m_Owner = owner;
-            m_Root = routine;
             m_Method = method;
             m_Stack.Push(routine);
         }

@@ -13,12 +13,6 @@ namespace UnityEngine
         public static void LogError(object message, Object context) { Write("Error", message); }
         public static void LogException(Exception exception) { Write("Exception", exception); }
         public static void LogException(Exception exception, Object context) { Write("Exception", exception); }
-        public static void LogFormat(string format, params object[] args) { Write("Log", string.Format(format, args)); }
-        public static void LogWarningFormat(string format, params object[] args) { Write("Warning", string.Format(format, args)); }
-        public static void LogErrorFormat(string format, params object[] args) { Write("Error", string.Format(format, args)); }
-        public static void Assert(bool condition) { if (!condition) Write("Assert", "Assertion failed"); }
-        public static void Assert(bool condition, object message) { if (!condition) Write("Assert", message); }
-
 
         static readonly object s_Lock = new object();
 

@@ -8,10 +8,6 @@ namespace UnityEngine
         public Font() { }
         public Font(string name) { this.name = name; }
 
-        public bool dynamic { get { return true; } }
-        public Material material { get; set; }
-        public int fontSize { get; set; } = 16;
-
         readonly HashSet<char> m_Characters = new HashSet<char>();
 
         // the characters put in the font's texture so far
@@ -19,6 +15,5 @@ namespace UnityEngine
         {
             if (characters != null) m_Characters.UnionWith(characters);
         }
-
     }
 }

@@ -15,16 +15,10 @@ namespace UnityEngine
         internal bool m_IsPlaceholder;
 
         public int layer;
-        public string tag = "Untagged";
 
         public GameObject() : this("New Game Object") { }
 
         public GameObject(string name) : this(name, false) { }
-
-        public GameObject(string name, params Type[] components) : this(name, false)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
 
         internal GameObject(string name, bool asset)
         {
@@ -46,12 +40,10 @@ namespace UnityEngine
             get
             {
                 if (m_Destroyed || !m_ActiveSelf) return false;
-                Transform p = m_Transform.parent;
+                Transform p = m_Transform.m_Parent;
                 return p == null || p.gameObject.activeInHierarchy;
             }
         }
-
-        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
         public void SetActive(bool value)
         {
@@ -61,8 +53,6 @@ namespace UnityEngine
             SceneObjects.ActiveChanged(this, was);
         }
 
-        public bool CompareTag(string tag) { return this.tag == tag; }
-
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
         public Component AddComponent(Type componentType)
@@ -71,7 +61,7 @@ namespace UnityEngine
             Component c = (Component)Activator.CreateInstance(componentType, true);
             c.m_GameObject = this;
             m_Components.Add(c);
-            if (m_IsPlaceholder) Placeholders.Fill(c, 0);
+            if (m_IsPlaceholder) Placeholders.Fill(c);
             SceneObjects.ComponentAdded(c);
             return c;
         }
@@ -86,26 +76,11 @@ namespace UnityEngine
             return null;
         }
 
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in m_Components)
-                if (c.GetType().Name == type) return c;
-            return null;
-        }
-
         public T[] GetComponents<T>()
         {
             List<T> r = new List<T>();
             foreach (Component c in m_Components)
                 if (c is T) r.Add((T)(object)c);
-            return r.ToArray();
-        }
-
-        public Component[] GetComponents(Type type)
-        {
-            List<Component> r = new List<Component>();
-            foreach (Component c in m_Components)
-                if (type.IsInstanceOfType(c)) r.Add(c);
             return r.ToArray();
         }
 
@@ -115,8 +90,6 @@ namespace UnityEngine
         {
             return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
         }
-
-        public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
 
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
@@ -171,7 +144,6 @@ namespace UnityEngine
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
@@ -179,17 +151,6 @@ namespace UnityEngine
             bool found = activeInHierarchy && Messages.Send(this, methodName, value);
             if (!found && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            bool found = Broadcast(methodName, parameter);
-            if (!found && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
         }
 
         public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
@@ -204,15 +165,6 @@ namespace UnityEngine
                 Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
         }
 
-        bool Broadcast(string methodName, object parameter)
-        {
-            if (!activeInHierarchy) return false;
-            bool found = Messages.Send(this, methodName, parameter);
-            foreach (Transform child in m_Transform.m_Children.ToArray())
-                found |= child.gameObject.Broadcast(methodName, parameter);
-            return found;
-        }
-
         // Finds an active object by name, or by path "a/b" from a root object.
         public static GameObject Find(string name)
         {
@@ -224,27 +176,11 @@ namespace UnityEngine
             {
                 if (!go.activeInHierarchy || go.name != first) continue;
                 if (slash < 0) return go;
-                if (go.transform.parent != null) continue;
+                if (go.transform.m_Parent != null) continue;
                 Transform t = go.transform.FindExisting(path.Substring(slash + 1));
                 if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
             }
             return null;
-        }
-
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            GameObject[] all = FindGameObjectsWithTag(tag);
-            return all.Length > 0 ? all[0] : null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> r = new List<GameObject>();
-            foreach (GameObject go in SceneObjects.All())
-                if (go.activeInHierarchy && go.tag == tag) r.Add(go);
-            return r.ToArray();
         }
     }
 

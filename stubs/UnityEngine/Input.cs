@@ -44,7 +44,6 @@ namespace UnityEngine
 
         public static int touchCount { get { return s_Touches.Count; } }
         public static Touch GetTouch(int index) { return s_Touches[index]; }
-        public static Touch[] touches { get { return s_Touches.ToArray(); } }
     }
 
     public struct Touch

@@ -16,9 +16,9 @@ namespace UnityEngine
         public void Stop() { m_Status = LocationServiceStatus.Stopped; }
 
         // host side
-        public void SetLocation(float latitude, float longitude)
+        public void SetLocation(float latitude, float longitude, float altitude)
         {
-            m_Last = new LocationInfo { latitude = latitude, longitude = longitude, timestamp = Time.realtimeSinceStartup };
+            m_Last = new LocationInfo { latitude = latitude, longitude = longitude, altitude = altitude, timestamp = Time.realtimeSinceStartup };
         }
     }
 
@@ -26,6 +26,7 @@ namespace UnityEngine
     {
         public float latitude { get; internal set; }
         public float longitude { get; internal set; }
+        public float altitude { get; internal set; }
         public double timestamp { get; internal set; }
     }
 

@@ -66,6 +66,11 @@ namespace UnityEngine
                 Debug.LogException(e.InnerException ?? e);
                 return null;
             }
+            catch (ArgumentException)
+            {
+                Debug.LogError("Failed to call function " + m.Name + " of class " + target.GetType().Name);
+                return null;
+            }
         }
 
         // SendMessage: every script on the object that has the method gets the call.

@@ -21,13 +21,11 @@ namespace UnityEngine
 
         public static void End(string deviceName) { s_Clip = null; }
 
-
         public static int GetPosition(string deviceName)
         {
             if (s_Clip == null) return 0;
             int pos = (int)((Time.time - s_StartedAt) * s_Clip.frequency);
             return s_Loop ? (s_Clip.samples > 0 ? pos % s_Clip.samples : 0) : Math.Min(pos, s_Clip.samples);
         }
-
     }
 }

@@ -11,7 +11,6 @@ namespace UnityEngine
         // OnEnable was sent and OnDisable not yet
         internal bool m_OnEnableSent;
 
-
         public Coroutine StartCoroutine(IEnumerator routine) { return PlayerLoop.StartCoroutine(this, routine, null); }
 
         public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
@@ -24,18 +23,12 @@ namespace UnityEngine
             return PlayerLoop.StartCoroutine(this, e, methodName);
         }
 
-        public void StopCoroutine(IEnumerator routine) { PlayerLoop.StopCoroutines(this, routine, null, null); }
-        public void StopCoroutine(Coroutine routine) { PlayerLoop.StopCoroutines(this, null, routine, null); }
-        public void StopCoroutine(string methodName) { PlayerLoop.StopCoroutines(this, null, null, methodName); }
+        public void StopCoroutine(string methodName) { PlayerLoop.StopCoroutines(this, methodName); }
         public void StopAllCoroutines() { PlayerLoop.StopAllCoroutines(this); }
 
         public void Invoke(string methodName, float time) { PlayerLoop.AddInvoke(this, methodName, time, -1f); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { PlayerLoop.AddInvoke(this, methodName, time, repeatRate); }
         public void CancelInvoke() { PlayerLoop.CancelInvoke(this, null); }
         public void CancelInvoke(string methodName) { PlayerLoop.CancelInvoke(this, methodName); }
-        public bool IsInvoking() { return PlayerLoop.IsInvoking(this, null); }
-        public bool IsInvoking(string methodName) { return PlayerLoop.IsInvoking(this, methodName); }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 }

@@ -18,8 +18,6 @@ namespace UnityEngine
             set { m_Name = value; }
         }
 
-
-
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
         public override bool Equals(object other) { return this == (other as Object); }
         public override int GetHashCode() { return m_InstanceId; }
@@ -46,63 +44,22 @@ namespace UnityEngine
         {
             if (ReferenceEquals(original, null)) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject go = original as GameObject;
-            if (go != null) return SceneObjects.Clone(go, null, false);
+            if (go != null) return SceneObjects.Clone(go);
             Component c = original as Component;
-            if (c != null) return SceneObjects.CloneComponent(c, null, false);
+            if (c != null) return SceneObjects.CloneComponent(c);
             return original.CloneAsset();
-        }
-
-        public static Object Instantiate(Object original, Transform parent) { return Instantiate(original, parent, false); }
-
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-        {
-            if (ReferenceEquals(original, null)) throw new ArgumentException("The Object you want to instantiate is null.");
-            GameObject go = original as GameObject;
-            if (go != null) return SceneObjects.Clone(go, parent, instantiateInWorldSpace);
-            Component c = original as Component;
-            if (c != null) return SceneObjects.CloneComponent(c, parent, instantiateInWorldSpace);
-            return original.CloneAsset();
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Object o = Instantiate(original);
-            Transform t = TransformOf(o);
-            if (t != null) { t.position = position; t.rotation = rotation; }
-            return o;
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-        {
-            Object o = Instantiate(original, parent, true);
-            Transform t = TransformOf(o);
-            if (t != null) { t.position = position; t.rotation = rotation; }
-            return o;
         }
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent, false); }
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Instantiate((Object)original, parent, worldPositionStays); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
-
-        static Transform TransformOf(Object o)
-        {
-            GameObject go = o as GameObject;
-            if (go != null) return go.transform;
-            Component c = o as Component;
-            return c != null ? c.transform : null;
-        }
 
         // Unity destroys at the end of the frame.
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
+
         public static void Destroy(Object obj, float t)
         {
-            if (!Alive(obj)) return;
-            PlayerLoop.QueueDestroy(obj, t);
+            if (Alive(obj)) PlayerLoop.QueueDestroy(obj, t);
         }
 
-        public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { SceneObjects.DestroyNow(obj); }
         public static void DestroyObject(Object obj) { Destroy(obj); }
 
         public static void DontDestroyOnLoad(Object target) { }
@@ -141,5 +98,4 @@ namespace UnityEngine
             return r.ToArray();
         }
     }
-
 }

@@ -6,15 +6,12 @@ namespace UnityEngine
 {
     public static class Physics
     {
-        public static RaycastHit[] RaycastAll(Ray ray) { return RaycastAll(ray, float.PositiveInfinity, -1); }
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) { return RaycastAll(ray, maxDistance, -1); }
-
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask)
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance)
         {
             List<RaycastHit> r = new List<RaycastHit>();
             foreach (GameObject go in SceneObjects.All())
             {
-                if (!go.activeInHierarchy || ((1 << go.layer) & layerMask) == 0) continue;
+                if (!go.activeInHierarchy) continue;
                 foreach (Component c in go.m_Components)
                 {
                     Collider col = c as Collider;
@@ -29,7 +26,6 @@ namespace UnityEngine
             }
             return r.ToArray();
         }
-
     }
 
     public struct Ray

@@ -61,10 +61,27 @@ namespace UnityEngine
             return go;
         }
 
+        // the top of a placeholder tree: the prefab or the form made from it
+        internal static bool IsTop(Transform t)
+        {
+            return t != null && t.gameObject.m_IsPlaceholder && (t.m_Parent == null || !t.m_Parent.gameObject.m_IsPlaceholder);
+        }
+
+        // what the player reads and finds by its text
+        internal static bool Read(GameObject go)
+        {
+            foreach (Component c in go.m_Components)
+                if (c is global::UILabel || c is global::UIInput || c is global::UIToggle || c is global::UIProgressBar || c is global::UIPopupList) return true;
+            return false;
+        }
+
         // GetComponent on a placeholder: the asked type is added (a concrete one when the type is abstract).
         internal static Component AddFor(GameObject go, Type type)
         {
             if (!typeof(Component).IsAssignableFrom(type)) return null;
+            // a client script an enclosing object carries: the prefab's field pointed back at that object
+            Component up = Enclosing(go.m_Transform.m_Parent, type);
+            if (up != null) return up;
             if (type.IsAbstract)
             {
                 Type concrete = null;
@@ -73,11 +90,15 @@ namespace UnityEngine
                 if (concrete == null) return null;
                 type = concrete;
             }
-            return go.AddComponent(type);
+            Component added = go.AddComponent(type);
+            // a renderer in a prefab comes with its material
+            Renderer r = added as Renderer;
+            if (r != null) r.sharedMaterial = new Material((Shader)null);
+            return added;
         }
 
         // Fills the serialized GameObject/Component fields (and arrays of them; lists start empty) of a client script.
-        internal static void Fill(Component c, int unused)
+        internal static void Fill(Component c)
         {
             Type type = c.GetType();
             if (type.Assembly == s_EngineAssembly || s_Depth >= MaxDepth) return;
@@ -100,7 +121,7 @@ namespace UnityEngine
                             continue;
                         }
                         if (cur != null) continue;
-                        object v = Make(c.m_GameObject, f.FieldType, f.Name);
+                        object v = Make(c.m_GameObject, f.FieldType, f.Name, Length(t, f.Name));
                         if (v != null) f.SetValue(c, v);
                     }
                 }
@@ -113,13 +134,18 @@ namespace UnityEngine
 
         static bool Fillable(Type t) { return t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t); }
 
-        static object Make(GameObject owner, Type ft, string name)
+        // array fields whose prefab holds another count than ArrayLength, where the code checks the count
+        static readonly Dictionary<string, int> s_Lengths = new Dictionary<string, int> { { "UIGameSet.arLables", 9 } };
+
+        static int Length(Type t, string field) { int n; return s_Lengths.TryGetValue(t.Name + "." + field, out n) ? n : ArrayLength; }
+
+        static object Make(GameObject owner, Type ft, string name, int length = ArrayLength)
         {
             if (Fillable(ft)) return Child(owner, ft, name);
             if (ft.IsArray && ft.GetArrayRank() == 1 && Fillable(ft.GetElementType()))
             {
-                Array a = Array.CreateInstance(ft.GetElementType(), ArrayLength);
-                for (int i = 0; i < ArrayLength; i++) a.SetValue(Child(owner, ft.GetElementType(), name + i), i);
+                Array a = Array.CreateInstance(ft.GetElementType(), length);
+                for (int i = 0; i < length; i++) a.SetValue(Child(owner, ft.GetElementType(), name + i), i);
                 return a;
             }
             // a list is never null in a loaded prefab; it starts empty
@@ -128,13 +154,27 @@ namespace UnityEngine
             return null;
         }
 
+        static Component Enclosing(Transform from, Type t)
+        {
+            if (!typeof(Component).IsAssignableFrom(t) || t.Assembly == s_EngineAssembly) return null;
+            for (Transform p = from; p != null; p = p.m_Parent)
+                foreach (Component c in p.gameObject.m_Components)
+                    if (t.IsInstanceOfType(c)) return c;
+            return null;
+        }
+
         static object Child(GameObject owner, Type t, string name)
         {
             // a script field pointing back at a script of an enclosing object gets that script
-            if (typeof(Component).IsAssignableFrom(t) && t.Assembly != s_EngineAssembly)
-                for (Transform p = owner.m_Transform; p != null; p = p.m_Parent)
-                    foreach (Component c in p.gameObject.m_Components)
-                        if (t.IsInstanceOfType(c)) return c;
+            Component up = Enclosing(owner.m_Transform, t);
+            if (up != null) return up;
+            // a panel's Target is the form it sits in (the prefabs wire it so): the top of the placeholder tree
+            if (t == typeof(GameObject) && name == "Target")
+            {
+                Transform top = owner.m_Transform;
+                while (top.m_Parent != null && top.m_Parent.gameObject.m_IsPlaceholder) top = top.m_Parent;
+                if (top != owner.m_Transform) return top.gameObject;
+            }
             GameObject go = AddChild(owner, name);
             if (t == typeof(GameObject)) return go;
             if (t == typeof(Transform)) return go.m_Transform;

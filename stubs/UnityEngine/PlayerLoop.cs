@@ -96,11 +96,6 @@ namespace UnityEngine
             s_Invokes.RemoveAll(i => i.target == (object)mb && (method == null || i.method == method));
         }
 
-        internal static bool IsInvoking(MonoBehaviour mb, string method)
-        {
-            return s_Invokes.Exists(i => i.target == (object)mb && (method == null || i.method == method));
-        }
-
         static void RunInvokes()
         {
             foreach (InvokeEntry i in s_Invokes.ToArray())
@@ -131,16 +126,10 @@ namespace UnityEngine
             return co;
         }
 
-        internal static void StopCoroutines(MonoBehaviour mb, IEnumerator routine, Coroutine coroutine, string methodName)
+        internal static void StopCoroutines(MonoBehaviour mb, string methodName)
         {
             foreach (Coroutine co in s_Coroutines.ToArray())
-            {
-                if (co.m_Owner != (object)mb) continue;
-                if ((routine != null && co.m_Stack.Count > 0 && co.m_Root == routine)
-                    || (coroutine != null && co == (object)coroutine)
-                    || (methodName != null && co.m_Method == methodName))
-                    Finish(co);
-            }
+                if (co.m_Owner == (object)mb && co.m_Method == methodName) Finish(co);
         }
 
         internal static void StopAllCoroutines(MonoBehaviour mb)

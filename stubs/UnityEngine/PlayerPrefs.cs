@@ -50,7 +50,6 @@ namespace UnityEngine
             return v != null ? int.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
         }
 
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
         public static float GetFloat(string key, float defaultValue)
         {
             string v = Get(key, "f:");
@@ -63,9 +62,6 @@ namespace UnityEngine
             string v = Get(key, "s:");
             return v ?? defaultValue;
         }
-
-
-
 
         public static void Save()
         {

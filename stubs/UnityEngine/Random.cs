@@ -5,7 +5,6 @@ namespace UnityEngine
     {
         static System.Random s_Rand = new System.Random();
 
-        public static float value { get { return (float)s_Rand.NextDouble(); } }
         // float range: min and max inclusive
         public static float Range(float min, float max) { return min + (float)s_Rand.NextDouble() * (max - min); }
         // int range: max exclusive

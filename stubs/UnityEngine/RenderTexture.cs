@@ -13,7 +13,5 @@ namespace UnityEngine
             m_Height = height;
             this.depth = depth;
         }
-
-        public bool Create() { return true; }
     }
 }

@@ -48,9 +48,6 @@ namespace UnityEngine
             return null;
         }
 
-        public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
-
-
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
     }
 }

@@ -127,7 +127,7 @@ namespace UnityEngine
 
         // ---- Instantiate ----
 
-        internal static GameObject Clone(GameObject src, Transform parent, bool worldPositionStays)
+        internal static GameObject Clone(GameObject src)
         {
             Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             List<KeyValuePair<Component, Component>> pairs = new List<KeyValuePair<Component, Component>>();
@@ -135,21 +135,14 @@ namespace UnityEngine
             root.name = src.name + "(Clone)";
             foreach (KeyValuePair<Component, Component> p in pairs) CopyFields(p.Key, p.Value, map);
             PutInScene(root);
-            if (parent != null)
-            {
-                root.m_Transform.m_Parent = parent;
-                parent.m_Children.Add(root.m_Transform);
-                if (worldPositionStays) root.m_Transform.position = src.m_Transform.position;
-            }
             if (root.activeInHierarchy) Activate(root);
             return root;
         }
 
-        internal static Component CloneComponent(Component c, Transform parent, bool worldPositionStays)
+        internal static Component CloneComponent(Component c)
         {
-            GameObject clone = Clone(c.m_GameObject, parent, worldPositionStays);
-            int i = c.m_GameObject.m_Components.IndexOf(c);
-            return clone.m_Components[i];
+            GameObject clone = Clone(c.m_GameObject);
+            return clone.m_Components[c.m_GameObject.m_Components.IndexOf(c)];
         }
 
         static void PutInScene(GameObject go)
@@ -165,7 +158,6 @@ namespace UnityEngine
             go.m_ActiveSelf = src.m_ActiveSelf;
             go.m_IsPlaceholder = src.m_IsPlaceholder;
             go.layer = src.layer;
-            go.tag = src.tag;
             go.m_Transform.localPosition = src.m_Transform.localPosition;
             go.m_Transform.localRotation = src.m_Transform.localRotation;
             go.m_Transform.localScale = src.m_Transform.localScale;

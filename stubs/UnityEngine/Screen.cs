@@ -10,18 +10,12 @@ namespace UnityEngine
         public static bool autorotateToPortraitUpsideDown { get; set; } = true;
         public static bool autorotateToLandscapeLeft { get; set; } = true;
         public static bool autorotateToLandscapeRight { get; set; } = true;
-
     }
 
     public enum ScreenOrientation
     {
-        Unknown = 0,
         Portrait = 1,
-        PortraitUpsideDown = 2,
         LandscapeLeft = 3,
-        Landscape = 3,
-        LandscapeRight = 4,
         AutoRotation = 5
     }
-
 }

@@ -58,8 +58,6 @@ namespace UnityEngine
             m_Pixels[y * m_Width + x] = color;
         }
 
-        public Color[] GetPixels() { return GetPixels(0); }
-
         // Level 0 is the image; lower levels are taken by sampling it.
         public Color[] GetPixels(int miplevel)
         {
@@ -71,8 +69,6 @@ namespace UnityEngine
                 for (int x = 0; x < mw; x++) r[y * mw + x] = GetPixel(x << miplevel, y << miplevel);
             return r;
         }
-
-        public void SetPixels(Color[] colors) { SetPixels(colors, 0); }
 
         public void SetPixels(Color[] colors, int miplevel)
         {
@@ -100,8 +96,6 @@ namespace UnityEngine
             Resize(w, h);
             return true;
         }
-
-        public bool LoadImage(byte[] data, bool markNonReadable) { return LoadImage(data); }
 
         static bool ImageSize(byte[] d, out int w, out int h)
         {

@@ -13,11 +13,9 @@ namespace UnityEngine
         Quaternion m_LocalRotation = Quaternion.identity;
         Vector3 m_LocalScale = Vector3.one;
 
-        public bool hasChanged { get; set; }
-
-        public Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; hasChanged = true; } }
-        public Quaternion localRotation { get { return m_LocalRotation; } set { m_LocalRotation = value; hasChanged = true; } }
-        public Vector3 localScale { get { return m_LocalScale; } set { m_LocalScale = value; hasChanged = true; } }
+        public Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; } }
+        public Quaternion localRotation { get { return m_LocalRotation; } set { m_LocalRotation = value; } }
+        public Vector3 localScale { get { return m_LocalScale; } set { m_LocalScale = value; } }
 
         public Vector3 position
         {
@@ -31,16 +29,9 @@ namespace UnityEngine
             set { localRotation = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
         }
 
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-
         public Vector3 lossyScale { get { return m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale); } }
 
-        public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
-
         public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
-        public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
 
         public Vector3 InverseTransformPoint(Vector3 p)
         {
@@ -49,22 +40,20 @@ namespace UnityEngine
             return new Vector3(s.x != 0f ? v.x / s.x : 0f, s.y != 0f ? v.y / s.y : 0f, s.z != 0f ? v.z / s.z : 0f);
         }
 
-        public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
-
-        public void Translate(Vector3 translation) { position = position + rotation * translation; }
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-        public void Translate(Vector3 translation, Space relativeTo) { if (relativeTo == Space.World) position = position + translation; else Translate(translation); }
-        public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-        public void Rotate(Vector3 eulers, Space relativeTo) { if (relativeTo == Space.World) rotation = Quaternion.Euler(eulers) * rotation; else Rotate(eulers); }
+        public void Rotate(float x, float y, float z) { localRotation = localRotation * Quaternion.Euler(x, y, z); }
 
         public Transform parent
         {
-            get { return m_Parent; }
+            get
+            {
+                // A placeholder widget right under the placeholder's top sits, in the real prefab, in a group of
+                // its own: asking for its parent makes that group (not for what the player reads and sets).
+                if (gameObject.m_IsPlaceholder && m_Children.Count == 0 && Placeholders.IsTop(m_Parent) && !Placeholders.Read(gameObject))
+                    SetParent(Placeholders.AddChild(m_Parent.gameObject, name + "Group").m_Transform, false);
+                return m_Parent;
+            }
             set { SetParent(value, true); }
         }
-
-        public void SetParent(Transform p) { SetParent(p, true); }
 
         public void SetParent(Transform p, bool worldPositionStays)
         {
@@ -82,16 +71,6 @@ namespace UnityEngine
                 localScale = new Vector3(ps.x != 0f ? ws.x / ps.x : 0f, ps.y != 0f ? ws.y / ps.y : 0f, ps.z != 0f ? ws.z / ps.z : 0f);
             }
             SceneObjects.ActiveChanged(gameObject, wasActive);
-        }
-
-        public Transform root
-        {
-            get
-            {
-                Transform t = this;
-                while (t.m_Parent != null) t = t.m_Parent;
-                return t;
-            }
         }
 
         public int childCount { get { return m_Children.Count; } }
@@ -140,22 +119,6 @@ namespace UnityEngine
             return t;
         }
 
-
-        public void SetSiblingIndex(int index)
-        {
-            if (m_Parent == null) return;
-            List<Transform> l = m_Parent.m_Children;
-            l.Remove(this);
-            l.Insert(Math.Max(0, Math.Min(index, l.Count)), this);
-        }
-
-
         public IEnumerator GetEnumerator() { return m_Children.ToArray().GetEnumerator(); }
-    }
-
-    public enum Space
-    {
-        World = 0,
-        Self = 1
     }
 }

@@ -77,7 +77,6 @@ namespace UnityEngine
 
         public string url { get { return m_Url; } }
         public bool isDone { get { return m_Done; } }
-        public float progress { get { return m_Done ? 1f : 0f; } }
         public string error { get { return m_Done ? m_Error : null; } }
         public byte[] bytes { get { return m_Done ? m_Bytes : new byte[0]; } }
         public Dictionary<string, string> responseHeaders { get { return m_Done ? m_Headers : new Dictionary<string, string>(); } }
@@ -101,10 +100,6 @@ namespace UnityEngine
                 return t;
             }
         }
-
-
-
-
 
         public void Dispose() { }
     }

@@ -1,0 +1,114 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The jobs only the server (or a deal) starts: operator lines on the server stand-in, seen on the client's screen.</summary>
+public class BackgroundJobTests
+{
+    static int MyRole { get { return PlayerMain.Instance.MainRole.roleid; } }
+
+    // A04: "notice" sends Notice_BoardCast; the top bar scrolls its text.
+    [Fact]
+    public void ScrollingNoticeShowsInTheTopBar()
+    {
+        Game.EnsureLobby();
+        Game.Operator("notice Tables reopen at noon");
+        Game.WaitFor(() => Game.Show().Contains("label lbTxt: Tables reopen at noon"));
+    }
+
+    // A07: "gold" sends PropsChange; the lobby's me page shows the new balance.
+    [Fact]
+    public void BalanceChangeShowsOnTheMePage()
+    {
+        Game.EnsureLobby();
+        int gold = AvatarUtility.GetPlayerGold();
+        Game.Operator("gold " + MyRole + " 4321");
+        Game.WaitFor(() => AvatarUtility.GetPlayerGold() == 4321);
+        Game.Run("call UILobby.OnClickGame", "call UILobby.OnClickMe");
+        Assert.Contains("label uiSubMe/lb_Money: 4,321", Game.Show());
+        Game.Operator("gold " + MyRole + " " + gold);
+    }
+
+    // A08: "sys" sends PushNotification; the lobby counts it unread and the news page lists it.
+    [Fact]
+    public void SystemMessageReachesTheMessageCentre()
+    {
+        Game.EnsureLobby();
+        int unread = MeManager.Instance.GetMineNews().Admin_num;
+        Game.Operator("sys Maintenance at midnight");
+        Game.WaitFor(() => MeManager.Instance.GetMineNews().Admin_num == unread + 1);
+        Game.Run("call UILobby.OnClickGame", "call UILobby.OnClickMe");
+        Assert.Contains("label uiSubMe/ulAdminNewsNum: " + (unread + 1), Game.Show());
+        Game.Run("call UILobby/uiSubMe.OnClickMePage 0");
+        Game.WaitFor(() => Game.Show().Contains("lb_NewsContent: Maintenance at midnight"));
+        Game.EnsureLobby();
+    }
+
+    // A05: "switch" sends Push_ClientSwitch; with EMAIL (8) off the profile page hides the e-mail field.
+    [Fact]
+    public void FeatureSwitchHidesTheEmailField()
+    {
+        Game.EnsureLobby();
+        try
+        {
+            Game.Operator("switch 1,2,3,4,5,6,7,9,10,11,12,13,14,15");
+            Game.WaitFor(() => !ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.EMAIL));
+            Game.Run("call UILobby.OnClickMe", "call UILobby/uiSubMe.OnClickMePage 1");
+            Assert.DoesNotContain("input uiInfo/uiEmail", Game.Show());
+            Game.EnsureLobby();
+            Game.Operator("switch 1,2,3,4,5,6,7,8,9,10,11,12,13,14,15");
+            Game.WaitFor(() => ClientSwitchUtility.GetSwitch(GameProtocol.ClientSwitchType.EMAIL));
+            Game.Run("call UILobby.OnClickMe", "call UILobby/uiSubMe.OnClickMePage 1");
+            Assert.Contains("input uiInfo/uiEmail", Game.Show());
+        }
+        finally
+        {
+            Game.Operator("switch 1,2,3,4,5,6,7,8,9,10,11,12,13,14,15");
+        }
+        Game.EnsureLobby();
+    }
+
+    // A03: "kick" sends Logout_Res; the client drops the link and says the account signed in elsewhere.
+    [Fact]
+    public void KickOutShowsSignedInElsewhereAndDropsTheLink()
+    {
+        Game.EnsureLobby();
+        Game.Operator("kick " + MyRole);
+        Game.WaitFor(() => Game.Form<UIMessageBox>() != null);
+        Assert.Contains("lbContent: The account has signed in elsewhere", Game.Show());
+        Game.WaitFor(() => !NetworkManager.Instance.IsConnected());
+        Assert.DoesNotContain("role " + MyRole, Game.Operator("list"));
+        Game.EnsureLobby();
+    }
+
+    // A13: the hand-type label: Hold'em takes the best five of all cards, Omaha exactly two hole cards and three of the board.
+    [Fact]
+    public void HandTypeLabelsFollowTheGamesRules()
+    {
+        List<int> cards = new List<int> { 140, 31, 42, 53, 120, 110, 100, 90, 23 };
+        Assert.Equal("同花", CardUtility.GetPokerType(cards, false).m_strTypeName);
+        Assert.Equal("高牌", CardUtility.GetPokerType(cards, true).m_strTypeName);
+        Assert.Equal("皇家同花顺", CardUtility.GetPokerType(new List<int> { 141, 131, 121, 111, 101, 22, 33 }, false).m_strTypeName);
+        Assert.Equal("葫芦", CardUtility.GetPokerType(new List<int> { 90, 91, 92, 50, 51, 140, 23 }, false).m_strTypeName);
+        Assert.Equal("顺子", CardUtility.GetPokerType(new List<int> { 140, 21, 32, 43, 50, 90, 122 }, false).m_strTypeName);
+    }
+
+    // A01: the server offers a newer client ("version 2"): the sign-in is refused (401006) and the login screen asks for the update.
+    [Fact]
+    public void NewerClientOnTheServerAsksForTheUpdate()
+    {
+        LoginJobTests.LogOut();
+        Game.Operator("version 2");
+        try
+        {
+            LoginJobTests.Login("13900000000", "secret1");
+            Game.WaitFor(() => Game.Show().Contains("lbContent: The game must be updated before you can go on playing!"));
+            Assert.DoesNotContain("role ", Game.Operator("list"));
+        }
+        finally
+        {
+            Game.Operator("version 1");
+        }
+        Game.EnsureLobby();
+    }
+}

@@ -1,0 +1,453 @@
+using System;
+using System.Text.RegularExpressions;
+using Xunit;
+
+/// <summary>
+/// Clubs (C01-C27, A09): made, found and joined from the club screens, their chat, games, members,
+/// fund, gifts and star level. The other players are the server's "as" operator line.
+/// </summary>
+public class ClubJobTests
+{
+    static int s_Next;
+    static int MyRole { get { return PlayerMain.Instance.MainRole.roleid; } }
+
+    /// <summary>A club or user name not used before in this run (at most 16 bytes).</summary>
+    static string Fresh(string stem) { return stem + (++s_Next) + (DateTime.Now.Ticks / 10000 % 10000); }
+
+    static int ClubId(string name)
+    {
+        foreach (GameProtocol.ClubBaseInfo c in ClubManager.Instance.GetClubList().Values)
+        {
+            if (c.club_name == name) return c.club_id;
+        }
+        return 0;
+    }
+
+    /// <summary>The server's line for a club ("club id name founder f members id:character ...").</summary>
+    static string ServerClub(string name)
+    {
+        foreach (string line in Game.Operator("clubs").Split('\n'))
+        {
+            if (line.Contains(" " + name + " founder ")) return line;
+        }
+        return null;
+    }
+
+    /// <summary>Another user sends a request; returns that user's role id.</summary>
+    static int As(string user, string request)
+    {
+        string r = Game.Operator("as " + user + " " + request);
+        return int.Parse(Regex.Match(r, @"role (\d+)").Groups[1].Value);
+    }
+
+    /// <summary>From the lobby, as a VIP (who may found clubs): my club made from the create page.</summary>
+    static int CreateMyClub(string name)
+    {
+        Game.EnsureLobby();
+        Game.Operator("vip " + MyRole + " 202 30");
+        Game.WaitFor(() => AvatarUtility.GetPlayerVip() == 202);
+        Game.Run("call UILobby.OnClickClub", "call UILobby/uiClubHave.btnCreateClub",
+            "set UIClub/uiCreate_Have/UICreate_Have.ClubName " + name, "call UIClub/uiCreate_Have/UICreate_Have.btnArea",
+            "call \"UICity/=China mainland.OnClick\"", "call UICity/=Beijing.OnClick", "call UIClub/uiCreate_Have/UICreate_Have.btnCreate");
+        Game.WaitFor(() => ClubId(name) != 0 && Game.Form<UILobby>() != null);
+        return ClubId(name);
+    }
+
+    /// <summary>Opens my club's page from its lobby row, then its admin page.</summary>
+    static void OpenAdmin(string name)
+    {
+        Game.EnsureLobby();
+        Game.Run("call UILobby.OnClickClub", "call UILobby/=" + name + ".BtnGoClub", "call UIClub/uiClub_chat/UIClub_Chat.btnAdmin");
+        Game.WaitFor(() => Game.Show().Contains("uiClub_Admin/ul_Name: " + name));
+    }
+
+    /// <summary>Users apply and I let them in from the club's request page; returns their role ids.</summary>
+    static int[] AddMembers(string club, int clubId, params string[] users)
+    {
+        int[] ids = new int[users.Length];
+        for (int i = 0; i < users.Length; i++) ids[i] = As(users[i], "ApplyClub_Req club_id=" + clubId + " verify_msg=hi");
+        OpenAdmin(club);
+        Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnApply");
+        foreach (int id in ids) Game.Run("call UIClub/uiClub_Apply/UIClub_Apply.OnClickAgree " + id);
+        Game.WaitFor(() => Array.TrueForAll(ids, id => ServerClub(club).Contains(" " + id + ":3")));
+        return ids;
+    }
+
+    /// <summary>Leaves the club (dissolving my own) through the club's exit request, back at the lobby.</summary>
+    static void Leave(int clubId)
+    {
+        ClubProtocol.SendExitClub(clubId);
+        Game.WaitFor(() => ClubManager.Instance.GetCurClubInfo(clubId) == null);
+        Game.EnsureLobby();
+    }
+
+    // C02, C01: the create page makes the club; the lobby's club list shows its row.
+    [Fact]
+    public void CreatedClubIsListedInTheLobby()
+    {
+        string name = Fresh("Aces");
+        int id = CreateMyClub(name);
+        Game.WaitFor(() => Game.Show().Contains("ClubName: " + name));
+        Assert.Contains(" founder " + MyRole + " members " + MyRole + ":1", ServerClub(name));
+        Leave(id);
+    }
+
+    // C02 rules: with no club cap (not VIP) the create page is refused; with one, a name and an area are asked for.
+    [Fact]
+    public void CreateNeedsTheCapANameAndAnArea()
+    {
+        Game.EnsureLobby();
+        Game.Operator("vip " + MyRole + " 201 0");
+        Game.WaitFor(() => AvatarUtility.GetPlayerVip() == 201);
+        Game.Run("call UILobby.OnClickClub", "call UILobby/uiClubHave.btnCreateClub");
+        Assert.Equal(UITypeEnum.Create_None, ClubManager.Instance.CurClubType);
+        Game.EnsureLobby();
+        Game.Operator("vip " + MyRole + " 202 30");
+        Game.WaitFor(() => AvatarUtility.GetPlayerVip() == 202);
+        // back from the create page forgets the area chosen before
+        Game.Run("call UILobby.OnClickClub", "call UILobby/uiClubHave.btnCreateClub", "call UIClub._OnBack");
+        Game.EnsureLobby();
+        Game.Run("call UILobby.OnClickClub", "call UILobby/uiClubHave.btnCreateClub",
+            "set UIClub/uiCreate_Have/UICreate_Have.ClubName  ", "call UIClub/uiCreate_Have/UICreate_Have.btnCreate");
+        Assert.Contains("lbContent: 请输入名字", Game.Show());
+        Game.Run("call UIMessageBox.OnClickOk", "set UIClub/uiCreate_Have/UICreate_Have.ClubName NoArea", "call UIClub/uiCreate_Have/UICreate_Have.btnCreate");
+        Assert.NotNull(Game.Form<UIMessageBox>());
+        Assert.Null(ServerClub("NoArea"));
+        Game.EnsureLobby();
+    }
+
+    // C03, C04, A09: a club found by name, applied to from its page; its founder's yes puts it in my list.
+    [Fact]
+    public void SearchApplyAndGetLetIn()
+    {
+        string owner = Fresh("own"), name = Fresh("Kings");
+        As(owner, "CreateClub_Req name=" + name + " city=1001");
+        Game.EnsureLobby();
+        Game.Run("call UILobby.OnClickClub", "call UILobby/uiClubHave.btnJoinClub",
+            "set UIClub/uiClub_Join/UIClub_Join.ui_Input NoSuchClub", "call UIClub/uiClub_Join/UIClub_Join.btnGoSearch");
+        Game.WaitFor(() => Game.Show().Contains("没有找到相关俱乐部"));
+        Game.Run("call UIMessageBox.OnClickOk", "set UIClub/uiClub_Join/UIClub_Join.ui_Input " + name, "call UIClub/uiClub_Join/UIClub_Join.btnGoSearch");
+        Game.WaitFor(() => Game.Show().Contains("ul_Name: " + name));
+        Game.Run("call UIClub/=" + name + ".btnSearchClubItem", "call UIClub/uiClub_Search/UIClub_SearchInfo.btnApply",
+            "set UIClub/uiClub_Add/UIClub_Add.ul_Input \"let me in\"", "call UIClub/uiClub_Add/UIClub_Add.btnSendApply");
+        Game.WaitFor(() => Game.Form<UIMessageBox>() != null);
+        Assert.Contains("applies " + MyRole + " ", ServerClub(name));
+        int clubId = int.Parse(ServerClub(name).Split(' ')[1]);
+        As(owner, "VerifyJoinClub_Res code=1 club_id=" + clubId + " applyer_id=" + MyRole);
+        Game.WaitFor(() => ClubId(name) == clubId);
+        Assert.Contains(" " + MyRole + ":3", ServerClub(name));
+        Leave(clubId);
+    }
+
+    // C06: the request page answers each applicant; the server lets in only the one agreed to.
+    [Fact]
+    public void ApproveOneApplicantRefuseAnother()
+    {
+        string name = Fresh("Apr"), a = Fresh("ap"), b = Fresh("ap");
+        int clubId = CreateMyClub(name);
+        int ida = As(a, "ApplyClub_Req club_id=" + clubId + " verify_msg=hello");
+        int idb = As(b, "ApplyClub_Req club_id=" + clubId + " verify_msg=hey");
+        OpenAdmin(name);
+        Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnApply");
+        Game.WaitFor(() => Game.Show().Contains("gridApply/" + idb + ": "));
+        Game.Run("call UIClub/uiClub_Apply/UIClub_Apply.OnClickAgree " + ida, "call UIClub/uiClub_Apply/UIClub_Apply.OnClickRefuse " + idb);
+        Game.WaitFor(() => Game.Show().Contains("hey  已拒绝") && Game.Show().Contains("hello  已同意"));
+        string club = ServerClub(name);
+        Assert.Contains(" " + ida + ":3", club);
+        Assert.DoesNotContain(" " + idb + ":", club);
+        Leave(clubId);
+    }
+
+    // C07: my line goes to the club, a member's text and voice lines come back into the chat page.
+    [Fact]
+    public void ChatLinesReachTheClub()
+    {
+        string name = Fresh("Chat"), m = Fresh("ch");
+        int clubId = CreateMyClub(name);
+        AddMembers(name, clubId, m);
+        Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnBack", "set UIClub/uiClub_chat/UIClub_Chat.inputText \"hello all\"",
+            "call UIClub/uiClub_chat/UIClub_Chat.btnSend");
+        As(m, "ChatInCLub_Req club_id=" + clubId + " text=welcome");
+        Game.WaitFor(() => Game.Show().Contains("goChatLeft(Clone)/mTxt: welcome"));
+        Assert.Contains("goChatRight(Clone)/mTxt: hello all", Game.Show());
+        Assert.Contains(" chat 2 ", ServerClub(name));
+        // a voice line: its length shows, and a tap fetches the recording for playing
+        string voice = Convert.ToBase64String(ChatAudioRecordCompress.CompressAudioRaw(new float[16000], 16000).ToArray());
+        As(m, "ChatInCLub_Req club_id=" + clubId + " voice_len=2 voice=" + voice);
+        Game.WaitFor(() => Game.Show().Contains("goChatLeft(Clone)/txtAudioLen: 2\""));
+        UIClub_ChatContent item = null;
+        foreach (UIClub_ChatContent c in UnityEngine.Object.FindObjectsOfType<UIClub_ChatContent>()) { if (c.mChatMsg.voice_id != 0) item = c; }
+        item.OnClickAudio();
+        Game.WaitFor(() => item.mChatMsg.voice != null);
+        Assert.Contains(" chat 3 ", ServerClub(name));
+        Leave(clubId);
+    }
+
+    // C12, C13, C14: the member card promotes, demotes and kicks.
+    [Fact]
+    public void MemberCardPromotesDemotesAndKicks()
+    {
+        string name = Fresh("Mem"), m = Fresh("mb");
+        int clubId = CreateMyClub(name);
+        int id = AddMembers(name, clubId, m)[0];
+        Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnMember", "call UIClub/uiClub_Member/UIClub_Member.OnClickMember " + id);
+        Assert.Contains("ul_MemberID: ID:" + id, Game.Show());
+        Game.Run("call UIMember_info.btnUp_Down");
+        Game.WaitFor(() => ServerClub(name).Contains(" " + id + ":2"));
+        Game.Run("call UIMember_info.btnUp_Down");
+        Game.WaitFor(() => ServerClub(name).Contains(" " + id + ":3"));
+        Game.Run("call UIMember_info.btnKick", "call UIMessageBox.OnClickOk");
+        Game.WaitFor(() => Game.Form<UIMember_info>() == null);
+        Assert.DoesNotContain(" " + id + ":", ServerClub(name));
+        Assert.DoesNotContain("gridMember/" + id + ":", Game.Show());
+        Leave(clubId);
+    }
+
+    // C18: a gift is units of 10000 gold plus a 5% fee; too little gold is refused on the screen.
+    [Fact]
+    public void GiftGoldToAMember()
+    {
+        string name = Fresh("Gift"), m = Fresh("gf");
+        int clubId = CreateMyClub(name);
+        int id = AddMembers(name, clubId, m)[0];
+        Game.Operator("gold " + MyRole + " 10000");
+        Game.WaitFor(() => AvatarUtility.GetPlayerGold() == 10000);
+        Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnMember", "call UIClub/uiClub_Member/UIClub_Member.OnClickMember " + id,
+            "call UIMember_info.btnPresent", "set UIPresent.inputNum 1", "call UIPresent.OnSubmit");
+        Assert.Contains("lbContent: 您的财富不足！", Game.Show());
+        Game.Operator("gold " + MyRole + " 30000");
+        Game.WaitFor(() => AvatarUtility.GetPlayerGold() == 30000);
+        Game.Run("call UIMessageBox.OnClickOk", "set UIPresent.inputNum 2", "call UIPresent.OnSubmit");
+        Game.WaitFor(() => Game.Show().Contains("2" + "0000金币"));
+        Game.WaitFor(() => AvatarUtility.GetPlayerGold() == 9000);
+        Assert.Contains("ul_Money: 30000", Game.Show());
+        Game.Run("call UIMessageBox.OnClickOk", "call UIMember_info.btnBack");
+        Game.Operator("gold " + MyRole + " 10000");
+        Leave(clubId);
+    }
+
+    // C16, C17: the founder buys fund with diamonds and grants part of it to a member, not more than it holds.
+    [Fact]
+    public void FundBoughtAndGranted()
+    {
+        string name = Fresh("Fund"), m = Fresh("fd");
+        int clubId = CreateMyClub(name);
+        int id = AddMembers(name, clubId, m)[0];
+        Game.Operator("diamond " + MyRole + " 1000");
+        Game.WaitFor(() => AvatarUtility.GetPlayerJewel() == 1000);
+        Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnFund", "call UIClubFoundation.OnClickCharge", "call UIClubFoundation.OnClickRight",
+            "call UIClubFoundation.OnClickBuy", "call UIMessageBox.OnClickOk");
+        Game.WaitFor(() => ServerClub(name).EndsWith(" fund 2"));
+        Game.WaitFor(() => AvatarUtility.GetPlayerJewel() == 800);
+        Game.Run("call UIClubFoundation.OnClickBack", "call UIClubFoundation/=Player" + id + ".OnClickGrant",
+            "set UIClubFoundSend.inputNum 3", "call UIClubFoundSend.OnSubmit");
+        Assert.Contains("lbContent: 分配的基金数额超过了俱乐部的总基金数！", Game.Show());
+        Game.Run("call UIMessageBox.OnClickOk", "set UIClubFoundSend.inputNum 1", "call UIClubFoundSend.OnSubmit");
+        Game.WaitFor(() => ServerClub(name).EndsWith(" fund 1"));
+        Leave(clubId);
+    }
+
+    // C26: the star page buys the next level with diamonds; the page shows it.
+    [Fact]
+    public void StarLevelBought()
+    {
+        string name = Fresh("Star");
+        int clubId = CreateMyClub(name);
+        Game.Operator("diamond " + MyRole + " 1000");
+        Game.WaitFor(() => AvatarUtility.GetPlayerJewel() == 1000);
+        OpenAdmin(name);
+        Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnStar", "call UIClub/uiClub_Star/UIClub_Star.OnClickBuy 2");
+        Game.WaitFor(() => ClubManager.Instance.GetCurClubInfo(clubId).club_lvl == 2);
+        Assert.Contains("uiClub_Star/ul_Level: " + ConfStore.Instance.GetClubLevelItem(2).m_Name, Game.Show());
+        Assert.Equal(500, AvatarUtility.GetPlayerJewel());
+        Leave(clubId);
+    }
+
+    // C15, A09: a member leaving shows in my member list; the founder's SMS-checked exit dissolves the club.
+    [Fact]
+    public void MemberLeavesThenFounderDissolves()
+    {
+        string name = Fresh("Diss"), m = Fresh("ds");
+        int clubId = CreateMyClub(name);
+        int id = AddMembers(name, clubId, m)[0];
+        As(m, "ExitClub_Req club_id=" + clubId);
+        Game.WaitFor(() => ClubManager.Instance.GetClubMember(clubId, id) == null);
+        OpenAdmin(name);
+        Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnExit", "set UIDismissClub.inputPhone 13900000000",
+            "call UIDismissClub.OnClickGetVailNum", "wait 0.5", "set UIDismissClub.inputVailNum 1234", "call UIDismissClub.OnClickOk");
+        Game.WaitFor(() => ServerClub(name) == null && ClubId(name) == 0);
+        Game.WaitFor(() => Game.Form<UILobby>() != null);
+        Game.EnsureLobby();
+    }
+
+    // A09: kicked from another's club, it leaves my list and a message says so.
+    [Fact]
+    public void KickedFromAClubLeavesMyList()
+    {
+        string owner = Fresh("ko"), name = Fresh("Kick");
+        As(owner, "CreateClub_Req name=" + name + " city=1001");
+        int clubId = int.Parse(ServerClub(name).Split(' ')[1]);
+        Game.EnsureLobby();
+        Game.Run("call UILobby.OnClickClub", "call UILobby/uiClubHave.btnJoinClub",
+            "set UIClub/uiClub_Join/UIClub_Join.ui_Input " + name, "call UIClub/uiClub_Join/UIClub_Join.btnGoSearch");
+        Game.WaitFor(() => Game.Show().Contains("ul_Name: " + name));
+        Game.Run("call UIClub/=" + name + ".btnSearchClubItem", "call UIClub/uiClub_Search/UIClub_SearchInfo.btnApply",
+            "call UIClub/uiClub_Add/UIClub_Add.btnSendApply");
+        Game.WaitFor(() => ServerClub(name).Contains("applies " + MyRole));
+        As(owner, "VerifyJoinClub_Res code=1 club_id=" + clubId + " applyer_id=" + MyRole);
+        Game.WaitFor(() => ClubId(name) == clubId);
+        int news = MeManager.Instance.GetMineMsgLists().Count;
+        As(owner, "KickCLub_Req club_id=" + clubId + " role_id=" + MyRole);
+        Game.WaitFor(() => ClubId(name) == 0 && MeManager.Instance.GetMineMsgLists().Count == news + 1);
+        Game.EnsureLobby();
+    }
+
+    // C09, C08: an admin opens a room from the club's games page; it is listed there and entered from it.
+    [Fact]
+    public void ClubRoomOpenedListedAndEntered()
+    {
+        string name = Fresh("Game"), room = Fresh("CR");
+        int clubId = CreateMyClub(name);
+        Game.Run("call UILobby.OnClickClub", "call UILobby/=" + name + ".BtnGoClubGames", "call UIClub/uiGames/UIClub_GameRoom.btnCreateGame",
+            "set UIFastPoker.ipRoomName " + room, "call UIFastPoker.OnClikStartGame");
+        Game.WaitFor(() => Game.Form<UIGame>() != null && RoomMgr.Instance.CurrentRoomid != -1);
+        Assert.Contains("lbRoomNum: - " + name + " -", Game.Show());
+        Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
+        Game.WaitFor(() => RoomMgr.Instance.CurrentRoomid == -1);
+        Game.EnsureLobby();
+        Game.Run("call UILobby.OnClickClub", "call UILobby/=" + name + ".BtnGoClubGames");
+        Game.WaitFor(() => Game.Show().Contains("ul_RoomName: " + room));
+        Game.Run("call UIClub/=" + room + ".btnGame", "call UIMessageBox.OnClickOk");
+        Game.WaitFor(() => Game.Form<UIGame>() != null && RoomMgr.Instance.CurrentRoomid != -1);
+        Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
+        Game.WaitFor(() => RoomMgr.Instance.CurrentRoomid == -1);
+        Leave(clubId);
+    }
+
+    // C19: a member's clubs are listed; sharing my club with someone already in it is refused on the screen.
+    [Fact]
+    public void PlayersClubsListedAndShareChecked()
+    {
+        string name = Fresh("Share"), m = Fresh("sh"), other = Fresh("Oth");
+        int clubId = CreateMyClub(name);
+        int id = AddMembers(name, clubId, m)[0];
+        As(m, "CreateClub_Req name=" + other + " city=1001");
+        Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnMember", "call UIClub/uiClub_Member/UIClub_Member.OnClickMember " + id,
+            "call UIMember_info.btnHaveClub");
+        Game.WaitFor(() => Game.Show().Contains("ul_Name: " + other));
+        Assert.Contains("ul_Name: " + name, Game.Show());
+        Game.Run("call UIClubList.OnClose", "call UIMember_info.btnShareClub", "call UIClubList/=" + name + ".btnClubItem");
+        Assert.Contains("lbContent: 玩家已在该俱乐部中！", Game.Show());
+        System.Console.WriteLine("DBG " + Game.Run("call UIMessageBox.OnClickOk", "call UIClubList.OnClose", "call UIMember_info.btnBack", "show"));
+        Leave(clubId);
+    }
+    // C10, C11: the info page saves area and intro; renaming costs diamonds and an empty name is refused.
+    [Fact]
+    public void InfoEditedAndClubRenamed()
+    {
+        string name = Fresh("Info"), renamed = Fresh("Ren");
+        int clubId = CreateMyClub(name);
+        OpenAdmin(name);
+        Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnInfo", "set UIClub/uiClub_info/UIClub_InfoEdit.ClubAbout \"Friday games\"",
+            "call UIClub/uiClub_info/UIClub_InfoEdit.btnArea", "call \"UICity/=China mainland.OnClick\"", "call UICity/=Shanghai.OnClick",
+            "call UIClub/uiClub_info/UIClub_InfoEdit.btnSave");
+        Game.WaitFor(() => ClubManager.Instance.GetCurClubInfo(clubId).intro == "Friday games");
+        Assert.Equal(ConfCity.Instance.GetCityIDByName("Shanghai"), ClubManager.Instance.GetCurClubInfo(clubId).club_city);
+        Game.Operator("diamond " + MyRole + " 100");
+        Game.WaitFor(() => AvatarUtility.GetPlayerJewel() == 100);
+        Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnInfo", "call UIClub/uiClub_info/UIClub_InfoEdit.OpenReviseClubName",
+            "set UIClub/uiClub_info/UIClub_InfoEdit.in_ReviseClubName  ", "call UIClub/uiClub_info/UIClub_InfoEdit.OnReviseClubName");
+        Assert.Contains("lbContent: 请输入名字", Game.Show());
+        Game.Run("call UIMessageBox.OnClickOk", "set UIClub/uiClub_info/UIClub_InfoEdit.in_ReviseClubName " + renamed,
+            "call UIClub/uiClub_info/UIClub_InfoEdit.OnReviseClubName");
+        Game.WaitFor(() => ServerClub(renamed) != null && Game.Form<UIMessageBox>() != null);
+        Game.Run("call UIMessageBox.OnClickOk");
+        Assert.Contains("uiClub_info/uL_ClubName: " + renamed, Game.Show());
+        Assert.Equal(50, AvatarUtility.GetPlayerJewel());
+        Leave(clubId);
+    }
+
+    // A09: a club ban closes its screens and tells the founder; lifting it lets the club be opened again.
+    [Fact]
+    public void BannedClubCannotBeOpenedUntilLifted()
+    {
+        string name = Fresh("Ban");
+        int clubId = CreateMyClub(name);
+        OpenAdmin(name);
+        Game.Operator("ban " + clubId + " 1");
+        Game.WaitFor(() => Game.Form<UIClub>() == null);
+        Game.EnsureLobby();
+        Game.Run("call UILobby.OnClickClub", "call UILobby/=" + name + ".BtnGoClub");
+        Assert.Null(Game.Form<UIClub>());
+        Game.Operator("ban " + clubId + " 0");
+        Game.WaitFor(() => (ClubManager.Instance.GetCurClubInfo(clubId).achi_switch & 6) == 0);
+        Game.EnsureLobby();
+        Game.Run("call UILobby.OnClickClub", "call UILobby/=" + name + ".BtnGoClub");
+        Assert.NotNull(Game.Form<UIClub>());
+        Leave(clubId);
+    }
+
+    // C20: the honour board lists each member's hands and points in the club.
+    [Fact]
+    public void HonourBoardListsTheMembers()
+    {
+        string name = Fresh("Hon"), m = Fresh("hn");
+        int clubId = CreateMyClub(name);
+        int id = AddMembers(name, clubId, m)[0];
+        Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnHonor");
+        Game.WaitFor(() => Game.Show().Contains("goMemberItem(Clone): Player" + id + "  0  0"));
+        Game.Run("call UIHonor.OnClickClose");
+        Leave(clubId);
+    }
+    // C05: a shared club opened from its message; its page asks to join.
+    [Fact]
+    public void SharedClubOpenedFromTheMessage()
+    {
+        string owner = Fresh("so"), name = Fresh("Shr");
+        As(owner, "CreateClub_Req name=" + name + " city=1001");
+        int clubId = int.Parse(ServerClub(name).Split(' ')[1]);
+        Game.EnsureLobby();
+        As(owner, "ShareClub_Req role_id=" + MyRole + " club_id=" + clubId);
+        Game.Run("call UILobby.OnClickMe", "call UILobby/uiSubMe.OnClickMePage 0");
+        Game.WaitFor(() => Game.Show().Contains("ul_ClubName: " + name));
+        Game.Run("call UIMe/=" + name + ".BtnFind");
+        Game.WaitFor(() => Game.Show().Contains("uiClub_Search/ul_ID: " + clubId));
+        Game.Run("call UIClub/uiClub_Search/UIClub_SearchInfo.btnApply", "call UIClub/uiClub_Add/UIClub_Add.btnSendApply");
+        Game.WaitFor(() => ServerClub(name).Contains("applies " + MyRole));
+        Game.EnsureLobby();
+    }
+
+    // C21, C25, C23: a hand played in a club room makes its seven-day row, its detail and the month's summary.
+    [Fact]
+    public void ClubHistoryListsTheRoomPlayed()
+    {
+        string name = Fresh("Hist"), room = Fresh("HR");
+        int clubId = CreateMyClub(name);
+        Game.Run("call UILobby.OnClickClub", "call UILobby/=" + name + ".BtnGoClubGames", "call UIClub/uiGames/UIClub_GameRoom.btnCreateGame",
+            "set UIFastPoker.ipRoomName " + room, "set UIFastPoker.sdBet 0", "call UIFastPoker.OnBetValueChange", "call UIFastPoker.OnClikStartGame");
+        Game.WaitFor(() => Game.Form<UIGame>() != null && RoomMgr.Instance.CurrentRoomid != -1);
+        Game.Run("call UIGame/PlayerInfo03.OnClickPlayer", "call UIGame.OnClickSureBuyBlind");
+        Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() != -1);
+        Game.Run("call UIGame.OnClickStartGame");
+        // my turns checked or called until the server has settled a hand
+        for (int i = 0; i < 600 && ServerClub(name).Contains(" hands 0 "); i++)
+        {
+            if (RoomMgr.Instance.isMainRoleOper()) Game.Run("call UIGame/mPlayeRiseInfo.OnClickBtnCheckOrCheck");
+            Game.Run("wait 0.1");
+        }
+        Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
+        Game.WaitFor(() => RoomMgr.Instance.CurrentRoomid == -1);
+        OpenAdmin(name);
+        Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnHistory");
+        Game.WaitFor(() => Game.Show().Contains("lbRoomName: " + room));
+        Assert.Contains("lbHandsNum: 1", Game.Show());
+        // C25: the row's detail is the game's statistics
+        Game.Run("call UIClubHistory/=" + room + ".OnBtnReqDetail");
+        Game.WaitFor(() => Game.Form<UIStatistics>() != null);
+        // C23: the month's summary counts the game and its hand
+        Game.Run("call UIStatistics.OnClose", "call UIClubHistory.btnOldMonthHistory");
+        Game.WaitFor(() => Game.Show().Contains("goProfitLoss(Clone)/ul_Games: 1"));
+        Assert.Contains("goProfitLoss(Clone)/ul_Hands: 1", Game.Show());
+        Leave(clubId);
+    }
+}

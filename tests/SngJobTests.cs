@@ -1,0 +1,149 @@
+using System;
+using Xunit;
+
+/// <summary>SNG jobs (G01-G15, A11) through the player's loop against the server stand-in.</summary>
+public class SngJobTests
+{
+    // The lobby, with gold enough for a few entry fees (1,000 + 100 service each).
+    static int Ready()
+    {
+        Game.EnsureLobby();
+        int me = AvatarUtility.GetPlayerID();
+        Game.Operator("gold " + me + " 100000");
+        Game.WaitFor(() => AvatarUtility.GetPlayerGold() == 100000);
+        return me;
+    }
+
+    // G01: the create screen's SNG page, a name and the number that starts it.
+    static void Create(string name, int need)
+    {
+        Game.Run("call UILobby.OnClickCreateGame", "call UIFastPoker.OnChooseSNGGame", "set UIFastPoker.ipRoomName " + name,
+            "set UIFastPoker/goSNG.ipStartNumber " + need, "call UIFastPoker/goSNG.OnIPTableNumberChange",
+            "call UIFastPoker/goSNG.OnClickCreateSNGGame");
+        Game.WaitFor(() => Game.Form<UISNGWait>() != null);
+    }
+
+    // G05: sign up and confirm the fee; the reply's box is closed.
+    static void SignUp()
+    {
+        Game.Run("call UISNGWait.OnClickEnter", "call UIMessageBox.OnClickOk");
+        Game.WaitFor(() => Game.Show().Contains("lbbtnEnter: 取消报名"));
+        Game.Run("call UIMessageBox.OnClickOk");
+    }
+
+    // G15: leave the waiting room.
+    static void Leave()
+    {
+        Game.Run("call UISNGWait.OnClickChose");
+        Game.WaitFor(() => Game.Form<UISNGWait>() == null);
+        Game.EnsureLobby();
+    }
+
+    [Fact]
+    public void CreateOpensTheWaitingRoomWithTheGameSettings()
+    {
+        Ready();
+        Create("SngMake", 3);
+        string show = Game.Show();
+        Assert.Contains("lbSNGName: SngMake", show);
+        Assert.Contains("lbSitDownNum: 坐满开赛: 0/3人", show);
+        Assert.Contains("lbInitChips: 4,000", show);
+        Assert.Contains("SngMake invitation " + GameMgr.Instance.GetCurGameInvitation + " GSM_CREATE", Game.Operator("sng"));
+        Leave();
+    }
+
+    [Fact]
+    public void SignUpTakesTheFeeAndCancelRefundsIt()
+    {
+        int me = Ready();
+        Create("SngSign", 3);
+        SignUp();
+        Assert.Equal(100000 - 1100, AvatarUtility.GetPlayerGold());
+        Assert.Contains(me + ":PS_SIGN_UP", Game.Operator("sng"));
+        Game.Run("call UISNGWait.OnClickEnter", "call UIMessageBox.OnClickOk");
+        Game.WaitFor(() => Game.Show().Contains("lbbtnEnter: 报名参赛"));
+        Assert.Equal(100000, AvatarUtility.GetPlayerGold());
+        Leave();
+    }
+
+    [Fact]
+    public void SignUpWithoutGoldOffersTheShopAndTakesNothing()
+    {
+        int me = Ready();
+        Create("SngPoor", 3);
+        Game.Operator("gold " + me + " 500");
+        Game.WaitFor(() => AvatarUtility.GetPlayerGold() == 500);
+        Game.Run("call UISNGWait.OnClickEnter", "call UIMessageBox.OnClickOk");
+        Assert.Contains("金币不足", Game.Show());
+        Game.Run("call UIMessageBox.OnClickCancel");
+        Assert.DoesNotContain(me + ":PS_SIGN_UP", Game.Operator("sng"));
+        Leave();
+    }
+
+    [Fact]
+    public void HostCannotStartAloneAndDissolveRefundsTheEntrants()
+    {
+        int me = Ready();
+        Create("SngDrop", 3);
+        SignUp();
+        // one entrant: the start is refused on the screen and nothing reaches the server
+        Game.Run("call UISNGWait.OnClickStartSng", "wait 1");
+        Assert.Contains("GSM_CREATE", Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngDrop")));
+        Game.Run("call UISNGWait.OnClickDissolve", "call UIMessageBox.OnClickOk");
+        Game.WaitFor(() => Game.Form<UISNGWait>() == null);
+        Assert.Contains("SngDrop invitation", Game.Operator("sng"));
+        Assert.Contains("GSM_CANCEL", Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngDrop")));
+        Game.WaitFor(() => AvatarUtility.GetPlayerGold() == 100000);
+        Game.EnsureLobby();
+    }
+
+    // G13: the host holds the running game and lets it go on again, and mutes the table talk.
+    [Fact]
+    public void HostSuspendsRestartsAndMutesARunningGame()
+    {
+        Ready();
+        Create("SngHold", 2);
+        SignUp();
+        int idx = GameMgr.Instance.GetCurGameIDX;
+        Game.Operator("join " + idx);
+        Game.WaitFor(() => Game.Form<UIGame>() != null && Game.Show().Contains("lbRoomName: SngHold"));
+        Game.Run("call UIGame.OnClickRoomInfo", "call RoomInfoItem.OnClickStopGameInSNG");
+        Game.WaitFor(() => GameMgr.Instance.GetCurGameStatus == GameProtocol.GameStatus_Match.GSM_PAUSE_CREATOR);
+        Assert.Contains("SngHold invitation " + GameMgr.Instance.GetCurGameInvitation + " GSM_PAUSE_CREATOR", Game.Operator("sng"));
+        Game.Run("call RoomInfoItem.OnClickStopGameInSNG");
+        Game.WaitFor(() => GameMgr.Instance.GetCurGameStatus == GameProtocol.GameStatus_Match.GSM_IN_PLAY);
+        Assert.Contains("SngHold invitation " + GameMgr.Instance.GetCurGameInvitation + " GSM_IN_PLAY", Game.Operator("sng"));
+        Game.Run("call RoomInfoItem.OnClose", "call UIGame.MeuaItemOpertion EXITGAME");
+        Game.WaitFor(() => Game.Form<UIGame>() == null);
+        Game.EnsureLobby();
+    }
+
+    // G10, A11, G14: full seats start the game at my table; the blinds rise; all-in hands end it with the results.
+    [Fact]
+    public void FullGameStartsAtMyTableRaisesBlindsAndEndsWithResults()
+    {
+        int me = Ready();
+        Create("SngPlay", 2);
+        SignUp();
+        int idx = GameMgr.Instance.GetCurGameIDX;
+        Game.Operator("join " + idx);
+        Game.WaitFor(() => Game.Form<UIGame>() != null && Game.Show().Contains("lbRoomName: SngPlay"));
+        Assert.Contains("level 2 blinds 40/80", Game.Operator("level " + idx));
+        Game.WaitFor(() => Game.Show().Contains("lbCurLevel: L2"));
+        // all in whenever it is my turn
+        for (int i = 0; i < 300 && Game.Form<UISNGend>() == null; i++)
+        {
+            GameProtocol.PosInfo_Match mine = GameMgr.Instance.GetMainRolePosInfo;
+            if (mine != null && GameMgr.Instance.iCurrOperPosIDX == mine.pos_id) Game.Run("call UIGame.SendMessage ALL_IN 100000");
+            Game.Run("wait 0.3");
+        }
+        Game.WaitFor(() => Game.Form<UISNGend>() != null, 30);
+        string end = Game.Show();
+        Assert.Contains("lb1stName:", end);
+        string line = Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngPlay"));
+        Assert.Contains("GSM_FINISH", line);
+        // two entrants: the winner takes the whole pool of 2,000
+        Assert.True(line.Contains(me + ":PS_IN_THE_GAME#1+2000") || line.Contains(me + ":PS_FAILURE#2"), line);
+        Game.EnsureLobby();
+    }
+}

@@ -1,0 +1,315 @@
+using System.Collections.Generic;
+using Xunit;
+
+/// <summary>
+/// The hand ranking the table rests on (CardUtility.GetPokerType over CardType): cards are rank*10 + suit.
+/// </summary>
+public class CardRankTests
+{
+    static CfgDef.CardTypeTips Rank(bool omaha, params int[] cards)
+    {
+        return CardUtility.GetPokerType(new List<int>(cards), omaha);
+    }
+
+    static string Name(CardTypeEnum t)
+    {
+        return Singleton<CardType>.Instance.CardTypeName[(int)t];
+    }
+
+    [Theory]
+    [InlineData(CardTypeEnum.ctRoyalFlush, new[] { 140, 130, 120, 110, 100, 21, 32 })]
+    [InlineData(CardTypeEnum.ctStraightFlush, new[] { 91, 81, 71, 61, 51, 140, 132 })]
+    [InlineData(CardTypeEnum.ctFourOfAKind, new[] { 70, 71, 72, 73, 140, 21, 32 })]
+    [InlineData(CardTypeEnum.ctFullHouse, new[] { 70, 71, 72, 130, 131, 21, 32 })]
+    [InlineData(CardTypeEnum.ctFlush, new[] { 22, 52, 82, 112, 132, 31, 140 })]
+    [InlineData(CardTypeEnum.ctStraight, new[] { 140, 21, 32, 43, 50, 111, 92 })]
+    [InlineData(CardTypeEnum.ctThreeOfAKind, new[] { 90, 91, 92, 130, 41, 22, 63 })]
+    [InlineData(CardTypeEnum.ctTwoPair, new[] { 90, 91, 40, 41, 130, 22, 63 })]
+    [InlineData(CardTypeEnum.ctOnePair, new[] { 90, 91, 40, 131, 112, 22, 63 })]
+    [InlineData(CardTypeEnum.ctHighCard, new[] { 90, 41, 130, 112, 22, 63, 73 })]
+    public void HoldemTakesTheBestFiveOfSeven(CardTypeEnum kind, int[] cards)
+    {
+        CfgDef.CardTypeTips tips = Rank(false, cards);
+        Assert.Equal(Name(kind), tips.m_strTypeName);
+        Assert.Equal(5, tips.m_lstChooseCard.Count);
+    }
+
+    [Fact]
+    public void StrongerKindsAndKickersRankHigher()
+    {
+        long flush = Rank(false, 22, 52, 82, 112, 132, 31, 140).m_iPokersValue;
+        long straight = Rank(false, 140, 21, 32, 43, 50, 111, 92).m_iPokersValue;
+        long sixHigh = Rank(false, 21, 32, 43, 50, 61, 111, 92).m_iPokersValue;
+        long kingsAceKicker = Rank(false, 130, 131, 140, 92, 73, 52, 21).m_iPokersValue;
+        long kingsQueenKicker = Rank(false, 130, 131, 120, 92, 73, 52, 21).m_iPokersValue;
+        long queens = Rank(false, 120, 121, 140, 92, 73, 52, 21).m_iPokersValue;
+        Assert.True(flush > straight);
+        Assert.True(sixHigh > straight);              // the wheel is the lowest straight
+        Assert.True(kingsAceKicker > kingsQueenKicker);
+        Assert.True(kingsQueenKicker > queens);
+    }
+
+    [Fact]
+    public void OmahaUsesExactlyTwoHoleCardsAndThreeFromTheBoard()
+    {
+        // four spades in the hand and one on the board: no flush, no straight without two more hole cards
+        Assert.Equal(Name(CardTypeEnum.ctHighCard), Rank(true, 140, 130, 120, 110, 100, 21, 32, 43, 54).m_strTypeName);
+        // three nines in the hand: only two of them play, so two pair where hold'em makes a full house
+        Assert.Equal(Name(CardTypeEnum.ctTwoPair), Rank(true, 90, 91, 92, 33, 130, 131, 40, 51, 62).m_strTypeName);
+        Assert.Equal(Name(CardTypeEnum.ctFullHouse), Rank(false, 90, 91, 92, 33, 130, 131, 40).m_strTypeName);
+    }
+
+    [Fact]
+    public void FaceDownOrTooFewCardsGiveNoType()
+    {
+        Assert.Equal(string.Empty, Rank(false).m_strTypeName);
+        Assert.Equal(string.Empty, Rank(true, 140, 130, 120).m_strTypeName);
+    }
+}
+
+/// <summary>
+/// Table play: a room made from the lobby, a seat taken by buying in, a hand played against the server's
+/// stand-in players, and leaving the table.
+/// </summary>
+public class TableJobTests
+{
+    /// <summary>From the lobby: a 1/2 room made, then its table shown.</summary>
+    static void OpenTable(string name, params string[] options)
+    {
+        Game.EnsureLobby();
+        Game.Operator("gold " + AvatarUtility.GetPlayerID() + " 10000");
+        Game.WaitFor(() => AvatarUtility.GetPlayerGold() == 10000);
+        Game.Run("call UILobby.OnClickCreateGame", "set UIFastPoker.ipRoomName " + name, "set UIFastPoker.sdBet 0",
+            "call UIFastPoker.OnBetValueChange");
+        Game.Run(options);
+        Game.Run("call UIFastPoker.OnClikStartGame");
+        Game.WaitFor(() => Game.Form<UIGame>() != null && RoomMgr.Instance.CurrentRoomid != -1);
+    }
+
+    /// <summary>Seat 3 bought at the minimum buy-in, then the host starts and the hand comes round to me.</summary>
+    static void SitAndPlay()
+    {
+        Game.Run("call UIGame/PlayerInfo03.OnClickPlayer", "call UIGame.OnClickSureBuyBlind");
+        Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() != -1);
+        Game.Run("call UIGame.OnClickStartGame");
+        Game.WaitFor(() => RoomMgr.Instance.isMainRoleOper(), 20f);
+    }
+
+    static void Leave()
+    {
+        if (Game.Form<UIGame>() == null) return;
+        Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
+        Game.WaitFor(() => RoomMgr.Instance.CurrentRoomid == -1);
+    }
+
+    [Fact]
+    public void SitDownBuyInAndPlayAHand()
+    {
+        OpenTable("TableJob");
+        try
+        {
+            Assert.Contains("lbRoomSet: 盲注：1/2", Game.Show());
+            // an empty seat: the buy panel opens at the room's minimum buy-in, then buying takes the seat
+            Game.Run("call UIGame/PlayerInfo03.OnClickPlayer");
+            Assert.Contains("lbBuyBlindNum: 400", Game.Show());
+            Game.Run("call UIGame.OnClickSureBuyBlind");
+            Game.WaitFor(() => Game.Show().Contains("mMainRoleItem/mPlayerInfo/lbPlayerBetNum: 400"));
+            // the host starts: stand-in players sit down and a hand is dealt with the blinds in the pot
+            Game.Run("call UIGame.OnClickStartGame");
+            Game.WaitFor(() => Game.Show().Contains("lbPlayerName: Bot") && RoomMgr.Instance.isMainRoleOper(), 20f);
+            string before = Game.Show();
+            Assert.Contains("lbBasePot: 底池：", before);
+            // my turn: call (or check) the big blind; the seat shows the action
+            Game.Run("call UIGame/mPlayeRiseInfoV.OnClickBtnCheckOrCheck");
+            Game.WaitFor(() => !RoomMgr.Instance.isMainRoleOper());
+            Game.WaitFor(() => Game.Show().Contains("mMainRoleItem/mPlayerInfo/lbStatue: "));
+        }
+        finally
+        {
+            Leave();
+        }
+    }
+
+    [Fact]
+    public void StandUpFreesTheSeatThenLeavingClosesTheTable()
+    {
+        OpenTable("StandJob");
+        Game.Run("call UIGame/PlayerInfo02.OnClickPlayer", "call UIGame.OnClickSureBuyBlind");
+        Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() != -1);
+        Game.Run("call UIGame.MeuaItemOpertion STANDUP");
+        Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() == -1);
+        // standing keeps the chips bought and the room; the seat is free for the next one
+        Assert.Equal(400, RoomMgr.Instance.mMainRoleInfoInRoom.jetton);
+        Assert.NotNull(Game.Form<UIGame>());
+        Leave();
+        Game.WaitFor(() => Game.Form<UIGame>() == null);
+    }
+
+    [Fact]
+    public void BuyInWithTooLittleGoldOpensTheShopInstead()
+    {
+        OpenTable("PoorJob");
+        try
+        {
+            Game.Operator("gold " + AvatarUtility.GetPlayerID() + " 100");
+            Game.WaitFor(() => AvatarUtility.GetPlayerGold() == 100);
+            Game.Run("call UIGame/PlayerInfo03.OnClickPlayer");
+            Assert.Contains("lbNoteCreaterTips: 个人财富不足，不能购买", Game.Show());
+            Game.Run("call UIGame.OnClickSureBuyBlind");
+            Game.WaitFor(() => Game.Form<UIShopInGame>() != null);
+            Assert.Equal(-1, RoomMgr.Instance.PlayerMainIsSitDown());
+            Game.Run("call UIShopInGame.OnClose");
+        }
+        finally
+        {
+            Leave();
+        }
+    }
+
+    [Fact]
+    public void BuyingPastTheCapAsksTheHostThenSitsDown()
+    {
+        // the smallest total buy-in cap (one minimum buy-in, 200) is below the minimum buy (400)
+        OpenTable("CapJob", "set UIFastPoker.sdMaxBuy 0", "call UIFastPoker.OnMaxBuyChange");
+        try
+        {
+            Game.Run("call UIGame/PlayerInfo03.OnClickPlayer");
+            Assert.Contains("lbNoteCreaterTips: 超过最大买入筹码，将通知房主确认，房主确认后才会购买筹码", Game.Show());
+            Game.Run("call UIGame.OnClickSureBuyBlind");
+            Game.WaitFor(() => Game.Form<UIMessageBox>() != null && Game.Show().Contains("是否带入400记分牌，并立即入座"));
+            Game.Run("call UIMessageBox.OnClickOk");
+            Game.WaitFor(() => Game.Show().Contains("mMainRoleItem/mPlayerInfo/lbPlayerBetNum: 400"));
+        }
+        finally
+        {
+            Leave();
+        }
+    }
+
+    [Fact]
+    public void StraddleIsTakenForTheNextHand()
+    {
+        OpenTable("StraddleJob", "set UIFastPoker.tgStraddle true");
+        try
+        {
+            Game.Run("call UIGame/PlayerInfo03.OnClickPlayer", "call UIGame.OnClickSureBuyBlind");
+            Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() != -1);
+            Game.Run("call UIGame.OnClickStraddle");
+            Game.WaitFor(() => Game.Show().Contains("lbStraddle: 已参加straddle"));
+        }
+        finally
+        {
+            Leave();
+        }
+    }
+
+    [Fact]
+    public void ExtraTimeLengthensMyTurn()
+    {
+        OpenTable("TimeJob");
+        try
+        {
+            SitAndPlay();
+            Game.Run("call UIGame.OnClickAddTime");
+            // the turn's 15 s clock gets 15 s more (the first extension is free)
+            Game.WaitFor(() => System.Text.RegularExpressions.Regex.IsMatch(Game.Show(), "mMainRoleItem/mPlayerInfo/lbTimeDis: (1[6-9]|2[0-9]|30)s"));
+        }
+        finally
+        {
+            Leave();
+        }
+    }
+
+    [Fact]
+    public void AllInBeforeTheRiverOffersInsurance()
+    {
+        OpenTable("InsuranceJob", "set UIFastPoker.tgInsurance true");
+        try
+        {
+            SitAndPlay();
+            Game.Run("call UIGame/mPlayeRiseInfoV.OnClickBtnRaise", "set UIGame/mPlayeRiseInfoV.sdSelectRaiseNum 1",
+                "call UIGame/mPlayeRiseInfoV.OnAddRaiseValueChange", "call UIGame/mPlayeRiseInfoV.OnClickSureAddRaise");
+            Game.WaitFor(() => Game.Show().Contains("mMainRoleItem/mPlayerInfo/lbStatue: AllIn"));
+            // the stand-in players call; with nobody left to bet, the leader may insure against the outs
+            Game.WaitFor(() => Game.Form<UIInsurance>() != null, 20f);
+            Assert.Matches("lbOuts: [1-9]", Game.Show());
+            Game.Run("call UIInsurance.OnClose");
+        }
+        finally
+        {
+            Leave();
+        }
+    }
+
+    [Fact]
+    public void HostPausesDealing()
+    {
+        OpenTable("PauseJob");
+        try
+        {
+            SitAndPlay();
+            Game.Run("call UIGame.OnClickRoomInfo", "call RoomInfoItem.OnClickStopDeal");
+            Game.WaitFor(() => Game.Show().Contains("lbBtnBegin: 房主已暂停发牌"));
+            Assert.Equal(GameProtocol.RoomStatus.ROOM_PAUSE, RoomMgr.Instance.GetCurrentRoomStatus());
+            Game.Run("call RoomInfoItem.OnClose");
+        }
+        finally
+        {
+            Leave();
+        }
+    }
+
+    [Fact]
+    public void FoldingAsksFirstWhenICouldCheckThenMyCardCanBeShown()
+    {
+        OpenTable("ShowJob");
+        try
+        {
+            SitAndPlay();
+            Game.Run("call UIGame/mPlayeRiseInfoV.OnClickFold");
+            if (Game.Form<UIMessageBox>() != null)
+            {
+                Assert.Contains("当前可以看牌，您确定要弃牌？", Game.Show());
+                Game.Run("call UIMessageBox.OnClickOk");
+            }
+            Game.WaitFor(() => Game.Show().Contains("mMainRoleItem/mPlayerInfo/lbStatue: 弃牌"));
+            PlayerItem me = Game.Form<UIGame>().mMainRoleItem;
+            Assert.False(me.mPlayerPocker.spEye1.gameObject.activeSelf);
+            Game.Run("call UIGame/mMainRoleItem.OnClickSelfPoker1");
+            Game.WaitFor(() => me.mPlayerPocker.spEye1.gameObject.activeSelf);
+        }
+        finally
+        {
+            Leave();
+        }
+    }
+
+    [Fact]
+    public void SittingOutKeepsTheSeatUntilIComeBack()
+    {
+        OpenTable("KeepJob");
+        try
+        {
+            SitAndPlay();
+            int seat = RoomMgr.Instance.PlayerMainIsSitDown();
+            Game.Run("call UIGame.MeuaItemOpertion BWLZ");
+            Game.WaitFor(() => RoomMgr.Instance.GetPosInfoByPosID(seat).status == GameProtocol.PosStatus.POS_KEEP);
+            Assert.Equal(seat, RoomMgr.Instance.PlayerMainIsSitDown());
+            Game.Run("call UIGame/mMainRoleItem.OnClickBackToSitDown");
+            Game.WaitFor(() => RoomMgr.Instance.GetPosInfoByPosID(seat).status != GameProtocol.PosStatus.POS_KEEP);
+        }
+        finally
+        {
+            Leave();
+        }
+    }
+
+    [Fact]
+    public void HostDissolvesTheRoom()
+    {
+        OpenTable("DissolveJob");
+        Game.Run("call UIGame.MeuaItemOpertion JIESAN");
+        Game.WaitFor(() => Game.Form<UIGame>() == null && Game.Form<UILobby>() != null);
+        Assert.Equal(-1, RoomMgr.Instance.CurrentRoomid);
+    }
+}
