@@ -73,11 +73,18 @@ public class ClubJobTests
         return ids;
     }
 
-    /// <summary>Leaves the club (dissolving my own) through the club's exit request, back at the lobby.</summary>
+    /// <summary>Leaves the club (dissolving my own) through the club's exit request, back at the lobby, no longer a VIP.</summary>
     static void Leave(int clubId)
     {
         ClubProtocol.SendExitClub(clubId);
         Game.WaitFor(() => ClubManager.Instance.GetCurClubInfo(clubId) == null);
+        NoVip();
+    }
+
+    static void NoVip()
+    {
+        Game.Operator("vip " + MyRole + " 201 0");
+        Game.WaitFor(() => AvatarUtility.GetPlayerVip() == 201);
         Game.EnsureLobby();
     }
 
@@ -113,7 +120,7 @@ public class ClubJobTests
         Game.Run("call UIMessageBox.OnClickOk", "set UIClub/uiCreate_Have/UICreate_Have.ClubName NoArea", "call UIClub/uiCreate_Have/UICreate_Have.btnCreate");
         Assert.NotNull(Game.Form<UIMessageBox>());
         Assert.Null(ServerClub("NoArea"));
-        Game.EnsureLobby();
+        NoVip();
     }
 
     // C03, C04, A09: a club found by name, applied to from its page; its founder's yes puts it in my list.
@@ -180,6 +187,10 @@ public class ClubJobTests
         item.OnClickAudio();
         Game.WaitFor(() => item.mChatMsg.voice != null);
         Assert.Contains(" chat 3 ", ServerClub(name));
+        // my voice: the button held a second records it, released sends it
+        Game.Run("call UIClub/uiClub_chat/UIClub_Chat.btnVoicePress", "wait 1", "call UIClub/uiClub_chat/UIClub_Chat.btnVoiceRelease");
+        Game.WaitFor(() => Game.Show().Contains("goChatRight(Clone)/txtAudioLen: "));
+        Assert.Contains(" chat 4 ", ServerClub(name));
         Leave(clubId);
     }
 
@@ -277,7 +288,7 @@ public class ClubJobTests
             "call UIDismissClub.OnClickGetVailNum", "wait 0.5", "set UIDismissClub.inputVailNum 1234", "call UIDismissClub.OnClickOk");
         Game.WaitFor(() => ServerClub(name) == null && ClubId(name) == 0);
         Game.WaitFor(() => Game.Form<UILobby>() != null);
-        Game.EnsureLobby();
+        NoVip();
     }
 
     // A09: kicked from another's club, it leaves my list and a message says so.
@@ -336,9 +347,10 @@ public class ClubJobTests
             "call UIMember_info.btnHaveClub");
         Game.WaitFor(() => Game.Show().Contains("ul_Name: " + other));
         Assert.Contains("ul_Name: " + name, Game.Show());
-        Game.Run("call UIClubList.OnClose", "call UIMember_info.btnShareClub", "call UIClubList/=" + name + ".btnClubItem");
+        Game.Run("call UIClubList.btnBack", "wait 0.5", "call UIMember_info.btnShareClub", "call UIClubList/=" + name + ".btnClubItem");
         Assert.Contains("lbContent: 玩家已在该俱乐部中！", Game.Show());
-        System.Console.WriteLine("DBG " + Game.Run("call UIMessageBox.OnClickOk", "call UIClubList.OnClose", "call UIMember_info.btnBack", "show"));
+        Game.Run("call UIMessageBox.OnClickOk", "call UIClubList.btnBack", "wait 0.5", "call UIMember_info.btnBack", "wait 0.5");
+        Assert.Null(Game.Form<UIMember_info>());
         Leave(clubId);
     }
     // C10, C11: the info page saves area and intro; renaming costs diamonds and an empty name is refused.
@@ -448,6 +460,22 @@ public class ClubJobTests
         Game.Run("call UIStatistics.OnClose", "call UIClubHistory.btnOldMonthHistory");
         Game.WaitFor(() => Game.Show().Contains("goProfitLoss(Clone)/ul_Games: 1"));
         Assert.Contains("goProfitLoss(Clone)/ul_Hands: 1", Game.Show());
+        Leave(clubId);
+    }
+    // C06: an application made while the founder was signed out waits on the request page at the next sign-in.
+    [Fact]
+    public void ApplicationMadeWhileAwayWaitsForTheFounder()
+    {
+        string name = Fresh("Away"), a = Fresh("aw");
+        int clubId = CreateMyClub(name);
+        MELVARIO.Instance.MELVARIOLogout();
+        Game.WaitFor(() => Game.Form<UILogin>() != null);
+        int id = As(a, "ApplyClub_Req club_id=" + clubId + " verify_msg=later");
+        Game.EnsureLobby();
+        Game.WaitFor(() => ClubId(name) == clubId);
+        OpenAdmin(name);
+        Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnApply");
+        Game.WaitFor(() => Game.Show().Contains("gridApply/" + id + ": Player" + id + "  later"));
         Leave(clubId);
     }
 }

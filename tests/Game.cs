@@ -93,7 +93,10 @@ static class Game
         }
         foreach (UnityEngine.Component f in p.OpenForms())
         {
-            if (!(f is UILobby) && !(f is UITopNotice)) UIFormManager.CloseForm((UIForm)f);
+            // closed as its back button would: the form drops the listeners it added
+            if (f is UILobby || f is UITopNotice) continue;
+            ((UIForm)f).OnClose();
+            if (((UIForm)f).IsShowed()) UIFormManager.CloseForm((UIForm)f);
         }
         if (Form<UILobby>() == null) UIFormManager.OpenForm<UILobby>(UILayerType.LATER_UP);
         WaitFor(() => Form<UILobby>() != null);

@@ -82,7 +82,7 @@ public class LobbyJobTests
     {
         CreateRoom("Discovered");
         Leave();
-        Game.Run("call UILobby/uiFind.RequestFindUpdate");
+        Game.Run("call UILobby.OnClickGame", "call UILobby/uiFind.RequestFindUpdate");
         Game.WaitFor(() => Game.Show().Contains("ul_Name: Discovered"));
         // the row's length is the room's time (end_t, minutes) shown in hours
         Assert.Contains("ul_Time: " + (30 / 60.0f) + "h", Game.Show());
@@ -96,7 +96,7 @@ public class LobbyJobTests
     public void NearbyRankAndNoticePagesOpenFromTheLobby()
     {
         Game.EnsureLobby();
-        Game.Run("call UILobby/uiFind.OnClickNearGame");
+        Game.Run("call UILobby.OnClickGame", "call UILobby/uiFind.OnClickNearGame");
         Assert.True(Game.Form<UINear>().tgGame.value);
         Game.EnsureLobby();
         Game.Run("call UILobby/uiFind.OnClickClubRank");
@@ -104,7 +104,7 @@ public class LobbyJobTests
         Game.EnsureLobby();
         // the notice board's page comes from the web stand-in, with the GM notice in it
         Game.Operator("gmnotice Table|Open all night");
-        Game.Run("call UILobby/uiFind.OnClickNote");
+        Game.Run("call UILobby.OnClickGame", "call UILobby/uiFind.OnClickNote");
         UniWebView web = Game.Form<UILobby>().uiFind.mNoteItem.GetComponent<UniWebView>();
         Game.WaitFor(() => web.content != null && web.content.Contains("Open all night"));
         Game.Run("call UILobby/uiFind.OnClickCloseNote");
@@ -121,7 +121,7 @@ public class LobbyJobTests
         Assert.Contains("EnterGame_Res code=202023", Game.Operator("as 13700000077 EnterGame_Req invitation=" + code));
         Game.WaitFor(() => PlayerMain.Instance.GetDoingTaskNum > 0);
         Leave();
-        Game.Run("call UILobby/uiFind.OnClickPokerNews");
+        Game.Run("call UILobby.OnClickGame", "call UILobby/uiFind.OnClickPokerNews");
         Assert.Contains(" Locked ", Game.Show());
         // the owner himself is never asked
         Game.EnsureLobby();
@@ -154,7 +154,7 @@ public class LobbyJobTests
         // the owner's yes (the server's operator answers for it): the note names the room, looked up by its id
         Game.Operator("admit " + AvatarUtility.GetPlayerID() + " yes");
         Game.WaitFor(() => PlayerMain.Instance.GetNoteMessageNum > 0);
-        Game.Run("call UILobby/uiFind.OnClickPokerNews");
+        Game.Run("call UILobby.OnClickGame", "call UILobby/uiFind.OnClickPokerNews");
         Assert.Contains(": AskedFor", Game.Show());
         Game.EnsureLobby();
     }

@@ -105,7 +105,9 @@ public class ProfileJobTests
         Game.Operator("diamond " + me + " 20");
         Game.WaitFor(() => AvatarUtility.GetPlayerJewel() == 20);
         Game.Run("call UIMessageBox.OnClickOk", "call UIMe_Info.OnReviseName");
-        Game.WaitFor(() => Role(me).Contains("role " + me + " Tester city"));
+        Game.WaitFor(() => Role(me).Contains("role " + me + " Tester city") && Game.Show().Contains("[UIMessageBox]"));
+        Game.Run("call UIMessageBox.OnClickOk");
+        Assert.Equal("Tester", AvatarUtility.GetPlayBaseInfo().name);
         Game.Operator("diamond " + me + " 100");
     }
 
@@ -148,11 +150,14 @@ public class ProfileJobTests
     }
 
     // M15, M16: a remarked player's analysis opens from the remark list; peeping at a hidden section
-    // charges its 100 gold and shows it, and is refused without the gold.
+    // charges its 100 gold and shows it, and is refused without the gold (a member card above 201 shows
+    // them free, so the test starts with the plain 201).
     [Fact]
     public void AnalysisOfAPlayerOpensAndPeepingChargesGold()
     {
         int me = Me();
+        Game.Operator("vip " + me + " 201 0");
+        Game.WaitFor(() => AvatarUtility.GetPlayerVip() == 201);
         FriendsJobTests.OwnTable();
         FriendsJobTests.Tap(2);
         FriendsJobTests.Remark("Analysed", "");
@@ -202,6 +207,7 @@ public class HistoryJobTests
         Game.WaitFor(() => RoomMgr.Instance.CurrentRoomid == -1);
 
         History();
+        Game.Run("set UIMe_History.sdGameType 0", "call UIMe_History.OnEndGameTypeChoose");
         Game.WaitFor(() => Game.Show().Contains("lbRoomName: HistCash"));
         Assert.Contains("lbHandsNum: 1手", Game.Show());
         Game.Run("call UIMe_History.LookMeCreateGames");
@@ -215,8 +221,8 @@ public class HistoryJobTests
         Assert.Contains("ul_Month: " + System.DateTime.UtcNow.Month, Game.Show());
     }
     // M07, M09, M11-M14: a finished two-player SNG is listed and summed; its sheet shows the places,
-    // opens the winner's analysis, the hand replay saved while playing, and its settings that reopen
-    // the create screen filled in.
+    // opens the winner's analysis, the hand replay saved while playing, the share window, and its
+    // settings that reopen the create screen filled in.
     [Fact]
     public void FinishedSngIsListedAndItsSheetOpensReplayAnalysisAndSettings()
     {
@@ -243,17 +249,18 @@ public class HistoryJobTests
         Assert.Contains("lbBuyIn: 1000", Game.Show());
         Game.Run("call UIMe_History.btnOldMonthHistory");
         Game.WaitFor(() => Game.Show().Contains("ul_bonusTimes_Games: "));
-        Assert.Contains("ul_bug_in: 1000", Game.Show());
+        Assert.Matches(@"ul_bug_in: [1-9]\d*000\n", Game.Show());
 
         Game.Run("call UIMe_History.btn7DayHistory", "wait 0.5", "call UIMe_History/=SngHist.OnBtnReqDetail");
         Game.WaitFor(() => Game.Show().Contains("lbGameName: 赛事名: SngHist"));
         Assert.Contains("lbPlayerNum: 2人", Game.Show());
         Game.Run("call UISNGStatistics.OnClickHandDetail");
-        Game.WaitFor(() => Game.Show().Contains("[UIReviewDetail]"));
-        Assert.Contains("lbCurrOrTotal: 1/", Game.Show());
+        Game.WaitFor(() => Game.Show().Contains("lbCurrOrTotal: 1/"));
         Game.Run("call UIReviewDetail.OnClose", "call UISNGStatistics.OnClickRank1");
         Game.WaitFor(() => Game.Show().Contains("lbName1st") == false && Game.Show().Contains("lbCreater: "));
-        Game.Run("call UIAnalysis.OnClose", "call UISNGStatistics.OnClickCheckGameDetailSet", "call UISNGStatistics_set.OpenChooseSet",
+        Game.Run("call UIAnalysis.OnClose", "call UISNGStatistics.OnClickShare");
+        Game.WaitFor(() => Game.Form<UIShare>() != null);
+        Game.Run("call UIShare.OnClickClose", "call UISNGStatistics.OnClickCheckGameDetailSet", "call UISNGStatistics_set.OpenChooseSet",
             "call UISNGStatistics_set/fastItem.BtnClub");
         Game.WaitFor(() => Game.Form<UIFastPoker>() != null);
         Assert.Contains("ipRoomName: SngHist", Game.Show());

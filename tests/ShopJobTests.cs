@@ -6,14 +6,16 @@ using Xunit;
 /// <summary>Shop jobs (P01 recharge, P02 gold and VIP in the shop) through the player's loop against the stand-ins.</summary>
 public class ShopJobTests
 {
-    // The lobby with known balances (a raise of diamonds comes as a recharge and opens its box: closed again).
+    // The lobby with known balances and the plain member level (a raise of diamonds comes as a recharge
+    // and opens its box: closed again).
     static int Ready(int gold, int diamonds)
     {
         Game.EnsureLobby();
         int me = AvatarUtility.GetPlayerID();
+        Game.Operator("vip " + me + " 201 0");
         Game.Operator("gold " + me + " " + gold);
         Game.Operator("diamond " + me + " " + diamonds);
-        Game.WaitFor(() => AvatarUtility.GetPlayerGold() == gold && AvatarUtility.GetPlayerJewel() == diamonds);
+        Game.WaitFor(() => AvatarUtility.GetPlayerGold() == gold && AvatarUtility.GetPlayerJewel() == diamonds && AvatarUtility.GetPlayerVip() == 201);
         Game.EnsureLobby();
         return me;
     }

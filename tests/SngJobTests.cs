@@ -15,10 +15,10 @@ public class SngJobTests
     }
 
     // G01: the create screen's SNG page, a name and the number that starts it.
-    static void Create(string name, int need)
+    static void Create(string name, int need, string option = "#")
     {
         Game.Run("call UILobby.OnClickCreateGame", "call UIFastPoker.OnChooseSNGGame", "set UIFastPoker.ipRoomName " + name,
-            "set UIFastPoker/goSNG.ipStartNumber " + need, "call UIFastPoker/goSNG.OnIPTableNumberChange",
+            "set UIFastPoker/goSNG.ipStartNumber " + need, "call UIFastPoker/goSNG.OnIPTableNumberChange", option,
             "call UIFastPoker/goSNG.OnClickCreateSNGGame");
         Game.WaitFor(() => Game.Form<UISNGWait>() != null);
     }
@@ -94,6 +94,81 @@ public class SngJobTests
         Assert.Contains("SngDrop invitation", Game.Operator("sng"));
         Assert.Contains("GSM_CANCEL", Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngDrop")));
         Game.WaitFor(() => AvatarUtility.GetPlayerGold() == 100000);
+        Game.EnsureLobby();
+    }
+
+    // G02: the blind structure of the chosen speed, from the blind table.
+    [Fact]
+    public void BlindStructureFollowsTheChosenSpeed()
+    {
+        Ready();
+        Game.Run("call UILobby.OnClickCreateGame", "call UIFastPoker.OnChooseSNGGame", "call UIFastPoker/goSNG.OnClickCheckUpBlind");
+        Game.WaitFor(() => Game.Form<UIUpBlind>() != null);
+        Assert.Contains("grItem/00000002/lbBlind: 40/80", Game.Show());
+        Game.Run("call UIUpBlind.OnClickFast");
+        Assert.Contains("grItem/00000002/lbBlind: 60/120", Game.Show());
+        Game.EnsureLobby();
+    }
+
+    // G12: the live info of a running game: ranks, stacks and tables.
+    [Fact]
+    public void LiveInfoListsThePlayersByStack()
+    {
+        Ready();
+        Create("SngInfo", 2);
+        SignUp();
+        Game.Operator("join " + GameMgr.Instance.GetCurGameIDX);
+        Game.WaitFor(() => Game.Form<UIGame>() != null && Game.Show().Contains("lbRoomName: SngInfo"));
+        Game.Run("call UIGame.OnClickANGZhanji");
+        Game.WaitFor(() => Game.Form<UISNGRecordView>() != null && Game.Show().Contains("lbTable: 1号桌"));
+        string show = Game.Show();
+        Assert.Contains("lbName: " + AvatarUtility.GetPlayerName(), show);
+        Assert.Contains("lbCurPlayerNum: 2/2", show);
+        Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
+        Game.EnsureLobby();
+    }
+
+    // G08: with sign-ups to approve, the host refuses one applicant and agrees to the next, which fills the game.
+    [Fact]
+    public void HostRefusesOneApplicantAndApprovesTheNext()
+    {
+        Ready();
+        Create("SngAsk", 2, "set UIFastPoker/goSNG.tgLimitApply true");
+        SignUp();
+        int idx = GameMgr.Instance.GetCurGameIDX;
+        Game.Run("set UISNGWait.sdTypeChoose 0.333", "call UISNGWait.OnChooseInfoType");
+        string first = Game.Operator("join " + idx).Split(' ')[2];
+        Game.WaitFor(() => Game.Show().Contains("ul_Name: Bot" + (int.Parse(first) - 900000)));
+        Game.Run("call UISNGWait/=Bot" + (int.Parse(first) - 900000) + ".OnClickRefuse");
+        Game.WaitFor(() => Game.Operator("sng").Contains(first + ":PS_REFUSE"));
+        string second = Game.Operator("join " + idx).Split(' ')[2];
+        Game.WaitFor(() => Game.Show().Contains("ul_Name: Bot" + (int.Parse(second) - 900000)));
+        Game.Run("call UISNGWait/=Bot" + (int.Parse(second) - 900000) + ".OnClickArgee");
+        Game.WaitFor(() => Game.Form<UIGame>() != null && Game.Show().Contains("lbRoomName: SngAsk"));
+        Assert.Contains(second + ":PS_IN_THE_GAME", Game.Operator("sng"));
+        Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
+        Game.EnsureLobby();
+    }
+
+    // A11: a game with breaks rests after every few levels (cfg_sng_rise) and the next level ends the rest.
+    [Fact]
+    public void BreakComesAfterItsLevelsAndTheNextLevelEndsIt()
+    {
+        Ready();
+        Create("SngRest", 2, "set UIFastPoker/goSNG.tgHalfRest true");
+        SignUp();
+        int idx = GameMgr.Instance.GetCurGameIDX;
+        Game.Operator("join " + idx);
+        Game.WaitFor(() => Game.Form<UIGame>() != null && Game.Show().Contains("lbRoomName: SngRest"));
+        for (int i = 0; i < 3; i++) Game.Operator("level " + idx);
+        Game.WaitFor(() => Game.Show().Contains("lbCurLevel: L4"));
+        Assert.NotEqual(GameProtocol.GameStatus_Match.GSM_BREAK, GameMgr.Instance.GetCurGameStatus);
+        Game.Operator("level " + idx);
+        Game.WaitFor(() => GameMgr.Instance.GetCurGameStatus == GameProtocol.GameStatus_Match.GSM_BREAK);
+        Assert.Contains("SngRest invitation " + GameMgr.Instance.GetCurGameInvitation + " GSM_BREAK level 4", Game.Operator("sng"));
+        Game.Operator("level " + idx);
+        Game.WaitFor(() => GameMgr.Instance.GetCurGameStatus == GameProtocol.GameStatus_Match.GSM_IN_PLAY && Game.Show().Contains("lbCurLevel: L5"));
+        Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
         Game.EnsureLobby();
     }
 

@@ -12,6 +12,9 @@ public class TableExtrasJobTests
     static void OpenStartedTable(string name)
     {
         Game.EnsureLobby();
+        Game.Operator("gold " + AvatarUtility.GetPlayerID() + " 100000");
+        Game.Operator("diamond " + AvatarUtility.GetPlayerID() + " 1000");
+        Game.WaitFor(() => AvatarUtility.GetPlayerGold() == 100000 && AvatarUtility.GetPlayerJewel() == 1000);
         Game.Run("call UILobby.OnClickCreateGame", "wait 0.5", "set UIFastPoker.ipRoomName " + name, "set UIFastPoker.sdBet 0",
             "call UIFastPoker.OnBetValueChange", "set UIFastPoker.sdNumOfPeople 0", "call UIFastPoker.OnRoomNumChange",
             "call UIFastPoker.OnClikStartGame");
@@ -98,7 +101,7 @@ public class TableExtrasJobTests
         string info = Game.Show();
         Assert.Contains("lbRoomName: InfoJob", info);
         Assert.Contains("lbSBBlind: 1/2", info);
-        Assert.Contains("lbCreateName_Content: Tester", info);
+        Assert.Contains("lbCreateName_Content: " + PlayerMain.Instance.MainRole.rolebaseinfo.name, info);
         Leave();
     }
 
@@ -106,9 +109,9 @@ public class TableExtrasJobTests
     public void PlayerCardThenAPaidPeekAtItsStats()
     {
         OpenStartedTable("PeekJob");
-        // not a VIP: the numbers are hidden until paid for
-        Game.Operator("vip " + AvatarUtility.GetPlayerID() + " 0 0");
-        Game.WaitFor(() => AvatarUtility.GetPlayerVip() == 0);
+        // a plain member (201), not a VIP: the numbers are hidden until paid for
+        Game.Operator("vip " + AvatarUtility.GetPlayerID() + " 201 0");
+        Game.WaitFor(() => AvatarUtility.GetPlayerVip() == 201);
         int bot = Bot(1);
         Card(bot);
         string card = Game.Show();
@@ -205,17 +208,24 @@ public class TableExtrasJobTests
     [Fact]
     public void ClubPushNoticeFromAClubTable()
     {
-        // my club (made from the club page as a VIP), and a room opened in it
+        // a club of mine (made from the club page as a VIP when I have none), and a room opened in it
         Game.EnsureLobby();
-        string club = "Push" + (System.DateTime.Now.Ticks / 10000 % 100000);
-        Game.Operator("vip " + AvatarUtility.GetPlayerID() + " 202 30");
-        Game.WaitFor(() => AvatarUtility.GetPlayerVip() == 202);
-        Game.Run("call UILobby.OnClickClub", "call UILobby/uiClubHave.btnCreateClub",
-            "set UIClub/uiCreate_Have/UICreate_Have.ClubName " + club, "call UIClub/uiCreate_Have/UICreate_Have.btnArea",
-            "call \"UICity/=China mainland.OnClick\"", "call UICity/=Beijing.OnClick", "call UIClub/uiCreate_Have/UICreate_Have.btnCreate");
+        Game.Operator("diamond " + AvatarUtility.GetPlayerID() + " 1000");
         int clubId = 0;
-        Game.WaitFor(() => { foreach (GameProtocol.ClubBaseInfo c in ClubManager.Instance.GetClubList().Values) if (c.club_name == club) clubId = c.club_id; return clubId != 0; });
-        Game.EnsureLobby();
+        foreach (GameProtocol.ClubBaseInfo c in ClubManager.Instance.GetClubList().Values) if (c.founder_id == AvatarUtility.GetPlayerID()) clubId = c.club_id;
+        if (clubId == 0)
+        {
+            string club = "Push" + (System.DateTime.Now.Ticks / 10000 % 100000);
+            Game.Operator("vip " + AvatarUtility.GetPlayerID() + " 202 30");
+            Game.WaitFor(() => AvatarUtility.GetPlayerVip() == 202);
+            Game.Run("call UILobby.OnClickClub", "call UILobby/uiClubHave.btnCreateClub",
+                "set UIClub/uiCreate_Have/UICreate_Have.ClubName " + club, "call UIClub/uiCreate_Have/UICreate_Have.btnArea",
+                "call \"UICity/=China mainland.OnClick\"", "call UICity/=Beijing.OnClick", "call UIClub/uiCreate_Have/UICreate_Have.btnCreate");
+            Game.WaitFor(() => { foreach (GameProtocol.ClubBaseInfo c in ClubManager.Instance.GetClubList().Values) if (c.club_name == club) clubId = c.club_id; return clubId != 0; });
+            Game.Operator("vip " + AvatarUtility.GetPlayerID() + " 201 0");
+            Game.WaitFor(() => AvatarUtility.GetPlayerVip() == 201);
+            Game.EnsureLobby();
+        }
         Game.Run("call UILobby.OnClickCreateGame", "call UIFastPoker.SetClubID " + clubId, "set UIFastPoker.ipRoomName PushJob",
             "call UIFastPoker.OnClikStartGame");
         Game.WaitFor(() => Game.Form<UIGame>() != null && RoomMgr.Instance.GetClubIDInRoom() == clubId);

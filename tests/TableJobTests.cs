@@ -242,7 +242,7 @@ public class TableJobTests
     }
 
     [Fact]
-    public void HostPausesDealing()
+    public void HostPausesDealingAndSwitchesStraddleOn()
     {
         OpenTable("PauseJob");
         try
@@ -251,6 +251,10 @@ public class TableJobTests
             Game.Run("call UIGame.OnClickRoomInfo", "call RoomInfoItem.OnClickStopDeal");
             Game.WaitFor(() => Game.Show().Contains("lbBtnBegin: 房主已暂停发牌"));
             Assert.Equal(GameProtocol.RoomStatus.ROOM_PAUSE, RoomMgr.Instance.GetCurrentRoomStatus());
+            // a room option switched on from the room's info: straddle becomes part of the room
+            Assert.False(RoomMgr.Instance.GetCurrentRoomOptions().straddle);
+            Game.Run("set RoomInfoItem.tgOpenStraddle true", "call RoomInfoItem.OnClickStraddele");
+            Game.WaitFor(() => RoomMgr.Instance.GetCurrentRoomOptions().straddle);
             Game.Run("call RoomInfoItem.OnClose");
         }
         finally
@@ -311,5 +315,22 @@ public class TableJobTests
         Game.Run("call UIGame.MeuaItemOpertion JIESAN");
         Game.WaitFor(() => Game.Form<UIGame>() == null && Game.Form<UILobby>() != null);
         Assert.Equal(-1, RoomMgr.Instance.CurrentRoomid);
+    }
+
+    [Fact]
+    public void ASqueezeTheServerStartsShowsTheCardUnderItsCover()
+    {
+        OpenTable("RubJob");
+        try
+        {
+            SitAndPlay();
+            Assert.StartsWith("rub in room", Game.Operator("rub " + AvatarUtility.GetPlayerID()));
+            Game.WaitFor(() => Game.Form<RubPokerItem>() != null);
+            Assert.Contains("lbName: 我~~~", Game.Show());
+        }
+        finally
+        {
+            Leave();
+        }
     }
 }

@@ -19,6 +19,7 @@ public class UIClub_Chat : MonoBehaviour
     public UILabel ulNewsNum;
     public GameObject goNews;
     public GameObject goCopy;
+    public ChatAudioRecord mAudioRecord;
 
     List<UIClub_ChatContent> lstContent = new List<UIClub_ChatContent>();
 
@@ -120,6 +121,23 @@ public class UIClub_Chat : MonoBehaviour
         }
         ClubProtocol.SendChatInClub(ClubUtility.SelectClubID, 0, inputText.value, 0, null);
         inputText.value = string.Empty;
+    }
+
+    /// <summary>
+    /// Voice button held: records up to 10 seconds; released: sends the recording (shorter than
+    /// 0.3 s is dropped).
+    /// </summary>
+    public void btnVoicePress()
+    {
+        mAudioRecord.BeginRecord(10);
+    }
+
+    public void btnVoiceRelease()
+    {
+        mAudioRecord.EndRecord();
+        if (mAudioRecord.mAudioData == null || mAudioRecord.mAudioData.len < 0.3f)
+            return;
+        ClubProtocol.SendChatInClub(ClubUtility.SelectClubID, 0, string.Empty, Mathf.CeilToInt(mAudioRecord.mAudioData.len), mAudioRecord.mAudioData.ms.ToArray());
     }
 
     public void btnCopy()

@@ -22,10 +22,11 @@ namespace GameServer
     {
         public readonly Dictionary<int, Club> Clubs = new Dictionary<int, Club>();
         int m_nextClubId = 10001, m_nextVoiceId = 1;
+        readonly HashSet<int> m_appliesSent = new HashSet<int>();
 
         void RegisterClub()
         {
-            On<GetClubList_Req>((s, r, f) => { var res = new GetClubList_Res { code = 0 }; res.clubinfo.AddRange(ClubsOf(s.Role.Id)); s.Send(res); });
+            On<GetClubList_Req>(OnGetClubList);
             On<GetClubListWithRid_Req>((s, r, f) => { var res = new GetClubListWithRid_Res { code = 0 }; res.clubinfo.AddRange(ClubsOf(r.role_id)); s.Send(res); });
             On<CreateClub_Req>(OnCreateClub);
             On<LookupClub_Req>(OnLookupClub);
@@ -61,6 +62,25 @@ namespace GameServer
         {
             RoleBaseInfo b = r.Info.rolebaseinfo;
             return new RoleInfoInClub { role_id = r.Id, character = ch, join_t = Now, role_name = b.name, nickname = b.name, icon_id = b.icon, role_city = b.city, desc = b.desc, sex = b.sex, last_login_t = Now, gold = r.Info.roletreasure.gold, vip = r.Info.roletreasure.vip };
+        }
+
+        void OnGetClubList(Session s, GetClubList_Req req, Frame f)
+        {
+            var res = new GetClubList_Res { code = 0 };
+            res.clubinfo.AddRange(ClubsOf(s.Role.Id));
+            s.Send(res);
+            // Once a session: the applications still waiting in the clubs this role manages.
+            if (!m_appliesSent.Add(s.Id)) return;
+            foreach (Club c in Clubs.Values)
+            {
+                if (!IsManager(c, s.Role.Id) || c.Applies.Count == 0) continue;
+                var cached = new ClubOptMsgNotice { club_id = c.Id };
+                foreach (VerifyJoinClub_Req a in c.Applies.Values)
+                {
+                    cached.opt_msg.Add(new ClubOptMsg { type = ClubOptMsgType.CLUB_APPLAY_CACHE_TYPE, role_id = a.applyer_id, name = a.applyer_name, icon = a.applyer_icon, msg = a.verify_msg, time = a.time });
+                }
+                s.Send(cached);
+            }
         }
 
         void OnCreateClub(Session s, CreateClub_Req req, Frame f)

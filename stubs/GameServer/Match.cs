@@ -207,6 +207,16 @@ namespace GameServer
             Game g = GameOf(f);
             PlayerInfo_Item p = g == null ? null : g.Player(req.applyer_id);
             Role r = GetRole(req.applyer_id);
+            if (r == null && p != null && p.role_status == PlayerStatus.PS_APPLY && g.CreatorId == s.Role.Id)
+            {
+                // a stand-in player's application (operator "join"): it pays no fee and has no one to tell
+                p.role_status = req.code != 0 ? PlayerStatus.PS_REFUSE : PlayerStatus.PS_SIGN_UP;
+                g.ChangeT = Now;
+                if (req.code != 0) return;
+                ToGame(g, new NoticeJoinGame { role_info = p.role_info, is_join = true });
+                if (SignedCount(g) >= g.Opt.need_num) StartGame(g);
+                return;
+            }
             if (g == null || p == null || r == null || p.role_status != PlayerStatus.PS_APPLY || g.CreatorId != s.Role.Id) return;
             if (req.code != 0) { p.role_status = PlayerStatus.PS_REFUSE; SendTo(r.Id, new ApplyJoinGame { code = 207012, match_name = g.Opt.game_name, table_id = -1 }, g.Idx); return; }
             if (SignedCount(g) >= g.Opt.need_num) { SendTo(r.Id, new ApplyJoinGame { code = 103000, match_name = g.Opt.game_name, table_id = -1 }, g.Idx); return; }
@@ -496,6 +506,13 @@ namespace GameServer
                 var bot = new PlayerInfo_Item { role_info = new PlayerInfo_Simp { role_id = id, role_name = "Bot" + (id - 900000) }, role_status = PlayerStatus.PS_SIGN_UP, sign_up_t = Now, cur_jetton = g.Stack, table_id = -1 };
                 g.Players.Add(bot);
                 g.ChangeT = Now;
+                if (g.Opt.is_need_agreed)
+                {
+                    // the creator has to agree first
+                    bot.role_status = PlayerStatus.PS_APPLY;
+                    SendTo(g.CreatorId, new ApplySignUP_Req { applyer_info = bot.role_info, match_name = g.Opt.game_name, invitation = g.Invitation }, g.Idx);
+                    return "game " + g.Idx + " " + id + " applied";
+                }
                 ToGame(g, new NoticeJoinGame { role_info = bot.role_info, is_join = true });
                 string said = "game " + g.Idx + " signed " + SignedCount(g) + "/" + g.Opt.need_num;
                 if (SignedCount(g) >= g.Opt.need_num) StartGame(g);

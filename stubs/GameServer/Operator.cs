@@ -13,7 +13,7 @@ namespace GameServer
 
         public const string OperatorHelp =
             "kick <roleid|all> [code] | notice <text> | sys <text> | queue <n> | move <k> | switch <n,n,...> | " +
-            "gold|diamond|jetton <roleid> <n> | sng | join <game> | level <game> | vip <roleid> <level> <days> | giftcode <code> <gold> | role <roleid> | admit <roleid> yes|no | timeup <room code> | gmnotice [title|content] | version <n> | feedback | as <userid> <Request> [field=value ...] | clubs | ban <clubid> <0|1|2> [days] | close | open | list | quit";
+            "gold|diamond|jetton <roleid> <n> | sng | join <game> | level <game> | vip <roleid> <level> <days> | giftcode <code> <gold> | role <roleid> | admit <roleid> yes|no | timeup <room code> | gmnotice [title|content] | version <n> | feedback | as <userid> <Request> [field=value ...] | clubs | ban <clubid> <0|1|2> [days] | close | open | rub <roleid> | list | quit";
 
         /// <summary>The game port's listener; "close" stops it (and drops every connection), "open" starts it again.</summary>
         public System.Net.Sockets.TcpListener Listener;
@@ -119,6 +119,8 @@ namespace GameServer
                     return ClubBan(w);
                 case "role":
                     return int.TryParse(rest, out n) && GetRole(n) != null ? RoleText(GetRole(n)) : "no such role";
+                case "rub":
+                    return Rub(w);
                 case "list":
                     var sb = new StringBuilder();
                     foreach (Session s in Sessions)

@@ -634,6 +634,25 @@ namespace GameServer
             return true;
         }
 
+        /// <summary>
+        /// Operator "rub roleid": the role squeezes the next card of the hand it plays (the room sees the squeeze
+        /// until the time runs out).
+        /// </summary>
+        string Rub(string[] w)
+        {
+            int id;
+            if (w.Length < 1 || !int.TryParse(w[0], out id)) return "rub <roleid>";
+            foreach (Room room in Rooms.Values)
+            {
+                PosInfo pos = SeatOf(room, id);
+                if (pos == null || !room.InHand || room.Deck == null || room.Match != null) continue;
+                ToRoom(room, new RubBegin { rub_card = room.Deck[0], rub_role_id = id, end_time = Now + TurnSeconds });
+                Later(TurnSeconds * 1000, () => ToRoom(room, new RubTimeOut()));
+                return "rub in room " + room.Id;
+            }
+            return "role " + id + " plays no hand";
+        }
+
         /// <summary>The insurance time is over (the message has no body).</summary>
         void InsuranceOver(Room room)
         {

@@ -79,9 +79,6 @@ namespace UnityEngine
         internal static Component AddFor(GameObject go, Type type)
         {
             if (!typeof(Component).IsAssignableFrom(type)) return null;
-            // a client script an enclosing object carries: the prefab's field pointed back at that object
-            Component up = Enclosing(go.m_Transform.m_Parent, type);
-            if (up != null) return up;
             if (type.IsAbstract)
             {
                 Type concrete = null;
@@ -154,20 +151,13 @@ namespace UnityEngine
             return null;
         }
 
-        static Component Enclosing(Transform from, Type t)
-        {
-            if (!typeof(Component).IsAssignableFrom(t) || t.Assembly == s_EngineAssembly) return null;
-            for (Transform p = from; p != null; p = p.m_Parent)
-                foreach (Component c in p.gameObject.m_Components)
-                    if (t.IsInstanceOfType(c)) return c;
-            return null;
-        }
-
         static object Child(GameObject owner, Type t, string name)
         {
             // a script field pointing back at a script of an enclosing object gets that script
-            Component up = Enclosing(owner.m_Transform, t);
-            if (up != null) return up;
+            if (typeof(Component).IsAssignableFrom(t) && t.Assembly != s_EngineAssembly)
+                for (Transform p = owner.m_Transform; p != null; p = p.m_Parent)
+                    foreach (Component c in p.gameObject.m_Components)
+                        if (t.IsInstanceOfType(c)) return c;
             // a panel's Target is the form it sits in (the prefabs wire it so): the top of the placeholder tree
             if (t == typeof(GameObject) && name == "Target")
             {
