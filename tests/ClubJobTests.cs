@@ -379,7 +379,7 @@ public class ClubJobTests
         Leave(clubId);
     }
 
-    // A09: a club ban closes its screens and tells the founder; lifting it lets the club be opened again.
+    // A09: a club ban closes the open club page with its notice box; lifting it lets the club be opened again.
     [Fact]
     public void BannedClubCannotBeOpenedUntilLifted()
     {
@@ -387,7 +387,9 @@ public class ClubJobTests
         int clubId = CreateMyClub(name);
         OpenAdmin(name);
         Game.Operator("ban " + clubId + " 1");
-        Game.WaitFor(() => Game.Form<UIClub>() == null);
+        Game.WaitFor(() => Game.Form<UIClub>() == null && Game.Form<UIMessageBox>() != null);
+        Assert.Contains("俱乐部已被永久封号！", Game.Show());
+        Game.Run("call UIMessageBox.OnClickOk");
         Game.EnsureLobby();
         Game.Run("call UILobby.OnClickClub", "call UILobby/=" + name + ".BtnGoClub");
         Assert.Null(Game.Form<UIClub>());
@@ -460,6 +462,39 @@ public class ClubJobTests
         Game.Run("call UIStatistics.OnClose", "call UIClubHistory.btnOldMonthHistory");
         Game.WaitFor(() => Game.Show().Contains("goProfitLoss(Clone)/ul_Games: 1"));
         Assert.Contains("goProfitLoss(Clone)/ul_Hands: 1", Game.Show());
+        Leave(clubId);
+    }
+    // C22, C24: an SNG played to its end in a club makes its seven-day SNG row and the month's SNG summary.
+    [Fact]
+    public void ClubHistoryListsTheSngPlayed()
+    {
+        string name = Fresh("SHist"), game = Fresh("SG");
+        int clubId = CreateMyClub(name);
+        Game.Operator("gold " + MyRole + " 100000");
+        Game.Run("call UILobby.OnClickClub", "call UILobby/=" + name + ".BtnGoClubGames", "call UIClub/uiGames/UIClub_GameRoom.btnCreateGame",
+            "call UIFastPoker.OnChooseSNGGame", "set UIFastPoker.ipRoomName " + game, "set UIFastPoker/goSNG.ipStartNumber 2",
+            "call UIFastPoker/goSNG.OnIPTableNumberChange", "call UIFastPoker/goSNG.OnClickCreateSNGGame");
+        Game.WaitFor(() => Game.Form<UISNGWait>() != null);
+        Game.Run("call UISNGWait.OnClickEnter", "call UIMessageBox.OnClickOk");
+        Game.WaitFor(() => Game.Show().Contains("lbbtnEnter: 取消报名"));
+        Game.Run("call UIMessageBox.OnClickOk");
+        Game.Operator("join " + GameMgr.Instance.GetCurGameIDX);
+        // all in whenever it is my turn, until the results
+        for (int i = 0; i < 300 && Game.Form<UISNGend>() == null; i++)
+        {
+            GameProtocol.PosInfo_Match mine = GameMgr.Instance.GetMainRolePosInfo;
+            if (mine != null && GameMgr.Instance.iCurrOperPosIDX == mine.pos_id) Game.Run("call UIGame.SendMessage ALL_IN 100000");
+            Game.Run("wait 0.3");
+        }
+        Game.WaitFor(() => Game.Form<UISNGend>() != null, 30);
+        OpenAdmin(name);
+        Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnHistory", "set UIClubHistory.sdGameType 0.5", "call UIClubHistory.OnEndGameTypeChoose");
+        Game.WaitFor(() => Game.Show().Contains("lbRoomName: " + game));
+        Assert.Contains("lbBonus: 2000", Game.Show());
+        Game.Run("call UIClubHistory.btnOldMonthHistory");
+        Game.WaitFor(() => Game.Show().Contains("goProfitLoss(Clone)/ul_Games: 1"));
+        Assert.Contains("goProfitLoss(Clone)/ul_Ponds: 2000", Game.Show());
+        Game.Run("call UIClubHistory.OnClose");
         Leave(clubId);
     }
     // C06: an application made while the founder was signed out waits on the request page at the next sign-in.

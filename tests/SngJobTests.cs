@@ -221,4 +221,79 @@ public class SngJobTests
         Assert.True(line.Contains(me + ":PS_IN_THE_GAME#1+2000") || line.Contains(me + ":PS_FAILURE#2"), line);
         Game.EnsureLobby();
     }
+
+    // G07: another user's game is running with late registration open; I sign up late and am seated at its table.
+    [Fact]
+    public void LateSignUpSeatsMeInTheRunningGame()
+    {
+        int me = Ready();
+        Game.Operator("as 13700000307 CreateGame_Req game_set.game_name=SngLate game_set.match_type=MT_SNG game_set.buy_in_id=1 game_set.level_time_id=1 "
+            + "game_set.starting_stack_id=1 game_set.blind_change_id=1 game_set.seat_num=6 game_set.player_max=6 game_set.need_num=2 game_set.late_register_level=3");
+        string line = Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngLate"));
+        string idx = line.Split(' ')[1], code = line.Split(' ')[4];
+        Game.Operator("join " + idx);
+        Game.Operator("join " + idx);
+        Game.Run("set UILobby.ipInvitation " + code, "call UILobby.OnClickJoinGame");
+        Game.WaitFor(() => Game.Form<UISNGWait>() != null && Game.Show().Contains("lbCurPlayerNum: 2/2"));
+        Assert.Contains("lbDelayLevel: 延时报名级别：前3个级别", Game.Show());
+        Game.Run("call UISNGWait.OnClickDelaySignIn", "call UIMessageBox.OnClickOk");
+        Game.WaitFor(() => Game.Form<UIGame>() != null && Game.Show().Contains("lbRoomName: SngLate"));
+        Game.WaitFor(() => Game.Show().Contains("lbCurMainRoleRankV: 3/3"));
+        Assert.Contains("mMainRoleItem/mPlayerInfo/lbPlayerName: " + AvatarUtility.GetPlayerName(), Game.Show());
+        Assert.Contains(me + ":PS_IN_THE_GAME", Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngLate")));
+        Assert.Equal(100000 - 110, AvatarUtility.GetPlayerGold());
+        Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
+        Game.EnsureLobby();
+    }
+
+    // G11: the running game's table list opens with the tables the server sent.
+    [Fact]
+    public void TableListShowsTheRunningTables()
+    {
+        Ready();
+        Create("SngList", 2);
+        SignUp();
+        Game.Operator("join " + GameMgr.Instance.GetCurGameIDX);
+        Game.WaitFor(() => Game.Form<UIGame>() != null && Game.Show().Contains("lbRoomName: SngList"));
+        Game.Run("call UIGame.OnClickTables");
+        Game.WaitFor(() => Game.Form<UISNGtableList>() != null);
+        string show = Game.Show();
+        Assert.Contains("NormalList/grid/0000/lbTableNum: 1号桌", show);
+        Assert.Contains("NormalList/grid/0000/lbTablePlayerNum: 2/", show);
+        Assert.Contains("NormalList/grid/0000/lbHighest: 4,000", show);
+        Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
+        Game.EnsureLobby();
+    }
+
+    // G13: the host bans the table talk of the running game and lifts the ban again; coming back keeps it.
+    [Fact]
+    public void HostMutesAndUnmutesTheTableTalk()
+    {
+        Ready();
+        Create("SngMute", 2);
+        SignUp();
+        Game.Operator("join " + GameMgr.Instance.GetCurGameIDX);
+        Game.WaitFor(() => Game.Form<UIGame>() != null && Game.Show().Contains("lbRoomName: SngMute"));
+        Game.Run("call UIGame.OnClickRoomInfo");
+        Assert.Contains("lbNotTalkingInSNG: 禁止聊天", Game.Show());
+        Game.Run("call RoomInfoItem.OnClickNotTalkingInSng");
+        Game.WaitFor(() => Game.Show().Contains("lbNotTalkingInSNG: 恢复聊天"));
+        Assert.False(GameMgr.Instance.GetCurSpeekStatus);
+        // the ban holds for whoever comes back to the game
+        int code = GameMgr.Instance.GetCurGameInvitation;
+        Game.Run("call RoomInfoItem.OnClose", "call UIGame.MeuaItemOpertion EXITGAME");
+        Game.WaitFor(() => Game.Form<UIGame>() == null);
+        Game.EnsureLobby();
+        Game.Run("set UILobby.ipInvitation " + code, "call UILobby.OnClickJoinGame");
+        Game.WaitFor(() => Game.Form<UISNGWait>() != null && Game.Show().Contains("lbbtnAfterStart: 回到赛事"));
+        Assert.False(GameMgr.Instance.GetCurSpeekStatus);
+        Game.Run("call UISNGWait.OnClickEnter");
+        Game.WaitFor(() => Game.Form<UIGame>() != null && Game.Show().Contains("lbRoomName: SngMute"));
+        Game.Run("call UIGame.OnClickRoomInfo", "call RoomInfoItem.OnClickNotTalkingInSng");
+        Game.WaitFor(() => Game.Show().Contains("lbNotTalkingInSNG: 禁止聊天"));
+        Assert.True(GameMgr.Instance.GetCurSpeekStatus);
+        Game.Run("call RoomInfoItem.OnClose", "call UIGame.MeuaItemOpertion EXITGAME");
+        Game.WaitFor(() => Game.Form<UIGame>() == null);
+        Game.EnsureLobby();
+    }
 }

@@ -136,7 +136,8 @@ public class TableJobTests
         OpenTable("StandJob");
         Game.Run("call UIGame/PlayerInfo02.OnClickPlayer", "call UIGame.OnClickSureBuyBlind");
         Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() != -1);
-        Game.Run("call UIGame.MeuaItemOpertion STANDUP");
+        // through the table menu: its button forwards the action to the table form
+        Game.Run("call UIGame.OnClickMeua", "call UIGame/mMeuaItem.OnClickStoodUpAndLook");
         Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() == -1);
         // standing keeps the chips bought and the room; the seat is free for the next one
         Assert.Equal(400, RoomMgr.Instance.mMainRoleInfoInRoom.jetton);
@@ -301,6 +302,43 @@ public class TableJobTests
             Assert.Equal(seat, RoomMgr.Instance.PlayerMainIsSitDown());
             Game.Run("call UIGame/mMainRoleItem.OnClickBackToSitDown");
             Game.WaitFor(() => RoomMgr.Instance.GetPosInfoByPosID(seat).status != GameProtocol.PosStatus.POS_KEEP);
+        }
+        finally
+        {
+            Leave();
+        }
+    }
+
+    [Fact]
+    public void AfterAFoldTheWinnerPaysToSeeTheFlop()
+    {
+        OpenTable("PeekJob", "set UIFastPoker.sdNumOfPeople 0", "call UIFastPoker.OnRoomNumChange");
+        try
+        {
+            int room = RoomMgr.Instance.CurrentRoomid;
+            Game.Run("call UIGame/PlayerInfo01.OnClickPlayer", "call UIGame.OnClickSureBuyBlind");
+            Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() != -1);
+            // a second user comes in by the room's code and buys into the free seat, so no stand-in player sits
+            string other = Game.Operator("as 13700000808 EnterGame_Req invitation=" + RoomMgr.Instance.GetRoomInfoByRoomID().baseinfo.invitation);
+            Game.Operator("gold " + other.Split('\n')[0].Substring(5) + " 10000");
+            int free = RoomMgr.Instance.GetRoomInfoByRoomID().pos.Find(p => p.roleid_cur == 0).posid;
+            Game.Operator("as 13700000808 BuyJettons_Req num=400 position=" + free + " room=" + room);
+            Game.Run("call UIGame.OnClickStartGame");
+            // the other folds on its turn; heads-up I may have to call first
+            string fold = "as 13700000808 OperGame_Req type=FOLD room=" + room;
+            for (int i = 0; i < 40 && Game.Operator(fold).Contains("code=202005"); i++)
+            {
+                if (RoomMgr.Instance.isMainRoleOper()) Game.Run("call UIGame/mPlayeRiseInfoV.OnClickBtnCheckOrCheck");
+                Game.Run("wait 0.5");
+            }
+            // the hand is won with no board dealt: the winner pays for the flop and everyone sees it
+            Game.WaitFor(() => RoomMgr.Instance.GetRoomInfoByRoomID().game.position == -1);
+            long gold = AvatarUtility.GetPlayerGold();
+            Game.Run("call UIGame.OnClickCheckNextPokers");
+            Game.WaitFor(() => Game.Show().Contains("想看[00ccff]flop[-]会发什么牌"));
+            Assert.True(AvatarUtility.GetPlayerGold() < gold);
+            // the next peek offered is the turn
+            Assert.Contains("lbDis: 看看turn会发什么牌", Game.Show());
         }
         finally
         {

@@ -290,7 +290,7 @@ namespace GameServer
 
         /// <summary>
         /// Operator: "as &lt;userid&gt; &lt;Request&gt; field=value ..." sends that request as another user (made on
-        /// first use, left off line; bytes in base64); returns the answers that user got.
+        /// first use, left off line; bytes in base64; "room=&lt;id&gt;" sends it in that room); returns the answers that user got.
         /// </summary>
         string ClubOperatorAs(string[] w)
         {
@@ -310,17 +310,29 @@ namespace GameServer
             Action<Session, Frame> h;
             if (t == null || !MsgMap.TryCode(t, out c) || !m_handlers.TryGetValue(c, out h)) return "no request " + w[1];
             object req = Activator.CreateInstance(t);
+            int room = -1;
             for (int i = 2; i < w.Length; i++)
             {
                 string[] kv = w[i].Split(new[] { '=' }, 2);
-                PropertyInfo p = t.GetProperty(kv[0]);
+                if (kv[0] == "room" && kv.Length == 2) { room = int.Parse(kv[1]); continue; }
+                // a field of a message inside is named "outer.field"
+                object on = req;
+                string[] path = kv[0].Split('.');
+                for (int j = 0; j < path.Length - 1 && on != null; j++)
+                {
+                    PropertyInfo o = on.GetType().GetProperty(path[j]);
+                    if (o == null) { on = null; break; }
+                    if (o.GetValue(on) == null) o.SetValue(on, Activator.CreateInstance(o.PropertyType));
+                    on = o.GetValue(on);
+                }
+                PropertyInfo p = on == null ? null : on.GetType().GetProperty(path[path.Length - 1]);
                 if (p == null || kv.Length < 2) return "no field " + w[i];
                 // bytes (a voice) are given in base64
-                p.SetValue(req, p.PropertyType.IsEnum ? Enum.Parse(p.PropertyType, kv[1]) : p.PropertyType == typeof(byte[]) ? Convert.FromBase64String(kv[1]) : Convert.ChangeType(kv[1], p.PropertyType));
+                p.SetValue(on, p.PropertyType.IsEnum ? Enum.Parse(p.PropertyType, kv[1]) : p.PropertyType == typeof(byte[]) ? Convert.FromBase64String(kv[1]) : Convert.ChangeType(kv[1], p.PropertyType));
             }
             var ms = new System.IO.MemoryStream();
             ProtoBuf.Serializer.NonGeneric.Serialize(ms, req);
-            h(s, new Frame { Code = c, Room = -1, Body = ms.ToArray() });
+            h(s, new Frame { Code = c, Room = room, Body = ms.ToArray() });
             var sb = new StringBuilder("role " + r.Id);
             foreach (object m in s.Sent)
             {

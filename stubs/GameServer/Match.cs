@@ -121,7 +121,7 @@ namespace GameServer
             {
                 base_info = g.Base, game_set = g.Opt, player_list = PlayerList(g),
                 process_info = new GameProcessInfo_Match { match_status = g.Status, start_t = g.StartT, cur_level = g.Level, cur_level_t = g.LevelT },
-                role_status = me == null ? PlayerStatus.PS_LOOKER : me.role_status, table_id = g.Table == null ? -1 : g.Table.Id,
+                role_status = me == null ? PlayerStatus.PS_LOOKER : me.role_status, table_id = g.Table == null ? -1 : g.Table.Id, ban = g.GlobalBan,
             };
             if (g.Table != null) back.table_list.Add(g.Table.Id);
             s.Send(new EnterGame_Res { code = 0, type = g.Opt.match_type, match = back }, g.Idx);

@@ -198,6 +198,18 @@ namespace GameServer
                 else { g.jettons_nlo += bought; g.hands_nlo += room.Hands.Count; g.games_nlo++; }
             }
             res.info.AddRange(months.Values);
+            // SNG games finished in the club: games, entrants and entry fees pooled, by month.
+            var sngs = new Dictionary<int, ClubRecordGeneral_SNG>();
+            foreach (Game sg in Games.Values)
+            {
+                if (sg.ClubId != req.club_id || sg.Status != GameStatus_Match.GSM_FINISH || req.type != MatchType.MT_SNG) continue;
+                DateTime d = DateTimeOffset.FromUnixTimeSeconds(sg.StartT).UtcDateTime;
+                ClubRecordGeneral_SNG g;
+                if (!sngs.TryGetValue(d.Year * 100 + d.Month, out g)) sngs[d.Year * 100 + d.Month] = g = new ClubRecordGeneral_SNG { year = d.Year, month = d.Month };
+                if (sg.Opt.tp_type == TP_Type.TP_TEXAS) { g.num_holdem++; g.player_holdem += sg.Players.Count; g.pond_holdem += sg.Fee * sg.Players.Count; }
+                else { g.num_plo++; g.player_plo += sg.Players.Count; g.pond_plo += sg.Fee * sg.Players.Count; }
+            }
+            res.info_sng.AddRange(sngs.Values);
             s.Send(res, f.Room);
         }
 
@@ -499,7 +511,7 @@ namespace GameServer
                 if (g.ClubId != req.club_id || g.Status != GameStatus_Match.GSM_FINISH || req.type == MatchType.MT_TD) continue;
                 res.record_m.Add(new HistoryRecord_Match
                 {
-                    game_id = g.Base.game_id, game_name = g.Opt.game_name, createor_info = g.Base.createor_info, buy_in = g.Fee, start_t = g.StartT, finish_t = g.FinishT,
+                    game_id = g.Base.game_id, game_name = g.Opt.game_name, createor_info = g.Base.createor_info, buy_in = g.Fee, bonus = g.Fee * g.Players.Count, start_t = g.StartT, finish_t = g.FinishT,
                     level_time = g.LevelMinutes, tp_type = g.Opt.tp_type, match_type = g.Opt.match_type, club_info = g.Base.club_info, player_num = g.Players.Count,
                 });
             }

@@ -165,6 +165,11 @@ namespace UnityEngine
                 while (top.m_Parent != null && top.m_Parent.gameObject.m_IsPlaceholder) top = top.m_Parent;
                 if (top != owner.m_Transform) return top.gameObject;
             }
+            // a go<Script> field is the enclosing object that carries that script (e.g. MeuaItem.goUIGame)
+            if (t == typeof(GameObject) && name.StartsWith("go"))
+                for (Transform p = owner.m_Transform.m_Parent; p != null; p = p.m_Parent)
+                    foreach (Component c in p.gameObject.m_Components)
+                        if (c.GetType().Name == name.Substring(2)) return p.gameObject;
             GameObject go = AddChild(owner, name);
             if (t == typeof(GameObject)) return go;
             if (t == typeof(Transform)) return go.m_Transform;
