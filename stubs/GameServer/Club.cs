@@ -337,7 +337,7 @@ namespace GameServer
             foreach (object m in s.Sent)
             {
                 PropertyInfo code = m.GetType().GetProperty("code");
-                sb.Append('\n').Append(m.GetType().Name).Append(code != null ? " code=" + code.GetValue(m) : "");
+                sb.Append('\n').Append(m.GetType().Name).Append(code != null ? " code=" + code.GetValue(m) : "").Append(m is UploadingIcon_Res ? " icon_id=" + ((UploadingIcon_Res)m).icon_id : "");
             }
             return sb.ToString();
         }

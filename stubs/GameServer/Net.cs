@@ -81,6 +81,8 @@ namespace GameServer
         public readonly int Id = ++s_next;
         public Role Role;
         public bool Queued;
+        /// <summary>CPing_Req received and HearBeat_Res answers received, shown by "list".</summary>
+        public int Pings, Beats;
         public string PendingUser, PendingToken;
         readonly TcpClient m_tcp;
         readonly NetworkStream m_stream;

@@ -54,8 +54,8 @@ namespace GameServer
             On<GetRemarks_Req>(OnGetRemarks);
             On<SetRemarks_Req>(OnSetRemarks);
             On<SetRemarksTag_Req>(OnSetRemarksTag);
-            OnCode(MsgCode.CPING_REQ, (s, f) => s.SendRaw(MsgCode.CPING_RES, f.Room, new byte[0]));
-            OnCode(MsgCode.HEAR_BEAT_RES, (s, f) => { });
+            OnCode(MsgCode.CPING_REQ, (s, f) => { s.Pings++; s.SendRaw(MsgCode.CPING_RES, f.Room, new byte[0]); });
+            OnCode(MsgCode.HEAR_BEAT_RES, (s, f) => { s.Beats++; });
             OnCode(MsgCode.LOGOUT_REQ, (s, f) => s.Close());
             RegisterClub();
             RegisterTable();
