@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Country or area picker: one row per area, the current one marked; the chosen area's index is
-/// sent to the caller's object through the method named by the caller.
+/// sent to the caller's object through the method named by the caller. UILanguageList is the same
+/// picker for languages.
 /// </summary>
 public class UIPopupListUnity : UIForm
 {
@@ -17,17 +18,28 @@ public class UIPopupListUnity : UIForm
 
     public static void ShowUI(List<CfgDef.CFG_Countrycode> lstArea, int iCurChoose, GameObject target, string callBack, string strTitle)
     {
-        UIPopupListUnity form = UIFormManager.OpenForm<UIPopupListUnity>(UILayerType.LATER_UP, UIForm.ShowHideDirection.none, UIForm.ShowHideDirection.none, UIAnchorType.CENTER, true, null, false);
+        List<KeyValuePair<int, string>> lstRow = new List<KeyValuePair<int, string>>();
+        foreach (CfgDef.CFG_Countrycode item in lstArea)
+        {
+            lstRow.Add(new KeyValuePair<int, string>(item.m_idx, item.m_strName + " +" + item.m_strCode));
+        }
+        Show<UIPopupListUnity>(lstRow, iCurChoose, target, callBack, strTitle);
+    }
+
+    // lstRow: index and row text, in display order
+    protected static void Show<T>(List<KeyValuePair<int, string>> lstRow, int iCurChoose, GameObject target, string callBack, string strTitle) where T : UIPopupListUnity
+    {
+        T form = UIFormManager.OpenForm<T>(UILayerType.LATER_UP, UIForm.ShowHideDirection.none, UIForm.ShowHideDirection.none, UIAnchorType.CENTER, true, null, false);
         if (form != null)
         {
             form.goTarget = target;
             form.strCallBack = callBack;
             form.lbTitle.text = strTitle;
-            form.InitList(lstArea, iCurChoose);
+            form.InitList(lstRow, iCurChoose);
         }
     }
 
-    void InitList(List<CfgDef.CFG_Countrycode> lstArea, int iCurChoose)
+    void InitList(List<KeyValuePair<int, string>> lstRow, int iCurChoose)
     {
         foreach (GameObject go in lstItem)
         {
@@ -35,14 +47,14 @@ public class UIPopupListUnity : UIForm
         }
         lstItem.Clear();
         goItem.SetActive(false);
-        foreach (CfgDef.CFG_Countrycode item in lstArea)
+        foreach (KeyValuePair<int, string> row in lstRow)
         {
             GameObject go = GameObject.Instantiate(goItem) as GameObject;
-            go.name = item.m_idx.ToString();
+            go.name = row.Key.ToString();
             go.transform.parent = gridItem.transform;
             go.transform.localScale = Vector3.one;
             go.SetActive(true);
-            go.GetComponentInChildren<UILabel>().text = (item.m_idx == iCurChoose ? "√ " : string.Empty) + item.m_strName + " +" + item.m_strCode;
+            go.GetComponentInChildren<UILabel>().text = (row.Key == iCurChoose ? "√ " : string.Empty) + row.Value;
             lstItem.Add(go);
         }
         gridItem.Reposition();
