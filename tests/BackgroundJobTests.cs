@@ -97,19 +97,6 @@ public class BackgroundJobTests
         return int.Parse(w[System.Array.IndexOf(w, what) + 1]);
     }
 
-    // A06: another player's uploaded portrait is fetched from the web stand-in by PortraitManager and kept in its cache.
-    [Fact]
-    public void AnotherPlayersPortraitIsDownloadedAndCached()
-    {
-        Game.EnsureLobby();
-        string res = Game.Operator("as 13900000061 UploadingIcon_Req key=1 icon=" + System.Convert.ToBase64String(new byte[] { 9, 8, 7 }));
-        int id = int.Parse(res.Substring(res.IndexOf("icon_id=") + 8));
-        string path = PortraitManager.Instance.GetPortrait(PortraitType.Player, id);
-        Game.WaitFor(() => System.IO.File.Exists(path) && System.IO.File.ReadAllBytes(path).Length == 3);
-        Assert.Equal(new byte[] { 9, 8, 7 }, System.IO.File.ReadAllBytes(path));
-        Assert.Equal(path, PortraitManager.Instance.GetPortrait(PortraitType.Player, id));
-    }
-
     // A13: the hand-type label: Hold'em takes the best five of all cards, Omaha exactly two hole cards and three of the board.
     [Fact]
     public void HandTypeLabelsFollowTheGamesRules()

@@ -335,6 +335,27 @@ public class ClubJobTests
         Leave(clubId);
     }
 
+    // A06: a member opens a room in my club; its row on the lobby's discover page shows the builder's uploaded
+    // portrait, which the row downloads from the web stand-in into the portrait cache.
+    [Fact]
+    public void DiscoverRowDownloadsTheBuildersPortrait()
+    {
+        string name = Fresh("Face"), room = Fresh("FR"), user = "13900000071";
+        int clubId = CreateMyClub(name);
+        AddMembers(name, clubId, user);
+        string res = Game.Operator("as " + user + " UploadingIcon_Req key=1 icon=" + Convert.ToBase64String(new byte[] { 9, 8, 7 }));
+        int icon = int.Parse(Regex.Match(res, @"icon_id=(\d+)").Groups[1].Value);
+        Game.Operator("as " + user + " SetRoleInfo_Req name=Face icon=" + icon);
+        Game.Operator("as " + user + " CreateRoom_Req clubid=" + clubId + " options.name=" + room + " options.num=6 options.para_id=1");
+        string path = PortraitManager.Instance.GetPortraitFullPath(PortraitType.Player, icon);
+        Assert.False(System.IO.File.Exists(path));
+        Game.EnsureLobby();
+        Game.Run("call UILobby.OnClickGame", "call UILobby/uiFind.RequestFindUpdate");
+        Game.WaitFor(() => Game.Show().Contains("ul_Name: " + room) && System.IO.File.Exists(path) && System.IO.File.ReadAllBytes(path).Length == 3);
+        Assert.Equal(new byte[] { 9, 8, 7 }, System.IO.File.ReadAllBytes(path));
+        Leave(clubId);
+    }
+
     // C19: a member's clubs are listed; sharing my club with someone already in it is refused on the screen.
     [Fact]
     public void PlayersClubsListedAndShareChecked()

@@ -246,6 +246,28 @@ public class SngJobTests
         Game.EnsureLobby();
     }
 
+    // G07: signing up late when every seat is taken opens a new table for me; after the next hand at the full
+    // table one of its players is moved to mine, and my table deals.
+    [Fact]
+    public void LateSignUpAtFullTablesOpensANewTableThatGetsAPlayer()
+    {
+        Ready();
+        Game.Operator("as 13700000308 CreateGame_Req game_set.game_name=SngFull game_set.match_type=MT_SNG game_set.buy_in_id=1 game_set.level_time_id=1 "
+            + "game_set.starting_stack_id=1 game_set.blind_change_id=1 game_set.seat_num=3 game_set.player_max=3 game_set.need_num=3 game_set.late_register_level=3");
+        string line = Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngFull"));
+        string idx = line.Split(' ')[1], code = line.Split(' ')[4];
+        for (int i = 0; i < 3; i++) Game.Operator("join " + idx);
+        Game.Run("set UILobby.ipInvitation " + code, "call UILobby.OnClickJoinGame");
+        Game.WaitFor(() => Game.Form<UISNGWait>() != null && Game.Show().Contains("lbCurPlayerNum: 3/3"));
+        Game.Run("call UISNGWait.OnClickDelaySignIn", "call UIMessageBox.OnClickOk");
+        Game.WaitFor(() => Game.Form<UIGame>() != null && GameMgr.Instance.GetMyTableID == 1 && GameMgr.Instance.GetCurDownTableList.Count == 2);
+        Assert.EndsWith("tables 0:3 1:1", Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngFull")));
+        Game.WaitFor(() => Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngFull")).EndsWith("tables 0:2 1:2"), 40);
+        Game.WaitFor(() => Game.Show().Split("lbPlayerName: Bot").Length == 2);
+        Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
+        Game.EnsureLobby();
+    }
+
     // G11: the running game's table list opens with the tables the server sent.
     [Fact]
     public void TableListShowsTheRunningTables()
@@ -261,6 +283,48 @@ public class SngJobTests
         Assert.Contains("NormalList/grid/0000/lbTableNum: 1号桌", show);
         Assert.Contains("NormalList/grid/0000/lbTablePlayerNum: 2/", show);
         Assert.Contains("NormalList/grid/0000/lbHighest: 4,000", show);
+        Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
+        Game.EnsureLobby();
+    }
+
+    // G11: ten entrants sit at two tables of nine; I watch the other table from the table list, then go back to mine.
+    // All-in hands knock players out until the nine left fit at one table: a table is split up and its players moved.
+    [Fact]
+    public void SecondTableWatchedThenSplitUpAndItsPlayersMoved()
+    {
+        int me = Ready();
+        Create("SngTwo", 10);
+        SignUp();
+        int idx = GameMgr.Instance.GetCurGameIDX;
+        for (int i = 0; i < 9; i++) Game.Operator("join " + idx);
+        Game.WaitFor(() => Game.Form<UIGame>() != null && Game.Show().Contains("lbRoomName: SngTwo"));
+        Assert.EndsWith("tables 0:5 1:5", Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngTwo")));
+        Assert.Equal(0, GameMgr.Instance.GetCurInTableID);
+        Game.Run("call UIGame.OnClickTables");
+        Game.WaitFor(() => Game.Form<UISNGtableList>() != null && Game.Show().Contains("lbTableNum: 2号桌"));
+        Game.Run("call UISNGtableList/=2号桌.OnClickTable");
+        Game.WaitFor(() => GameMgr.Instance.GetCurInTableID == 1 && Game.Show().Contains("lbTableNum: 牌桌:2"));
+        Assert.Equal(0, GameMgr.Instance.GetMyTableID);
+        Game.Run("call UIGame.OnClickTables");
+        Game.WaitFor(() => Game.Form<UISNGtableList>() != null);
+        Game.Run("call UISNGtableList/=1号桌.OnClickTable");
+        Game.WaitFor(() => GameMgr.Instance.GetCurInTableID == 0);
+        Game.Operator("level " + idx);
+        for (int i = 0; i < 300 && GameMgr.Instance.GetCurDownTableList.Count > 1; i++)
+        {
+            GameProtocol.PosInfo_Match mine = GameMgr.Instance.GetMainRolePosInfo;
+            if (mine != null && GameMgr.Instance.iCurrOperPosIDX == mine.pos_id) Game.Run("call UIGame.SendMessage ALL_IN 100000");
+            Game.Run("wait 0.3");
+        }
+        // my table broke up: whoever is left of it now sits at table 2, and so do I if I am still in
+        string line = Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngTwo"));
+        Assert.Equal(new[] { 1 }, GameMgr.Instance.GetCurDownTableList);
+        Assert.EndsWith("tables 1:" + (line.Split(":PS_IN_THE_GAME").Length - 1), line);
+        if (!line.Contains(me + ":PS_FAILURE"))
+        {
+            Game.WaitFor(() => GameMgr.Instance.GetMyTableID == 1 && Game.Show().Contains("lbTableNum: 牌桌:2"));
+            Assert.Contains("lbPlayerName: " + AvatarUtility.GetPlayerName(), Game.Show());
+        }
         Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
         Game.EnsureLobby();
     }

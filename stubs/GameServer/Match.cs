@@ -1,5 +1,5 @@
-// Stands in for the game's server: SNG games, their sign-ups, the one table they play at, rising
-// blinds, knock-outs, prizes and records.
+// Stands in for the game's server: SNG games, their sign-ups, the tables they play at (split up
+// and moved between as players are knocked out), rising blinds, knock-outs, prizes and records.
 using System;
 using System.Collections.Generic;
 using GameProtocol;
@@ -13,7 +13,8 @@ namespace GameServer
         public GameBaseInfo_Match Base;
         public GameStatus_Match Status = GameStatus_Match.GSM_CREATE;
         public readonly List<PlayerInfo_Item> Players = new List<PlayerInfo_Item>();
-        public Room Table;
+        /// <summary>Its tables, numbered from 0 in the order opened; a table split up is Closed.</summary>
+        public readonly List<Room> Tables = new List<Room>();
         public int GlobalBan;
         public int Fee, Charge, Stack = 1000, LevelMinutes = 3, Level = 1, LevelT, StartT, FinishT, ChangeT;
         public int BreakEvery, BreakMinutes;   // a break after every BreakEvery levels (when the game has breaks)
@@ -47,6 +48,14 @@ namespace GameServer
 
         Game GameOf(Frame f) { Game g; Games.TryGetValue(f.Room, out g); return g; }
 
+        List<Room> OpenTables(Game g) { return g.Tables.FindAll(t => !t.Closed); }
+        Room TableAt(Game g, int id) { return g.Tables.Find(t => t.Id == id && !t.Closed); }
+        /// <summary>The open table a role sits at.</summary>
+        Room SeatTable(Game g, int roleId) { return g.Tables.Find(t => !t.Closed && SeatOf(t, roleId) != null); }
+        /// <summary>The open table a role sits at, or else the one it watches.</summary>
+        Room TableOf(Game g, int roleId) { return SeatTable(g, roleId) ?? g.Tables.Find(t => !t.Closed && InRoom(t, roleId) != null); }
+        int Seated(Room t) { return t.Info.pos.FindAll(p => p.roleid_cur > 0).Count; }
+
         PlayerInfo_Simp Simp(Role r) { return new PlayerInfo_Simp { role_id = r.Id, role_icon = r.Icon, role_name = r.Name }; }
 
         /// <summary>Sends to the game's signed-up roles and its creator.</summary>
@@ -72,7 +81,7 @@ namespace GameServer
             string[] rise = Config.Rows("cfg_sng_rise.txt").Find(r => Config.Int(r, 0) == o.level_time_id);
             if (rise != null) { g.LevelMinutes = Math.Max(1, Config.Int(rise, 1)); g.BreakEvery = Config.Int(rise, 2); g.BreakMinutes = Config.Int(rise, 3); }
             if (o.seat_num < 2) o.seat_num = 2;
-            if (o.need_num < 2 || o.need_num > o.seat_num) o.need_num = o.seat_num;
+            if (o.need_num < 2) o.need_num = o.seat_num;
             Club c = ClubOf(req.club_id);
             g.Base = new GameBaseInfo_Match
             {
@@ -121,9 +130,9 @@ namespace GameServer
             {
                 base_info = g.Base, game_set = g.Opt, player_list = PlayerList(g),
                 process_info = new GameProcessInfo_Match { match_status = g.Status, start_t = g.StartT, cur_level = g.Level, cur_level_t = g.LevelT },
-                role_status = me == null ? PlayerStatus.PS_LOOKER : me.role_status, table_id = g.Table == null ? -1 : g.Table.Id, ban = g.GlobalBan,
+                role_status = me == null ? PlayerStatus.PS_LOOKER : me.role_status, table_id = me == null ? -1 : me.table_id, ban = g.GlobalBan,
             };
-            if (g.Table != null) back.table_list.Add(g.Table.Id);
+            back.table_list.AddRange(OpenTables(g).ConvertAll(t => t.Id));
             s.Send(new EnterGame_Res { code = 0, type = g.Opt.match_type, match = back }, g.Idx);
             return true;
         }
@@ -133,7 +142,8 @@ namespace GameServer
             var l = new PlayerInfo_List { last_t = g.ChangeT };
             foreach (PlayerInfo_Item p in g.Players)
             {
-                RoleInfoInRoom r = g.Table == null ? null : InRoom(g.Table, p.role_info.role_id);
+                Room t = TableAt(g, p.table_id);
+                RoleInfoInRoom r = t == null ? null : InRoom(t, p.role_info.role_id);
                 if (r != null) p.cur_jetton = r.jetton;
                 l.mem_list.Add(p);
             }
@@ -161,23 +171,29 @@ namespace GameServer
             if (code == 0) AfterSignUp(g, s.Role);
         }
 
-        /// <summary>Late registration: the fee is taken and the role sits at a free seat of the running table.</summary>
+        /// <summary>Late registration: the fee is taken and the role sits at the emptiest table with a free seat, or
+        /// at a new table when all are full.</summary>
         void LateSignUp(Session s, Game g)
         {
-            PosInfo free = g.Table.Info.pos.Find(p => p.roleid_cur == 0);
-            if (free == null) { s.Send(new ApplyJoinGame_Res { code = 103000 }, g.Idx); return; }
             int code = SignUp(s.Role, g);
             if (code != 0) { s.Send(new ApplyJoinGame_Res { code = code }, g.Idx); return; }
+            List<Room> open = OpenTables(g).FindAll(t => Seated(t) < t.Info.pos.Count);
+            open.Sort((a, b) => Seated(a) - Seated(b));
+            Room table = open.Count > 0 ? open[0] : NewTable(g, g.Tables.Count);
             PlayerInfo_Item me = g.Player(s.Role.Id);
             me.role_status = PlayerStatus.PS_IN_THE_GAME;
-            me.table_id = g.Table.Id;
-            RoleInfoInRoom r = InRoom(g.Table, s.Role.Id);
-            if (r == null) g.Table.Info.roleinfo.Add(r = NewInRoom(s.Role.Id, s.Role.Name, s.Role.Icon));
+            me.table_id = table.Id;
+            foreach (Room t in g.Tables) t.Info.roleinfo.RemoveAll(x => x.id == s.Role.Id);
+            RoleInfoInRoom r = NewInRoom(s.Role.Id, s.Role.Name, s.Role.Icon);
+            table.Info.roleinfo.Add(r);
             r.jetton = r.total = g.Stack;
-            TakeSeat(g.Table, free, s.Role.Id);
-            s.Send(new ApplyJoinGame_Res { code = 0, table_id = g.Table.Id }, g.Idx);
+            TakeSeat(table, table.Info.pos.Find(p => p.roleid_cur == 0), s.Role.Id);
+            s.Send(new ApplyJoinGame_Res { code = 0, table_id = table.Id }, g.Idx);
             ToGame(g, new NoticeNewerInMatch { role_info = Simp(s.Role) }, s.Role.Id);
-            MaybeStartHand(g.Table);
+            var added = new NoticeAddPlayerOrDesk { player_info = me, table_id = table.Id };
+            added.table_list.AddRange(OpenTables(g).ConvertAll(t => t.Id));
+            ToGame(g, added);
+            MaybeStartHand(table);
         }
 
         int SignedCount(Game g) { return g.Players.FindAll(p => p.role_status == PlayerStatus.PS_SIGN_UP).Count; }
@@ -248,10 +264,10 @@ namespace GameServer
         {
             Game g = GameOf(f);
             if (g == null) { s.Send(new QuitMatch_Res { code = 202030 }, f.Room); return; }
-            PosInfo pos = g.Table == null ? null : SeatOf(g.Table, s.Role.Id);
+            Room table = SeatTable(g, s.Role.Id);
             // A player who leaves a running game keeps the seat away: it folds until knocked out.
-            if (pos != null) pos.status = PosStatus.POS_KEEP;
-            if (g.Table != null && pos == null) g.Table.Info.roleinfo.RemoveAll(r => r.id == s.Role.Id);
+            if (table != null) SeatOf(table, s.Role.Id).status = PosStatus.POS_KEEP;
+            foreach (Room t in g.Tables) { if (t != table) t.Info.roleinfo.RemoveAll(r => r.id == s.Role.Id); }
             s.Send(new QuitMatch_Res { code = 0 }, g.Idx);
         }
 
@@ -273,13 +289,58 @@ namespace GameServer
             StartGame(g);
         }
 
-        /// <summary>Seats the signed-up players (stand-in players fill up to the number needed) and deals.</summary>
+        /// <summary>Seats the signed-up players (stand-in players fill up to the number needed) at as few tables
+        /// as hold them, dealt round the tables in turn, and deals.</summary>
         void StartGame(Game g)
         {
             g.Status = GameStatus_Match.GSM_IN_PLAY;
             g.StartT = g.LevelT = Now;
-            // tables are numbered from 0 within their game (the screen shows table 1)
-            var room = new Room { Id = 0, OwnerId = g.CreatorId, Match = g, Started = true };
+            g.Players.RemoveAll(p => p.role_status != PlayerStatus.PS_SIGN_UP);
+            var bots = new List<int>();
+            while (g.Players.Count < Math.Max(2, g.Opt.need_num))
+            {
+                int id = m_nextBotId++;
+                g.Players.Add(new PlayerInfo_Item { role_info = new PlayerInfo_Simp { role_id = id, role_name = "Bot" + (id - 900000) }, role_status = PlayerStatus.PS_SIGN_UP, sign_up_t = Now });
+                bots.Add(id);
+            }
+            int count = (g.Players.Count + g.Opt.seat_num - 1) / g.Opt.seat_num;
+            for (int t = 0; t < count; t++) NewTable(g, t);
+            for (int i = 0; i < g.Players.Count; i++)
+            {
+                PlayerInfo_Item p = g.Players[i];
+                Room room = g.Tables[i % count];
+                if (bots.Contains(p.role_info.role_id) || GetRole(p.role_info.role_id) == null) room.Bots.Add(p.role_info.role_id);
+                p.role_status = PlayerStatus.PS_IN_THE_GAME;
+                p.table_id = room.Id;
+                p.cur_jetton = g.Stack;
+                RoleInfoInRoom r = NewInRoom(p.role_info.role_id, p.role_info.role_name, p.role_info.role_icon);
+                r.jetton = r.total = g.Stack;
+                room.Info.roleinfo.Add(r);
+                TakeSeat(room, room.Info.pos[i / count], r.id);
+            }
+            g.ChangeT = Now;
+            SetBlinds(g);
+            // each entrant is told its own table; the host who does not play, none
+            var sent = new HashSet<int>();
+            foreach (PlayerInfo_Item p in g.Players) { sent.Add(p.role_info.role_id); SendTo(p.role_info.role_id, MatchStart(g, p.table_id), g.Idx); }
+            if (sent.Add(g.CreatorId)) SendTo(g.CreatorId, MatchStart(g, -1), g.Idx);
+            foreach (PlayerInfo_Item p in g.Players) { Role me = GetRole(p.role_info.role_id); if (me != null && me.Session != null) me.Session.SendRaw(MsgCode.NOTICE_START_MY_TABLE, g.Idx, new byte[0]); }
+            int level = g.Level;
+            Later(g.LevelMinutes * 60000, () => LevelUp(g, level));
+            foreach (Room room in g.Tables) MaybeStartHand(room);
+        }
+
+        NoticeMatchStart MatchStart(Game g, int tableId)
+        {
+            var start = new NoticeMatchStart { table_id = tableId, match_name = g.Opt.game_name, invitation = g.Invitation, start_t = g.StartT };
+            start.table_list.AddRange(OpenTables(g).ConvertAll(t => t.Id));
+            return start;
+        }
+
+        /// <summary>Opens the game's table with that number, empty, at the current blinds.</summary>
+        Room NewTable(Game g, int id)
+        {
+            var room = new Room { Id = id, OwnerId = g.CreatorId, Match = g, Started = true, Paused = g.Status != GameStatus_Match.GSM_IN_PLAY };
             room.Info = new RoomInfo
             {
                 option = new RoomOptions { name = g.Opt.game_name, num = g.Opt.seat_num, game_type = g.Opt.tp_type == TP_Type.TP_OMAHA ? GameType.GT_PLO : GameType.GT_HOLDEM },
@@ -289,35 +350,9 @@ namespace GameServer
                 potinfo = new PotInfo(),
             };
             for (int i = 0; i < g.Opt.seat_num; i++) room.Info.pos.Add(new PosInfo { posid = i, status = PosStatus.POS_FREE, roleStatus = RoleStatus.LOOKER });
-            g.Table = room;
-            g.Players.RemoveAll(p => p.role_status != PlayerStatus.PS_SIGN_UP);
-            while (g.Players.Count < Math.Max(2, g.Opt.need_num))
-            {
-                int id = m_nextBotId++;
-                g.Players.Add(new PlayerInfo_Item { role_info = new PlayerInfo_Simp { role_id = id, role_name = "Bot" + (id - 900000) }, role_status = PlayerStatus.PS_SIGN_UP, sign_up_t = Now });
-                room.Bots.Add(id);
-            }
-            for (int i = 0; i < g.Players.Count && i < room.Info.pos.Count; i++)
-            {
-                PlayerInfo_Item p = g.Players[i];
-                if (GetRole(p.role_info.role_id) == null && !room.Bots.Contains(p.role_info.role_id)) room.Bots.Add(p.role_info.role_id);
-                p.role_status = PlayerStatus.PS_IN_THE_GAME;
-                p.table_id = room.Id;
-                p.cur_jetton = g.Stack;
-                RoleInfoInRoom r = NewInRoom(p.role_info.role_id, p.role_info.role_name, p.role_info.role_icon);
-                r.jetton = r.total = g.Stack;
-                room.Info.roleinfo.Add(r);
-                TakeSeat(room, room.Info.pos[i], r.id);
-            }
-            g.ChangeT = Now;
+            g.Tables.Add(room);
             SetBlinds(g);
-            var start = new NoticeMatchStart { table_id = room.Id, match_name = g.Opt.game_name, invitation = g.Invitation, start_t = g.StartT };
-            start.table_list.Add(room.Id);
-            ToGame(g, start);
-            foreach (PlayerInfo_Item p in g.Players) { Role me = GetRole(p.role_info.role_id); if (me != null && me.Session != null) me.Session.SendRaw(MsgCode.NOTICE_START_MY_TABLE, g.Idx, new byte[0]); }
-            int level = g.Level;
-            Later(g.LevelMinutes * 60000, () => LevelUp(g, level));
-            MaybeStartHand(room);
+            return room;
         }
 
         /// <summary>Blinds of the current level from cfg_sng_blind (big blind; the small blind is half).</summary>
@@ -325,8 +360,11 @@ namespace GameServer
         {
             List<string[]> rows = Config.Rows("cfg_sng_blind.txt").FindAll(r => Config.Int(r, 0) == Math.Max(1, g.Opt.blind_change_id));
             string[] row = rows.Find(r => Config.Int(r, 3) == g.Level) ?? (rows.Count > 0 ? rows[rows.Count - 1] : null);
-            g.Table.Big = row == null ? 20 * g.Level : Config.Int(row, 4);
-            g.Table.Small = Math.Max(1, g.Table.Big / 2);
+            foreach (Room t in g.Tables)
+            {
+                t.Big = row == null ? 20 * g.Level : Config.Int(row, 4);
+                t.Small = Math.Max(1, t.Big / 2);
+            }
         }
 
         void LevelUp(Game g, int level)
@@ -339,13 +377,13 @@ namespace GameServer
             if (g.Status == GameStatus_Match.GSM_IN_PLAY && g.Opt.is_break && g.BreakEvery > 0 && level % g.BreakEvery == 0)
             {
                 g.Status = GameStatus_Match.GSM_BREAK;
-                g.Table.Paused = true;
+                foreach (Room t in g.Tables) t.Paused = true;
                 ToGame(g, new NoticeBreak { from_t = Now, to_t = Now + g.BreakMinutes * 60 });
                 Later(g.BreakMinutes * 60000, () => LevelUp(g, level));
                 return;
             }
             g.Status = GameStatus_Match.GSM_IN_PLAY;
-            g.Table.Paused = false;
+            foreach (Room t in g.Tables) t.Paused = false;
             g.Level++;
             g.LevelT = Now;
             SetBlinds(g);
@@ -357,7 +395,7 @@ namespace GameServer
             }
             int next = g.Level;
             Later(g.LevelMinutes * 60000, () => LevelUp(g, next));
-            MaybeStartHand(g.Table);
+            foreach (Room t in g.Tables) MaybeStartHand(t);
         }
 
         void OnRefreshPlayerList(Session s, RefreshPlayerList_Req req, Frame f)
@@ -372,12 +410,12 @@ namespace GameServer
         {
             Game g = GameOf(f);
             var list = new TableSimpleInfo_list { last_t = g == null ? 0 : g.ChangeT };
-            if (g != null && g.Table != null)
+            foreach (Room t in g == null ? new List<Room>() : OpenTables(g))
             {
-                var stacks = g.Table.Info.pos.FindAll(p => p.roleid_cur > 0).ConvertAll(p => Stack(g.Table, p));
+                var stacks = t.Info.pos.FindAll(p => p.roleid_cur > 0).ConvertAll(p => Stack(t, p));
                 int sum = 0, hi = 0, lo = int.MaxValue;
                 foreach (int x in stacks) { sum += x; hi = Math.Max(hi, x); lo = Math.Min(lo, x); }
-                list.table_list.Add(new TableSimpleInfo_Item { table_id = g.Table.Id, highest_chip = hi, lowest_chip = stacks.Count == 0 ? 0 : lo, average_chip = stacks.Count == 0 ? 0 : sum / stacks.Count, player_num = stacks.Count });
+                list.table_list.Add(new TableSimpleInfo_Item { table_id = t.Id, highest_chip = hi, lowest_chip = stacks.Count == 0 ? 0 : lo, average_chip = stacks.Count == 0 ? 0 : sum / stacks.Count, player_num = stacks.Count });
             }
             s.Send(new RefreshTableSimpList_Res { code = g == null ? 202030 : 0, table_list = list }, f.Room);
         }
@@ -385,17 +423,21 @@ namespace GameServer
         void OnEnterTable(Session s, EnterTable_Req req, Frame f)
         {
             Game g = GameOf(f);
-            if (g == null || g.Table == null || g.Table.Id != req.table_id) { s.Send(new EnterTable_Res { code = 207013 }, f.Room); return; }
-            if (InRoom(g.Table, s.Role.Id) == null) g.Table.Info.roleinfo.Add(NewInRoom(s.Role.Id, s.Role.Name, s.Role.Icon));
-            var res = new EnterTable_Res { code = 0, info = TableView(g.Table, s.Role.Id) };
-            foreach (RoleInfoInRoom r in g.Table.Info.roleinfo) { if (SeatOf(g.Table, r.id) == null) res.lookers.Add(new PlayerInfo_Simp { role_id = r.id, role_icon = r.icon, role_name = r.name }); }
+            Room table = g == null ? null : TableAt(g, req.table_id);
+            if (table == null) { s.Send(new EnterTable_Res { code = 207013 }, f.Room); return; }
+            // one table watched at a time: the others keep only the seat (if any) the role plays at
+            foreach (Room t in g.Tables) { if (t != table && SeatOf(t, s.Role.Id) == null) t.Info.roleinfo.RemoveAll(r => r.id == s.Role.Id); }
+            if (InRoom(table, s.Role.Id) == null) table.Info.roleinfo.Add(NewInRoom(s.Role.Id, s.Role.Name, s.Role.Icon));
+            var res = new EnterTable_Res { code = 0, info = TableView(table, s.Role.Id) };
+            foreach (RoleInfoInRoom r in table.Info.roleinfo) { if (SeatOf(table, r.id) == null) res.lookers.Add(new PlayerInfo_Simp { role_id = r.id, role_icon = r.icon, role_name = r.name }); }
             s.Send(res, g.Idx);
+            foreach (Room t in g.Tables) MaybeStartHand(t);
         }
 
         void OnOperateMatch(Session s, OperateMatch_Req req, Frame f)
         {
             Game g = GameOf(f);
-            Room room = g == null ? null : g.Table;
+            Room room = g == null ? null : SeatTable(g, s.Role.Id);
             PosInfo pos = room == null ? null : SeatOf(room, s.Role.Id);
             if (pos == null || !room.InHand || room.Info.game.position != pos.posid) { s.Send(new OperateMatch_Res { code = 202005, table_id = req.table_id }, f.Room); return; }
             Act(room, pos, req.type, req.num);
@@ -404,11 +446,12 @@ namespace GameServer
         void OnShowPokerMatch(Session s, ShowPokerMatch_Req req, Frame f)
         {
             Game g = GameOf(f);
-            PosInfo pos = g == null || g.Table == null ? null : SeatOf(g.Table, s.Role.Id);
+            Room table = g == null ? null : SeatTable(g, s.Role.Id);
+            PosInfo pos = table == null ? null : SeatOf(table, s.Role.Id);
             List<int> c;
-            if (pos == null || !g.Table.Hole.TryGetValue(pos.posid, out c)) { s.Send(new ShowPokerMatch_Res { code = 202004, table_id = req.table_id }, f.Room); return; }
-            s.Send(new ShowPokerMatch_Res { code = 0, table_id = g.Table.Id, which_card = req.which_card, is_show = true }, g.Idx);
-            ToRoom(g.Table, new ShowPokerMatch { table_id = g.Table.Id, pos_id = pos.posid, hand1 = c[0], hand2 = c[1], hand3 = c.Count > 3 ? c[2] : 0, hand4 = c.Count > 3 ? c[3] : 0, time = Now }, s.Role.Id);
+            if (pos == null || !table.Hole.TryGetValue(pos.posid, out c)) { s.Send(new ShowPokerMatch_Res { code = 202004, table_id = req.table_id }, f.Room); return; }
+            s.Send(new ShowPokerMatch_Res { code = 0, table_id = table.Id, which_card = req.which_card, is_show = true }, g.Idx);
+            ToRoom(table, new ShowPokerMatch { table_id = table.Id, pos_id = pos.posid, hand1 = c[0], hand2 = c[1], hand3 = c.Count > 3 ? c[2] : 0, hand4 = c.Count > 3 ? c[3] : 0, time = Now }, s.Role.Id);
         }
 
         /// <summary>The table in the SNG form, with only the viewer's own cards face up.</summary>
@@ -428,11 +471,13 @@ namespace GameServer
             return t;
         }
 
-        /// <summary>After each SNG hand: knocks out empty stacks, and ends the game with one player left.</summary>
+        /// <summary>After each SNG hand at a table: knocks out its empty stacks, ends the game with one player left,
+        /// and else evens the tables out.</summary>
         void MatchHandDone(Room room)
         {
             Game g = room.Match;
-            int left = room.Info.pos.FindAll(p => p.roleid_cur > 0).Count;
+            int left = 0;
+            foreach (Room t in OpenTables(g)) left += Seated(t);
             // Those knocked out in the same hand: the one who started it with fewer chips ranks lower.
             var busted = room.Info.pos.FindAll(p => p.roleid_cur > 0 && Stack(room, p) <= 0);
             busted.Sort((a, b) => a.bet - b.bet);
@@ -448,10 +493,64 @@ namespace GameServer
                 Vacate(room, p);
             }
             g.ChangeT = Now;
-            if (left > 1) return;
-            PosInfo last = room.Info.pos.Find(p => p.roleid_cur > 0);
-            if (last != null) { g.Player(last.roleid_cur).game_ranking = 1; g.Out.Add(last.roleid_cur); }
+            if (left > 1) { Balance(g, room); return; }
+            foreach (Room t in OpenTables(g))
+            {
+                PosInfo last = t.Info.pos.Find(p => p.roleid_cur > 0);
+                if (last != null) { g.Player(last.roleid_cur).game_ranking = 1; g.Out.Add(last.roleid_cur); }
+            }
             EndGame(g);
+        }
+
+        /// <summary>
+        /// Between hands at a table: when the players left fit at one table fewer, this table is split up and its
+        /// players go to the emptiest tables' free seats; else, with two players more than the emptiest table, one
+        /// of its players moves there.
+        /// </summary>
+        void Balance(Game g, Room room)
+        {
+            List<Room> open = OpenTables(g);
+            int left = 0;
+            foreach (Room t in open) left += Seated(t);
+            open.Sort((a, b) => Seated(a) - Seated(b));
+            if (open.Count > 1 && left <= (open.Count - 1) * g.Opt.seat_num)
+            {
+                room.Closed = true;
+                room.Step++;
+                open.Remove(room);
+                foreach (PosInfo p in room.Info.pos.FindAll(x => x.roleid_cur > 0))
+                {
+                    open.Sort((a, b) => Seated(a) - Seated(b));
+                    MoveSeat(g, room, p, open[0]);
+                }
+                var split = new NoticeSplitTable { table_id = room.Id };
+                split.table_list.AddRange(open.ConvertAll(t => t.Id));
+                ToGame(g, split);
+                foreach (RoleInfoInRoom r in room.Info.roleinfo) { if (g.Player(r.id) == null && r.id != g.CreatorId) SendTo(r.id, split, g.Idx); }
+                room.Info.roleinfo.Clear();
+                foreach (Room t in open) MaybeStartHand(t);
+                return;
+            }
+            if (Seated(room) - Seated(open[0]) < 2) return;
+            MoveSeat(g, room, room.Info.pos.FindLast(p => p.roleid_cur > 0), open[0]);
+            MaybeStartHand(open[0]);
+        }
+
+        /// <summary>Seats a player at a free seat of another table: the game hears where from, the new table who sits where.</summary>
+        void MoveSeat(Game g, Room from, PosInfo pos, Room to)
+        {
+            int id = pos.roleid_cur;
+            RoleInfoInRoom r = InRoom(from, id);
+            PosInfo free = to.Info.pos.Find(p => p.roleid_cur == 0);
+            Vacate(from, pos);
+            from.Info.roleinfo.Remove(r);
+            if (from.Bots.Remove(id)) to.Bots.Add(id);
+            to.Info.roleinfo.RemoveAll(x => x.id == id);
+            to.Info.roleinfo.Add(r);
+            TakeSeat(to, free, id);
+            g.Player(id).table_id = to.Id;
+            ToGame(g, new NoticePlayerFrom { table_id = from.Id, role_id = id, to_table_id = to.Id });
+            ToRoom(to, new NoticePlayerTo { table_id = to.Id, role_id = id, pos_id = free.posid, jetton = r.jetton, time = Now });
         }
 
         /// <summary>Pays the prizes by cfg_sng_bonus (share of all fees by place) and sends the result.</summary>
@@ -459,8 +558,7 @@ namespace GameServer
         {
             g.Status = GameStatus_Match.GSM_FINISH;
             g.FinishT = Now;
-            g.Table.Closed = true;
-            g.Table.Step++;
+            foreach (Room t in g.Tables) { t.Closed = true; t.Step++; }
             int pool = g.Fee * g.Players.Count;
             int n = g.Players.Count;
             List<string[]> rows = PrizeRows(g, n);
@@ -472,7 +570,8 @@ namespace GameServer
                 g.Bonus[p.role_info.role_id] = bonus;
                 Role r = GetRole(p.role_info.role_id);
                 if (r != null && bonus > 0) SetProp(r, PropGold, r.Info.roletreasure.gold + bonus, (PropsChangeCause)2);
-                int hands = g.Table.Hands.FindAll(h => h.Result.ContainsKey(p.role_info.role_id)).Count;
+                int hands = 0;
+                foreach (Room t in g.Tables) hands += t.Hands.FindAll(h => h.Result.ContainsKey(p.role_info.role_id)).Count;
                 record.player_info.Add(new MatchRecord_Role { role_info = p.role_info, result = bonus - g.Fee, ranking = p.game_ranking, hands = hands });
             }
             ToGame(g, new BCMatchResult { result = record });
@@ -520,15 +619,17 @@ namespace GameServer
             }
             if (verb == "level")
             {
-                if (!int.TryParse(arg, out n) || !Games.TryGetValue(n, out g) || g.Table == null) return "no such running game";
+                if (!int.TryParse(arg, out n) || !Games.TryGetValue(n, out g) || g.Tables.Count == 0) return "no such running game";
                 LevelUp(g, g.Level);
-                return "game " + g.Idx + " level " + g.Level + " blinds " + g.Table.Small + "/" + g.Table.Big;
+                return "game " + g.Idx + " level " + g.Level + " blinds " + g.Tables[0].Small + "/" + g.Tables[0].Big;
             }
             var sb = new System.Text.StringBuilder();
             foreach (Game x in Games.Values)
             {
                 sb.Append("game " + x.Idx + " " + x.Opt.game_name + " invitation " + x.Invitation + " " + x.Status + " level " + x.Level + " players");
                 foreach (PlayerInfo_Item p in x.Players) sb.Append(" " + p.role_info.role_id + ":" + p.role_status + (p.game_ranking > 0 ? "#" + p.game_ranking : "") + (x.Bonus.ContainsKey(p.role_info.role_id) ? "+" + x.Bonus[p.role_info.role_id] : ""));
+                if (x.Tables.Count > 0) sb.Append(" tables");
+                foreach (Room t in OpenTables(x)) sb.Append(" " + t.Id + ":" + Seated(t));
                 sb.Append('\n');
             }
             return sb.ToString() + Games.Count + " games";

@@ -358,20 +358,22 @@ namespace GameServer
         void OnChatInTable(Session s, ChatInTable_Req req, Frame f)
         {
             Game g = GameOf(f);
-            if (g == null || g.Table == null) { s.Send(new ChatInTable_Res { code = 207013 }, f.Room); return; }
+            Room table = g == null ? null : TableOf(g, s.Role.Id);
+            if (table == null) { s.Send(new ChatInTable_Res { code = 207013 }, f.Room); return; }
             s.Send(new ChatInTable_Res { code = 0 }, g.Idx);
-            ToRoom(g.Table, new ChatInTable { table_id = g.Table.Id, role_id = s.Role.Id, name = s.Role.Name, voice = req.voice, time = Now }, s.Role.Id);
+            ToRoom(table, new ChatInTable { table_id = table.Id, role_id = s.Role.Id, name = s.Role.Name, voice = req.voice, time = Now }, s.Role.Id);
         }
 
         /// <summary>An action thrown at a seat, priced by cfg_action.</summary>
         void OnSendAction(Session s, SendActonInTable_Req req, Frame f)
         {
             Game g = GameOf(f);
-            if (g == null || g.Table == null) { s.Send(new SendActonInTable_Res { code = 207013 }, f.Room); return; }
+            Room table = g == null ? null : TableOf(g, s.Role.Id);
+            if (table == null) { s.Send(new SendActonInTable_Res { code = 207013 }, f.Room); return; }
             int code = PayAction(s.Role, req.action_id);
             if (code != 0) { s.Send(new SendActonInTable_Res { code = code }, g.Idx); return; }
             s.Send(new SendActonInTable_Res { code = 0 }, g.Idx);
-            ToRoom(g.Table, new SendActonInTable { table_id = g.Table.Id, role_id = s.Role.Id, name = s.Role.Name, action_id = req.action_id, to_pos_id = req.to_pos_id, time = Now }, s.Role.Id);
+            ToRoom(table, new SendActonInTable { table_id = table.Id, role_id = s.Role.Id, name = s.Role.Name, action_id = req.action_id, to_pos_id = req.to_pos_id, time = Now }, s.Role.Id);
         }
 
         /// <summary>Pays for an action thrown at a seat (cfg_action); 0, or the code for a short balance.</summary>
@@ -384,11 +386,12 @@ namespace GameServer
         void OnCancelAuto(Session s, CancelAutoOper_Req req, Frame f)
         {
             Game g = GameOf(f);
-            PosInfo pos = g == null || g.Table == null ? null : SeatOf(g.Table, s.Role.Id);
+            Room table = g == null ? null : SeatTable(g, s.Role.Id);
+            PosInfo pos = table == null ? null : SeatOf(table, s.Role.Id);
             if (pos == null) { s.Send(new CancelAutoOper_Res { code = 207013, table_id = req.table_id }, f.Room); return; }
             pos.status = PosStatus.POS_BUSY;
-            s.Send(new CancelAutoOper_Res { code = 0, table_id = g.Table.Id }, g.Idx);
-            ToRoom(g.Table, new CancelAutoOper { table_id = g.Table.Id, pos_id = pos.posid }, s.Role.Id);
+            s.Send(new CancelAutoOper_Res { code = 0, table_id = table.Id }, g.Idx);
+            ToRoom(table, new CancelAutoOper { table_id = table.Id, pos_id = pos.posid }, s.Role.Id);
         }
 
         void OnSuspendGame(Session s, SuspendGame_Req req, Frame f)
@@ -397,7 +400,7 @@ namespace GameServer
             if (g == null || g.CreatorId != s.Role.Id || g.Status != GameStatus_Match.GSM_IN_PLAY) { s.Send(new SuspendGame_Res { code = 207013 }, f.Room); return; }
             // Dealing stops after the hand being played.
             g.Status = GameStatus_Match.GSM_PAUSE_CREATOR;
-            g.Table.Paused = true;
+            foreach (Room t in g.Tables) t.Paused = true;
             s.Send(new SuspendGame_Res { code = 0 }, g.Idx);
             ToGame(g, new SuspendGame { match_name = g.Opt.game_name }, s.Role.Id);
         }
@@ -407,10 +410,10 @@ namespace GameServer
             Game g = GameOf(f);
             if (g == null || g.CreatorId != s.Role.Id || g.Status != GameStatus_Match.GSM_PAUSE_CREATOR) { s.Send(new RestartGame_Res { code = 207013 }, f.Room); return; }
             g.Status = GameStatus_Match.GSM_IN_PLAY;
-            g.Table.Paused = false;
+            foreach (Room t in g.Tables) t.Paused = false;
             s.Send(new RestartGame_Res { code = 0, cur_level_t = g.LevelT }, g.Idx);
             ToGame(g, new RestartGame { match_name = g.Opt.game_name, cur_level_t = g.LevelT }, s.Role.Id);
-            MaybeStartHand(g.Table);
+            foreach (Room t in g.Tables) MaybeStartHand(t);
         }
 
         /// <summary>More time to think, priced by cfg_delay (by how many times this seat asked this hand).</summary>
@@ -442,7 +445,7 @@ namespace GameServer
         void OnApplyExtend(Session s, ApplyExtend_Req req, Frame f)
         {
             Game g = GameOf(f);
-            Room room = g == null ? null : g.Table;
+            Room room = g == null ? null : SeatTable(g, s.Role.Id);
             int timeout;
             if (!Delay(s, room, out timeout)) { s.Send(new ApplyExtend_Res { code = 500002, table_id = req.table_id }, f.Room); return; }
             s.Send(new ApplyExtend_Res { code = 0, table_id = room.Id, timeout = timeout }, room.Idx);
