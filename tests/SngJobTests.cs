@@ -309,6 +309,17 @@ public class SngJobTests
         Game.WaitFor(() => Game.Form<UISNGtableList>() != null);
         Game.Run("call UISNGtableList/=1号桌.OnClickTable");
         Game.WaitFor(() => GameMgr.Instance.GetCurInTableID == 0);
+        // ...and a player's table, from the live info's list: the player's card takes me to the table where it sits
+        Game.Run("call UIGame.OnClickANGZhanji");
+        Game.WaitFor(() => Game.Form<UISNGRecordView>() != null && Game.Show().Contains("lbTable: 2号桌"));
+        Game.Run("call UISNGRecordView/=2号桌.OnClickInToPlayerDesk");
+        Game.WaitFor(() => Game.Form<OtherRoleInfo>() != null);
+        Game.Run("call OtherRoleInfo.OnClickToLooker");
+        Game.WaitFor(() => GameMgr.Instance.GetCurInTableID == 1);
+        Game.Run("call UIGame.OnClickTables");
+        Game.WaitFor(() => Game.Form<UISNGtableList>() != null);
+        Game.Run("call UISNGtableList/=1号桌.OnClickTable");
+        Game.WaitFor(() => GameMgr.Instance.GetCurInTableID == 0);
         Game.Operator("level " + idx);
         for (int i = 0; i < 300 && GameMgr.Instance.GetCurDownTableList.Count > 1; i++)
         {
