@@ -238,7 +238,7 @@ public class HistoryJobTests
         Game.Run("call UIMessageBox.OnClickOk");
         Game.Operator("join " + GameMgr.Instance.GetCurGameIDX);
         Game.WaitFor(() => Game.Form<UIGame>() != null);
-        Func<bool> over = () => Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngHist")).Contains("GSM_FINISH");
+        Func<bool> over = () => SngJobTests.ServerLine("SngHist").Contains("GSM_FINISH");
         for (int i = 0; i < 40 && !over(); i++) Game.Run("call UIGame.SendMessage ALL_IN 100000", "wait 2");
         Game.WaitFor(over, 30);
         Game.Run("wait 3", "call UIGame.MeuaItemOpertion EXITGAME");

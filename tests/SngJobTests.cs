@@ -14,6 +14,12 @@ public class SngJobTests
         return me;
     }
 
+    /// <summary>The server's line for a game ("game idx name invitation code status level n players ... tables ...").</summary>
+    internal static string ServerLine(string game)
+    {
+        return Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains(game));
+    }
+
     // G01: the create screen's SNG page, a name and the number that starts it.
     static void Create(string name, int need, string option = "#")
     {
@@ -88,11 +94,11 @@ public class SngJobTests
         SignUp();
         // one entrant: the start is refused on the screen and nothing reaches the server
         Game.Run("call UISNGWait.OnClickStartSng", "wait 1");
-        Assert.Contains("GSM_CREATE", Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngDrop")));
+        Assert.Contains("GSM_CREATE", ServerLine("SngDrop"));
         Game.Run("call UISNGWait.OnClickDissolve", "call UIMessageBox.OnClickOk");
         Game.WaitFor(() => Game.Form<UISNGWait>() == null);
         Assert.Contains("SngDrop invitation", Game.Operator("sng"));
-        Assert.Contains("GSM_CANCEL", Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngDrop")));
+        Assert.Contains("GSM_CANCEL", ServerLine("SngDrop"));
         Game.WaitFor(() => AvatarUtility.GetPlayerGold() == 100000);
         Game.EnsureLobby();
     }
@@ -215,7 +221,7 @@ public class SngJobTests
         Game.WaitFor(() => Game.Form<UISNGend>() != null, 30);
         string end = Game.Show();
         Assert.Contains("lb1stName:", end);
-        string line = Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngPlay"));
+        string line = ServerLine("SngPlay");
         Assert.Contains("GSM_FINISH", line);
         // two entrants: the winner takes the whole pool of 2,000
         Assert.True(line.Contains(me + ":PS_IN_THE_GAME#1+2000") || line.Contains(me + ":PS_FAILURE#2"), line);
@@ -229,7 +235,7 @@ public class SngJobTests
         int me = Ready();
         Game.Operator("as 13700000307 CreateGame_Req game_set.game_name=SngLate game_set.match_type=MT_SNG game_set.buy_in_id=1 game_set.level_time_id=1 "
             + "game_set.starting_stack_id=1 game_set.blind_change_id=1 game_set.seat_num=6 game_set.player_max=6 game_set.need_num=2 game_set.late_register_level=3");
-        string line = Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngLate"));
+        string line = ServerLine("SngLate");
         string idx = line.Split(' ')[1], code = line.Split(' ')[4];
         Game.Operator("join " + idx);
         Game.Operator("join " + idx);
@@ -240,7 +246,7 @@ public class SngJobTests
         Game.WaitFor(() => Game.Form<UIGame>() != null && Game.Show().Contains("lbRoomName: SngLate"));
         Game.WaitFor(() => Game.Show().Contains("lbCurMainRoleRankV: 3/3"));
         Assert.Contains("mMainRoleItem/mPlayerInfo/lbPlayerName: " + AvatarUtility.GetPlayerName(), Game.Show());
-        Assert.Contains(me + ":PS_IN_THE_GAME", Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngLate")));
+        Assert.Contains(me + ":PS_IN_THE_GAME", ServerLine("SngLate"));
         Assert.Equal(100000 - 110, AvatarUtility.GetPlayerGold());
         Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
         Game.EnsureLobby();
@@ -254,15 +260,15 @@ public class SngJobTests
         Ready();
         Game.Operator("as 13700000308 CreateGame_Req game_set.game_name=SngFull game_set.match_type=MT_SNG game_set.buy_in_id=1 game_set.level_time_id=1 "
             + "game_set.starting_stack_id=1 game_set.blind_change_id=1 game_set.seat_num=3 game_set.player_max=3 game_set.need_num=3 game_set.late_register_level=3");
-        string line = Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngFull"));
+        string line = ServerLine("SngFull");
         string idx = line.Split(' ')[1], code = line.Split(' ')[4];
         for (int i = 0; i < 3; i++) Game.Operator("join " + idx);
         Game.Run("set UILobby.ipInvitation " + code, "call UILobby.OnClickJoinGame");
         Game.WaitFor(() => Game.Form<UISNGWait>() != null && Game.Show().Contains("lbCurPlayerNum: 3/3"));
         Game.Run("call UISNGWait.OnClickDelaySignIn", "call UIMessageBox.OnClickOk");
         Game.WaitFor(() => Game.Form<UIGame>() != null && GameMgr.Instance.GetMyTableID == 1 && GameMgr.Instance.GetCurDownTableList.Count == 2);
-        Assert.EndsWith("tables 0:3 1:1", Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngFull")));
-        Game.WaitFor(() => Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngFull")).EndsWith("tables 0:2 1:2"), 40);
+        Assert.EndsWith("tables 0:3 1:1", ServerLine("SngFull"));
+        Game.WaitFor(() => ServerLine("SngFull").EndsWith("tables 0:2 1:2"), 40);
         Game.WaitFor(() => Game.Show().Split("lbPlayerName: Bot").Length == 2);
         Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
         Game.EnsureLobby();
@@ -298,7 +304,7 @@ public class SngJobTests
         int idx = GameMgr.Instance.GetCurGameIDX;
         for (int i = 0; i < 9; i++) Game.Operator("join " + idx);
         Game.WaitFor(() => Game.Form<UIGame>() != null && Game.Show().Contains("lbRoomName: SngTwo"));
-        Assert.EndsWith("tables 0:5 1:5", Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngTwo")));
+        Assert.EndsWith("tables 0:5 1:5", ServerLine("SngTwo"));
         Assert.Equal(0, GameMgr.Instance.GetCurInTableID);
         Game.Run("call UIGame.OnClickTables");
         Game.WaitFor(() => Game.Form<UISNGtableList>() != null && Game.Show().Contains("lbTableNum: 2号桌"));
@@ -328,7 +334,7 @@ public class SngJobTests
             Game.Run("wait 0.3");
         }
         // my table broke up: whoever is left of it now sits at table 2, and so do I if I am still in
-        string line = Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains("SngTwo"));
+        string line = ServerLine("SngTwo");
         Assert.Equal(new[] { 1 }, GameMgr.Instance.GetCurDownTableList);
         Assert.EndsWith("tables 1:" + (line.Split(":PS_IN_THE_GAME").Length - 1), line);
         if (!line.Contains(me + ":PS_FAILURE"))

@@ -55,6 +55,13 @@ namespace GameServer
         /// <summary>The open table a role sits at, or else the one it watches.</summary>
         Room TableOf(Game g, int roleId) { return SeatTable(g, roleId) ?? g.Tables.Find(t => !t.Closed && InRoom(t, roleId) != null); }
         int Seated(Room t) { return t.Info.pos.FindAll(p => p.roleid_cur > 0).Count; }
+        /// <summary>The table with the fewest seated (the first of them).</summary>
+        Room Emptiest(List<Room> tables) { Room min = tables[0]; foreach (Room t in tables) { if (Seated(t) < Seated(min)) min = t; } return min; }
+        /// <summary>Takes a role out of every table it only watches, but one.</summary>
+        void StopWatching(Game g, int roleId, Room keep)
+        {
+            foreach (Room t in g.Tables) { if (t != keep && SeatOf(t, roleId) == null) t.Info.roleinfo.RemoveAll(r => r.id == roleId); }
+        }
 
         PlayerInfo_Simp Simp(Role r) { return new PlayerInfo_Simp { role_id = r.Id, role_icon = r.Icon, role_name = r.Name }; }
 
@@ -178,12 +185,11 @@ namespace GameServer
             int code = SignUp(s.Role, g);
             if (code != 0) { s.Send(new ApplyJoinGame_Res { code = code }, g.Idx); return; }
             List<Room> open = OpenTables(g).FindAll(t => Seated(t) < t.Info.pos.Count);
-            open.Sort((a, b) => Seated(a) - Seated(b));
-            Room table = open.Count > 0 ? open[0] : NewTable(g, g.Tables.Count);
+            Room table = open.Count > 0 ? Emptiest(open) : NewTable(g, g.Tables.Count);
             PlayerInfo_Item me = g.Player(s.Role.Id);
             me.role_status = PlayerStatus.PS_IN_THE_GAME;
             me.table_id = table.Id;
-            foreach (Room t in g.Tables) t.Info.roleinfo.RemoveAll(x => x.id == s.Role.Id);
+            StopWatching(g, s.Role.Id, null);
             RoleInfoInRoom r = NewInRoom(s.Role.Id, s.Role.Name, s.Role.Icon);
             table.Info.roleinfo.Add(r);
             r.jetton = r.total = g.Stack;
@@ -267,7 +273,7 @@ namespace GameServer
             Room table = SeatTable(g, s.Role.Id);
             // A player who leaves a running game keeps the seat away: it folds until knocked out.
             if (table != null) SeatOf(table, s.Role.Id).status = PosStatus.POS_KEEP;
-            foreach (Room t in g.Tables) { if (t != table) t.Info.roleinfo.RemoveAll(r => r.id == s.Role.Id); }
+            StopWatching(g, s.Role.Id, table);
             s.Send(new QuitMatch_Res { code = 0 }, g.Idx);
         }
 
@@ -296,12 +302,10 @@ namespace GameServer
             g.Status = GameStatus_Match.GSM_IN_PLAY;
             g.StartT = g.LevelT = Now;
             g.Players.RemoveAll(p => p.role_status != PlayerStatus.PS_SIGN_UP);
-            var bots = new List<int>();
             while (g.Players.Count < Math.Max(2, g.Opt.need_num))
             {
                 int id = m_nextBotId++;
                 g.Players.Add(new PlayerInfo_Item { role_info = new PlayerInfo_Simp { role_id = id, role_name = "Bot" + (id - 900000) }, role_status = PlayerStatus.PS_SIGN_UP, sign_up_t = Now });
-                bots.Add(id);
             }
             int count = (g.Players.Count + g.Opt.seat_num - 1) / g.Opt.seat_num;
             for (int t = 0; t < count; t++) NewTable(g, t);
@@ -309,7 +313,7 @@ namespace GameServer
             {
                 PlayerInfo_Item p = g.Players[i];
                 Room room = g.Tables[i % count];
-                if (bots.Contains(p.role_info.role_id) || GetRole(p.role_info.role_id) == null) room.Bots.Add(p.role_info.role_id);
+                if (GetRole(p.role_info.role_id) == null) room.Bots.Add(p.role_info.role_id);
                 p.role_status = PlayerStatus.PS_IN_THE_GAME;
                 p.table_id = room.Id;
                 p.cur_jetton = g.Stack;
@@ -319,7 +323,6 @@ namespace GameServer
                 TakeSeat(room, room.Info.pos[i / count], r.id);
             }
             g.ChangeT = Now;
-            SetBlinds(g);
             // each entrant is told its own table; the host who does not play, none
             var sent = new HashSet<int>();
             foreach (PlayerInfo_Item p in g.Players) { sent.Add(p.role_info.role_id); SendTo(p.role_info.role_id, MatchStart(g, p.table_id), g.Idx); }
@@ -426,7 +429,7 @@ namespace GameServer
             Room table = g == null ? null : TableAt(g, req.table_id);
             if (table == null) { s.Send(new EnterTable_Res { code = 207013 }, f.Room); return; }
             // one table watched at a time: the others keep only the seat (if any) the role plays at
-            foreach (Room t in g.Tables) { if (t != table && SeatOf(t, s.Role.Id) == null) t.Info.roleinfo.RemoveAll(r => r.id == s.Role.Id); }
+            StopWatching(g, s.Role.Id, table);
             if (InRoom(table, s.Role.Id) == null) table.Info.roleinfo.Add(NewInRoom(s.Role.Id, s.Role.Name, s.Role.Icon));
             var res = new EnterTable_Res { code = 0, info = TableView(table, s.Role.Id) };
             foreach (RoleInfoInRoom r in table.Info.roleinfo) { if (SeatOf(table, r.id) == null) res.lookers.Add(new PlayerInfo_Simp { role_id = r.id, role_icon = r.icon, role_name = r.name }); }
@@ -493,7 +496,7 @@ namespace GameServer
                 Vacate(room, p);
             }
             g.ChangeT = Now;
-            if (left > 1) { Balance(g, room); return; }
+            if (left > 1) { Balance(g, room, left); return; }
             foreach (Room t in OpenTables(g))
             {
                 PosInfo last = t.Info.pos.Find(p => p.roleid_cur > 0);
@@ -507,22 +510,15 @@ namespace GameServer
         /// players go to the emptiest tables' free seats; else, with two players more than the emptiest table, one
         /// of its players moves there.
         /// </summary>
-        void Balance(Game g, Room room)
+        void Balance(Game g, Room room, int left)
         {
             List<Room> open = OpenTables(g);
-            int left = 0;
-            foreach (Room t in open) left += Seated(t);
-            open.Sort((a, b) => Seated(a) - Seated(b));
             if (open.Count > 1 && left <= (open.Count - 1) * g.Opt.seat_num)
             {
                 room.Closed = true;
                 room.Step++;
                 open.Remove(room);
-                foreach (PosInfo p in room.Info.pos.FindAll(x => x.roleid_cur > 0))
-                {
-                    open.Sort((a, b) => Seated(a) - Seated(b));
-                    MoveSeat(g, room, p, open[0]);
-                }
+                foreach (PosInfo p in room.Info.pos.FindAll(x => x.roleid_cur > 0)) MoveSeat(g, room, p, Emptiest(open));
                 var split = new NoticeSplitTable { table_id = room.Id };
                 split.table_list.AddRange(open.ConvertAll(t => t.Id));
                 ToGame(g, split);
@@ -531,9 +527,10 @@ namespace GameServer
                 foreach (Room t in open) MaybeStartHand(t);
                 return;
             }
-            if (Seated(room) - Seated(open[0]) < 2) return;
-            MoveSeat(g, room, room.Info.pos.FindLast(p => p.roleid_cur > 0), open[0]);
-            MaybeStartHand(open[0]);
+            Room least = Emptiest(open);
+            if (Seated(room) - Seated(least) < 2) return;
+            MoveSeat(g, room, room.Info.pos.FindLast(p => p.roleid_cur > 0), least);
+            MaybeStartHand(least);
         }
 
         /// <summary>Seats a player at a free seat of another table: the game hears where from, the new table who sits where.</summary>

@@ -390,11 +390,13 @@ namespace GameServer
             return p.roleid_cur > 0 && Stack(room, p) > 0 && (p.status != PosStatus.POS_KEEP || room.Match != null);
         }
 
+        bool HasGuest(Room room) { return room.Info.roleinfo.Exists(r => !room.Bots.Contains(r.id)); }
+
         void MaybeStartHand(Room room)
         {
             if (room.InHand || !room.Started || room.Paused || room.Closed) return;
             // Stand-in players do not play on once every guest has left (an SNG's tables play while any of them has one).
-            if (!(room.Match == null ? new List<Room> { room } : room.Match.Tables).Exists(t => t.Info.roleinfo.Exists(r => !t.Bots.Contains(r.id)))) return;
+            if (!(room.Match == null ? HasGuest(room) : room.Match.Tables.Exists(HasGuest))) return;
             if (room.Info.pos.FindAll(p => Dealable(room, p)).Count < 2) return;
             room.InHand = true;
             int step = ++room.Step;
