@@ -42,6 +42,11 @@ public class UIForm : MonoBehaviour
         }
 
         gameObject.SetActive(true);
+        // A form shown again from below that is still showing (it stayed open under a child form) is not shown afresh.
+        if (bShowed && ShowLayer == UILayerType.LATER_DOWN)
+        {
+            return;
+        }
         bShowed = true;
         _OnShow();
     }
