@@ -559,11 +559,14 @@ namespace GameServer
             int pool = g.Fee * g.Players.Count;
             int n = g.Players.Count;
             List<string[]> rows = PrizeRows(g, n);
+            // shares in thousandths of a percent, as the client's reward table reads them; what rounding leaves goes to first place
+            int rest = pool;
+            foreach (string[] row in rows) rest -= (int)((long)pool * Config.Int(row, 2) / 100000);
             var record = g.Record = new MatchRecord { base_info = g.Base, match_set = g.Opt, end_info = new GameEndInfo { start_t = g.StartT, finish_t = g.FinishT, player_num = n, man_time = n, bonus = pool } };
             foreach (PlayerInfo_Item p in g.Players)
             {
                 string[] prize = rows.Find(r => Config.Int(r, 1) == p.game_ranking);
-                int bonus = prize == null ? 0 : pool * Config.Int(prize, 2) / 100;
+                int bonus = prize == null ? 0 : (int)((long)pool * Config.Int(prize, 2) / 100000) + (p.game_ranking == 1 && rows.Count > 1 ? rest : 0);
                 g.Bonus[p.role_info.role_id] = bonus;
                 Role r = GetRole(p.role_info.role_id);
                 if (r != null && bonus > 0) SetProp(r, PropGold, r.Info.roletreasure.gold + bonus, (PropsChangeCause)2);
