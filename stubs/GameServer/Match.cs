@@ -290,23 +290,19 @@ namespace GameServer
         void OnBuilderStart(Session s, BuilderStartGame_Req req, Frame f)
         {
             Game g = GameOf(f);
-            if (g == null || g.CreatorId != s.Role.Id || g.Status != GameStatus_Match.GSM_CREATE) { s.Send(new BuilderStartGame_Res { code = 207013 }, f.Room); return; }
+            if (g == null || g.CreatorId != s.Role.Id || g.Status != GameStatus_Match.GSM_CREATE || SignedCount(g) < 2) { s.Send(new BuilderStartGame_Res { code = 207013 }, f.Room); return; }
             s.Send(new BuilderStartGame_Res { code = 0 }, g.Idx);
+            // the game starts with those signed up, as many as it now needs
+            g.Opt.need_num = SignedCount(g);
             StartGame(g);
         }
 
-        /// <summary>Seats the signed-up players (stand-in players fill up to the number needed) at as few tables
-        /// as hold them, dealt round the tables in turn, and deals.</summary>
+        /// <summary>Seats the signed-up players at as few tables as hold them, dealt round the tables in turn, and deals.</summary>
         void StartGame(Game g)
         {
             g.Status = GameStatus_Match.GSM_IN_PLAY;
             g.StartT = g.LevelT = Now;
             g.Players.RemoveAll(p => p.role_status != PlayerStatus.PS_SIGN_UP);
-            while (g.Players.Count < Math.Max(2, g.Opt.need_num))
-            {
-                int id = m_nextBotId++;
-                g.Players.Add(new PlayerInfo_Item { role_info = new PlayerInfo_Simp { role_id = id, role_name = "Bot" + (id - 900000) }, role_status = PlayerStatus.PS_SIGN_UP, sign_up_t = Now });
-            }
             int count = (g.Players.Count + g.Opt.seat_num - 1) / g.Opt.seat_num;
             for (int t = 0; t < count; t++) NewTable(g, t);
             for (int i = 0; i < g.Players.Count; i++)
