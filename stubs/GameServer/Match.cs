@@ -17,6 +17,7 @@ namespace GameServer
         public readonly List<Room> Tables = new List<Room>();
         public int GlobalBan;
         public int Fee, Charge, Stack = 1000, LevelMinutes = 3, Level = 1, LevelT, StartT, FinishT, ChangeT;
+        public int Ante;   // each player's ante at the current level
         public int BreakEvery, BreakMinutes;   // a break after every BreakEvery levels (when the game has breaks)
         public readonly List<int> Out = new List<int>();   // role ids knocked out, first out first
         public readonly Dictionary<int, int> Bonus = new Dictionary<int, int>();
@@ -354,15 +355,29 @@ namespace GameServer
             return room;
         }
 
-        /// <summary>Blinds of the current level from cfg_sng_blind (big blind; the small blind is half).</summary>
+        /// <summary>Blinds and ante of the current level from cfg_sng_blind (big blind and ante; the small blind is half);
+        /// past the last row both double each level, as the client reads them.</summary>
         void SetBlinds(Game g)
         {
             List<string[]> rows = Config.Rows("cfg_sng_blind.txt").FindAll(r => Config.Int(r, 0) == Math.Max(1, g.Opt.blind_change_id));
             string[] row = rows.Find(r => Config.Int(r, 3) == g.Level) ?? (rows.Count > 0 ? rows[rows.Count - 1] : null);
+            int times = row == null ? 1 : 1 << Math.Max(0, g.Level - Config.Int(row, 3));
+            g.Ante = row == null ? 0 : Config.Int(row, 5) * times;
             foreach (Room t in g.Tables)
             {
-                t.Big = row == null ? 20 * g.Level : Config.Int(row, 4);
+                t.Big = row == null ? 20 * g.Level : Config.Int(row, 4) * times;
                 t.Small = Math.Max(1, t.Big / 2);
+            }
+        }
+
+        /// <summary>At an SNG table each player dealt in posts the level's ante into the pot, apart from the round's bets.</summary>
+        void PostAntes(Room room, List<PosInfo> players)
+        {
+            if (room.Match == null) return;
+            foreach (PosInfo p in players)
+            {
+                Put(room, p, Math.Min(room.Match.Ante, Stack(room, p)));
+                p.num = 0;
             }
         }
 
@@ -460,7 +475,7 @@ namespace GameServer
             var run = new MatchRunValue { cur_oper_pos = v.game.position, oper_timeout = v.game.timeout, deler_pos = room.Dealer, sb_pos = room.SbPos, bb_pos = room.BbPos };
             run.cur_step = !room.InHand ? MatchStep.MSP_PREPARE : room.Street == 1 ? MatchStep.MSP_BET_PREFLOP : room.Street == 2 ? MatchStep.MSP_BET_FLOP : room.Street == 3 ? MatchStep.MSP_BET_TURN : MatchStep.MSP_BET_RIVER;
             run.public_card.AddRange(v.potinfo.card);
-            var t = new TableInfo { table_id = room.Id, table_status = room.InHand ? TableStatus.TS_RUNNING : TableStatus.TS_WAIT_HAND, bb = room.Big, hand_num = room.HandNum, run_value = run };
+            var t = new TableInfo { table_id = room.Id, table_status = room.InHand ? TableStatus.TS_RUNNING : TableStatus.TS_WAIT_HAND, bb = room.Big, ante = room.Match.Ante, hand_num = room.HandNum, run_value = run };
             foreach (PosInfo p in v.pos)
             {
                 PosStatus_Match st = p.roleid_cur == 0 ? PosStatus_Match.PSM_AVAILABLE : !room.Hole.ContainsKey(p.posid) ? PosStatus_Match.PSM_WAIT
@@ -617,7 +632,7 @@ namespace GameServer
             {
                 if (!int.TryParse(arg, out n) || !Games.TryGetValue(n, out g) || g.Tables.Count == 0) return "no such running game";
                 LevelUp(g, g.Level);
-                return "game " + g.Idx + " level " + g.Level + " blinds " + g.Tables[0].Small + "/" + g.Tables[0].Big;
+                return "game " + g.Idx + " level " + g.Level + " blinds " + g.Tables[0].Small + "/" + g.Tables[0].Big + " ante " + g.Ante;
             }
             var sb = new System.Text.StringBuilder();
             foreach (Game x in Games.Values)

@@ -439,6 +439,7 @@ namespace GameServer
             // Heads-up the dealer posts the small blind.
             int sb = players.Count == 2 ? room.Dealer : NextSeat(room, room.Dealer, playing);
             int bb = NextSeat(room, sb, playing);
+            PostAntes(room, players);
             Put(room, Seat(room, sb), Math.Min(room.Small, Stack(room, Seat(room, sb))));
             Put(room, Seat(room, bb), Math.Min(room.Big, Stack(room, Seat(room, bb))));
             room.SbPos = sb;
