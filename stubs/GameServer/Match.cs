@@ -58,10 +58,22 @@ namespace GameServer
         int Seated(Room t) { return t.Info.pos.FindAll(p => p.roleid_cur > 0).Count; }
         /// <summary>The table with the fewest seated (the first of them).</summary>
         Room Emptiest(List<Room> tables) { Room min = tables[0]; foreach (Room t in tables) { if (Seated(t) < Seated(min)) min = t; } return min; }
-        /// <summary>Takes a role out of every table it only watches, but one.</summary>
+        /// <summary>Takes a role out of every table it only watches, but one; those looking at such a table see the watcher go.</summary>
         void StopWatching(Game g, int roleId, Room keep)
         {
-            foreach (Room t in g.Tables) { if (t != keep && SeatOf(t, roleId) == null) t.Info.roleinfo.RemoveAll(r => r.id == roleId); }
+            foreach (Room t in g.Tables)
+            {
+                if (t != keep && SeatOf(t, roleId) == null && t.Info.roleinfo.RemoveAll(r => r.id == roleId) > 0) ToLookers(g, t, new NoticeLookerOutTable { role_id = roleId });
+            }
+        }
+
+        /// <summary>The table a role looks at: the one it watches, else the one it sits at.</summary>
+        Room Viewed(Game g, int roleId) { return g.Tables.Find(t => !t.Closed && SeatOf(t, roleId) == null && InRoom(t, roleId) != null) ?? SeatTable(g, roleId); }
+
+        /// <summary>Sends to those who look at the table (a player watching another table does not).</summary>
+        void ToLookers(Game g, Room t, object msg, int except = 0)
+        {
+            foreach (RoleInfoInRoom r in t.Info.roleinfo) { if (r.id != except && Viewed(g, r.id) == t) SendTo(r.id, msg, g.Idx); }
         }
 
         PlayerInfo_Simp Simp(Role r) { return new PlayerInfo_Simp { role_id = r.Id, role_icon = r.Icon, role_name = r.Name }; }
@@ -441,7 +453,11 @@ namespace GameServer
             if (table == null) { s.Send(new EnterTable_Res { code = 207013 }, f.Room); return; }
             // one table watched at a time: the others keep only the seat (if any) the role plays at
             StopWatching(g, s.Role.Id, table);
-            if (InRoom(table, s.Role.Id) == null) table.Info.roleinfo.Add(NewInRoom(s.Role.Id, s.Role.Name, s.Role.Icon));
+            if (InRoom(table, s.Role.Id) == null)
+            {
+                table.Info.roleinfo.Add(NewInRoom(s.Role.Id, s.Role.Name, s.Role.Icon));
+                ToLookers(g, table, new NoticeLookerInTable { looker = Simp(s.Role) }, s.Role.Id);
+            }
             var res = new EnterTable_Res { code = 0, info = TableView(table, s.Role.Id) };
             foreach (RoleInfoInRoom r in table.Info.roleinfo) { if (SeatOf(table, r.id) == null) res.lookers.Add(new PlayerInfo_Simp { role_id = r.id, role_icon = r.icon, role_name = r.name }); }
             s.Send(res, g.Idx);
@@ -505,6 +521,12 @@ namespace GameServer
                 g.Out.Add(id);
                 SendTo(id, new NoticePlayerFinish { rank = item.game_ranking }, g.Idx);
                 Vacate(room, p);
+            }
+            // the money bubble: all those left are now paid
+            int paid = PrizeRows(g, g.Players.Count).Count;
+            if (left > 1 && left <= paid && left + busted.Count > paid)
+            {
+                foreach (PlayerInfo_Item p in g.Players) { Role r = GetRole(p.role_info.role_id); if (r != null && r.Session != null) r.Session.SendRaw(MsgCode.NOTICE_MONEY_ROUND, g.Idx, new byte[0]); }
             }
             g.ChangeT = Now;
             if (left > 1) { Balance(g, room, left); return; }
