@@ -377,4 +377,109 @@ public class SngJobTests
         Game.WaitFor(() => Game.Form<UIGame>() == null);
         Game.EnsureLobby();
     }
+
+    // All in whenever it is my turn, the blinds raised every few seconds, until the game is over.
+    static void PlayToTheEnd(string game, int idx)
+    {
+        for (int i = 0; i < 400 && !ServerLine(game).Contains("GSM_FINISH"); i++)
+        {
+            GameProtocol.PosInfo_Match mine = GameMgr.Instance.GetMainRolePosInfo;
+            if (mine != null && GameMgr.Instance.iCurrOperPosIDX == mine.pos_id) Game.Run("call UIGame.SendMessage ALL_IN 100000");
+            if (i % 20 == 19) Game.Operator("level " + idx);
+            Game.Run("wait 0.3");
+        }
+    }
+
+    // G02, G03, G04: three places paid, chosen in the reward table, survive closing it and the blind list; the table's
+    // amounts share the pool of 4 x 200 (a start number under 2 is taken as 2), and the server pays those amounts.
+    [Fact]
+    public void RewardChoiceSurvivesTheListsAndTheServerPaysItsAmounts()
+    {
+        Ready();
+        Game.Run("call UILobby.OnClickCreateGame", "call UIFastPoker.OnChooseSNGGame", "set UIFastPoker.ipRoomName SngPay",
+            "set UIFastPoker/goSNG.sdSetEntryfee 0.3333333", "call UIFastPoker/goSNG.OnEntryfeeChange", "call UIFastPoker/goSNG.OnClickRewardTable",
+            "set UISNGRewardTable.ipStartNumber 1", "call UISNGRewardTable.OnIPTableNumberChange");
+        Assert.Contains("lbTotalReward: (总奖池:400)", Game.Show());
+        Game.Run("set UISNGRewardTable.ipStartNumber 4", "call UISNGRewardTable.OnIPTableNumberChange",
+            "set UISNGRewardTable.polst 固定人数", "call UISNGRewardTable.OnSelectionChange", "set UISNGRewardTable.sdChangeRewardNum 0.5",
+            "call UISNGRewardTable.OnChangeRewardPlayerNum", "call UISNGRewardTable.OnChangeRewardPlayerNum");
+        Assert.Contains("ReItem0000/lbDis: 400 (50%)\n  label tbItem/ReItem0001/lbDis: 240 (30%)\n  label tbItem/ReItem0002/lbDis: 160 (20%)\n  input", Game.Show());
+        Game.Run("call UISNGRewardTable.OnClickBackBtn", "call UIFastPoker/goSNG.OnClickCheckUpBlind", "call UIUpBlind.OnClickMask", "wait 0.5");
+        string page = Game.Show();
+        Assert.Contains("goSNG/lbRewardPepole: 固定3人", page);
+        Assert.Contains("input goSNG/ipStartNumber: 4", page);
+        Assert.Contains("input ipRoomName: SngPay", page);
+        Game.Run("call UIFastPoker/goSNG.OnClickCreateSNGGame");
+        Game.WaitFor(() => Game.Form<UISNGWait>() != null);
+        SignUp();
+        int idx = GameMgr.Instance.GetCurGameIDX;
+        for (int i = 0; i < 3; i++) Game.Operator("join " + idx);
+        Game.WaitFor(() => Game.Form<UIGame>() != null && Game.Show().Contains("lbRoomName: SngPay"));
+        PlayToTheEnd("SngPay", idx);
+        string line = ServerLine("SngPay");
+        foreach (string paid in new[] { "#1+400", "#2+240", "#3+160", "#4+0" }) Assert.Contains(paid, line);
+        Game.EnsureLobby();
+    }
+
+    // G09: the host starts a game of four with two signed up: it plays with those two only.
+    [Fact]
+    public void HostStartsEarlyWithTheSignedPlayersOnly()
+    {
+        Ready();
+        Create("SngNow", 4);
+        SignUp();
+        Game.Operator("join " + GameMgr.Instance.GetCurGameIDX);
+        Game.WaitFor(() => Game.Show().Contains("lbSitDownNum: 坐满开赛: 2/4人"));
+        Game.Run("call UISNGWait.OnClickStartSng", "call UISNGWait.OnClickSureStartGame");
+        Game.WaitFor(() => Game.Form<UIGame>() != null && Game.Show().Contains("lbCurMainRoleRankV: 2/2"));
+        Game.WaitFor(() => GameMgr.Instance.GetCurTableInfo.hand_num > 0);
+        Assert.EndsWith("tables 0:2", ServerLine("SngNow"));
+        Assert.Equal(2, GameMgr.Instance.GetCurTableInfo.pos_info.FindAll(p => p.player_id > 0).Count);
+        Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
+        Game.EnsureLobby();
+    }
+
+    // A11: past level 5 and after the break that follows level 8, the next hand's blinds and ante are the server's, and
+    // the table names their level from them.
+    [Fact]
+    public void LevelBlindsAndAnteAreTheServersPastLevelFiveAndAfterABreak()
+    {
+        Ready();
+        Create("SngAnte", 2, "set UIFastPoker/goSNG.tgHalfRest true");
+        SignUp();
+        int idx = GameMgr.Instance.GetCurGameIDX;
+        Game.Operator("join " + idx);
+        Game.WaitFor(() => Game.Form<UIGame>() != null && Game.Show().Contains("lbRoomName: SngAnte"));
+        string line = null;
+        for (int i = 0; i < 10; i++) line = Game.Operator("level " + idx);
+        Assert.EndsWith("level 9 blinds 800/1600 ante 64", line);
+        Game.WaitFor(() => GameMgr.Instance.GetCurTableInfo.bb == 1600 && GameMgr.Instance.GetCurTableInfo.ante == 64, 15);
+        Game.WaitFor(() => Game.Show().Contains("lbCurLevel: L9"));
+        Assert.Contains("lbRoomSet: 800/1.6K(64)", Game.Show());
+        Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
+        Game.EnsureLobby();
+    }
+
+    // A11: another user who watches my table shows among its lookers, and is gone once he leaves the game.
+    [Fact]
+    public void WatcherOfMyTableComesAndGoes()
+    {
+        Ready();
+        Create("SngLook", 2);
+        SignUp();
+        int idx = GameMgr.Instance.GetCurGameIDX;
+        Game.Operator("join " + idx);
+        Game.WaitFor(() => Game.Form<UIGame>() != null && Game.Show().Contains("lbRoomName: SngLook"));
+        Game.Operator("as 13700000319 EnterGame_Req invitation=" + GameMgr.Instance.GetCurGameInvitation);
+        string watcher = Game.Operator("as 13700000319 EnterTable_Req table_id=0 room=" + idx).Split('\n')[0].Split(' ')[1];
+        string name = Game.Operator("role " + watcher).Split(' ')[2];
+        Game.Run("call UIGame.OnClickANGZhanji");
+        Game.WaitFor(() => Game.Form<UISNGRecordView>() != null && Game.Show().Contains("lbTable: 1号桌"));
+        Game.Run("call UISNGRecordView/goVer.OnClickSelfTableBtn");
+        Game.WaitFor(() => Game.Show().Contains("looker1/ul_Name: " + name));
+        Game.Operator("as 13700000319 QuitMatch_Req room=" + idx);
+        Game.WaitFor(() => !Game.Show().Contains("looker1/ul_Name:"));
+        Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
+        Game.EnsureLobby();
+    }
 }
