@@ -3,13 +3,15 @@ using UnityEngine;
 
 /// <summary>
 /// Club honour board: one row per member of the selected club with the member's hands and
-/// achievement points, asked for from the server when shown.
+/// achievement points, asked for from the server when shown. The founder opens the formula from
+/// here, clears every member's points, and switches whether plain members may see the others'.
 /// </summary>
 public class UIHonor : UIForm
 {
     public UIGrid gridMember;
     public GameObject goMemberItem;
     public GameObject NoneInfo;
+    public UIToggle tgAchiSwitch;
 
     List<GameObject> lstItem = new List<GameObject>();
 
@@ -48,6 +50,35 @@ public class UIHonor : UIForm
         }
         NoneInfo.SetActive(lstItem.Count == 0);
         gridMember.Reposition();
+    }
+
+    public void OnClickRule()
+    {
+        UIFormManager.OpenForm<UIHonorRule>(UILayerType.LATER_UP, ShowHideDirection.right_in, ShowHideDirection.none, UIAnchorType.CENTER, true, null);
+    }
+
+    public void OnClickEmpty()
+    {
+        UIMessageBox.ShowMessage(StringUtility.Localize(20000020, "提示"), StringUtility.Localize(30040054, "是否清空所有成员的成就点？"), gameObject, "OnSureEmpty");
+    }
+
+    public void OnSureEmpty(UIMessageBox.Message msg)
+    {
+        if (msg.result != UIMessageBox.eResult.ok)
+            return;
+        GameProtocol.ClubAchievementEmpty_Req req = new GameProtocol.ClubAchievementEmpty_Req();
+        req.club_id = ClubUtility.SelectClubID;
+        UIWaitBlock.ShowUI(StringUtility.Localize(20000037, "同步操作中..."), 8f, true, false);
+        NetUtility.Send(req);
+    }
+
+    /// <summary>tgAchiSwitch on: plain members may see every member's points (1), off: only their own (0).</summary>
+    public void OnAchiSwitchChange()
+    {
+        GameProtocol.ModifyClubAchi_Req req = new GameProtocol.ModifyClubAchi_Req();
+        req.club_id = ClubUtility.SelectClubID;
+        req.achi_switch = tgAchiSwitch.value ? 1 : 0;
+        NetUtility.Send(req);
     }
 
     public void OnClickClose()

@@ -15,6 +15,11 @@ namespace GameServer
         public readonly List<ChatInClub> Chat = new List<ChatInClub>();
         public readonly Dictionary<int, byte[]> Voices = new Dictionary<int, byte[]>();
         public readonly List<FundEventLog> FundLog = new List<FundEventLog>();
+        /// <summary>How points are counted (a point for every 100 hands until the founder saves another), each member's
+        /// points, and whether plain members may see the others' (ModifyClubAchi_Req).</summary>
+        public ClubAchievementCalcFormula Formula = new ClubAchievementCalcFormula { sb = 1, bb = 2, hands = 100, hand_achievements = 1 };
+        public readonly Dictionary<int, ClubAchievementInfo> Achis = new Dictionary<int, ClubAchievementInfo>();
+        public bool AchiOpen = true;
         public int Id { get { return Info.club_id; } }
     }
 
@@ -42,6 +47,11 @@ namespace GameServer
             On<GetHistoryChatInClub_Req>(OnGetHistoryChat);
             On<GetVoiceInCLub_Req>(OnGetVoice);
             On<GetGameInClubRuning_Req>(OnGetGameInClubRuning);
+            On<GetClubAchievementCalcFormula_Req>((s, r, f) => { Club c = ClubOf(r.club_id); s.Send(new GetClubAchievementCalcFormula_Res { code = c == null ? 301001 : 0, formula = c == null ? null : c.Formula }); });
+            On<ModifyClubAchievementCalcFormula_Req>(OnModifyAchiFormula);
+            On<ModifyClubRoleAchievement_Req>(OnModifyRoleAchi);
+            On<ClubAchievementEmpty_Req>(OnAchiEmpty);
+            On<ModifyClubAchi_Req>((s, r, f) => { Club c = ClubOf(r.club_id); bool ok = c != null && c.Info.founder_id == s.Role.Id; if (ok) c.AchiOpen = r.achi_switch != 0; s.Send(new ModifyClubAchi_Res { code = ok ? 0 : 301001 }); });
         }
 
         Club ClubOf(int id) { Club c; Clubs.TryGetValue(id, out c); return c; }
@@ -130,6 +140,9 @@ namespace GameServer
             Club c = ClubOf(req.club_id);
             VerifyJoinClub_Req apply;
             if (c == null || !c.Applies.TryGetValue(req.applyer_id, out apply)) { s.Send(new VerifyJoinClub { code = 301001 }); return; }
+            // the club's level (cfg_store 数量1) caps its members; the application waits
+            string[] lvl = Config.Rows("cfg_store.txt").Find(r => Config.Int(r, 2) == 3 && Config.Int(r, 0) == c.Info.club_lvl);
+            if (req.code == 1 && lvl != null && c.Members.Count >= Config.Int(lvl, 9)) { s.Send(new VerifyJoinClub { code = 301006 }); return; }
             c.Applies.Remove(req.applyer_id);
             Role who = GetRole(req.applyer_id);
             bool ok = req.code == 1 && who != null;
@@ -285,12 +298,129 @@ namespace GameServer
         void RoomClosedInClub(Room room)
         {
             Club c = ClubOf(room.ClubId);
-            if (c != null) ToClub(c, new BCCloseRoom_InClub { room_id = room.Id });
+            if (c == null) return;
+            ToClub(c, new BCCloseRoom_InClub { room_id = room.Id });
+            ClubTitles(c, room);
+        }
+
+        // ---------------- achievement points ----------------
+
+        /// <summary>Adds points to a member's record (for the period and in all), and to the member list's achis.</summary>
+        void Gain(Club c, ClubAchievementInfo a, int n)
+        {
+            a.achievements += n;
+            a.all_achievements += n;
+            RoleInfoInClub m;
+            if (c.Members.TryGetValue(a.role_id, out m)) m.achis = a.achievements;
+        }
+
+        /// <summary>Whether a room's hands count for points: blinds from the formula's up.</summary>
+        static bool Counts(Club c, Room room) { return room.Small >= c.Formula.sb && room.Big >= c.Formula.bb; }
+
+        /// <summary>
+        /// A hand played in a club's room: each member at the table has played one more; where it counts, every
+        /// formula.hands hands give hand_achievements, and a pot won with four of a kind, a straight flush or a royal
+        /// flush gives that hand's points.
+        /// </summary>
+        void ClubHandPlayed(Room room, HandRecord h)
+        {
+            Club c = ClubOf(room.ClubId);
+            if (c == null) return;
+            ClubAchievementCalcFormula f = c.Formula;
+            foreach (KeyValuePair<int, int> r in h.Result)
+            {
+                if (!c.Members.ContainsKey(r.Key)) continue;
+                ClubAchievementInfo a = Achievement(c, r.Key);
+                ClubAchievementGainInfo g = a.gainInfo;
+                a.hands++;
+                a.all_hands++;
+                if (!Counts(c, room)) continue;
+                if (++g.hands % f.hands == 0) { g.hand_achievements += f.hand_achievements; Gain(c, a, f.hand_achievements); }
+                long best = r.Value > 0 && h.Board.Count == 5 ? Poker.Best(h.Cards[r.Key], h.Board) : 0;
+                // a straight flush's value names its top card first: the ace's is a royal flush
+                if (best == 9 * 759375 + 14 * 50625) { g.royals++; g.royal_achievements += f.royal_achievements; Gain(c, a, f.royal_achievements); }
+                else if (Poker.Kind(best) == 9) { g.straights++; g.straight_achievements += f.straight_achievements; Gain(c, a, f.straight_achievements); }
+                else if (Poker.Kind(best) == 8) { g.four_kinds++; g.four_kind_achievements += f.four_kind_achievements; Gain(c, a, f.four_kind_achievements); }
+            }
+        }
+
+        /// <summary>
+        /// The titles of a club room that ended, each to a member whose room it was at the counted blinds: shark (won
+        /// the most), big fish (lost the most), tyrant (bought in the most) and worker (played the most hands).
+        /// </summary>
+        void ClubTitles(Club c, Room room)
+        {
+            if (!Counts(c, room)) return;
+            var net = new Dictionary<int, int>();
+            var hands = new Dictionary<int, int>();
+            var buy = new Dictionary<int, int>();
+            foreach (HandRecord h in room.Hands)
+            {
+                foreach (KeyValuePair<int, int> r in h.Result) { net[r.Key] = net.GetValueOrDefault(r.Key) + r.Value; hands[r.Key] = hands.GetValueOrDefault(r.Key) + 1; }
+            }
+            foreach (RoleInfoInRoom r in room.Info.roleinfo) buy[r.id] = r.total;
+            ClubAchievementCalcFormula f = c.Formula;
+            ClubAchievementInfo a;
+            if ((a = Top(c, net, 1)) != null) { a.gainInfo.sharks++; a.gainInfo.shark_achievements += f.shark_achievements; Gain(c, a, f.shark_achievements); }
+            if ((a = Top(c, net, -1)) != null) { a.gainInfo.bigfishs++; a.gainInfo.bigfish_achievements += f.bigfish_achievements; Gain(c, a, f.bigfish_achievements); }
+            if ((a = Top(c, buy, 1)) != null) { a.gainInfo.tyrants++; a.gainInfo.tyrant_achievements += f.tyrant_achievements; Gain(c, a, f.tyrant_achievements); }
+            if ((a = Top(c, hands, 1)) != null) { a.gainInfo.workers++; a.gainInfo.worker_achievements += f.worker_achievements; Gain(c, a, f.worker_achievements); }
+        }
+
+        /// <summary>The record of whoever has the most (sign 1) or least (-1, below 0) of a count, when a member.</summary>
+        ClubAchievementInfo Top(Club c, Dictionary<int, int> by, int sign)
+        {
+            int who = 0, most = 0;
+            foreach (KeyValuePair<int, int> kv in by) { if (kv.Value * sign > most) { most = kv.Value * sign; who = kv.Key; } }
+            return c.Members.ContainsKey(who) ? Achievement(c, who) : null;
+        }
+
+        /// <summary>The founder saves the formula (hands counted above 0, big blind at least the small one); the members are told.</summary>
+        void OnModifyAchiFormula(Session s, ModifyClubAchievementCalcFormula_Req req, Frame f)
+        {
+            Club c = ClubOf(req.club_id);
+            ClubAchievementCalcFormula n = req.formula;
+            if (c == null || c.Info.founder_id != s.Role.Id || n == null || n.hands <= 0 || n.sb <= 0 || n.bb < n.sb) { s.Send(new ModifyClubAchievementCalcFormula_Res { code = 301001 }); return; }
+            c.Formula = n;
+            s.Send(new ModifyClubAchievementCalcFormula_Res { code = 0 });
+            ToClub(c, new BroadcastMemChange { type = MemChangeType.ACHI_Formula_CHANGE, info = c.Info, time = Now, who = s.Role.Id });
+        }
+
+        /// <summary>The founder adds points to a member's (or takes them off, not below 0); the member is told.</summary>
+        void OnModifyRoleAchi(Session s, ModifyClubRoleAchievement_Req req, Frame f)
+        {
+            Club c = ClubOf(req.club_id);
+            ClubAchievementInfo a = c == null || c.Info.founder_id != s.Role.Id || !c.Members.ContainsKey(req.role_id) ? null : Achievement(c, req.role_id);
+            if (a == null || req.modify_count == 0) { s.Send(new ModifyClubRoleAchievement_Res { code = 301001, club_id = req.club_id, role_id = req.role_id }); return; }
+            if (a.achievements + req.modify_count < 0) { s.Send(new ModifyClubRoleAchievement_Res { code = 301007, club_id = req.club_id, role_id = req.role_id }); return; }
+            a.modify_achievements += req.modify_count;
+            a.modifyInfo.events.Add(new ClubAchievementModifyEventInfo { modify_time = Now, modify_count = req.modify_count });
+            Gain(c, a, req.modify_count);
+            s.Send(new ModifyClubRoleAchievement_Res { code = 0, club_id = c.Id, role_id = a.role_id, infos = a });
+            Notify(a.role_id, new ClubNoticeMsg { club_id = c.Id, club_name = c.Info.club_name, type = ClubNoticeType.CNT_MODIFY_CLUB_ROLE_ACHIEVEMENT, extinfo = (req.modify_count > 0 ? "+" : "") + req.modify_count, result = a.achievements, time = Now });
+        }
+
+        /// <summary>The founder clears every member's points and hands of the period (the totals stay); the members are told.</summary>
+        void OnAchiEmpty(Session s, ClubAchievementEmpty_Req req, Frame f)
+        {
+            Club c = ClubOf(req.club_id);
+            if (c == null || c.Info.founder_id != s.Role.Id) { s.Send(new ClubAchievementEmpty_Res { code = 301001, club_id = req.club_id }); return; }
+            foreach (ClubAchievementInfo a in c.Achis.Values)
+            {
+                a.hands = a.achievements = a.modify_achievements = 0;
+                a.gainInfo = new ClubAchievementGainInfo();
+                a.modifyInfo.events.Add(new ClubAchievementModifyEventInfo { modify_time = Now, is_empty_time = 1 });
+                a.start_time = Now;
+                Gain(c, a, 0);
+            }
+            s.Send(new ClubAchievementEmpty_Res { code = 0, club_id = c.Id });
+            ToClub(c, new BroadcastMemChange { type = MemChangeType.ACHI_EMPTY, info = c.Info, time = Now, who = s.Role.Id });
         }
 
         /// <summary>
         /// Operator: "as &lt;userid&gt; &lt;Request&gt; field=value ..." sends that request as another user (made on
-        /// first use, left off line; bytes in base64; "room=&lt;id&gt;" sends it in that room); returns the answers that user got.
+        /// first use, left off line; bytes in base64; "room=&lt;id&gt;" sends it in that room); returns the answers that user got,
+        /// each with its fields.
         /// </summary>
         string ClubOperatorAs(string[] w)
         {
@@ -337,7 +467,8 @@ namespace GameServer
             foreach (object m in s.Sent)
             {
                 PropertyInfo code = m.GetType().GetProperty("code");
-                sb.Append('\n').Append(m.GetType().Name).Append(code != null ? " code=" + code.GetValue(m) : "").Append(m is UploadingIcon_Res ? " icon_id=" + ((UploadingIcon_Res)m).icon_id : "");
+                sb.Append('\n').Append(m.GetType().Name).Append(code != null ? " code=" + code.GetValue(m) : "").Append(m is UploadingIcon_Res ? " icon_id=" + ((UploadingIcon_Res)m).icon_id : "")
+                    .Append(' ').Append(System.Text.Json.JsonSerializer.Serialize(m, m.GetType()));
             }
             return sb.ToString();
         }

@@ -135,7 +135,10 @@ namespace GameServer
             s.Send(new ClubBuyFund_Res { code = 0, fund_event = log, clubinfo = c.Info });
         }
 
-        /// <summary>The founder hands part of the fund to a member (it adds to the member's gold in the club).</summary>
+        /// <summary>Gold in one fund share, as the buy page tells the buyer (LocalizeText 30030194: 3.28万).</summary>
+        const int FundShareGold = 32800;
+
+        /// <summary>The founder hands fund shares to a member, who gets their gold and a message.</summary>
         void OnSendClubFund(Session s, SendClubFund_Req req, Frame f)
         {
             Club c = ClubOf(req.club_id);
@@ -146,29 +149,21 @@ namespace GameServer
                 return;
             }
             c.Info.fund_num -= req.send_num;
-            m.gold += req.send_num;
+            Role to = GetRole(m.role_id);
+            SetProp(to, PropGold, to.Info.roletreasure.gold + req.send_num * FundShareGold, PropsChangeCause.PROPS_SEND_FUND);
+            m.gold = to.Info.roletreasure.gold;
+            Notify(m.role_id, new ClubNoticeMsg { club_id = c.Id, club_name = c.Info.club_name, type = ClubNoticeType.CNT_GAIN_FUND, result = req.send_num, time = Now });
             var log = new FundEventLog { time = Now, club_id = c.Id, e_role_id = m.role_id, e_role_name = m.role_name, num = req.send_num, e_class_type = EventClassType.CLUB_CREATER_SEND_FUND };
             c.FundLog.Add(log);
             s.Send(new SendClubFund_Res { code = 0, fund_event = log, clubinfo = c.Info });
         }
 
-        /// <summary>A member's hands and result in the club's rooms.</summary>
+        /// <summary>A member's hands and points in the club, counted as its rooms' hands are played (ClubHandPlayed).</summary>
         ClubAchievementInfo Achievement(Club c, int roleId)
         {
-            var a = new ClubAchievementInfo { role_id = roleId, start_time = c.Info.create_time };
-            foreach (Room room in Rooms.Values)
-            {
-                if (room.ClubId != c.Id) continue;
-                foreach (HandRecord h in room.Hands)
-                {
-                    int won;
-                    if (!h.Result.TryGetValue(roleId, out won)) continue;
-                    a.hands++;
-                    a.achievements += won;
-                }
-            }
-            a.all_hands = a.hands;
-            a.all_achievements = a.achievements;
+            ClubAchievementInfo a;
+            if (!c.Achis.TryGetValue(roleId, out a))
+                c.Achis[roleId] = a = new ClubAchievementInfo { role_id = roleId, start_time = c.Info.create_time, gainInfo = new ClubAchievementGainInfo(), modifyInfo = new ClubAchievementModifyInfo() };
             return a;
         }
 
@@ -176,7 +171,8 @@ namespace GameServer
         {
             Club c = ClubOf(req.club_id);
             var res = new GetClubAchievement_Res { code = c == null ? 301001 : 0, club_id = req.club_id };
-            if (c != null) foreach (int id in c.Members.Keys) res.infos.Add(Achievement(c, id));
+            // with the switch off a plain member sees only its own
+            if (c != null) foreach (int id in c.Members.Keys) { if (c.AchiOpen || id == s.Role.Id || IsManager(c, s.Role.Id)) res.infos.Add(Achievement(c, id)); }
             s.Send(res);
         }
 

@@ -82,11 +82,12 @@ namespace GameServer
             if (item == null) { s.Send(new StoreBuyGoods_Res { code = (int)Response_Code.ERROR_STORE_GOODS_NOT_EXIST, goods_id = req.goods_id, club_id = req.club_id }); return; }
             int type = Config.Int(item, 2), cost = Config.Int(item, 7), days = Config.Int(item, 8), gold = Config.Int(item, 9);
             Club club = type == 3 ? ClubOf(req.club_id) : null;
-            if (type == 3 && club == null) { s.Send(new StoreBuyGoods_Res { code = 301001, goods_id = req.goods_id, club_id = req.club_id }); return; }
+            if (type == 3 && (club == null || club.Info.founder_id != me.Id)) { s.Send(new StoreBuyGoods_Res { code = 301001, goods_id = req.goods_id, club_id = req.club_id }); return; }
             if (me.Info.roletreasure.diamond < cost) { s.Send(new StoreBuyGoods_Res { code = (int)Response_Code.ERROR_STORE_BUY_JEWEL_NOT_ENOUGH, goods_id = req.goods_id, club_id = req.club_id }); return; }
             RoleTreasure t = me.Info.roletreasure;
             if (cost > 0) SetProp(me, PropDiamond, t.diamond - cost, (PropsChangeCause)9);
-            if (gold > 0) SetProp(me, PropGold, t.gold + gold, (PropsChangeCause)10);
+            // a club level's amount is its members cap (cfg_store 数量1), not gold
+            if (type == 1 && gold > 0) SetProp(me, PropGold, t.gold + gold, (PropsChangeCause)10);
             var res = new StoreBuyGoods_Res { code = 0, goods_id = req.goods_id, club_id = req.club_id };
             if (club != null)
             {

@@ -733,6 +733,7 @@ namespace GameServer
                 rec.Cards[who] = c;
             }
             room.Hands.Add(rec);
+            ClubHandPlayed(room, rec);
             room.Info.game.position = -1;
             ToRoom(room, room.Match != null ? (object)settleMatch : settle);
             int step = room.Step;

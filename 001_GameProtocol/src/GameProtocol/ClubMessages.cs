@@ -1827,6 +1827,26 @@ namespace GameProtocol
   }
 
   /// <summary>
+  /// Asks for a club's achievement formula.
+  /// </summary>
+  [global::System.Serializable]
+  [global::ProtoBuf.ProtoContract(Name="GetClubAchievementCalcFormula_Req")]
+  public class GetClubAchievementCalcFormula_Req  : global::ProtoBuf.IExtensible
+  {
+    private int _club_id;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="club_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int club_id
+    {
+      get { return _club_id; }
+      set { _club_id = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  /// <summary>
   /// Answer to asking a club's achievement formula.
   /// </summary>
   [global::System.Serializable]
@@ -1840,6 +1860,50 @@ namespace GameProtocol
     {
       get { return _code; }
       set { _code = value; }
+    }
+    private ClubAchievementCalcFormula _formula = null;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name="formula", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public ClubAchievementCalcFormula formula
+    {
+      get { return _formula; }
+      set { _formula = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  /// <summary>
+  /// Changes a member's achievement points by modify_count (less than 0 takes points off).
+  /// </summary>
+  [global::System.Serializable]
+  [global::ProtoBuf.ProtoContract(Name="ModifyClubRoleAchievement_Req")]
+  public class ModifyClubRoleAchievement_Req  : global::ProtoBuf.IExtensible
+  {
+    private int _club_id;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="club_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int club_id
+    {
+      get { return _club_id; }
+      set { _club_id = value; }
+    }
+    private int _role_id;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name="role_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int role_id
+    {
+      get { return _role_id; }
+      set { _role_id = value; }
+    }
+    private int _modify_count;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name="modify_count", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int modify_count
+    {
+      get { return _modify_count; }
+      set { _modify_count = value; }
     }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -1884,6 +1948,34 @@ namespace GameProtocol
     {
       get { return _infos; }
       set { _infos = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  /// <summary>
+  /// Saves a club's achievement formula.
+  /// </summary>
+  [global::System.Serializable]
+  [global::ProtoBuf.ProtoContract(Name="ModifyClubAchievementCalcFormula_Req")]
+  public class ModifyClubAchievementCalcFormula_Req  : global::ProtoBuf.IExtensible
+  {
+    private int _club_id;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="club_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int club_id
+    {
+      get { return _club_id; }
+      set { _club_id = value; }
+    }
+    private ClubAchievementCalcFormula _formula = null;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name="formula", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public ClubAchievementCalcFormula formula
+    {
+      get { return _formula; }
+      set { _formula = value; }
     }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -1975,6 +2067,26 @@ namespace GameProtocol
   }
 
   /// <summary>
+  /// Clears the achievement points of all a club's members.
+  /// </summary>
+  [global::System.Serializable]
+  [global::ProtoBuf.ProtoContract(Name="ClubAchievementEmpty_Req")]
+  public class ClubAchievementEmpty_Req  : global::ProtoBuf.IExtensible
+  {
+    private int _club_id;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="club_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int club_id
+    {
+      get { return _club_id; }
+      set { _club_id = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  /// <summary>
   /// Answer to clearing a club's achievements.
   /// </summary>
   [global::System.Serializable]
@@ -1996,6 +2108,34 @@ namespace GameProtocol
     {
       get { return _club_id; }
       set { _club_id = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  /// <summary>
+  /// Switches whether a club's members may see the achievements (achi_switch bit 1).
+  /// </summary>
+  [global::System.Serializable]
+  [global::ProtoBuf.ProtoContract(Name="ModifyClubAchi_Req")]
+  public class ModifyClubAchi_Req  : global::ProtoBuf.IExtensible
+  {
+    private int _club_id;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="club_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int club_id
+    {
+      get { return _club_id; }
+      set { _club_id = value; }
+    }
+    private int _achi_switch;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name="achi_switch", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int achi_switch
+    {
+      get { return _achi_switch; }
+      set { _achi_switch = value; }
     }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
