@@ -88,6 +88,26 @@ public class ClubJobTests
         Game.EnsureLobby();
     }
 
+    /// <summary>A room opened from my club's games page; I sit, start it and play until a hand is settled, then leave.</summary>
+    static void PlayAHand(string club, string room)
+    {
+        Game.EnsureLobby();
+        Game.Run("call UILobby.OnClickClub", "call UILobby/=" + club + ".BtnGoClubGames", "call UIClub/uiGames/UIClub_GameRoom.btnCreateGame",
+            "set UIFastPoker.ipRoomName " + room, "set UIFastPoker.sdBet 0", "call UIFastPoker.OnBetValueChange", "call UIFastPoker.OnClikStartGame");
+        Game.WaitFor(() => Game.Form<UIGame>() != null && RoomMgr.Instance.CurrentRoomid != -1);
+        Game.Run("call UIGame/PlayerInfo03.OnClickPlayer", "call UIGame.OnClickSureBuyBlind");
+        Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() != -1);
+        Game.Run("call UIGame.OnClickStartGame");
+        // my turns checked or called until the server has settled a hand
+        for (int i = 0; i < 600 && ServerClub(club).Contains(" hands 0 "); i++)
+        {
+            if (RoomMgr.Instance.isMainRoleOper()) Game.Run("call UIGame/mPlayeRiseInfo.OnClickBtnCheckOrCheck");
+            Game.Run("wait 0.1");
+        }
+        Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
+        Game.WaitFor(() => RoomMgr.Instance.CurrentRoomid == -1);
+    }
+
     // C02, C01: the create page makes the club; the lobby's club list shows its row.
     [Fact]
     public void CreatedClubIsListedInTheLobby()
@@ -237,7 +257,8 @@ public class ClubJobTests
         Leave(clubId);
     }
 
-    // C16, C17: the founder buys fund with diamonds and grants part of it to a member, not more than it holds.
+    // C16, C17: the founder buys fund with diamonds and grants part of it to a member, not more than it holds; the
+    // member gets a share's gold.
     [Fact]
     public void FundBoughtAndGranted()
     {
@@ -255,22 +276,33 @@ public class ClubJobTests
         Assert.Contains("lbContent: 分配的基金数额超过了俱乐部的总基金数！", Game.Show());
         Game.Run("call UIMessageBox.OnClickOk", "set UIClubFoundSend.inputNum 1", "call UIClubFoundSend.OnSubmit");
         Game.WaitFor(() => ServerClub(name).EndsWith(" fund 1"));
+        // a share holds 32,800 gold, as the buy page says
+        Assert.Contains(" gold 42800 ", Game.Operator("role " + id));
         Leave(clubId);
     }
 
-    // C26: the star page buys the next level with diamonds; the page shows it.
+    // C26: the star page buys levels 2 and 3 with diamonds, not for gold; the page and a member see the level, and a
+    // member cannot buy one.
     [Fact]
     public void StarLevelBought()
     {
-        string name = Fresh("Star");
+        string name = Fresh("Star"), m = Fresh("st");
         int clubId = CreateMyClub(name);
-        Game.Operator("diamond " + MyRole + " 1000");
-        Game.WaitFor(() => AvatarUtility.GetPlayerJewel() == 1000);
-        OpenAdmin(name);
+        int id = AddMembers(name, clubId, m)[0];
+        Game.Operator("diamond " + MyRole + " 1500");
+        Game.Operator("gold " + MyRole + " 29000");
+        Game.WaitFor(() => AvatarUtility.GetPlayerJewel() == 1500 && AvatarUtility.GetPlayerGold() == 29000);
         Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnStar", "call UIClub/uiClub_Star/UIClub_Star.OnClickBuy 2");
         Game.WaitFor(() => ClubManager.Instance.GetCurClubInfo(clubId).club_lvl == 2);
-        Assert.Contains("uiClub_Star/ul_Level: " + ConfStore.Instance.GetClubLevelItem(2).m_Name, Game.Show());
-        Assert.Equal(500, AvatarUtility.GetPlayerJewel());
+        Game.Run("call UIMessageBox.OnClickOk", "call UIClub/uiClub_Star/UIClub_Star.OnClickBuy 3");
+        Game.WaitFor(() => ClubManager.Instance.GetCurClubInfo(clubId).club_lvl == 3);
+        Assert.Contains("uiClub_Star/ul_Level: " + ConfStore.Instance.GetClubLevelItem(3).m_Name, Game.Show());
+        Assert.Equal(0, AvatarUtility.GetPlayerJewel());
+        Assert.Equal(29000, AvatarUtility.GetPlayerGold());
+        Assert.Contains("\"club_lvl\":3,", Game.Operator("as " + m + " GetClubInfo_Req club_id=" + clubId));
+        Game.Operator("diamond " + id + " 1000");
+        Assert.Contains("StoreBuyGoods_Res code=301001", Game.Operator("as " + m + " StoreBuyGoods_Req goods_id=2 club_id=" + clubId));
+        Game.Operator("gold " + MyRole + " 10000");
         Leave(clubId);
     }
 
@@ -422,18 +454,54 @@ public class ClubJobTests
         Leave(clubId);
     }
 
-    // C20: the honour board lists each member's hands and points in the club.
+    // C20: the formula saved on the rule page (a hand count of 0 refused there) reaches the members; hands then played
+    // in the club's room earn points by it on the board; clearing the board zeroes them.
     [Fact]
-    public void HonourBoardListsTheMembers()
+    public void HonourPointsCountedByTheSavedFormula()
     {
-        string name = Fresh("Hon"), m = Fresh("hn");
+        string name = Fresh("Hon"), m = Fresh("hn"), room = Fresh("HR");
         int clubId = CreateMyClub(name);
         int id = AddMembers(name, clubId, m)[0];
+        Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnHonor", "call UIHonor.OnClickRule");
+        Game.WaitFor(() => Game.Show().Contains("ipHands: 100"));
+        Game.Run("set UIHonorRule.ipHands 0", "call UIHonorRule.OnClickSave");
+        Assert.Contains("lbContent: The way points are counted is not right!", Game.Show());
+        Game.Run("call UIMessageBox.OnClickOk", "set UIHonorRule.ipHands 1", "set UIHonorRule.ipHandAchi 3", "call UIHonorRule.OnClickSave");
+        Game.WaitFor(() => Game.Operator("as " + m + " GetClubAchievementCalcFormula_Req club_id=" + clubId).Contains("\"hands\":1,\"hand_achievements\":3,"));
+        PlayAHand(name, room);
+        OpenAdmin(name);
         Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnHonor");
-        Game.WaitFor(() => Game.Show().Contains("goMemberItem(Clone): Player" + id + "  0  0"));
+        Game.WaitFor(() => ClubManager.Instance.GetClubMemberHonor(clubId, MyRole).hands > 0);
+        GameProtocol.ClubAchievementInfo mine = ClubManager.Instance.GetClubMemberHonor(clubId, MyRole);
+        Assert.Equal(3 * mine.hands, mine.achievements);
+        Assert.Contains("goMemberItem(Clone): Player" + id + "  0  0", Game.Show());
+        Game.Run("call UIHonor.OnClickEmpty", "call UIMessageBox.OnClickOk");
+        Game.WaitFor(() => Game.Show().Contains("goMemberItem(Clone): " + ClubManager.Instance.GetClubMember(clubId, MyRole).role_name + "  0  0"));
         Game.Run("call UIHonor.OnClickClose");
         Leave(clubId);
     }
+
+    // C20: the founder adjusts a member's points from the member's details (a 0 is refused there); the member's
+    // points show the change.
+    [Fact]
+    public void HonourPointsAdjustedForAMember()
+    {
+        string name = Fresh("Adj"), m = Fresh("aj");
+        int clubId = CreateMyClub(name);
+        int id = AddMembers(name, clubId, m)[0];
+        Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnMember", "call UIClub/uiClub_Member/UIClub_Member.OnClickMember " + id, "call UIMember_info.btnHonor");
+        Game.WaitFor(() => Game.Show().Contains("lbName: Player" + id));
+        Game.Run("set UIHonorDetails.ipModify 0", "call UIHonorDetails.OnClickModify");
+        Assert.Contains("lbContent: Wrong number of achievement points!", Game.Show());
+        Game.Run("call UIMessageBox.OnClickOk", "set UIHonorDetails.ipModify 7", "call UIHonorDetails.OnClickModify");
+        Game.WaitFor(() => Game.Show().Contains("lbAchievements: 7"));
+        Game.Run("set UIHonorDetails.ipModify -2", "call UIHonorDetails.OnClickModify");
+        Game.WaitFor(() => Game.Show().Contains("lbAchievements: 5"));
+        Assert.Contains("\"achievements\":5,\"all_achievements\":5,\"modify_achievements\":5,", Game.Operator("as " + m + " GetClubRoleAchievement_Req club_id=" + clubId + " role_id=" + id));
+        Game.Run("call UIHonorDetails.OnClickClose", "call UIMember_info.btnBack");
+        Leave(clubId);
+    }
+
     // C05: a shared club opened from its message; its page asks to join.
     [Fact]
     public void SharedClubOpenedFromTheMessage()
@@ -458,20 +526,7 @@ public class ClubJobTests
     {
         string name = Fresh("Hist"), room = Fresh("HR");
         int clubId = CreateMyClub(name);
-        Game.Run("call UILobby.OnClickClub", "call UILobby/=" + name + ".BtnGoClubGames", "call UIClub/uiGames/UIClub_GameRoom.btnCreateGame",
-            "set UIFastPoker.ipRoomName " + room, "set UIFastPoker.sdBet 0", "call UIFastPoker.OnBetValueChange", "call UIFastPoker.OnClikStartGame");
-        Game.WaitFor(() => Game.Form<UIGame>() != null && RoomMgr.Instance.CurrentRoomid != -1);
-        Game.Run("call UIGame/PlayerInfo03.OnClickPlayer", "call UIGame.OnClickSureBuyBlind");
-        Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() != -1);
-        Game.Run("call UIGame.OnClickStartGame");
-        // my turns checked or called until the server has settled a hand
-        for (int i = 0; i < 600 && ServerClub(name).Contains(" hands 0 "); i++)
-        {
-            if (RoomMgr.Instance.isMainRoleOper()) Game.Run("call UIGame/mPlayeRiseInfo.OnClickBtnCheckOrCheck");
-            Game.Run("wait 0.1");
-        }
-        Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
-        Game.WaitFor(() => RoomMgr.Instance.CurrentRoomid == -1);
+        PlayAHand(name, room);
         OpenAdmin(name);
         Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnHistory");
         Game.WaitFor(() => Game.Show().Contains("lbRoomName: " + room));
