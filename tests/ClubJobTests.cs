@@ -498,7 +498,7 @@ public class ClubJobTests
         Game.Run("set UIHonorDetails.ipModify -2", "call UIHonorDetails.OnClickModify");
         Game.WaitFor(() => Game.Show().Contains("lbAchievements: 5"));
         Assert.Contains("\"achievements\":5,\"all_achievements\":5,\"modify_achievements\":5,", Game.Operator("as " + m + " GetClubRoleAchievement_Req club_id=" + clubId + " role_id=" + id));
-        Game.Run("call UIHonorDetails.OnClickClose", "call UIMember_info.btnBack");
+        Game.Run("call UIHonorDetails.OnClickClose", "wait 0.5", "call UIMember_info.btnBack", "wait 0.5");
         Leave(clubId);
     }
 
