@@ -294,17 +294,20 @@ namespace GameServer
         /// </summary>
         string ClubOperatorAs(string[] w)
         {
-            if (w.Length < 2) return "as <userid> <Request> [field=value ...]";
-            var s = new Session();
+            if (w.Length < 1) return "as <userid> [<Request> [field=value ...]]";
             Role r;
-            if (!RolesByUser.TryGetValue(w[0], out r))
+            RolesByUser.TryGetValue(w[0], out r);
+            // a user with no client on keeps what reaches it, shown with its next line ("as <userid>" alone shows it)
+            var s = r != null && r.Session != null && r.Session.Sent != null ? r.Session : new Session();
+            if (r == null)
             {
                 Admit(s, w[0], "", 0);
                 r = s.Role;
-                r.Session = null;
                 s.Sent.Clear();
             }
             s.Role = r;
+            if (r.Session == null) r.Session = s;
+            if (w.Length < 2) return Received(s, r);
             Type t = typeof(Login_Req).Assembly.GetType("GameProtocol." + w[1]);
             MsgCode c;
             Action<Session, Frame> h;
@@ -327,18 +330,34 @@ namespace GameServer
                 }
                 PropertyInfo p = on == null ? null : on.GetType().GetProperty(path[path.Length - 1]);
                 if (p == null || kv.Length < 2) return "no field " + w[i];
-                // bytes (a voice) are given in base64
+                // bytes (a voice) are given in base64, a list of numbers as n,n,...
+                if (p.PropertyType == typeof(List<int>)) { foreach (string x in kv[1].Split(',')) ((List<int>)p.GetValue(on)).Add(int.Parse(x)); continue; }
                 p.SetValue(on, p.PropertyType.IsEnum ? Enum.Parse(p.PropertyType, kv[1]) : p.PropertyType == typeof(byte[]) ? Convert.FromBase64String(kv[1]) : Convert.ChangeType(kv[1], p.PropertyType));
             }
             var ms = new System.IO.MemoryStream();
             ProtoBuf.Serializer.NonGeneric.Serialize(ms, req);
             h(s, new Frame { Code = c, Room = room, Body = ms.ToArray() });
+            return Received(s, r);
+        }
+
+        /// <summary>What reached the user: each message with its code and the other plain fields that are set.</summary>
+        static string Received(Session s, Role r)
+        {
             var sb = new StringBuilder("role " + r.Id);
             foreach (object m in s.Sent)
             {
                 PropertyInfo code = m.GetType().GetProperty("code");
-                sb.Append('\n').Append(m.GetType().Name).Append(code != null ? " code=" + code.GetValue(m) : "").Append(m is UploadingIcon_Res ? " icon_id=" + ((UploadingIcon_Res)m).icon_id : "");
+                sb.Append('\n').Append(m.GetType().Name).Append(code != null ? " code=" + code.GetValue(m) : "");
+                foreach (PropertyInfo p in m.GetType().GetProperties())
+                {
+                    object v = p.GetValue(m);
+                    Type t = p.PropertyType;
+                    if (v is List<int> && ((List<int>)v).Count > 0) sb.Append(' ').Append(p.Name).Append("=[").Append(string.Join(",", (List<int>)v)).Append(']');
+                    else if (p != code && (t.IsPrimitive || t.IsEnum || t == typeof(string)) && !Equals(v, t == typeof(string) ? "" : Activator.CreateInstance(t)))
+                        sb.Append(' ').Append(p.Name).Append('=').Append(Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture));
+                }
             }
+            s.Sent.Clear();
             return sb.ToString();
         }
 

@@ -25,6 +25,8 @@ namespace GameServer
             On<GetClubHistoryRecord_Req>(OnGetClubHistory);
             On<GetClubHistoryRecordGeneral_Req>(OnGetClubHistoryGeneral);
             On<ApplyMaxBuy_Req>(OnApplyMaxBuy);
+            On<ApplyMaxBuyToHouseOwner_Res>(OnApplyMaxBuyAnswer);
+            On<ApplyEnterRoom_Res>((s, r, f) => AnswerEnter(r.applyer_id, r.code == 1, s.Role.Id));
             On<HOSetRoleMaxBuy_Req>(OnSetRoleMaxBuy);
             On<ChangeRoomSetup_Req>(OnChangeRoomSetup);
             On<ChooseStraddle_Req>(OnChooseStraddle);
@@ -60,17 +62,24 @@ namespace GameServer
             return true;
         }
 
-        /// <summary>
-        /// Operator "admit roleid yes|no": the owner's answer to a request to enter (the client sends none);
-        /// on yes the role is let into the room. The applicant is told either way (ApplyEnterRoom).
-        /// </summary>
+        /// <summary>Operator "admit roleid yes|no": the owner's answer to a request to enter, given for the owner.</summary>
         string AnswerEnter(string[] w)
         {
-            int id, roomId;
+            int id;
+            return (w.Length < 2 || !int.TryParse(w[0], out id) ? null : AnswerEnter(id, w[1] == "yes", 0)) ?? "no request from that role";
+        }
+
+        /// <summary>
+        /// The owner's answer to a request to enter (ApplyEnterRoom_Res, code 1 yes; owner 0: the operator's):
+        /// on yes the role is let into the room. The applicant is told either way (ApplyEnterRoom). Null when the
+        /// role asked that owner for nothing.
+        /// </summary>
+        string AnswerEnter(int id, bool yes, int owner)
+        {
+            int roomId;
             Room room;
-            if (w.Length < 2 || !int.TryParse(w[0], out id) || !m_enterApplies.TryGetValue(id, out roomId) || !Rooms.TryGetValue(roomId, out room)) return "no request from that role";
+            if (!m_enterApplies.TryGetValue(id, out roomId) || !Rooms.TryGetValue(roomId, out room) || (owner != 0 && room.OwnerId != owner)) return null;
             m_enterApplies.Remove(id);
-            bool yes = w[1] == "yes";
             Role r = GetRole(id);
             if (yes && InRoom(room, id) == null)
             {
@@ -213,6 +222,9 @@ namespace GameServer
             s.Send(res, f.Room);
         }
 
+        /// <summary>Requests for a higher buy-in limit waiting for the owner's answer: room id and role id.</summary>
+        readonly HashSet<KeyValuePair<int, int>> m_maxBuyApplies = new HashSet<KeyValuePair<int, int>>();
+
         /// <summary>
         /// A player asks for a higher buy-in limit; the owner is asked (code 202022) unless the
         /// player is the owner.
@@ -228,8 +240,22 @@ namespace GameServer
                 s.Send(new ApplyMaxBuy_Res { code = 0, newMax = req.newMax, room_name = room.Opt.name }, room.Idx);
                 return;
             }
+            m_maxBuyApplies.Add(new KeyValuePair<int, int>(room.Id, s.Role.Id));
             SendTo(room.OwnerId, new ApplyMaxBuyToHouseOwner_Req { room_name = room.Opt.name, applyerid = s.Role.Id, name = s.Role.Name, newMax = req.newMax, curMax = me.maxbuy, curBuy = me.total }, room.Idx);
             s.Send(new ApplyMaxBuy_Res { code = 202022, newMax = req.newMax, room_name = room.Opt.name }, room.Idx);
+        }
+
+        /// <summary>
+        /// The owner's answer to a request for a higher buy-in limit (code 1 gives newMax, 0 refuses), passed on
+        /// to the asker as the answer to its request (202026 when refused).
+        /// </summary>
+        void OnApplyMaxBuyAnswer(Session s, ApplyMaxBuyToHouseOwner_Res res, Frame f)
+        {
+            Room room = RoomOf(f);
+            RoleInfoInRoom who = room == null || room.OwnerId != s.Role.Id ? null : InRoom(room, res.applyerid);
+            if (who == null || !m_maxBuyApplies.Remove(new KeyValuePair<int, int>(room.Id, res.applyerid))) return;
+            if (res.code == 1) who.maxbuy = res.newMax;
+            SendTo(res.applyerid, new ApplyMaxBuy_Res { code = res.code == 1 ? 0 : 202026, newMax = who.maxbuy, room_name = room.Opt.name }, room.Idx);
         }
 
         void OnSetRoleMaxBuy(Session s, HOSetRoleMaxBuy_Req req, Frame f)

@@ -581,13 +581,14 @@ namespace GameServer
             int step = ++room.Step;
             Later(1000, () =>
             {
-                if (room.Step != step) return;
+                if (room.Step != step || Squeeze(room)) return;
                 room.Street++;
                 int n = room.Street == 2 ? 3 : 1;
                 var cards = new List<int>();
                 for (int i = 0; i < n; i++) { cards.Add(room.Deck[0]); room.Deck.RemoveAt(0); }
                 room.Info.potinfo.card.AddRange(cards);
                 ToRoom(room, DealMsg(room, room.Street == 2 ? DealEnum.FLOP : room.Street == 3 ? DealEnum.TURN : DealEnum.RIVER, cards));
+                SettleInsurance(room, cards);
                 room.HighBet = 0;
                 room.MinRaise = room.Big;
                 room.Acted.Clear();
@@ -598,8 +599,7 @@ namespace GameServer
                     // In an insurance room the player ahead may insure against the cards still to come.
                     if (room.Opt.insurance && room.Match == null && room.Street < 4 && OfferInsurance(room))
                     {
-                        int wait = ++room.Step;
-                        Later(TurnSeconds * 1000, () => { if (room.Step != wait) return; InsuranceOver(room); room.Step++; EndRound(room); });
+                        InsuranceWait(room, TurnSeconds);
                         return;
                     }
                     room.Step++; EndRound(room); return;
@@ -632,13 +632,13 @@ namespace GameServer
                 if (hand.outs.Count > 0) begin.player_hands.Add(hand);
             }
             if (begin.player_hands.Count < 2) return false;
-            ToRoom(room, begin);
+            BeginInsurance(room, begin);
             return true;
         }
 
         /// <summary>
-        /// Operator "rub roleid": the role squeezes the next card of the hand it plays (the room sees the squeeze
-        /// until the time runs out).
+        /// Operator "rub roleid": the role squeezes the next card dealt in the hand it plays (the room sees the squeeze
+        /// until the card is shown or the time runs out).
         /// </summary>
         string Rub(string[] w)
         {
@@ -648,8 +648,7 @@ namespace GameServer
             {
                 PosInfo pos = SeatOf(room, id);
                 if (pos == null || !room.InHand || room.Deck == null || room.Match != null) continue;
-                ToRoom(room, new RubBegin { rub_card = room.Deck[0], rub_role_id = id, end_time = Now + TurnSeconds });
-                Later(TurnSeconds * 1000, () => ToRoom(room, new RubTimeOut()));
+                m_rubApplies[room.Id] = new KeyValuePair<int, int>(id, room.HandNum);
                 return "rub in room " + room.Id;
             }
             return "role " + id + " plays no hand";

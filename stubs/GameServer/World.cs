@@ -62,6 +62,7 @@ namespace GameServer
             RegisterMatch();
             RegisterProfile();
             RegisterMore();
+            RegisterInsurance();
         }
 
         static int TimeZone() { return (int)TimeZoneInfo.Local.BaseUtcOffset.TotalHours; }

@@ -1033,6 +1033,42 @@ namespace GameProtocol
   }
 
   /// <summary>
+  /// The owner's answer to a role's ask for a higher buy-in limit: code 1 agrees (newMax the limit given), 0 refuses.
+  /// </summary>
+  [global::System.Serializable]
+  [global::ProtoBuf.ProtoContract(Name="ApplyMaxBuyToHouseOwner_Res")]
+  public class ApplyMaxBuyToHouseOwner_Res  : global::ProtoBuf.IExtensible
+  {
+    private int _code;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="code", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int code
+    {
+      get { return _code; }
+      set { _code = value; }
+    }
+    private int _applyerid;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name="applyerid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int applyerid
+    {
+      get { return _applyerid; }
+      set { _applyerid = value; }
+    }
+    private int _newMax;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name="newMax", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int newMax
+    {
+      get { return _newMax; }
+      set { _newMax = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  /// <summary>
   /// Asks for more time to act.
   /// </summary>
   [global::System.Serializable]
@@ -1510,6 +1546,42 @@ namespace GameProtocol
   }
 
   /// <summary>
+  /// The owner's answer to an ask to enter: code 1 lets the role in, 0 refuses.
+  /// </summary>
+  [global::System.Serializable]
+  [global::ProtoBuf.ProtoContract(Name="ApplyEnterRoom_Res")]
+  public class ApplyEnterRoom_Res  : global::ProtoBuf.IExtensible
+  {
+    private int _code;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="code", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int code
+    {
+      get { return _code; }
+      set { _code = value; }
+    }
+    private int _room_id;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name="room_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int room_id
+    {
+      get { return _room_id; }
+      set { _room_id = value; }
+    }
+    private int _applyer_id;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name="applyer_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int applyer_id
+    {
+      get { return _applyer_id; }
+      set { _applyer_id = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  /// <summary>
   /// The owner's answer to an ask to enter.
   /// </summary>
   [global::System.Serializable]
@@ -1686,6 +1758,32 @@ namespace GameProtocol
   }
 
   /// <summary>
+  /// Buys insurance on the outs chosen for the amount given; an amount of 0 gives it up.
+  /// </summary>
+  [global::System.Serializable]
+  [global::ProtoBuf.ProtoContract(Name="InsuranceConfirm_Req")]
+  public class InsuranceConfirm_Req  : global::ProtoBuf.IExtensible
+  {
+    private readonly List<int> _buy_outs = new List<int>();
+    [global::ProtoBuf.ProtoMember(1, Name="buy_outs", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public List<int> buy_outs
+    {
+      get { return _buy_outs; }
+    }
+    private int _buy_num;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name="buy_num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int buy_num
+    {
+      get { return _buy_num; }
+      set { _buy_num = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  /// <summary>
   /// Answer to the insurance buy.
   /// </summary>
   [global::System.Serializable]
@@ -1774,6 +1872,24 @@ namespace GameProtocol
   }
 
   /// <summary>
+  /// Changes the outs the insurance is to cover.
+  /// </summary>
+  [global::System.Serializable]
+  [global::ProtoBuf.ProtoContract(Name="InsuranceChangeOuts_Req")]
+  public class InsuranceChangeOuts_Req  : global::ProtoBuf.IExtensible
+  {
+    private readonly List<int> _lst_outs = new List<int>();
+    [global::ProtoBuf.ProtoMember(1, Name="lst_outs", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public List<int> lst_outs
+    {
+      get { return _lst_outs; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  /// <summary>
   /// Answer to changing the insured outs.
   /// </summary>
   [global::System.Serializable]
@@ -1805,6 +1921,26 @@ namespace GameProtocol
     public List<int> lst_outs
     {
       get { return _lst_outs; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  /// <summary>
+  /// Changes the amount to insure.
+  /// </summary>
+  [global::System.Serializable]
+  [global::ProtoBuf.ProtoContract(Name="InsuranceChangeNum_Req")]
+  public class InsuranceChangeNum_Req  : global::ProtoBuf.IExtensible
+  {
+    private int _buy_num;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="buy_num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int buy_num
+    {
+      get { return _buy_num; }
+      set { _buy_num = value; }
     }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -1846,6 +1982,18 @@ namespace GameProtocol
       get { return _buy_num; }
       set { _buy_num = value; }
     }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  /// <summary>
+  /// Asks for more time to buy insurance.
+  /// </summary>
+  [global::System.Serializable]
+  [global::ProtoBuf.ProtoContract(Name="InsuranceApplyDelay_Req")]
+  public class InsuranceApplyDelay_Req  : global::ProtoBuf.IExtensible
+  {
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1902,6 +2050,18 @@ namespace GameProtocol
       get { return _timeout; }
       set { _timeout = value; }
     }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  /// <summary>
+  /// Asks to squeeze the next card.
+  /// </summary>
+  [global::System.Serializable]
+  [global::ProtoBuf.ProtoContract(Name="RubApply_Req")]
+  public class RubApply_Req  : global::ProtoBuf.IExtensible
+  {
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1992,6 +2152,34 @@ namespace GameProtocol
   }
 
   /// <summary>
+  /// Moves the cover of the squeezed card.
+  /// </summary>
+  [global::System.Serializable]
+  [global::ProtoBuf.ProtoContract(Name="RubChangeCardPos_Req")]
+  public class RubChangeCardPos_Req  : global::ProtoBuf.IExtensible
+  {
+    private float _x;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="x", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::System.ComponentModel.DefaultValue(default(float))]
+    public float x
+    {
+      get { return _x; }
+      set { _x = value; }
+    }
+    private float _y;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name="y", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::System.ComponentModel.DefaultValue(default(float))]
+    public float y
+    {
+      get { return _y; }
+      set { _y = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  /// <summary>
   /// Answer to moving the squeezed card.
   /// </summary>
   [global::System.Serializable]
@@ -2034,6 +2222,18 @@ namespace GameProtocol
       get { return _y; }
       set { _y = value; }
     }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  /// <summary>
+  /// Shows the squeezed card.
+  /// </summary>
+  [global::System.Serializable]
+  [global::ProtoBuf.ProtoContract(Name="RubShowCard_Req")]
+  public class RubShowCard_Req  : global::ProtoBuf.IExtensible
+  {
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
