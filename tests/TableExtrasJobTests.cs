@@ -4,7 +4,8 @@ using Xunit;
 /// <summary>
 /// What the table offers beside the hand: the host's kick and bans, room info, a player's card with
 /// its paid peek and props, faces, voice, the hand review and scoreboard, settings, sharing, the club
-/// push notice, help and the sheet when the game is over.
+/// push notice, help and the sheet when the game is over; the owner's answers to requests, all-in
+/// insurance and the squeeze.
 /// </summary>
 public class TableExtrasJobTests
 {
@@ -253,5 +254,190 @@ public class TableExtrasJobTests
         Game.WaitFor(() => Game.Form<UIStatistics>() != null);
         Assert.Null(Game.Form<UIGame>());
         Game.EnsureLobby();
+    }
+
+    /// <summary>The news row (ItemN) whose label holds the text.</summary>
+    static string NewsRow(string text)
+    {
+        return System.Text.RegularExpressions.Regex.Match(Game.Show(), @"gridTask/(Item\d+): [^\n]*" + System.Text.RegularExpressions.Regex.Escape(text)).Groups[1].Value;
+    }
+
+    /// <summary>A user with no client: its request, and what reached it since its last line.</summary>
+    static string As(string user, string request = "")
+    {
+        return Game.Operator("as " + user + " " + request);
+    }
+
+    [Fact]
+    public void OwnerLetsOneStrangerIntoTheLockedRoomAndTurnsAnotherAway()
+    {
+        OpenStartedTable("LockJob");
+        int code = RoomMgr.Instance.CurrentShowRoomId;
+        Game.Run("call UIGame.OnClickRoomInfo", "call RoomInfoItem.OnClickStrangerLimit", "call UIMessageBox.OnClickOk");
+        Game.WaitFor(() => RoomMgr.Instance.GetCurrentRoomOptions().stranger);
+        string a = "13700001701", b = "13700001702", enter = "EnterGame_Req invitation=" + code;
+        string ida = System.Text.RegularExpressions.Regex.Match(As(a, enter), @"role (\d+)").Groups[1].Value;
+        // asking twice (a harmless slip) leaves one row in the owner's news
+        string idb = System.Text.RegularExpressions.Regex.Match(As(b, enter), @"role (\d+)").Groups[1].Value;
+        Assert.Contains("EnterGame_Res code=202023", As(b, enter));
+        Game.Run("call UIGame.OnClickPokerNews");
+        Game.WaitFor(() => NewsRow("Player" + idb + " LockJob") != "");
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(Game.Show(), "Player" + idb + " LockJob"));
+        Game.Run("call UIPokerNews.OnClickAgree " + NewsRow("Player" + ida + " LockJob"), "wait 0.2");
+        Game.Run("call UIPokerNews.OnClickRefuse " + NewsRow("Player" + idb + " LockJob"), "wait 0.2");
+        // the rows turn into notes of the answers; each asker is told, and the one let in enters
+        string news = Game.Show();
+        Assert.Matches("Player" + ida + @"\[-\][^\n]*" + StringUtility.Localize(20000194, "已同意"), news);
+        Assert.Matches("Player" + idb + @"\[-\][^\n]*" + StringUtility.Localize(20000091, "已拒绝"), news);
+        Assert.Contains("ApplyEnterRoom code=0 room_id=" + RoomMgr.Instance.CurrentRoomid + "\nEnterGame_Res code=0", As(a, enter));
+        Assert.Contains("ApplyEnterRoom code=202024", As(b));
+        Game.WaitFor(() => RoomMgr.Instance.GetRoleInfoByRoleID(int.Parse(ida)) != null);
+        Game.Run("call UIPokerNews.OnClickClose");
+        Leave();
+    }
+
+    [Fact]
+    public void OwnerGivesOneSeatedPlayerAHigherCapAndRefusesAnother()
+    {
+        // a room whose total buy-in cap is one minimum buy-in (200)
+        Game.EnsureLobby();
+        Game.Run("call UILobby.OnClickCreateGame", "wait 0.5", "set UIFastPoker.ipRoomName CapJob", "set UIFastPoker.sdBet 0", "call UIFastPoker.OnBetValueChange",
+            "set UIFastPoker.sdMaxBuy 0", "call UIFastPoker.OnMaxBuyChange", "call UIFastPoker.OnClikStartGame");
+        Game.WaitFor(() => Game.Form<UIGame>() != null && RoomMgr.Instance.CurrentRoomid != -1);
+        int room = RoomMgr.Instance.CurrentRoomid;
+        string a = "13700001703", b = "13700001704", enter = "EnterGame_Req invitation=" + RoomMgr.Instance.CurrentShowRoomId;
+        string ida = System.Text.RegularExpressions.Regex.Match(As(a, enter), @"role (\d+)").Groups[1].Value;
+        string idb = System.Text.RegularExpressions.Regex.Match(As(b, enter), @"role (\d+)").Groups[1].Value;
+        Assert.Contains("ApplyMaxBuy_Res code=202022 newMax=600", As(a, "ApplyMaxBuy_Req newMax=600 room=" + room));
+        Assert.Contains("ApplyMaxBuy_Res code=202022 newMax=1000", As(b, "ApplyMaxBuy_Req newMax=1000 room=" + room));
+        // one who is not in the room is told so
+        Assert.Contains("ApplyMaxBuy_Res code=202001", As("13700001705", "ApplyMaxBuy_Req newMax=600 room=" + room));
+        Game.Run("call UIGame.OnClickPokerNews");
+        Game.WaitFor(() => NewsRow("Player" + idb + " CapJob 1,000") != "");
+        // another cap for the first: three steps of the minimum buy-in (100) above the 200 it has
+        Game.Run("call UIPokerNews.OnClickNewMax " + NewsRow("Player" + ida + " CapJob 600"), "set UIMessageSlider.sdValue 0.3",
+            "call UIMessageSlider.OnSliderChange", "call UIMessageSlider.OnClickOk", "wait 0.2");
+        Game.Run("call UIPokerNews.OnClickRefuse " + NewsRow("Player" + idb + " CapJob 1,000"), "wait 0.2");
+        Assert.Contains(StringUtility.Localize(20000090, "已修改") + " 500", Game.Show());
+        Assert.Contains("ApplyMaxBuy_Res code=0 newMax=500 room_name=CapJob", As(a));
+        Assert.Contains("ApplyMaxBuy_Res code=202026 newMax=200", As(b));
+        Game.Run("call UIPokerNews.OnClickClose");
+        Leave();
+    }
+
+    /// <summary>
+    /// From the lobby: a two-seat 1/2 room with insurance; I buy in 2,000 at the first seat, the user 400 at the other, and
+    /// I start. Returns the room id.
+    /// </summary>
+    static int HeadsUp(string name, string user)
+    {
+        Game.EnsureLobby();
+        Game.Operator("gold " + AvatarUtility.GetPlayerID() + " 100000");
+        Game.WaitFor(() => AvatarUtility.GetPlayerGold() == 100000);
+        Game.Run("call UILobby.OnClickCreateGame", "wait 0.5", "set UIFastPoker.ipRoomName " + name, "set UIFastPoker.sdBet 0",
+            "call UIFastPoker.OnBetValueChange", "set UIFastPoker.sdNumOfPeople 0", "call UIFastPoker.OnRoomNumChange",
+            "set UIFastPoker.tgInsurance true", "call UIFastPoker.OnClikStartGame");
+        Game.WaitFor(() => Game.Form<UIGame>() != null && RoomMgr.Instance.CurrentRoomid != -1);
+        int room = RoomMgr.Instance.CurrentRoomid;
+        Game.Run("call UIGame/PlayerInfo01.OnClickPlayer", "set UIGame.sdBuyBlind 1", "call UIGame.OnBuyBetChange", "call UIGame.OnClickSureBuyBlind");
+        Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() != -1);
+        As(user, "EnterGame_Req invitation=" + RoomMgr.Instance.CurrentShowRoomId);
+        int free = RoomMgr.Instance.GetRoomInfoByRoomID().pos.Find(p => p.roleid_cur == 0).posid;
+        As(user, "BuyJettons_Req num=400 position=" + free + " room=" + room);
+        Game.Run("call UIGame.OnClickStartGame");
+        return room;
+    }
+
+    /// <summary>
+    /// Hands played (the user all in, I call; each buys in again when short) until insurance on two outs or more is offered
+    /// to me as the player ahead; the user gives up the offers made to it.
+    /// </summary>
+    static void UntilIAmAhead(string user, int room)
+    {
+        UIGame game = Game.Form<UIGame>();
+        Game.WaitFor(() =>
+        {
+            UIInsurance ins = Game.Form<UIInsurance>();
+            if (ins != null && !game.mInsuranceStatus.gameObject.activeSelf && int.Parse(ins.lbOuts.text) > 1) return true;
+            if (ins != null && game.mInsuranceStatus.gameObject.activeSelf) As(user, "InsuranceConfirm_Req buy_num=0 room=" + room);
+            else if (RoomMgr.Instance.mMainRoleInfoInRoom.jetton < 1000)
+            {
+                // short after a hand lost: 2,000 more from the table menu
+                Game.Run("call UIGame.MeuaItemOpertion BUYBET", "set UIGame.sdBuyBlind 1", "call UIGame.OnBuyBetChange", "call UIGame.OnClickSureBuyBlind");
+                Game.WaitFor(() => RoomMgr.Instance.mMainRoleInfoInRoom.jetton >= 1000);
+            }
+            else if (RoomMgr.Instance.isMainRoleOper()) Game.Run("call UIGame/mPlayeRiseInfoV.OnClickBtnCheckOrCheck");
+            else if (As(user, "OperGame_Req type=ALL_IN room=" + room).Contains("OperGame_Res code=202005"))
+            {
+                GameProtocol.PosInfo seat = RoomMgr.Instance.GetRoomInfoByRoomID().pos.Find(p => p.roleid_cur != 0 && p.roleid_cur != AvatarUtility.GetPlayerID());
+                if (seat != null && RoomMgr.Instance.GetRoleInfoByRoleID(seat.roleid_cur).jetton == 0) As(user, "BuyJettons_Req num=400 position=" + seat.posid + " room=" + room);
+            }
+            Game.Run("wait 0.3");
+            return false;
+        }, 300f);
+        As(user);
+    }
+
+    [Fact]
+    public void InsuranceBoughtOnTheOutsChosenIsPricedByTheOddsAndSettledByTheNextCard()
+    {
+        string user = "13700001706";
+        int room = HeadsUp("InsureJob", user);
+        UntilIAmAhead(user, room);
+        UIInsurance ins = Game.Form<UIInsurance>();
+        UIGame game = Game.Form<UIGame>();
+        int outs = int.Parse(ins.lbOuts.text) - 1;
+        int board = RoomMgr.Instance.GetRoomInfoByRoomID().potinfo.card.Count;
+        // one out taken off: every window shows one fewer, and the other player is told which are left
+        Game.Run("call UIInsurance.OnClickOut 0");
+        Game.WaitFor(() => ins.lbOuts.text == outs.ToString());
+        string left = System.Text.RegularExpressions.Regex.Match(As(user), @"InsuranceChangeOuts lst_outs=\[([\d,]+)\]").Groups[1].Value;
+        Assert.Equal(outs, left.Split(',').Length);
+        // more than pays the pot on them is refused; 10 is taken
+        Game.Run("set UIInsurance.ipBuyValue 100000", "call UIInsurance.OnBuyValueChange");
+        Game.WaitFor(() => Hud() == ConfResCode.Instance.GetDisByID(202031).m_Msg);
+        Game.Run("set UIInsurance.ipBuyValue 10", "call UIInsurance.OnBuyValueChange");
+        Game.WaitFor(() => ins.lbBuyValue.text == "10");
+        // bought: it pays 10 times cfg_odds for that many outs, shown to me and told to the other player
+        int pay = (int)(10 * ConfOdds.Instance.GetOddsByNum(outs, false));
+        Game.Run("call UIInsurance.OnClickBuy");
+        Game.WaitFor(() => game.mInsuranceStatus.lbInfo.text == outs + " / 10 / " + StringUtility.ToCurrency(pay));
+        string told = As(user);
+        Assert.Contains("InsuranceConfirm code=0 buy_outs=" + outs + " buy_num=10 payment_num=" + pay, told);
+        // the next card settles it: the payment if it is one of the outs insured, else nothing
+        Game.WaitFor(() => RoomMgr.Instance.GetRoomInfoByRoomID().potinfo.card.Count > board);
+        int card = RoomMgr.Instance.GetRoomInfoByRoomID().potinfo.card[board];
+        int result = System.Array.IndexOf(left.Split(','), card.ToString()) >= 0 ? pay : 0;
+        Game.WaitFor(() => game.mInsuranceStatus.lbInfo.text == StringUtility.ToCurrency(result));
+        Assert.Matches("InsuranceSettle code=0 player_id=" + AvatarUtility.GetPlayerID() + (result > 0 ? " result=" + result : " time="), told + As(user));
+        Leave();
+    }
+
+    [Fact]
+    public void TheCardISqueezeMovesUnderMyFingerForTheOtherPlayerAndIsDealtWhenShown()
+    {
+        string user = "13700001707";
+        int room = HeadsUp("RubJob", user);
+        UntilIAmAhead(user, room);
+        UIInsurance ins = Game.Form<UIInsurance>();
+        Assert.True(ins.goRubPoker.activeSelf);
+        int board = RoomMgr.Instance.GetRoomInfoByRoomID().potinfo.card.Count;
+        // I choose to squeeze the next card, then give the insurance up: the card comes under its cover
+        Game.Run("call UIInsurance.OnClickRubPoker");
+        Assert.False(ins.goRubPoker.activeSelf);
+        Game.Run("wait 0.3", "call UIInsurance.OnClickGiveUp");
+        Game.WaitFor(() => Game.Form<RubPokerItem>() != null);
+        Assert.Contains("lbName: " + StringUtility.Localize(20000144, "我~~~"), Game.Show());
+        string begin = System.Text.RegularExpressions.Regex.Match(As(user), @"RubBegin code=0 rub_card=(\d+) rub_role_id=" + AvatarUtility.GetPlayerID()).Groups[1].Value;
+        // dragged: the other player's cover follows; it cannot show my card for me
+        Game.Run("call RubPokerItem.OnDragBG 0 40");
+        Assert.Contains("RubChangeCardPos y=40", As(user));
+        Assert.Contains("RubShowCard_Res code=202005", As(user, "RubShowCard_Req room=" + room));
+        // shown: the squeeze closes and that card is dealt to the board
+        Game.Run("call RubPokerItem.OnClickShowCard");
+        Game.WaitFor(() => Game.Form<RubPokerItem>() == null && RoomMgr.Instance.GetRoomInfoByRoomID().potinfo.card.Count > board);
+        Assert.Equal(begin, RoomMgr.Instance.GetRoomInfoByRoomID().potinfo.card[board].ToString());
+        Assert.Matches("Deal type=(TURN|RIVER) card=\\[" + begin + "\\]", As(user));
+        Leave();
     }
 }

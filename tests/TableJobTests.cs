@@ -168,26 +168,6 @@ public class TableJobTests
     }
 
     [Fact]
-    public void BuyingPastTheCapAsksTheHostThenSitsDown()
-    {
-        // the smallest total buy-in cap (one minimum buy-in, 200) is below the minimum buy (400)
-        OpenTable("CapJob", "set UIFastPoker.sdMaxBuy 0", "call UIFastPoker.OnMaxBuyChange");
-        try
-        {
-            Game.Run("call UIGame/PlayerInfo03.OnClickPlayer");
-            Assert.Contains("lbNoteCreaterTips: 超过最大买入筹码，将通知房主确认，房主确认后才会购买筹码", Game.Show());
-            Game.Run("call UIGame.OnClickSureBuyBlind");
-            Game.WaitFor(() => Game.Form<UIMessageBox>() != null && Game.Show().Contains("是否带入400记分牌，并立即入座"));
-            Game.Run("call UIMessageBox.OnClickOk");
-            Game.WaitFor(() => Game.Show().Contains("mMainRoleItem/mPlayerInfo/lbPlayerBetNum: 400"));
-        }
-        finally
-        {
-            Leave();
-        }
-    }
-
-    [Fact]
     public void StraddleIsTakenForTheNextHand()
     {
         OpenTable("StraddleJob", "set UIFastPoker.tgStraddle true");
@@ -214,27 +194,6 @@ public class TableJobTests
             Game.Run("call UIGame.OnClickAddTime");
             // the turn's 15 s clock gets 15 s more (the first extension is free)
             Game.WaitFor(() => System.Text.RegularExpressions.Regex.IsMatch(Game.Show(), "mMainRoleItem/mPlayerInfo/lbTimeDis: (1[6-9]|2[0-9]|30)s"));
-        }
-        finally
-        {
-            Leave();
-        }
-    }
-
-    [Fact]
-    public void AllInBeforeTheRiverOffersInsurance()
-    {
-        OpenTable("InsuranceJob", "set UIFastPoker.tgInsurance true");
-        try
-        {
-            SitAndPlay();
-            Game.Run("call UIGame/mPlayeRiseInfoV.OnClickBtnRaise", "set UIGame/mPlayeRiseInfoV.sdSelectRaiseNum 1",
-                "call UIGame/mPlayeRiseInfoV.OnAddRaiseValueChange", "call UIGame/mPlayeRiseInfoV.OnClickSureAddRaise");
-            Game.WaitFor(() => Game.Show().Contains("mMainRoleItem/mPlayerInfo/lbStatue: AllIn"));
-            // the stand-in players call; with nobody left to bet, the leader may insure against the outs
-            Game.WaitFor(() => Game.Form<UIInsurance>() != null, 20f);
-            Assert.Matches("lbOuts: [1-9]", Game.Show());
-            Game.Run("call UIInsurance.OnClose");
         }
         finally
         {
@@ -353,22 +312,5 @@ public class TableJobTests
         Game.Run("call UIGame.MeuaItemOpertion JIESAN");
         Game.WaitFor(() => Game.Form<UIGame>() == null && Game.Form<UILobby>() != null);
         Assert.Equal(-1, RoomMgr.Instance.CurrentRoomid);
-    }
-
-    [Fact]
-    public void ASqueezeTheServerStartsShowsTheCardUnderItsCover()
-    {
-        OpenTable("RubJob");
-        try
-        {
-            SitAndPlay();
-            Assert.StartsWith("rub in room", Game.Operator("rub " + AvatarUtility.GetPlayerID()));
-            Game.WaitFor(() => Game.Form<RubPokerItem>() != null);
-            Assert.Contains("lbName: 我~~~", Game.Show());
-        }
-        finally
-        {
-            Leave();
-        }
     }
 }

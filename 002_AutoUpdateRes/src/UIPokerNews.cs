@@ -48,7 +48,9 @@ public class UIPokerNews : UIForm
         }
         foreach (CfgDef.RoomNoteMessage note in Singleton<PlayerMain>.Instance.GetNotMessageByType(type))
         {
-            AddItem(note.m_strInfo == string.Empty ? note.m_strRoomName : note.m_strInfo + " " + note.m_strResult);
+            // a note of the owner's answer: the request, the answer and the limit given instead (-2: none)
+            string strNote = note.m_strInfo == string.Empty ? note.m_strRoomName : note.m_strInfo + " " + note.m_strResult;
+            AddItem(note.m_iNewMax == -2 ? strNote : strNote + " " + StringUtility.ToCurrency(note.m_iNewMax));
         }
         NoneInfo.SetActive(lstItem.Count == 0);
         gridTask.Reposition();

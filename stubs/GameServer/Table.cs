@@ -593,9 +593,10 @@ namespace GameServer
                 room.MinRaise = room.Big;
                 room.Acted.Clear();
                 room.Info.game.position = room.Dealer;
-                // With fewer than two able to bet, the board runs out without betting.
+                // With fewer than two able to bet, the board runs out without betting (nobody is to act).
                 if (InHandSeats(room).FindAll(p => !p.isallin).Count < 2)
                 {
+                    room.Info.game.position = -1;
                     // In an insurance room the player ahead may insure against the cards still to come.
                     if (room.Opt.insurance && room.Match == null && room.Street < 4 && OfferInsurance(room))
                     {
