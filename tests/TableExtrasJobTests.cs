@@ -402,6 +402,7 @@ public class TableExtrasJobTests
         int pay = (int)(10 * ConfOdds.Instance.GetOddsByNum(outs, false));
         Game.Run("call UIInsurance.OnClickBuy");
         Game.WaitFor(() => game.mInsuranceStatus.lbInfo.text == outs + " / 10 / " + StringUtility.ToCurrency(pay));
+        Assert.Equal(RoomMgr.Instance.GetRoleInfoByRoleID(AvatarUtility.GetPlayerID()).name, game.mInsuranceStatus.lbName.text);
         string told = As(user);
         Assert.Contains("InsuranceConfirm code=0 buy_outs=" + outs + " buy_num=10 payment_num=" + pay, told);
         // the next card settles it: the payment if it is one of the outs insured, else nothing

@@ -45,6 +45,11 @@ public class InsuranceStatus : MonoBehaviour
 
     public void ShowBuyResult(int iOuts, int iBuy, int iPay, bool isMainRole)
     {
+        // the buyer's own strip was never given a name at the start
+        if (isMainRole)
+        {
+            RoleInfoInRoomName(AvatarUtility.GetPlayerID());
+        }
         CancelInvoke("RushTime");
         lbTime.text = string.Empty;
         lbInfo.text = iOuts + " / " + StringUtility.ToCurrency(iBuy) + " / " + StringUtility.ToCurrency(iPay);

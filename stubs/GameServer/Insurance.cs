@@ -21,8 +21,8 @@ namespace GameServer
         readonly Dictionary<int, Insurance> m_insurance = new Dictionary<int, Insurance>();
         /// <summary>Room id -> the role that squeezes the next card dealt there, and in which hand.</summary>
         readonly Dictionary<int, KeyValuePair<int, int>> m_rubApplies = new Dictionary<int, KeyValuePair<int, int>>();
-        /// <summary>Room id -> the role squeezing now.</summary>
-        readonly Dictionary<int, int> m_rubbing = new Dictionary<int, int>();
+        /// <summary>Room id -> the role squeezing now, and the room's step while it waits.</summary>
+        readonly Dictionary<int, KeyValuePair<int, int>> m_rubbing = new Dictionary<int, KeyValuePair<int, int>>();
 
         void RegisterInsurance()
         {
@@ -175,7 +175,7 @@ namespace GameServer
 
         /// <summary>
         /// Before a card is dealt: if a role still in the hand squeezes it, the room sees the squeeze (RubBegin) and
-        /// the deal waits for the card shown or the time out.
+        /// the deal waits, with nobody to act, for the card shown or the time out.
         /// </summary>
         bool Squeeze(Room room)
         {
@@ -184,9 +184,10 @@ namespace GameServer
             m_rubApplies.Remove(room.Id);
             int id = apply.Key;
             if (apply.Value != room.HandNum || SeatOf(room, id) == null) return false;
-            m_rubbing[room.Id] = id;
-            ToRoom(room, new RubBegin { rub_card = room.Deck[0], rub_role_id = id, end_time = Now + TurnSeconds });
+            room.Info.game.position = -1;
             int wait = ++room.Step;
+            m_rubbing[room.Id] = new KeyValuePair<int, int>(id, wait);
+            ToRoom(room, new RubBegin { rub_card = room.Deck[0], rub_role_id = id, end_time = Now + TurnSeconds });
             Later(TurnSeconds * 1000, () => { if (room.Step != wait) return; m_rubbing.Remove(room.Id); ToRoom(room, new RubTimeOut()); EndRound(room); });
             return true;
         }
@@ -194,8 +195,8 @@ namespace GameServer
         bool Rubbing(Session s, Frame f, out Room room)
         {
             room = RoomOf(f);
-            int id;
-            return room != null && m_rubbing.TryGetValue(room.Id, out id) && id == s.Role.Id;
+            KeyValuePair<int, int> rub;
+            return room != null && m_rubbing.TryGetValue(room.Id, out rub) && rub.Key == s.Role.Id && rub.Value == room.Step;
         }
 
         /// <summary>The squeezing role moves the cover; the others see it follow.</summary>
