@@ -299,7 +299,7 @@ public class ClubJobTests
         Assert.Contains("uiClub_Star/ul_Level: " + ConfStore.Instance.GetClubLevelItem(3).m_Name, Game.Show());
         Assert.Equal(0, AvatarUtility.GetPlayerJewel());
         Assert.Equal(29000, AvatarUtility.GetPlayerGold());
-        Assert.Contains("\"club_lvl\":3,", Game.Operator("as " + m + " GetClubInfo_Req club_id=" + clubId));
+        Assert.Contains(" info.club_lvl=3", Game.Operator("as " + m + " GetClubInfo_Req club_id=" + clubId));
         Game.Operator("diamond " + id + " 1000");
         Assert.Contains("StoreBuyGoods_Res code=301001", Game.Operator("as " + m + " StoreBuyGoods_Req goods_id=2 club_id=" + clubId));
         Game.Operator("gold " + MyRole + " 10000");
@@ -467,7 +467,7 @@ public class ClubJobTests
         Game.Run("set UIHonorRule.ipHands 0", "call UIHonorRule.OnClickSave");
         Assert.Contains("lbContent: The way points are counted is not right!", Game.Show());
         Game.Run("call UIMessageBox.OnClickOk", "set UIHonorRule.ipHands 1", "set UIHonorRule.ipHandAchi 3", "call UIHonorRule.OnClickSave");
-        Game.WaitFor(() => Game.Operator("as " + m + " GetClubAchievementCalcFormula_Req club_id=" + clubId).Contains("\"hands\":1,\"hand_achievements\":3,"));
+        Game.WaitFor(() => Game.Operator("as " + m + " GetClubAchievementCalcFormula_Req club_id=" + clubId).Contains(" formula.hands=1 formula.hand_achievements=3"));
         PlayAHand(name, room);
         OpenAdmin(name);
         Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnHonor");
@@ -497,7 +497,7 @@ public class ClubJobTests
         Game.WaitFor(() => Game.Show().Contains("lbAchievements: 7"));
         Game.Run("set UIHonorDetails.ipModify -2", "call UIHonorDetails.OnClickModify");
         Game.WaitFor(() => Game.Show().Contains("lbAchievements: 5"));
-        Assert.Contains("\"achievements\":5,\"all_achievements\":5,\"modify_achievements\":5,", Game.Operator("as " + m + " GetClubRoleAchievement_Req club_id=" + clubId + " role_id=" + id));
+        Assert.Contains(" infos.achievements=5 infos.all_achievements=5 infos.modify_achievements=5", Game.Operator("as " + m + " GetClubRoleAchievement_Req club_id=" + clubId + " role_id=" + id));
         Game.Run("call UIHonorDetails.OnClickClose", "wait 0.5", "call UIMember_info.btnBack", "wait 0.5");
         Leave(clubId);
     }
