@@ -41,7 +41,7 @@ public class ClubJobTests
     }
 
     /// <summary>From the lobby, as a VIP (who may found clubs): my club made from the create page.</summary>
-    static int CreateMyClub(string name)
+    internal static int CreateMyClub(string name)
     {
         Game.EnsureLobby();
         Game.Operator("vip " + MyRole + " 202 30");
@@ -54,7 +54,7 @@ public class ClubJobTests
     }
 
     /// <summary>Opens my club's page from its lobby row, then its admin page.</summary>
-    static void OpenAdmin(string name)
+    internal static void OpenAdmin(string name)
     {
         Game.EnsureLobby();
         Game.Run("call UILobby.OnClickClub", "call UILobby/=" + name + ".BtnGoClub", "call UIClub/uiClub_chat/UIClub_Chat.btnAdmin");
@@ -74,7 +74,7 @@ public class ClubJobTests
     }
 
     /// <summary>Leaves the club (dissolving my own) through the club's exit request, back at the lobby, no longer a VIP.</summary>
-    static void Leave(int clubId)
+    internal static void Leave(int clubId)
     {
         ClubProtocol.SendExitClub(clubId);
         Game.WaitFor(() => ClubManager.Instance.GetCurClubInfo(clubId) == null);

@@ -1,9 +1,10 @@
 using System;
 using System.IO;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Me jobs (M02-M05, M15, M16, M18) through the player's loop against the server stand-in.</summary>
+/// <summary>Me jobs (M02-M05, M13, M15-M18, T17, A06) through the player's loop against the server stand-in.</summary>
 public class ProfileJobTests
 {
     static int Me()
@@ -149,33 +150,250 @@ public class ProfileJobTests
         Assert.Equal(gold + 500, AvatarUtility.GetPlayerGold());
     }
 
-    // M15, M16: a remarked player's analysis opens from the remark list; peeping at a hidden section
-    // charges its 100 gold and shows it, and is refused without the gold (a member card above 201 shows
-    // them free, so the test starts with the plain 201).
-    [Fact]
-    public void AnalysisOfAPlayerOpensAndPeepingChargesGold()
+    // ---------------- what another player and I played ----------------
+
+    const string Mate = "13700000921";
+    static int s_Mate, s_Code, s_Club, s_SngHands, s_SngPlace, s_SngBonus;
+
+    static string AsMate(string request) { return Game.Operator("as " + Mate + " " + request); }
+
+    /// <summary>
+    /// Played once, from the lobby: at a two-seat 1/2 table of my club the other player (a user on the server's
+    /// as line, remarked "Mate") buys 400 at the first hand's dealer seat, and two hands go:
+    /// 1. he calls, I raise 4, he calls; on the flop I bet 6 and he folds (he -6);
+    /// 2. I raise 3, he re-raises 10, I fold (he +4).
+    /// Then an SNG of us two, he signed up first (the first hand's dealer, first to act): whoever acts first goes
+    /// all in and the other calls, till it ends.
+    /// </summary>
+    static void Played()
     {
+        if (s_Mate != 0) return;
         int me = Me();
+        s_Club = ClubJobTests.CreateMyClub("StatsClub");
+        Game.Operator("gold " + me + " 100000");
+        Game.Run("call UILobby.OnClickClub", "call UILobby/=StatsClub.BtnGoClubGames", "call UIClub/uiGames/UIClub_GameRoom.btnCreateGame",
+            "set UIFastPoker.ipRoomName StatsRoom", "set UIFastPoker.sdBet 0", "call UIFastPoker.OnBetValueChange",
+            "set UIFastPoker.sdNumOfPeople 0", "call UIFastPoker.OnRoomNumChange", "call UIFastPoker.OnClikStartGame");
+        Game.WaitFor(() => Game.Form<UIGame>() != null && RoomMgr.Instance.CurrentRoomid != -1);
+        int room = RoomMgr.Instance.CurrentRoomid;
+        s_Code = RoomMgr.Instance.GetRoomInfoByRoomID().baseinfo.invitation;
+        s_Mate = int.Parse(Regex.Match(AsMate("EnterGame_Req invitation=" + s_Code), @"role (\d+)").Groups[1].Value);
+        AsMate("BuyJettons_Req num=400 position=0 room=" + room);
+        Game.WaitFor(() => RoomMgr.Instance.GetRoleInfoByRoleID(s_Mate) != null && RoomMgr.Instance.GetRoleInfoByRoleID(s_Mate).position == 0);
+        MateCard();
+        FriendsJobTests.Remark("Mate", "");
+        Game.Run("call OtherRoleInfo.OnClose", "call UIGame/PlayerInfo02.OnClickPlayer", "call UIGame.OnClickSureBuyBlind");
+        Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() == 1);
+        Game.Run("call UIGame.OnClickStartGame");
+        MateActs("OperGame_Req type=CALL", room);
+        IAct("RAISE 4");
+        MateActs("OperGame_Req type=CALL", room);
+        IAct("RAISE 6");
+        MateActs("OperGame_Req type=FOLD", room);
+        IAct("RAISE 3");
+        MateActs("OperGame_Req type=RAISE num=10", room);
+        IAct("FOLD 0");
+        Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
+        Game.WaitFor(() => RoomMgr.Instance.CurrentRoomid == -1);
+
+        Game.EnsureLobby();
+        Game.Run("call UILobby.OnClickCreateGame", "call UIFastPoker.OnChooseSNGGame", "set UIFastPoker.ipRoomName StatsSng",
+            "set UIFastPoker/goSNG.ipStartNumber 2", "call UIFastPoker/goSNG.OnIPTableNumberChange", "call UIFastPoker/goSNG.OnClickCreateSNGGame");
+        Game.WaitFor(() => Game.Form<UISNGWait>() != null);
+        int game = GameMgr.Instance.GetCurGameIDX;
+        AsMate("ApplyJoinGame_Req room=" + game);
+        Game.Run("call UISNGWait.OnClickEnter", "call UIMessageBox.OnClickOk");
+        Game.WaitFor(() => Game.Form<UIGame>() != null);
+        Func<bool> over = () => SngJobTests.ServerLine("StatsSng").Contains("GSM_FINISH");
+        // whose turn it is as my table shows it
+        Func<int, bool> turn = id => GameMgr.Instance.GerPosInfoByPlayerID(id) != null && GameMgr.Instance.iCurrOperPosIDX == GameMgr.Instance.GerPosInfoByPlayerID(id).pos_id;
+        for (int i = 0; i < 300 && !over(); i++)
+        {
+            // one move of his a hand
+            if (turn(s_Mate) && !AsMate("OperateMatch_Req type=ALL_IN room=" + game).Contains("_Res code=")) s_SngHands++;
+            if (turn(me)) Game.Run("call UIGame.SendMessage ALL_IN 100000");
+            Game.Run("wait 0.3");
+        }
+        Match m = Regex.Match(SngJobTests.ServerLine("StatsSng"), s_Mate + @":\w+#(\d+)\+(\d+)");
+        s_SngPlace = int.Parse(m.Groups[1].Value);
+        s_SngBonus = int.Parse(m.Groups[2].Value);
+        Game.Run("wait 3", "call UIGame.MeuaItemOpertion EXITGAME");
+        // a plain member again: the analysis hides its details until paid for
         Game.Operator("vip " + me + " 201 0");
         Game.WaitFor(() => AvatarUtility.GetPlayerVip() == 201);
-        FriendsJobTests.OwnTable();
-        FriendsJobTests.Tap(2);
-        FriendsJobTests.Remark("Analysed", "");
-        FriendsJobTests.LeaveTable();
-        Game.Run("call UILobby.OnClickFriend", "call UILobby/uiFrends/UIRemarks.UpdateRemarksNum", "call \"UILobby/uiFrends/=备注：Analysed.btnSee\"");
+    }
+
+    static void MateCard()
+    {
+        Game.Run("call UIGame.ShowOtherRoleInfo " + s_Mate);
+        Game.WaitFor(() => Game.Form<OtherRoleInfo>() != null && Game.Show().Contains("lbPlayerID: ID:" + s_Mate));
+    }
+
+    /// <summary>The other player's move, sent till the server takes it (his turn; else it answers 202005).</summary>
+    static void MateActs(string request, int room)
+    {
+        bool taken = false;
+        Game.WaitFor(() => taken || (taken = !AsMate(request + " room=" + room).Contains("_Res code=202005")), 20);
+    }
+
+    static void IAct(string move)
+    {
+        Game.WaitFor(() => RoomMgr.Instance.isMainRoleOper(), 20);
+        Game.Run("call UIGame.SendMessage " + move, "wait 0.3");
+    }
+
+    /// <summary>The other player's data analysis, from my remark on him.</summary>
+    static void MateAnalysis()
+    {
+        Played();
+        Game.EnsureLobby();
+        Game.Run("call UILobby.OnClickFriend", "call UILobby/uiFrends/UIRemarks.UpdateRemarksNum", "call \"UILobby/uiFrends/=备注：Mate.btnSee\"");
         Game.WaitFor(() => Game.Show().Contains("ul_MemberID"));
-        Game.Run("call UIMember_info.btnAnalysis");
-        Game.WaitFor(() => Game.Show().Contains("lbCareer"));
-        Assert.DoesNotContain("lb3Bet", Game.Show());
+        // (the card slides in; nothing opens over a form on the move)
+        Game.Run("wait 0.5", "call UIMember_info.btnAnalysis");
+        Game.WaitFor(() => Game.Show().Contains("lbTH: 2\n") && Game.Show().Contains("lbVPIP: 100%"));
+    }
+
+    // M15: his analysis counts what he played: one cash game of two hands, chips put in both and one won; the
+    // SNG of its hands, all of them played.
+    [Fact]
+    public void AnalysisCountsThePlayersGamesAndHands()
+    {
+        MateAnalysis();
+        string show = Game.Show();
+        Assert.Contains("lbTG: 1\n", show);
+        Assert.Contains("lbWR: 50%", show);
+        Assert.Contains("lbTG_sng: 1\n", show);
+        Assert.Contains("lbTH_sng: " + s_SngHands + "\n", show);
+        Assert.Contains("lbVPIP_sng: 100%", show);
+        Assert.Contains("lbWR_sng: " + (s_SngPlace == 1 ? 100 / s_SngHands : 0) + "%", show);
+        Assert.Contains("lbTB: -", show);
+    }
+
+    // M16: a peep charges the 100 gold of cfg_fee row 2 and shows the hidden figures: buy-in 400, -6 then +4,
+    // one raise in two hands, a re-raise of one raise met, two calls; without the gold it is refused.
+    [Fact]
+    public void PeepingChargesGoldAndShowsTheHiddenFigures()
+    {
+        int me = Me();
+        MateAnalysis();
         Game.Operator("gold " + me + " 150");
+        Game.WaitFor(() => AvatarUtility.GetPlayerGold() == 150);
         Game.Run("call UIAnalysis.OnClickPeepHdGame");
-        Game.WaitFor(() => Game.Show().Contains("lb3Bet"));
-        Assert.Contains(" gold 50 ", Role(me));
+        Game.WaitFor(() => AvatarUtility.GetPlayerGold() == 50 && Game.Show().Contains("lbTB: 400\n"));
+        string show = Game.Show();
+        foreach (string figure in new[] { "lbWG: 0", "lbAB: 400", "lbTR: -2", "lbAR: -2", "lbPFR: 50%", "lbAF: 0.5", "lb3Bet: 50%", "lbCBet: -" })
+            Assert.Contains(figure + "\n", show);
 
         Game.Run("call UIAnalysis.OnClickPeepSngGame", "wait 1");
         Assert.Contains("lbWG_sng: -", Game.Show());
-        Assert.Contains(" gold 50 ", Role(me));
+        Assert.Equal(50, AvatarUtility.GetPlayerGold());
         Game.Operator("gold " + me + " 10000");
+        Game.WaitFor(() => AvatarUtility.GetPlayerGold() == 10000);
+        Game.Run("call UIAnalysis.OnClickPeepSngGame");
+        Game.WaitFor(() => Game.Show().Contains("lbWG_sng: 1000\n"));
+        show = Game.Show();
+        Assert.Contains("lbR100_sng: " + (s_SngPlace == 1 ? "1/0/0" : "0/1/0") + "\n", show);
+        Assert.Contains("lbAB_sng: " + (s_SngBonus > 1000 ? "+" : "") + (s_SngBonus - 1000) + "\n", show);
+        Assert.Contains("lbAR_sng: 1\n", show);
+        Assert.Contains("lbPFR_sng: " + (s_SngHands + 1) / 2 * 100 / s_SngHands + "%\n", show);
+    }
+
+    /// <summary>From the lobby, into the cash room where he still sits, by its code.</summary>
+    static void AtMateTable()
+    {
+        Played();
+        Game.EnsureLobby();
+        Game.Run("set UILobby.ipInvitation " + s_Code, "call UILobby.OnClickJoinGame");
+        Game.WaitFor(() => Game.Form<UIGame>() != null && RoomMgr.Instance.GetRoleInfoByRoleID(s_Mate) != null);
+    }
+
+    static void LeaveTable()
+    {
+        Game.Run("call OtherRoleInfo.OnClose", "call UIGame.MeuaItemOpertion EXITGAME");
+        Game.WaitFor(() => RoomMgr.Instance.CurrentRoomid == -1);
+        Game.EnsureLobby();
+    }
+
+    // T17: at his table his card hides the details from a plain member; a peep charges 100 gold and shows his.
+    [Fact]
+    public void PeepAtTheTableShowsThePlayersFigures()
+    {
+        Me();
+        AtMateTable();
+        MateCard();
+        Assert.Contains("lbTB: -", Game.Show());
+        int gold = AvatarUtility.GetPlayerGold();
+        Game.Run("call OtherRoleInfo.OnClickPeepBtn");
+        Game.WaitFor(() => AvatarUtility.GetPlayerGold() == gold - 100 && Game.Show().Contains("lbTB: 400\n"));
+        string show = Game.Show();
+        foreach (string figure in new[] { "lbTH: 2", "lbVPIP: 100%", "lbWR: 50%", "lbWG: 0", "lbTR: -2", "lbPFR: 50", "lbAF: 0.5", "lb3Bet: 50", "lbCBet: -" })
+            Assert.Contains(figure + "\n", show);
+        LeaveTable();
+    }
+
+    /// <summary>What my records page (opened from my own page, or my club's admin page) loaded.</summary>
+    static string RecordsPage(params string[] open)
+    {
+        Game.Run(open);
+        Func<string> page = () => Game.Form<UIPokerRecord>() == null ? null : Game.Form<UIPokerRecord>().recordItem.GetComponent<UniWebView>().content;
+        Game.WaitFor(() => page() != null);
+        string loaded = page();
+        Game.Run("call UIPokerRecord.OnClickBackBtn");
+        return loaded;
+    }
+
+    // M17: my records page lists the hands I played with their results; my club's page only those of its games.
+    [Fact]
+    public void RecordsPagesListTheHandsPlayed()
+    {
+        Played();
+        Game.EnsureLobby();
+        string mine = RecordsPage("call UILobby.OnClickMe", "call UILobby/uiSubMe.OnClickPokerRecord");
+        Assert.Matches(@"StatsRoom #1 [-\d: ]+ \+6<", mine);
+        Assert.Matches(@"StatsRoom #2 [-\d: ]+ -4<", mine);
+        Assert.Contains("StatsSng #1 ", mine);
+        ClubJobTests.OpenAdmin("StatsClub");
+        string club = RecordsPage("call UIClub/uiClub_Admin/UIClub_Admin.btnPokerRecord");
+        Assert.Matches(@"StatsRoom #2 [-\d: ]+ -4<", club);
+        Assert.DoesNotContain("StatsSng", club);
+        ClubJobTests.Leave(s_Club);
+    }
+
+    // M13: a hand of the finished SNG, bookmarked from its replay, is marked so on my records page.
+    [Fact]
+    public void SngHandBookmarkedFromTheReplayIsListed()
+    {
+        Played();
+        Game.EnsureLobby();
+        Game.Run("call UILobby.OnClickMe", "call UILobby/uiSubMe.OnClickMePage 2", "set UIMe_History.sdGameType 0.5", "call UIMe_History.OnEndGameTypeChoose");
+        Game.WaitFor(() => Game.Show().Contains("lbRoomName: StatsSng"));
+        Game.Run("call UIMe_History/=StatsSng.OnBtnReqDetail");
+        Game.WaitFor(() => Game.Show().Contains("lbGameName: 赛事名: StatsSng"));
+        Game.Run("call UISNGStatistics.OnClickHandDetail");
+        Game.WaitFor(() => Game.Show().Contains("lbCurrOrTotal: 1/"));
+        Game.Run("call UIReviewDetail.OnClickTgCollect");
+        Game.WaitFor(() => UnityEngine.GameObject.Find("HUDInfo") != null && UnityEngine.GameObject.Find("HUDInfo").GetComponent<UILabel>().text == "收藏成功");
+        Game.Run("call UIReviewDetail.OnClose");
+        Game.EnsureLobby();
+        Assert.Matches(@"StatsSng #1 [-\d: ]+ [-+]\d+ bookmarked<", RecordsPage("call UILobby.OnClickMe", "call UILobby/uiSubMe.OnClickPokerRecord"));
+    }
+
+    // A06: he uploads a picture and sets it; opening his card at his table downloads it into the portrait cache.
+    [Fact]
+    public void PlayersCardDownloadsTheirUploadedPicture()
+    {
+        Played();
+        string res = AsMate("UploadingIcon_Req key=1 icon=" + Convert.ToBase64String(new byte[] { 4, 5, 6 }));
+        int icon = int.Parse(Regex.Match(res, @"icon_id=(\d+)").Groups[1].Value);
+        AsMate("SetRoleInfo_Req name=Mate icon=" + icon);
+        string path = PortraitManager.Instance.GetPortraitFullPath(PortraitType.Player, icon);
+        Assert.False(File.Exists(path));
+        AtMateTable();
+        MateCard();
+        Game.WaitFor(() => File.Exists(path) && File.ReadAllBytes(path).Length == 3);
+        Assert.Equal(new byte[] { 4, 5, 6 }, File.ReadAllBytes(path));
+        LeaveTable();
     }
 }
 

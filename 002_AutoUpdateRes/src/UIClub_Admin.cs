@@ -100,6 +100,20 @@ public class UIClub_Admin : MonoBehaviour
     }
 
     /// <summary>
+    /// The hand records page of the hands played in club games.
+    /// </summary>
+    public void btnPokerRecord()
+    {
+        // Loaded without showing, then shown: the page's address is built from these when the form shows.
+        UIPokerRecord form = UIFormManager.OpenForm<UIPokerRecord>(UILayerType.LATER_UP, UIForm.ShowHideDirection.right_in, UIForm.ShowHideDirection.none, UIAnchorType.CENTER, false);
+        if (form == null)
+            return;
+        form.recordItem.bComeFormClub = true;
+        form.recordItem.iClubID = ClubUtility.SelectClubID;
+        Singleton<UIFormManager>.Instance.ShowUIForm(form, UILayerType.LATER_UP, UIForm.ShowHideDirection.right_in, UIForm.ShowHideDirection.none);
+    }
+
+    /// <summary>
     /// The founder dissolves the club through the SMS check; anyone else just leaves it.
     /// </summary>
     public void btnExit()

@@ -44,4 +44,17 @@ public class UISubMe : MonoBehaviour
     {
         UIFormManager.OpenForm<UIShop>(UILayerType.LATER_UP, UIForm.ShowHideDirection.right_in, UIForm.ShowHideDirection.none);
     }
+
+    /// <summary>
+    /// The hand records page of the player's own hands.
+    /// </summary>
+    public void OnClickPokerRecord()
+    {
+        // Loaded without showing, then shown: the page's address is built from these when the form shows.
+        UIPokerRecord form = UIFormManager.OpenForm<UIPokerRecord>(UILayerType.LATER_UP, UIForm.ShowHideDirection.right_in, UIForm.ShowHideDirection.none, UIAnchorType.CENTER, false);
+        if (form == null) return;
+        form.recordItem.bComeFormClub = false;
+        form.recordItem.iClubID = -1;
+        Singleton<UIFormManager>.Instance.ShowUIForm(form, UILayerType.LATER_UP, UIForm.ShowHideDirection.right_in, UIForm.ShowHideDirection.none);
+    }
 }

@@ -571,6 +571,7 @@ namespace GameServer
                 foreach (Room t in g.Tables) hands += t.Hands.FindAll(h => h.Result.ContainsKey(p.role_info.role_id)).Count;
                 record.player_info.Add(new MatchRecord_Role { role_info = p.role_info, result = bonus - g.Fee, ranking = p.game_ranking, hands = hands });
             }
+            CountGame(g);
             ToGame(g, new BCMatchResult { result = record });
             Club c = ClubOf(g.ClubId);
             if (c != null) ToClub(c, new NoticeMatchOverToAll { m_name = g.Opt.game_name, club_id = c.Id });

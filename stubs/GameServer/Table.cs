@@ -260,7 +260,8 @@ namespace GameServer
             ToRoom(room, new OperOption { roleid = s.Role.Id, type = req.type, time = Now }, s.Role.Id);
             if (req.type == OptionType.EXIT) room.Info.roleinfo.RemoveAll(r => r.id == s.Role.Id);
             if (room.InHand && wasActor && req.type == OptionType.KEEP_PLACE) Act(room, pos, OperType.CHECK, 0);
-            else if (room.InHand && (wasActor || InHandCount(room) < 2) && req.type != OptionType.KEEP_PLACE) NextTurn(room, false);
+            // (a hand settled keeps InHand till the next is dealt, with no turn: leaving then settles nothing again)
+            else if (room.InHand && room.Info.game.position != -1 && (wasActor || InHandCount(room) < 2) && req.type != OptionType.KEEP_PLACE) NextTurn(room, false);
             else MaybeStartHand(room);
         }
 
@@ -506,6 +507,7 @@ namespace GameServer
             else if (type == OperType.RAISE) add = Math.Max(num, owe);
             else if (type == OperType.ALL_IN) add = stack;
             if (add >= stack && type != OperType.FOLD) { add = stack; type = OperType.ALL_IN; }
+            CountAction(room, pos, type, add, owe);
             if (type == OperType.FOLD) room.Folded.Add(pos.posid);
             else if (add > 0) Put(room, pos, add);
             if (pos.num > room.HighBet)
@@ -733,6 +735,7 @@ namespace GameServer
                 rec.Cards[who] = c;
             }
             room.Hands.Add(rec);
+            CountHand(room, rec);
             room.Info.game.position = -1;
             ToRoom(room, room.Match != null ? (object)settleMatch : settle);
             int step = room.Step;
@@ -788,30 +791,41 @@ namespace GameServer
 
         // ---------------- records ----------------
 
+        /// <summary>The cash rooms and the SNG games' tables.</summary>
+        List<Room> AllTables()
+        {
+            var all = new List<Room>(Rooms.Values);
+            foreach (Game g in Games.Values) all.AddRange(g.Tables);
+            return all;
+        }
+
         public bool HasHand(long gameId, int hand)
         {
-            foreach (Room r in Rooms.Values)
+            foreach (Room r in AllTables())
             {
                 if (r.Info.baseinfo.game_id == gameId && r.Hands.Exists(h => h.Hand == hand)) return true;
             }
             return false;
         }
 
-        /// <summary>Lines of the web record page: the hands played by the role signed in with that token.</summary>
+        /// <summary>Lines of the web record page: the hands played by the role signed in with that token, those it
+        /// bookmarked (as the collect URL keys them) marked so.</summary>
         public List<string> RecordLines(string kind, string token)
         {
             var lines = new List<string>();
             Role role = null;
             foreach (Role r in Roles.Values) { if (r.Token == token && !string.IsNullOrEmpty(token)) role = r; }
             if (role == null) return lines;
-            foreach (Room room in Rooms.Values)
+            foreach (Room room in AllTables())
             {
-                if (kind == "club" && room.ClubId == 0) continue;
+                if (kind == "club" && (room.Match != null ? room.Match.ClubId : room.ClubId) == 0) continue;
                 foreach (HandRecord h in room.Hands)
                 {
                     int res;
+                    string key = role.Id + "_" + h.GameId + "_" + (room.Match != null ? room.Id + "_" : "") + h.Hand;
                     if (h.Result.TryGetValue(role.Id, out res))
-                        lines.Add(room.Opt.name + " #" + h.Hand + " " + DateTimeOffset.FromUnixTimeSeconds(h.Time).ToString("yyyy-MM-dd HH:mm") + " " + (res > 0 ? "+" : "") + res);
+                        lines.Add(room.Opt.name + " #" + h.Hand + " " + DateTimeOffset.FromUnixTimeSeconds(h.Time).ToString("yyyy-MM-dd HH:mm") + " " + (res > 0 ? "+" : "") + res
+                            + (Collected.Contains(key) ? " bookmarked" : ""));
                 }
             }
             return lines;

@@ -119,7 +119,7 @@ namespace UnityEngine
                         }
                         if (cur != null) continue;
                         object v = Make(c.m_GameObject, f.FieldType, f.Name, Length(t, f.Name));
-                        if (v != null) f.SetValue(c, v);
+                        if (v != null) { f.SetValue(c, v); Preset(v, t.Name + "." + f.Name); }
                     }
                 }
             }
@@ -135,6 +135,17 @@ namespace UnityEngine
         static readonly Dictionary<string, int> s_Lengths = new Dictionary<string, int> { { "UIGameSet.arLables", 9 } };
 
         static int Length(Type t, string field) { int n; return s_Lengths.TryGetValue(t.Name + "." + field, out n) ? n : ArrayLength; }
+
+        // a portrait's Type, which the prefabs set: Club on the club pictures listed here, Player on the rest
+        static readonly HashSet<string> s_ClubPortraits = new HashSet<string> { "Club_Item.Portrait", "Search_Club.Portrait", "UIClub_Admin.Portrait",
+            "UIClub_InfoEdit.Portrait", "UIClub_SearchInfo.Portrait", "UIClubList_Item.Portrait", "UIClubPushSet.Portrait",
+            "UISNGStatistics_set_ClubMem.Portrait", "UIMe_NewsItem.Portrait" };
+
+        static void Preset(object made, string field)
+        {
+            FieldInfo type = made.GetType().Name == "UIPortraitComponent" ? made.GetType().GetField("Type") : null;
+            if (type != null) type.SetValue(made, Enum.Parse(type.FieldType, s_ClubPortraits.Contains(field) ? "Club" : "Player"));
+        }
 
         static object Make(GameObject owner, Type ft, string name, int length = ArrayLength)
         {
