@@ -254,6 +254,13 @@ public class ProfileJobTests
         Game.WaitFor(() => Game.Show().Contains("lbTH: 2\n") && Game.Show().Contains("lbVPIP: 100%"));
     }
 
+    /// <summary>Closes the analysis and then the card with its back button (the card stops listening then).</summary>
+    static void CloseAnalysis()
+    {
+        Game.Run("call UIAnalysis.OnClose", "wait 0.5", "call UIMember_info.btnBack", "wait 0.5");
+        Game.EnsureLobby();
+    }
+
     // M15: his analysis counts what he played: one cash game of two hands, chips put in both and one won; the
     // SNG of its hands, all of them played.
     [Fact]
@@ -268,6 +275,7 @@ public class ProfileJobTests
         Assert.Contains("lbVPIP_sng: 100%", show);
         Assert.Contains("lbWR_sng: " + (s_SngPlace == 1 ? 100 / s_SngHands : 0) + "%", show);
         Assert.Contains("lbTB: -", show);
+        CloseAnalysis();
     }
 
     // M16: a peep charges the 100 gold of cfg_fee row 2 and shows the hidden figures: buy-in 400, -6 then +4,
@@ -297,6 +305,7 @@ public class ProfileJobTests
         Assert.Contains("lbAB_sng: " + (s_SngBonus > 1000 ? "+" : "") + (s_SngBonus - 1000) + "\n", show);
         Assert.Contains("lbAR_sng: 1\n", show);
         Assert.Contains("lbPFR_sng: " + (s_SngHands + 1) / 2 * 100 / s_SngHands + "%\n", show);
+        CloseAnalysis();
     }
 
     /// <summary>From the lobby, into the cash room where he still sits, by its code.</summary>
