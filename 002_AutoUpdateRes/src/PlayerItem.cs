@@ -702,6 +702,7 @@ public class PlayerItem : MonoBehaviour
             }
         }
         mPlayerInfo.spStatue.gameObject.SetActive(false);
+        mPlayerInfo.lbStatue.gameObject.SetActive(false);
         mPlayerInfo.HideKeepTime();
         // Restores the normal label colour set that the dimmed colours replaced.
         mPlayerInfo.lbPlayerName.color = new Color(196f / 255f, 221f / 255f, 252f / 255f);

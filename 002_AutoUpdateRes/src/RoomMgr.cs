@@ -1486,7 +1486,7 @@ public class RoomMgr : Singleton<RoomMgr>
         }
         PosInfo pos = GetPosInfoByRoleID(CurRoomInfo, iRoleid);
         int iPosID = pos != null ? pos.posid : -1;
-        if (pos != null && (mType == OptionType.STAND || mType == OptionType.EXIT || mType == OptionType.LATS))
+        if (pos != null && (mType == OptionType.STAND || mType == OptionType.EXIT))
         {
             pos.roleid_pre = pos.roleid_cur;
             pos.roleid_cur = 0;
@@ -1530,7 +1530,7 @@ public class RoomMgr : Singleton<RoomMgr>
         }
         if (isMainRole)
         {
-            if (mType == OptionType.STAND || mType == OptionType.EXIT || mType == OptionType.LATS)
+            if (mType == OptionType.STAND || mType == OptionType.EXIT)
             {
                 RecordSitDown(false);
                 mMainRoleInfoInRoom.position = -1;

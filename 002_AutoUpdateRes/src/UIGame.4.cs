@@ -223,7 +223,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
     {
         // Leaving or being kicked closes the other-role info panel if it is open for that same
         // seat, so it never shows a player who is gone.
-        if (mtype == GameProtocol.OptionType.LATS || mtype == OptionType.EXIT)
+        if (mtype == GameProtocol.OptionType.STAND || mtype == OptionType.EXIT)
         {
             if (isMainRole || mPosID != -1)
             {
@@ -247,7 +247,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                         // Server seat ids are converted to client slots relative to the local seat
                         // in arrPlayerItem[0] before indexing the array.
                         int mixiex = Singleton<RoomMgr>.Instance.GetClientPosIdxByServerPosIdx(arrPlayerItem[0].mPlayerInfo.mIdx, mPosID);
-                        arrPlayerItem[mixiex].InitCommpentState(mPosID);
+                        arrPlayerItem[mixiex].InitCommpentState(mPosID, Singleton<RoomMgr>.Instance.GetPosInfoByPosID(mPosID));
                         UpdateStraddleInfo();
                         arrPlayerItem[mixiex].mPlayerInfo.spPlayerHead.color = Color.white;
                     }
@@ -275,7 +275,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                     }
                 }
                 break;
-            case OptionType.LATS:
+            case OptionType.STAND:
                 {
                     if (isMainRole)
                     {
@@ -298,13 +298,13 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                     else if (mPosID != -1)
                     {
                         int mixiex = Singleton<RoomMgr>.Instance.GetClientPosIdxByServerPosIdx(arrPlayerItem[0].mPlayerInfo.mIdx, mPosID);
-                        arrPlayerItem[mixiex].InitCommpentState(mPosID);
+                        arrPlayerItem[mixiex].InitCommpentState(mPosID, Singleton<RoomMgr>.Instance.GetPosInfoByPosID(mPosID));
                         UpdateStraddleInfo();
                         arrPlayerItem[mixiex].mPlayerInfo.spPlayerHead.color = Color.white;
                     }
                 }
                 break;
-            case OptionType.STAND:
+            case OptionType.BACK_PLACE:
                 {
                     if (isMainRole)
                     {

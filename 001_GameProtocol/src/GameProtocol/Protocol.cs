@@ -364,10 +364,7 @@ namespace GameProtocol
 		
 
 		[global::ProtoBuf.ProtoEnum(Name=@"BACK_PLACE", Value=4)]
-		BACK_PLACE = 4,
-		
-		[global::ProtoBuf.ProtoEnum(Name=@"LATS", Value=5)]
-		LATS = 5
+		BACK_PLACE = 4
 	}
 	
 
