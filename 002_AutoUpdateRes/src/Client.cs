@@ -130,12 +130,10 @@ public class Client : NetworkManager.Listener
         Singleton<NetworkManager>.Instance.SendPack(new Pack("Logout_Req", -1, new byte[0]));
     }
 
-    //账号在别处登陆，被踢下线
+    //账号在别处登陆，被踢下线，回到登陆界面
     public void HasBeTick()
     {
-        StopHeartBeat();
-        Singleton<NetworkManager>.Instance.CurrentAction = NetworkAction.loginout;
-        Singleton<NetworkManager>.Instance.Disconnect(false);
+        ReturnToLogin();
     }
 
     public void ClearCurrentRoleData()

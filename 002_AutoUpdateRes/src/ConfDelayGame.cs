@@ -34,4 +34,12 @@ public class ConfDelayGame : Singleton<ConfDelayGame>, IConfBase
 
         isHaveData = true;
     }
+
+    /// <summary>
+    /// 根据小盲获取延时配置, 没有时返回null
+    /// </summary>
+    public CfgDef.CFG_DelayGame GetConfBySB(int iSB)
+    {
+        return lstDelayGame.Find(cfg => cfg.m_SB == iSB);
+    }
 }

@@ -14,7 +14,7 @@ public class ExpressionItem : MonoBehaviour
     }
 
     /// <summary>
-    /// 发送表情：牌局里发给房间里的人，自己的座位上也播放；比赛桌上没有发送表情的请求
+    /// 发送表情：牌局里发给房间里的人，比赛里发给自己所在的牌桌；自己的座位上也播放
     /// </summary>
     public void OnClickFace(int iFaceID)
     {
@@ -24,12 +24,18 @@ public class ExpressionItem : MonoBehaviour
             tMsg.type = (int)GameProtocol.ChatType.CHAT_EXP;
             tMsg.id = iFaceID;
             NetUtility.Send<GameProtocol.ChatInRoom_Req>(tMsg, Singleton<RoomMgr>.Instance.CurrentRoomid, (int)NotifyType.RET_UNICAST, string.Empty);
-
-            UIGame mform = UIFormManager.GetForm<UIGame>();
-            if (mform != null)
-            {
-                mform.PlayerExpression(iFaceID);
-            }
+        }
+        else
+        {
+            GameProtocol.SendFaceInTable_Req tMsg = new GameProtocol.SendFaceInTable_Req();
+            tMsg.table_id = Singleton<GameMgr>.Instance.GetCurInTableID;
+            tMsg.face_id = iFaceID;
+            NetUtility.Send<GameProtocol.SendFaceInTable_Req>(tMsg, Singleton<GameMgr>.Instance.GetCurGameIDX, (int)NotifyType.RET_UNICAST, string.Empty);
+        }
+        UIGame mform = UIFormManager.GetForm<UIGame>();
+        if (mform != null)
+        {
+            mform.PlayerExpression(iFaceID);
         }
         OnClickClose();
     }

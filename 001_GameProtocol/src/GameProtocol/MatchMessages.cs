@@ -1044,6 +1044,34 @@ namespace GameProtocol
   }
 
   /// <summary>
+  /// An expression sent to the table the sender sits at (SNG).
+  /// </summary>
+  [global::System.Serializable]
+  [global::ProtoBuf.ProtoContract(Name="SendFaceInTable_Req")]
+  public class SendFaceInTable_Req  : global::ProtoBuf.IExtensible
+  {
+    private int _table_id;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="table_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int table_id
+    {
+      get { return _table_id; }
+      set { _table_id = value; }
+    }
+    private int _face_id;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name="face_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int face_id
+    {
+      get { return _face_id; }
+      set { _face_id = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  /// <summary>
   /// Answer to sending an expression.
   /// </summary>
   [global::System.Serializable]
