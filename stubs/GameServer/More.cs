@@ -14,6 +14,7 @@ namespace GameServer
             On<GetDiscoverRuning_Req>(OnGetDiscover);
             On<ChatInTable_Req>(OnChatInTable);
             On<SendActonInTable_Req>(OnSendAction);
+            On<SendFaceInTable_Req>(OnSendFace);
             On<CancelAutoOper_Req>(OnCancelAuto);
             On<SuspendGame_Req>(OnSuspendGame);
             On<RestartGame_Req>(OnRestartGame);
@@ -27,6 +28,7 @@ namespace GameServer
             On<ApplyMaxBuy_Req>(OnApplyMaxBuy);
             On<HOSetRoleMaxBuy_Req>(OnSetRoleMaxBuy);
             On<ChangeRoomSetup_Req>(OnChangeRoomSetup);
+            On<HODelayGame_Req>(OnHODelayGame);
             On<ChooseStraddle_Req>(OnChooseStraddle);
             On<InsertBlackList_Req>(OnInsertBlackList);
             On<BuilderSetBan_Req>(OnBuilderSetBan);
@@ -89,7 +91,8 @@ namespace GameServer
             Room room = int.TryParse(rest, out code) ? FindByInvitation(code) : null;
             if (room == null) return "no such room";
             room.Info.baseinfo.endtime = Now;
-            if (!room.InHand) CloseRoom(room);
+            if (!room.Started) NotStarted(room);
+            else if (!room.InHand) CloseRoom(room);
             return "room " + room.Id + " time up";
         }
 
@@ -267,6 +270,20 @@ namespace GameServer
             ToRoom(room, b, s.Role.Id);
         }
 
+        /// <summary>The host lengthens the room by the minutes asked, for the gold of the cfg_delaygame row of its small blind.</summary>
+        void OnHODelayGame(Session s, HODelayGame_Req req, Frame f)
+        {
+            Room room = RoomOf(f);
+            if (room == null || room.Closed || req.minute <= 0) { s.Send(new HODelayGame_Res { code = 202030 }, f.Room); return; }
+            if (room.OwnerId != s.Role.Id) { s.Send(new HODelayGame_Res { code = 202003 }, room.Id); return; }
+            string[] row = Config.Rows("cfg_delaygame.txt").Find(r => Config.Int(r, 0) == room.Small);
+            if (row != null && !Pay(s.Role, (int)PropGold, Config.Int(row, 2))) { s.Send(new HODelayGame_Res { code = ShortCode((int)PropGold) }, room.Id); return; }
+            room.Opt.time += req.minute;
+            if (room.Info.baseinfo.endtime > 0) room.Info.baseinfo.endtime += req.minute * 60;
+            s.Send(new HODelayGame_Res { code = 0, minute = req.minute, new_timeout = room.Info.baseinfo.endtime }, room.Id);
+            ToRoom(room, new HODelayGame { minute = req.minute, new_timeout = room.Info.baseinfo.endtime }, s.Role.Id);
+        }
+
         /// <summary>A straddle for the next hand, posted there if the seat is first after the big blind.</summary>
         void OnChooseStraddle(Session s, ChooseStraddle_Req req, Frame f)
         {
@@ -376,6 +393,17 @@ namespace GameServer
             ToRoom(table, new SendActonInTable { table_id = table.Id, role_id = s.Role.Id, name = s.Role.Name, action_id = req.action_id, to_pos_id = req.to_pos_id, time = Now }, s.Role.Id);
         }
 
+        /// <summary>A face shown on the sender's seat at its SNG table, for the rest of that table.</summary>
+        void OnSendFace(Session s, SendFaceInTable_Req req, Frame f)
+        {
+            Game g = GameOf(f);
+            Room table = g == null ? null : TableAt(g, req.table_id);
+            PosInfo pos = table == null ? null : SeatOf(table, s.Role.Id);
+            if (pos == null) { s.Send(new SendFaceInTable_Res { code = 207013 }, f.Room); return; }
+            s.Send(new SendFaceInTable_Res { code = 0 }, g.Idx);
+            ToRoom(table, new SendFaceInTable { table_id = table.Id, pos_id = pos.posid, face_id = req.face_id, time = Now }, s.Role.Id);
+        }
+
         /// <summary>Pays for an action thrown at a seat (cfg_action); 0, or the code for a short balance.</summary>
         int PayAction(Role r, int actionId)
         {
@@ -416,7 +444,7 @@ namespace GameServer
             foreach (Room t in g.Tables) MaybeStartHand(t);
         }
 
-        /// <summary>More time to think, priced by cfg_delay (by how many times this seat asked this hand).</summary>
+        /// <summary>More time to think, priced by cfg_delay (by how many times this role asked in the room).</summary>
         bool Delay(Session s, Room room, out int timeout)
         {
             timeout = 0;

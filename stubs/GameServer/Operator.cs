@@ -13,7 +13,7 @@ namespace GameServer
 
         public const string OperatorHelp =
             "kick <roleid|all> [code] | notice <text> | sys <text> | queue <n> | move <k> | switch <n,n,...> | " +
-            "gold|diamond|jetton <roleid> <n> | sng | join <game> | level <game> | vip <roleid> <level> <days> | giftcode <code> <gold> | role <roleid> | admit <roleid> yes|no | timeup <room code> | gmnotice [title|content] | version <n> | feedback | as <userid> <Request> [field=value ...] [room=<id>] | clubs | ban <clubid> <0|1|2> [days] | close | open | rub <roleid> | beat | list | quit";
+            "gold|diamond|jetton <roleid> <n> | sng | join <game> | level <game> | vip <roleid> <level> <days> | giftcode <code> <gold> | role <roleid> | admit <roleid> yes|no | timeup <room code> | gmnotice [title|content] | version <n> | feedback | as <userid> <Request> [field=value ...] [room=<id>] | clubs | ban <clubid> <0|1|2> [days] | close | open | rub <roleid> | deal <roleid> <card> <card> | beat | list | quit";
 
         /// <summary>The game port's listener; "close" stops it (and drops every connection), "open" starts it again.</summary>
         public System.Net.Sockets.TcpListener Listener;
@@ -121,6 +121,8 @@ namespace GameServer
                     return int.TryParse(rest, out n) && GetRole(n) != null ? RoleText(GetRole(n)) : "no such role";
                 case "rub":
                     return Rub(w);
+                case "deal":
+                    return DealNext(w);
                 case "beat":
                     foreach (Session s in Sessions) { if (s.Role != null) s.SendRaw(MsgCode.HEAR_BEAT_REQ, -1, new byte[0]); }
                     return "heartbeat sent";

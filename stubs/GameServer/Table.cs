@@ -130,6 +130,8 @@ namespace GameServer
                 if (Config.Int(row, 0) == req.options.para_id) { room.Small = Config.Int(row, 1); room.Big = Config.Int(row, 2); room.MinBuy = Config.Int(row, 3); }
             }
             if (req.options.num < 2) req.options.num = 2;
+            // a room starts with its voice on (an unset false cannot be told from a false on the wire)
+            req.options.voice = true;
             room.Info = new RoomInfo
             {
                 option = req.options,
@@ -145,6 +147,7 @@ namespace GameServer
             Console.WriteLine("room " + room.Id + " made, invitation " + room.Invitation);
             s.Send(new CreateRoom_Res { code = 0, invitation_code = room.Invitation, roominfo = room.Info }, room.Id);
             RoomCreatedInClub(room);
+            if (room.Opt.time > 0) Later(room.Opt.time * 60000, () => StartedInTime(room));
         }
 
         RoleInfoInRoom NewInRoom(int id, string name, int icon)
@@ -252,6 +255,8 @@ namespace GameServer
             Room room = RoomOf(f);
             if (room == null) { s.Send(new OperOption_Res { code = 202001 }, f.Room); return; }
             PosInfo pos = SeatOf(room, s.Role.Id);
+            // standing up, sitting out and coming back need a seat
+            if (pos == null && req.type != OptionType.EXIT) { s.Send(new OperOption_Res { code = 202004 }, room.Id); return; }
             bool wasActor = pos != null && room.InHand && room.Info.game.position == pos.posid;
             if (pos != null && (req.type == OptionType.STAND || req.type == OptionType.EXIT)) Vacate(room, pos);
             else if (pos != null && req.type == OptionType.KEEP_PLACE) pos.status = PosStatus.POS_KEEP;
@@ -332,6 +337,26 @@ namespace GameServer
             room.Info.baseinfo.endtime = Now;
             ToRoom(room, new BroadcastGameRecord { result = new RoomRecord() });
             RoomClosedInClub(room);
+        }
+
+        /// <summary>At the end of a room's time (looked at again if the host lengthened it): closed if never started.</summary>
+        void StartedInTime(Room room)
+        {
+            int left = room.Info.baseinfo.buildtime + room.Opt.time * 60 - Now;
+            if (left > 0) Later(left * 1000, () => StartedInTime(room));
+            else if (!room.Started) NotStarted(room);
+        }
+
+        /// <summary>The host never started the room in its time: the room is told (the message has no body) and closed.</summary>
+        void NotStarted(Room room)
+        {
+            if (room.Closed) return;
+            foreach (RoleInfoInRoom r in room.Info.roleinfo)
+            {
+                Role role = GetRole(r.id);
+                if (role != null && role.Session != null) role.Session.SendRaw(MsgCode.BROADCAST_CLOSE_ROOM_HONOTCLICK, room.Idx, new byte[0]);
+            }
+            CloseRoom(room);
         }
 
         void OnChatInRoom(Session s, ChatInRoom_Req req, Frame f)
@@ -423,10 +448,13 @@ namespace GameServer
                 if (p.status == PosStatus.POS_DELER_BUSY) p.status = PosStatus.POS_BUSY;
                 p.roleStatus = p.roleid_cur > 0 ? RoleStatus.ROLE_WATCH : RoleStatus.LOOKER;
             }
+            List<int> given;
+            foreach (PosInfo p in players) { if (NextHole.TryGetValue(p.roleid_cur, out given)) room.Deck.RemoveAll(given.Contains); }
             foreach (PosInfo p in players)
             {
                 var cards = new List<int>();
-                for (int i = 0; i < (room.Omaha ? 4 : 2); i++) { cards.Add(room.Deck[0]); room.Deck.RemoveAt(0); }
+                if (NextHole.TryGetValue(p.roleid_cur, out given)) { cards.AddRange(given); NextHole.Remove(p.roleid_cur); }
+                for (int i = cards.Count; i < (room.Omaha ? 4 : 2); i++) { cards.Add(room.Deck[0]); room.Deck.RemoveAt(0); }
                 room.Hole[p.posid] = cards;
                 // What everyone sees of a dealt seat: face-down cards (-1; 0 is no card).
                 p.hand1 = p.hand2 = -1;
@@ -459,7 +487,6 @@ namespace GameServer
             }
             room.StraddleRole = 0;
             room.Info.game.timeout = Now + TurnSeconds;   // the turn's deadline
-            foreach (RoleInfoInRoom r in room.Info.roleinfo) r.delayednum = 0;
             ToRoom(room, RoomState(room, 0));
             foreach (RoleInfoInRoom r in room.Info.roleinfo)
             {
@@ -655,6 +682,20 @@ namespace GameServer
             return "role " + id + " plays no hand";
         }
 
+        /// <summary>Hole cards set by the operator for a role's next hand (role id -> cards).</summary>
+        public readonly Dictionary<int, List<int>> NextHole = new Dictionary<int, List<int>>();
+
+        /// <summary>Operator "deal roleid card card [card card]": the role's next hand is dealt these cards (rank*10 + suit).</summary>
+        string DealNext(string[] w)
+        {
+            int id, c;
+            var cards = new List<int>();
+            for (int i = 1; i < w.Length && int.TryParse(w[i], out c); i++) cards.Add(c);
+            if (w.Length < 3 || !int.TryParse(w[0], out id) || cards.Count != w.Length - 1) return "deal <roleid> <card> <card> [<card> <card>]";
+            NextHole[id] = cards;
+            return "next hand of " + id + ": " + string.Join(" ", cards);
+        }
+
         /// <summary>The insurance time is over (the message has no body).</summary>
         void InsuranceOver(Room room)
         {
@@ -735,6 +776,7 @@ namespace GameServer
             room.Hands.Add(rec);
             room.Info.game.position = -1;
             ToRoom(room, room.Match != null ? (object)settleMatch : settle);
+            DeuceSeven(room, won);
             int step = room.Step;
             Later(4000, () =>
             {
@@ -764,6 +806,32 @@ namespace GameServer
                 ToRoom(room, RoomState(room, 1));
                 MaybeStartHand(room);
             });
+        }
+
+        /// <summary>
+        /// A room with 2-7 on: a pot won holding a seven and a deuce is paid a big blind by every other player
+        /// dealt in who has it (BCDeuceSeven, after the settle).
+        /// </summary>
+        void DeuceSeven(Room room, Dictionary<int, int> won)
+        {
+            if (!room.Opt.deuce_seven || room.Match != null || room.Omaha) return;
+            foreach (var w in won)
+            {
+                var ranks = room.Hole[w.Key].ConvertAll(c => c / 10);
+                RoleInfoInRoom winner = InRoom(room, Seat(room, w.Key).roleid_cur);
+                if (w.Value <= 0 || !ranks.Contains(7) || !ranks.Contains(2) || winner == null) continue;
+                var bc = new BCDeuceSeven { winer_id = winner.id, player_pay = room.Big };
+                foreach (int posid in room.Hole.Keys)
+                {
+                    RoleInfoInRoom r = InRoom(room, Seat(room, posid).roleid_cur);
+                    if (r == null || r == winner || r.jetton < room.Big) continue;
+                    r.jetton -= room.Big;
+                    winner.jetton += room.Big;
+                    bc.lst_player_id.Add(r.id);
+                }
+                if (bc.lst_player_id.Count > 0) ToRoom(room, bc);
+                return;
+            }
         }
 
         /// <summary>The table's state for everyone in it (why 0: a new hand begins).</summary>
