@@ -73,11 +73,12 @@ public class BackgroundJobTests
     public void KickOutShowsSignedInElsewhereAndDropsTheLink()
     {
         Game.EnsureLobby();
-        Game.Operator("kick " + MyRole);
+        int me = MyRole;
+        Game.Operator("kick " + me);
         Game.WaitFor(() => Game.Form<UIMessageBox>() != null);
         Assert.Contains("lbContent: The account has signed in elsewhere", Game.Show());
         Game.WaitFor(() => !NetworkManager.Instance.IsConnected());
-        Assert.DoesNotContain("role " + MyRole, Game.Operator("list"));
+        Assert.DoesNotContain("role " + me, Game.Operator("list"));
         Game.EnsureLobby();
     }
 

@@ -45,6 +45,28 @@ public class SngJobTests
         Game.EnsureLobby();
     }
 
+    // T19: at an SNG table a face shows on my seat and reaches the table; another player's face shows on its seat
+    [Fact]
+    public void FacesAtAnSngTableShowOnTheSendersSeat()
+    {
+        Ready();
+        Create("SngFace", 2);
+        SignUp();
+        int idx = GameMgr.Instance.GetCurGameIDX;
+        Game.Operator("as 13700000319 ApplyJoinGame_Req room=" + idx);
+        Game.WaitFor(() => Game.Form<UIGame>() != null && Game.Show().Contains("lbRoomName: SngFace"));
+        UIGame game = Game.Form<UIGame>();
+        Game.Run("call UIGame.OnClickExpression", "call UIGame/mExpressionItem.OnClickFace 2");
+        Assert.True(game.mMainRoleItem.mPlayerInfo.spExpression.gameObject.activeSelf);
+        string face = "as 13700000319 SendFaceInTable_Req face_id=3 room=" + idx + " table_id=";
+        Assert.Contains("SendFaceInTable_Res code=0", Game.Operator(face + GameMgr.Instance.GetCurInTableID));
+        Game.WaitFor(() => Array.Exists(game.GetComponentsInChildren<PlayerDeskInfo>(), p => p != game.mMainRoleItem.mPlayerInfo && p.spExpression.gameObject.activeSelf));
+        // a face for a table it does not sit at is refused
+        Assert.Contains("SendFaceInTable_Res code=207013", Game.Operator(face + (GameMgr.Instance.GetCurInTableID + 1)));
+        Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
+        Game.EnsureLobby();
+    }
+
     [Fact]
     public void CreateOpensTheWaitingRoomWithTheGameSettings()
     {

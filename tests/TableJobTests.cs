@@ -86,13 +86,32 @@ public class TableJobTests
         Game.WaitFor(() => Game.Form<UIGame>() != null && RoomMgr.Instance.CurrentRoomid != -1);
     }
 
-    /// <summary>Seat 3 bought at the minimum buy-in, then the host starts and the hand comes round to me.</summary>
-    static void SitAndPlay()
+    /// <summary>Seat 3 (or the one given) bought at the minimum buy-in, then the host starts and the hand comes round to me.</summary>
+    static void SitAndPlay(string seat = "PlayerInfo03")
     {
-        Game.Run("call UIGame/PlayerInfo03.OnClickPlayer", "call UIGame.OnClickSureBuyBlind");
+        Game.Run("call UIGame/" + seat + ".OnClickPlayer", "call UIGame.OnClickSureBuyBlind");
         Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() != -1);
         Game.Run("call UIGame.OnClickStartGame");
         Game.WaitFor(() => RoomMgr.Instance.isMainRoleOper(), 20f);
+    }
+
+    /// <summary>Another user comes in by the room's code and buys into a free seat; returns its role id.</summary>
+    static int Guest(string user)
+    {
+        int room = RoomMgr.Instance.CurrentRoomid;
+        int id = int.Parse(Game.Operator("as " + user + " EnterGame_Req invitation=" + RoomMgr.Instance.GetRoomInfoByRoomID().baseinfo.invitation).Split('\n')[0].Substring(5));
+        Game.Operator("gold " + id + " 10000");
+        int free = RoomMgr.Instance.GetRoomInfoByRoomID().pos.FindLast(p => p.roleid_cur == 0).posid;
+        Game.Operator("as " + user + " BuyJettons_Req num=400 position=" + free + " room=" + room);
+        Game.WaitFor(() => RoomMgr.Instance.GetPosInfoByPosID(free).roleid_cur == id);
+        return id;
+    }
+
+    /// <summary>The hint shown at the top of the screen ("" for none).</summary>
+    static string Hud()
+    {
+        UnityEngine.GameObject go = UnityEngine.GameObject.Find("HUDInfo");
+        return go == null ? "" : go.GetComponent<UILabel>().text;
     }
 
     static void Leave()
@@ -139,9 +158,14 @@ public class TableJobTests
         // through the table menu: its button forwards the action to the table form
         Game.Run("call UIGame.OnClickMeua", "call UIGame/mMeuaItem.OnClickStoodUpAndLook");
         Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() == -1);
-        // standing keeps the chips bought and the room; the seat is free for the next one
+        // standing keeps the chips bought and the room; the seat is free for the next one and no longer drawn
         Assert.Equal(400, RoomMgr.Instance.mMainRoleInfoInRoom.jetton);
-        Assert.NotNull(Game.Form<UIGame>());
+        Assert.DoesNotContain("mMainRoleItem/mPlayerInfo/lbPlayerName", Game.Show());
+        // another user sits down and stands up: the seat is drawn, then cleared, on my screen
+        Guest("13700000818");
+        Game.WaitFor(() => Game.Show().Contains("lbPlayerName: Player"));
+        Assert.Contains("OperOption_Res code=0", Game.Operator("as 13700000818 OperOption_Req type=STAND room=" + RoomMgr.Instance.CurrentRoomid));
+        Game.WaitFor(() => !Game.Show().Contains("lbPlayerName: Player"));
         Leave();
         Game.WaitFor(() => Game.Form<UIGame>() == null);
     }
@@ -295,13 +319,26 @@ public class TableJobTests
         OpenTable("KeepJob");
         try
         {
-            SitAndPlay();
+            // with no seat there is nothing to keep: the server refuses and the table says so
+            Game.Run("call UIGame.MeuaItemOpertion BWLZ");
+            Game.WaitFor(() => Hud().EndsWith("202004"));
+            Game.Run("call UIGame/PlayerInfo03.OnClickPlayer", "call UIGame.OnClickSureBuyBlind");
+            Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() != -1);
             int seat = RoomMgr.Instance.PlayerMainIsSitDown();
             Game.Run("call UIGame.MeuaItemOpertion BWLZ");
             Game.WaitFor(() => RoomMgr.Instance.GetPosInfoByPosID(seat).status == GameProtocol.PosStatus.POS_KEEP);
             Assert.Equal(seat, RoomMgr.Instance.PlayerMainIsSitDown());
+            Assert.Contains("mMainRoleItem/mPlayerInfo/lbStatue: 留座", Game.Show());
             Game.Run("call UIGame/mMainRoleItem.OnClickBackToSitDown");
             Game.WaitFor(() => RoomMgr.Instance.GetPosInfoByPosID(seat).status != GameProtocol.PosStatus.POS_KEEP);
+            Assert.DoesNotContain("留座", Game.Show());
+            // another user sits out and comes back: its seat shows it on my screen
+            Guest("13700000819");
+            string oper = "as 13700000819 OperOption_Req room=" + RoomMgr.Instance.CurrentRoomid + " type=";
+            Game.Operator(oper + "KEEP_PLACE");
+            Game.WaitFor(() => Game.Show().Contains("lbStatue: 留座"));
+            Game.Operator(oper + "BACK_PLACE");
+            Game.WaitFor(() => !Game.Show().Contains("留座"));
         }
         finally
         {
@@ -319,10 +356,7 @@ public class TableJobTests
             Game.Run("call UIGame/PlayerInfo01.OnClickPlayer", "call UIGame.OnClickSureBuyBlind");
             Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() != -1);
             // a second user comes in by the room's code and buys into the free seat, so no stand-in player sits
-            string other = Game.Operator("as 13700000808 EnterGame_Req invitation=" + RoomMgr.Instance.GetRoomInfoByRoomID().baseinfo.invitation);
-            Game.Operator("gold " + other.Split('\n')[0].Substring(5) + " 10000");
-            int free = RoomMgr.Instance.GetRoomInfoByRoomID().pos.Find(p => p.roleid_cur == 0).posid;
-            Game.Operator("as 13700000808 BuyJettons_Req num=400 position=" + free + " room=" + room);
+            Guest("13700000808");
             Game.Run("call UIGame.OnClickStartGame");
             // the other folds on its turn; heads-up I may have to call first
             string fold = "as 13700000808 OperGame_Req type=FOLD room=" + room;
@@ -370,5 +404,126 @@ public class TableJobTests
         {
             Leave();
         }
+    }
+    // T13: a new room talks; the host lengthens it by the cfg_delaygame row of its small blind (1/2: 30 minutes for 10 gold)
+    [Fact]
+    public void HostLengthensTheRoomForTheGoldOfItsBlind()
+    {
+        OpenTable("LongJob", "wait 0.5");
+        try
+        {
+            Assert.True(RoomMgr.Instance.GetCurrentRoomOptions().voice);
+            Assert.True(Game.Form<UIGame>().btnSpeak.isEnabled);
+            Game.Run("call UIGame.OnClickRoomInfo");
+            Assert.Contains("lbAllTime: 30", Game.Show());
+            Game.Run("call RoomInfoItem.OnClickSetup", "call RoomInfoItem/mRoomSetupWnd.OnClickDelayGame");
+            Game.WaitFor(() => AvatarUtility.GetPlayerGold() == 9990 && RoomMgr.Instance.GetCurrentRoomOptions().time == 60);
+            Game.Run("call RoomInfoItem.OnClose", "call UIGame.OnClickRoomInfo");
+            Assert.Contains("lbAllTime: 60", Game.Show());
+            // only the host may: another user in the room is refused
+            Game.Operator("as 13700000813 EnterGame_Req invitation=" + RoomMgr.Instance.GetRoomInfoByRoomID().baseinfo.invitation);
+            Assert.Contains("HODelayGame_Res code=202003", Game.Operator("as 13700000813 HODelayGame_Req minute=30 room=" + RoomMgr.Instance.CurrentRoomid));
+            // gold short of the price: nothing is sent
+            Game.Operator("gold " + AvatarUtility.GetPlayerID() + " 5");
+            Game.WaitFor(() => AvatarUtility.GetPlayerGold() == 5);
+            Game.Run("call RoomInfoItem.OnClickSetup", "call RoomInfoItem/mRoomSetupWnd.OnClickDelayGame", "wait 1");
+            Assert.Equal(StringUtility.Localize(20000118, "金币") + StringUtility.Localize(20000120, "不足"), Hud());
+            Assert.Equal(60, RoomMgr.Instance.GetCurrentRoomOptions().time);
+            Game.Run("call RoomInfoItem.OnClose");
+        }
+        finally
+        {
+            Leave();
+        }
+    }
+
+    // T06: the extra-time price follows the count the label shows, from hand to hand (the 2nd use costs 100 gold)
+    [Fact]
+    public void ExtraTimeIsChargedByTheCountItsLabelShows()
+    {
+        OpenTable("CountJob", "set UIFastPoker.sdNumOfPeople 0", "call UIFastPoker.OnRoomNumChange");
+        try
+        {
+            SitAndPlay("PlayerInfo01");
+            Game.Run("call UIGame.OnClickAddTime");
+            Game.WaitFor(() => Game.Show().Contains("lbAddTimeCost: -100"));
+            long gold = AvatarUtility.GetPlayerGold();
+            // fold once the buttons are up
+            Game.WaitFor(() => Game.Show().Contains("mPlayeRiseInfoV/lbCheckOrCall"));
+            Game.Run("call UIGame/mPlayeRiseInfoV.OnClickFold");
+            if (Game.Form<UIMessageBox>() != null) Game.Run("call UIMessageBox.OnClickOk");
+            // the next hand: the label still asks 100, and 100 is what the server takes
+            Game.WaitFor(() => !RoomMgr.Instance.isMainRoleOper());
+            Game.WaitFor(() => RoomMgr.Instance.isMainRoleOper(), 20f);
+            Assert.Contains("lbAddTimeCost: -100", Game.Show());
+            Game.Run("call UIGame.OnClickAddTime");
+            Game.WaitFor(() => AvatarUtility.GetPlayerGold() == gold - 100);
+        }
+        finally
+        {
+            Leave();
+        }
+    }
+
+    // A10: in a room with 2-7 on, a hand won with a seven and a deuce takes a big blind from the other player
+    [Fact]
+    public void ADeuceSevenWinIsPaidByTheOtherPlayer()
+    {
+        OpenTable("DeuceJob", "set UIFastPoker.sdNumOfPeople 0", "call UIFastPoker.OnRoomNumChange", "set UIFastPoker.tgDeuceSeven true");
+        try
+        {
+            int room = RoomMgr.Instance.CurrentRoomid;
+            Game.Run("call UIGame/PlayerInfo01.OnClickPlayer", "call UIGame.OnClickSureBuyBlind");
+            Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() != -1);
+            int other = Guest("13700000810");
+            Game.Operator("deal " + AvatarUtility.GetPlayerID() + " 70 21");
+            Game.Run("call UIGame.OnClickStartGame");
+            string fold = "as 13700000810 OperGame_Req type=FOLD room=" + room;
+            for (int i = 0; i < 40 && Game.Operator(fold).Contains("code=202005"); i++)
+            {
+                if (RoomMgr.Instance.isMainRoleOper()) Game.Run("call UIGame/mPlayeRiseInfoV.OnClickBtnCheckOrCheck");
+                Game.Run("wait 0.5");
+            }
+            // both stacks move by the big blind, and both seats show it
+            Game.WaitFor(() => RoomMgr.Instance.GetCurDeuceSevenInfo() != null);
+            Assert.Equal(AvatarUtility.GetPlayerID(), RoomMgr.Instance.GetCurDeuceSevenInfo().winer_id);
+            Assert.Equal(2, RoomMgr.Instance.GetCurDeuceSevenInfo().player_pay);
+            Game.WaitFor(() => Game.Show().Contains("mMainRoleItem/mPlayerInfo/lbPlayerName: +2") && Game.Show().Contains("lbPlayerName: -2"));
+        }
+        finally
+        {
+            Leave();
+        }
+    }
+
+    // A10: a room its host has not started when its time is up is closed as such
+    [Fact]
+    public void ARoomNeverStartedClosesWhenItsTimeIsUp()
+    {
+        OpenTable("IdleJob");
+        try
+        {
+            Assert.Contains("time up", Game.Operator("timeup " + RoomMgr.Instance.CurrentShowRoomId));
+            Game.WaitFor(() => RoomMgr.Instance.GetCurrentRoomStatus() == GameProtocol.RoomStatus.ROOM_CLOSING);
+            Game.WaitFor(() => Game.Form<UIMessageBox>() != null);
+            Game.Run("call UIMessageBox.OnClickOk");
+        }
+        finally
+        {
+            Leave();
+        }
+    }
+
+    // A03: signed in elsewhere while at a table: back to the login screen, where signing in again works
+    [Fact]
+    public void KickedOutAtATableGoesBackToTheLoginScreen()
+    {
+        OpenTable("KickedJob");
+        Game.Operator("kick " + AvatarUtility.GetPlayerID());
+        Game.WaitFor(() => Game.Form<UILogin>() != null && Game.Form<UIGame>() == null);
+        Assert.Contains("lbContent: The account has signed in elsewhere", Game.Show());
+        Game.Run("call UIMessageBox.OnClickOk");
+        Game.EnsureLobby();
+        Assert.True(NetworkManager.Instance.IsConnected());
     }
 }
