@@ -210,7 +210,7 @@ public class ProfileJobTests
         for (int i = 0; i < 300 && !over(); i++)
         {
             // one move of his a hand
-            if (turn(s_Mate) && !AsMate("OperateMatch_Req type=ALL_IN room=" + game).Contains("_Res code=")) s_SngHands++;
+            if (turn(s_Mate) && !AsMate("OperateMatch_Req type=ALL_IN room=" + game).Contains("OperateMatch_Res code=202005")) s_SngHands++;
             if (turn(me)) Game.Run("call UIGame.SendMessage ALL_IN 100000");
             Game.Run("wait 0.3");
         }
@@ -233,7 +233,7 @@ public class ProfileJobTests
     static void MateActs(string request, int room)
     {
         bool taken = false;
-        Game.WaitFor(() => taken || (taken = !AsMate(request + " room=" + room).Contains("_Res code=202005")), 20);
+        Game.WaitFor(() => taken || (taken = !AsMate(request + " room=" + room).Contains("OperGame_Res code=202005")), 20);
     }
 
     static void IAct(string move)
