@@ -450,11 +450,13 @@ namespace GameServer
                 p.roleStatus = p.roleid_cur > 0 ? RoleStatus.ROLE_WATCH : RoleStatus.LOOKER;
             }
             List<int> given;
-            foreach (PosInfo p in players) { if (NextHole.TryGetValue(p.roleid_cur, out given)) room.Deck.RemoveAll(given.Contains); }
+            // cards set by the operator go to the role's next hand in a room (not at an SNG table it still sits at)
+            bool cash = room.Match == null;
+            foreach (PosInfo p in players) { if (cash && NextHole.TryGetValue(p.roleid_cur, out given)) room.Deck.RemoveAll(given.Contains); }
             foreach (PosInfo p in players)
             {
                 var cards = new List<int>();
-                if (NextHole.TryGetValue(p.roleid_cur, out given)) { cards.AddRange(given); NextHole.Remove(p.roleid_cur); }
+                if (cash && NextHole.TryGetValue(p.roleid_cur, out given)) { cards.AddRange(given); NextHole.Remove(p.roleid_cur); }
                 for (int i = cards.Count; i < (room.Omaha ? 4 : 2); i++) { cards.Add(room.Deck[0]); room.Deck.RemoveAt(0); }
                 room.Hole[p.posid] = cards;
                 // What everyone sees of a dealt seat: face-down cards (-1; 0 is no card).
@@ -688,7 +690,7 @@ namespace GameServer
         /// <summary>Hole cards set by the operator for a role's next hand (role id -> cards).</summary>
         public readonly Dictionary<int, List<int>> NextHole = new Dictionary<int, List<int>>();
 
-        /// <summary>Operator "deal roleid card card [card card]": the role's next hand is dealt these cards (rank*10 + suit).</summary>
+        /// <summary>Operator "deal roleid card card [card card]": the role's next hand in a room is dealt these cards (rank*10 + suit).</summary>
         string DealNext(string[] w)
         {
             int id, c;
