@@ -327,7 +327,7 @@ public class TableExtrasJobTests
 
     /// <summary>
     /// From the lobby: a two-seat 1/2 room with insurance; I buy in 2,000 at the first seat, the user 400 at the other, and
-    /// I start. Returns the room id.
+    /// I start with a pair of aces against his deuce and trey. Returns the room id.
     /// </summary>
     static int HeadsUp(string name, string user)
     {
@@ -341,9 +341,12 @@ public class TableExtrasJobTests
         int room = RoomMgr.Instance.CurrentRoomid;
         Game.Run("call UIGame/PlayerInfo01.OnClickPlayer", "set UIGame.sdBuyBlind 1", "call UIGame.OnBuyBetChange", "call UIGame.OnClickSureBuyBlind");
         Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() != -1);
-        As(user, "EnterGame_Req invitation=" + RoomMgr.Instance.CurrentShowRoomId);
+        string other = As(user, "EnterGame_Req invitation=" + RoomMgr.Instance.CurrentShowRoomId).Split('\n')[0].Substring(5);
         int free = RoomMgr.Instance.GetRoomInfoByRoomID().pos.Find(p => p.roleid_cur == 0).posid;
         As(user, "BuyJettons_Req num=400 position=" + free + " room=" + room);
+        // the first hand: my aces against his deuce and trey, so that I am most likely ahead when he is all in
+        Game.Operator("deal " + AvatarUtility.GetPlayerID() + " 140 141");
+        Game.Operator("deal " + other + " 20 31");
         Game.Run("call UIGame.OnClickStartGame");
         return room;
     }
