@@ -419,8 +419,8 @@ namespace GameServer
 
         /// <summary>
         /// Operator: "as &lt;userid&gt; &lt;Request&gt; field=value ..." sends that request as another user (made on
-        /// first use, left off line; bytes in base64; "room=&lt;id&gt;" sends it in that room); returns the answers that user got,
-        /// each with its fields.
+        /// first use, left off line; bytes in base64; "room=&lt;id&gt;" sends it in that room); returns what reached that user
+        /// since its last line, each message with its fields ("as &lt;userid&gt;" alone only returns that).
         /// </summary>
         string ClubOperatorAs(string[] w)
         {

@@ -50,7 +50,7 @@ namespace GameServer
         void InsuranceWait(Room room, int seconds)
         {
             int wait = ++room.Step;
-            Later(seconds * 1000, () => { if (room.Step != wait) return; m_insurance.Remove(room.Id); InsuranceOver(room); room.Step++; EndRound(room); });
+            Later(seconds * 1000, () => { if (room.Step != wait) return; m_insurance.Remove(room.Id); ToRoom(room, MsgCode.INSURANCE_BOARDCAST_TIMEOUT); room.Step++; EndRound(room); });
         }
 
         /// <summary>The insurance of the role that may buy it in the frame's room (null: none).</summary>
@@ -215,11 +215,7 @@ namespace GameServer
             if (!Rubbing(s, f, out room)) { s.Send(new RubShowCard_Res { code = 202005 }, f.Room); return; }
             m_rubbing.Remove(room.Id);
             s.Send(new RubShowCard_Res { code = 0 }, room.Idx);
-            foreach (RoleInfoInRoom r in room.Info.roleinfo)
-            {
-                Role role = GetRole(r.id);
-                if (r.id != s.Role.Id && role != null && role.Session != null) role.Session.SendRaw(MsgCode.RUB_SHOW_CARD, room.Idx, new byte[0]);
-            }
+            ToRoom(room, MsgCode.RUB_SHOW_CARD, s.Role.Id);
             room.Step++;
             EndRound(room);
         }

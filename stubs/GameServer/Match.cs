@@ -336,7 +336,7 @@ namespace GameServer
             var sent = new HashSet<int>();
             foreach (PlayerInfo_Item p in g.Players) { sent.Add(p.role_info.role_id); SendTo(p.role_info.role_id, MatchStart(g, p.table_id), g.Idx); }
             if (sent.Add(g.CreatorId)) SendTo(g.CreatorId, MatchStart(g, -1), g.Idx);
-            foreach (PlayerInfo_Item p in g.Players) { Role me = GetRole(p.role_info.role_id); if (me != null && me.Session != null) me.Session.SendRaw(MsgCode.NOTICE_START_MY_TABLE, g.Idx, new byte[0]); }
+            foreach (PlayerInfo_Item p in g.Players) SendTo(p.role_info.role_id, MsgCode.NOTICE_START_MY_TABLE, g.Idx);
             int level = g.Level;
             Later(g.LevelMinutes * 60000, () => LevelUp(g, level));
             foreach (Room room in g.Tables) MaybeStartHand(room);
@@ -417,7 +417,7 @@ namespace GameServer
             // Late registration closes after its last level.
             if (g.Opt.late_register_level > 0 && g.Level == g.Opt.late_register_level + 1)
             {
-                foreach (PlayerInfo_Item p in g.Players) { Role r = GetRole(p.role_info.role_id); if (r != null && r.Session != null) r.Session.SendRaw(MsgCode.NOTICE_BUY_IN_OVER, g.Idx, new byte[0]); }
+                foreach (PlayerInfo_Item p in g.Players) SendTo(p.role_info.role_id, MsgCode.NOTICE_BUY_IN_OVER, g.Idx);
             }
             int next = g.Level;
             Later(g.LevelMinutes * 60000, () => LevelUp(g, next));
@@ -526,7 +526,7 @@ namespace GameServer
             int paid = PrizeRows(g, g.Players.Count).Count;
             if (left > 1 && left <= paid && left + busted.Count > paid)
             {
-                foreach (PlayerInfo_Item p in g.Players) { Role r = GetRole(p.role_info.role_id); if (r != null && r.Session != null) r.Session.SendRaw(MsgCode.NOTICE_MONEY_ROUND, g.Idx, new byte[0]); }
+                foreach (PlayerInfo_Item p in g.Players) SendTo(p.role_info.role_id, MsgCode.NOTICE_MONEY_ROUND, g.Idx);
             }
             g.ChangeT = Now;
             if (left > 1) { Balance(g, room, left); return; }

@@ -352,11 +352,7 @@ namespace GameServer
         void NotStarted(Room room)
         {
             if (room.Closed) return;
-            foreach (RoleInfoInRoom r in room.Info.roleinfo)
-            {
-                Role role = GetRole(r.id);
-                if (role != null && role.Session != null) role.Session.SendRaw(MsgCode.BROADCAST_CLOSE_ROOM_HONOTCLICK, room.Idx, new byte[0]);
-            }
+            ToRoom(room, MsgCode.BROADCAST_CLOSE_ROOM_HONOTCLICK);
             CloseRoom(room);
         }
 
@@ -701,15 +697,6 @@ namespace GameServer
             return "next hand of " + id + ": " + string.Join(" ", cards);
         }
 
-        /// <summary>The insurance time is over (the message has no body).</summary>
-        void InsuranceOver(Room room)
-        {
-            foreach (RoleInfoInRoom r in room.Info.roleinfo)
-            {
-                Role role = GetRole(r.id);
-                if (role != null && role.Session != null) role.Session.SendRaw(MsgCode.INSURANCE_BOARDCAST_TIMEOUT, room.Idx, new byte[0]);
-            }
-        }
 
         /// <summary>Main pot and side pots: amount and the seats (not folded) that can win it.</summary>
         List<KeyValuePair<int, List<PosInfo>>> Pots(Room room)

@@ -102,10 +102,13 @@ namespace GameServer
         }
 
         /// <summary>Sends to a role if it is on line.</summary>
+        /// <summary>Sends a message to the role if it is on; a MsgCode alone is a message with no body.</summary>
         public void SendTo(int roleId, object msg, int room = -1)
         {
             Role r;
-            if (Roles.TryGetValue(roleId, out r) && r.Session != null) r.Session.Send(msg, room);
+            if (!Roles.TryGetValue(roleId, out r) || r.Session == null) return;
+            if (msg is MsgCode) r.Session.SendRaw((MsgCode)msg, room, new byte[0]);
+            else r.Session.Send(msg, room);
         }
 
         public Role GetRole(int id) { Role r; Roles.TryGetValue(id, out r); return r; }
