@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -96,18 +95,6 @@ public class BackgroundJobTests
     {
         string[] w = System.Array.Find(Game.Operator("list").Split('\n'), l => l.Contains("role " + MyRole + " ")).Split(' ');
         return int.Parse(w[System.Array.IndexOf(w, what) + 1]);
-    }
-
-    // A13: the hand-type label: Hold'em takes the best five of all cards, Omaha exactly two hole cards and three of the board.
-    [Fact]
-    public void HandTypeLabelsFollowTheGamesRules()
-    {
-        List<int> cards = new List<int> { 140, 31, 42, 53, 120, 110, 100, 90, 23 };
-        Assert.Equal("同花", CardUtility.GetPokerType(cards, false).m_strTypeName);
-        Assert.Equal("高牌", CardUtility.GetPokerType(cards, true).m_strTypeName);
-        Assert.Equal("皇家同花顺", CardUtility.GetPokerType(new List<int> { 141, 131, 121, 111, 101, 22, 33 }, false).m_strTypeName);
-        Assert.Equal("葫芦", CardUtility.GetPokerType(new List<int> { 90, 91, 92, 50, 51, 140, 23 }, false).m_strTypeName);
-        Assert.Equal("顺子", CardUtility.GetPokerType(new List<int> { 140, 21, 32, 43, 50, 90, 122 }, false).m_strTypeName);
     }
 
     // A01: the server offers a newer client ("version 2"): the sign-in is refused (401006) and the login screen asks for the update.

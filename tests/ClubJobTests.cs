@@ -294,6 +294,7 @@ public class ClubJobTests
         Game.WaitFor(() => AvatarUtility.GetPlayerJewel() == 1500 && AvatarUtility.GetPlayerGold() == 29000);
         Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnStar", "call UIClub/uiClub_Star/UIClub_Star.OnClickBuy 2");
         Game.WaitFor(() => ClubManager.Instance.GetCurClubInfo(clubId).club_lvl == 2);
+        Assert.Contains("lbContent: " + ConfStore.Instance.GetClubLevelItem(2).m_Name + " bought!", Game.Show());
         Game.Run("call UIMessageBox.OnClickOk", "call UIClub/uiClub_Star/UIClub_Star.OnClickBuy 3");
         Game.WaitFor(() => ClubManager.Instance.GetCurClubInfo(clubId).club_lvl == 3);
         Assert.Contains("uiClub_Star/ul_Level: " + ConfStore.Instance.GetClubLevelItem(3).m_Name, Game.Show());

@@ -308,7 +308,8 @@ public class LoginJobTests
         Game.EnsureLobby();
     }
 
-    // L15 (the change-password pages as L06) and L16: a guest binds a phone; the phone then signs in to the guest's account.
+    // L16: a guest binds a phone (the system page's change-password button opens the bind pages for a guest); the phone then
+    // signs in to the guest's account.
     [Fact]
     public void GuestBindsAPhoneAndThePhoneSignsInToTheSameAccount()
     {

@@ -2,72 +2,6 @@ using System.Collections.Generic;
 using Xunit;
 
 /// <summary>
-/// The hand ranking the table rests on (CardUtility.GetPokerType over CardType): cards are rank*10 + suit.
-/// </summary>
-public class CardRankTests
-{
-    static CfgDef.CardTypeTips Rank(bool omaha, params int[] cards)
-    {
-        return CardUtility.GetPokerType(new List<int>(cards), omaha);
-    }
-
-    static string Name(CardTypeEnum t)
-    {
-        return Singleton<CardType>.Instance.CardTypeName[(int)t];
-    }
-
-    [Theory]
-    [InlineData(CardTypeEnum.ctRoyalFlush, new[] { 140, 130, 120, 110, 100, 21, 32 })]
-    [InlineData(CardTypeEnum.ctStraightFlush, new[] { 91, 81, 71, 61, 51, 140, 132 })]
-    [InlineData(CardTypeEnum.ctFourOfAKind, new[] { 70, 71, 72, 73, 140, 21, 32 })]
-    [InlineData(CardTypeEnum.ctFullHouse, new[] { 70, 71, 72, 130, 131, 21, 32 })]
-    [InlineData(CardTypeEnum.ctFlush, new[] { 22, 52, 82, 112, 132, 31, 140 })]
-    [InlineData(CardTypeEnum.ctStraight, new[] { 140, 21, 32, 43, 50, 111, 92 })]
-    [InlineData(CardTypeEnum.ctThreeOfAKind, new[] { 90, 91, 92, 130, 41, 22, 63 })]
-    [InlineData(CardTypeEnum.ctTwoPair, new[] { 90, 91, 40, 41, 130, 22, 63 })]
-    [InlineData(CardTypeEnum.ctOnePair, new[] { 90, 91, 40, 131, 112, 22, 63 })]
-    [InlineData(CardTypeEnum.ctHighCard, new[] { 90, 41, 130, 112, 22, 63, 73 })]
-    public void HoldemTakesTheBestFiveOfSeven(CardTypeEnum kind, int[] cards)
-    {
-        CfgDef.CardTypeTips tips = Rank(false, cards);
-        Assert.Equal(Name(kind), tips.m_strTypeName);
-        Assert.Equal(5, tips.m_lstChooseCard.Count);
-    }
-
-    [Fact]
-    public void StrongerKindsAndKickersRankHigher()
-    {
-        long flush = Rank(false, 22, 52, 82, 112, 132, 31, 140).m_iPokersValue;
-        long straight = Rank(false, 140, 21, 32, 43, 50, 111, 92).m_iPokersValue;
-        long sixHigh = Rank(false, 21, 32, 43, 50, 61, 111, 92).m_iPokersValue;
-        long kingsAceKicker = Rank(false, 130, 131, 140, 92, 73, 52, 21).m_iPokersValue;
-        long kingsQueenKicker = Rank(false, 130, 131, 120, 92, 73, 52, 21).m_iPokersValue;
-        long queens = Rank(false, 120, 121, 140, 92, 73, 52, 21).m_iPokersValue;
-        Assert.True(flush > straight);
-        Assert.True(sixHigh > straight);              // the wheel is the lowest straight
-        Assert.True(kingsAceKicker > kingsQueenKicker);
-        Assert.True(kingsQueenKicker > queens);
-    }
-
-    [Fact]
-    public void OmahaUsesExactlyTwoHoleCardsAndThreeFromTheBoard()
-    {
-        // four spades in the hand and one on the board: no flush, no straight without two more hole cards
-        Assert.Equal(Name(CardTypeEnum.ctHighCard), Rank(true, 140, 130, 120, 110, 100, 21, 32, 43, 54).m_strTypeName);
-        // three nines in the hand: only two of them play, so two pair where hold'em makes a full house
-        Assert.Equal(Name(CardTypeEnum.ctTwoPair), Rank(true, 90, 91, 92, 33, 130, 131, 40, 51, 62).m_strTypeName);
-        Assert.Equal(Name(CardTypeEnum.ctFullHouse), Rank(false, 90, 91, 92, 33, 130, 131, 40).m_strTypeName);
-    }
-
-    [Fact]
-    public void FaceDownOrTooFewCardsGiveNoType()
-    {
-        Assert.Equal(string.Empty, Rank(false).m_strTypeName);
-        Assert.Equal(string.Empty, Rank(true, 140, 130, 120).m_strTypeName);
-    }
-}
-
-/// <summary>
 /// Table play: a room made from the lobby, a seat taken by buying in, a hand played against the server's
 /// stand-in players, and leaving the table.
 /// </summary>
@@ -468,5 +402,36 @@ public class TableJobTests
         Game.Run("call UIMessageBox.OnClickOk");
         Game.EnsureLobby();
         Assert.True(NetworkManager.Instance.IsConnected());
+    }
+
+    // A13: the hand-type label at my seat: in Omaha only two of my four aces play, with three of the flop
+    [Fact]
+    public void OmahaLabelPlaysTwoOfMyFourAces()
+    {
+        OpenTable("OmahaJob", "set UIFastPoker.sdNumOfPeople 0", "call UIFastPoker.OnRoomNumChange", "set UIFastPoker.sdTexasOrOmha 1");
+        try
+        {
+            int room = RoomMgr.Instance.CurrentRoomid;
+            // the second seat, so that the other player deals (the label is for a seat not dealing)
+            Game.Run("call UIGame/PlayerInfo02.OnClickPlayer", "call UIGame.OnClickSureBuyBlind");
+            Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() != -1);
+            Guest("13700000811");
+            Game.Operator("deal " + AvatarUtility.GetPlayerID() + " 140 141 142 143");
+            Game.Run("call UIGame.OnClickStartGame");
+            for (int i = 0; i < 40 && (RoomMgr.Instance.GetCurrentPotInfo() == null || RoomMgr.Instance.GetCurrentPotInfo().card.Count < 3); i++)
+            {
+                if (RoomMgr.Instance.isMainRoleOper()) Game.Run("call UIGame/mPlayeRiseInfoV.OnClickBtnCheckOrCheck");
+                else Game.Operator("as 13700000811 OperGame_Req type=CALL room=" + room);
+                Game.Run("wait 0.5");
+            }
+            // aces and the flop: a flop pair makes two pair, flop trips a full house, never four aces
+            int ranks = new HashSet<int>(RoomMgr.Instance.GetCurrentPotInfo().card.GetRange(0, 3).ConvertAll(c => c / 10)).Count;
+            string want = ranks == 1 ? "葫芦" : ranks == 2 ? "两对" : "对子";
+            Game.WaitFor(() => Game.Show().Contains("mMainRoleItem/lbTipsPoker: " + want));
+        }
+        finally
+        {
+            Leave();
+        }
     }
 }

@@ -514,7 +514,7 @@ public class ClientMsgHandler
         GameProtocol.EnterGame_Res Ret = pack.GetMessage<GameProtocol.EnterGame_Res>();
         if (Ret.code == 0)
         {
-			// Match types other than GameType_Normal are sent to GameMgr with the pack's room
+			// Match types other than MT_TD are sent to GameMgr with the pack's room
 			// index. Normal rooms are sent to RoomMgr with the room id from the response.
 			if(Ret.type != GameProtocol.MatchType.MT_TD)
 			{

@@ -192,7 +192,7 @@ public class GameMgr : Singleton<GameMgr>
         }
     }
     /// <summary>
-    /// Without process info the game counts as GS_INIT.
+    /// Without process info the game counts as GSM_CREATE.
     /// </summary>
     public GameProtocol.GameStatus_Match GetCurGameStatus
     {
@@ -1545,7 +1545,7 @@ public class GameMgr : Singleton<GameMgr>
 
 
     /// <summary>
-    /// True once the hand is past the Initial step.
+    /// True once the hand is past MSP_DEAL_PREFLOP.
     /// </summary>
     public bool IsShowPocker()
     {
@@ -2856,7 +2856,7 @@ public class GameMgr : Singleton<GameMgr>
         ComputePot(true);
         foreach (GameProtocol.PosInfo_Match pos in CurTableInfo.pos_info)
         {
-            // Empty seats, and seats at or below POS_WAIT_ADD in the enum order, are skipped and
+            // Empty seats, and seats at or below PSM_WAIT in the enum order, are skipped and
             // receive no winnings.
             if (pos.player_id == 0 || pos.pos_status <= GameProtocol.PosStatus_Match.PSM_WAIT)
             {

@@ -34,13 +34,16 @@ public class InsuranceStatus : MonoBehaviour
 
     void RushTime()
     {
-        int iLeft = iEndTime - Singleton<ServerTime>.Instance.CurServerTime;
-        if (iLeft <= 0)
-        {
-            iLeft = 0;
+        if (!ShowTimeLeft(lbTime, iEndTime))
             CancelInvoke("RushTime");
-        }
-        lbTime.text = iLeft.ToString();
+    }
+
+    /// <summary>Shows on lb the seconds left until iEndTime (server time); false once none are left.</summary>
+    public static bool ShowTimeLeft(UILabel lb, int iEndTime)
+    {
+        int iLeft = Mathf.Max(0, iEndTime - Singleton<ServerTime>.Instance.CurServerTime);
+        lb.text = iLeft.ToString();
+        return iLeft > 0;
     }
 
     public void ShowBuyResult(int iOuts, int iBuy, int iPay, bool isMainRole)

@@ -70,7 +70,7 @@ public class LookerItem : MonoBehaviour
             }
 
             // The local player always gets the "me" colour even when not online; other players are
-            // greyed unless their role_where is ONLINE.
+            // greyed unless their role_where is ROLE_IN_ROOM.
             if (lstrole[0].id == AvatarUtility.GetPlayerID())
             {
                 spHead1.color = Color.white;

@@ -62,7 +62,7 @@ public class MeuaItem : MonoBehaviour
 				lbBackOut.text = StringUtility.Localize(10000054, "退出牌局");
 			}
 			// Dissolve is offered only outside tournaments, to the room creator, while the room
-			// status is Quipu.
+			// status is FREE_ROOM.
 			if ((bool)goDissolve && Singleton<RoomMgr>.Instance.GetCurrentRoomStatus() == GameProtocol.RoomStatus.FREE_ROOM && AvatarUtility.MainRoleIsCreater())
 			{
 				goDissolve.SetActive(true);
@@ -99,7 +99,7 @@ public class MeuaItem : MonoBehaviour
 					// old layout.
 					return;
 				}
-				// The BWLZ entry is hidden once this seat's status has reached CalculateEnd.
+				// The BWLZ entry is hidden once this seat's status is POS_KEEP.
 				if (posInfoByPosID.status == GameProtocol.PosStatus.POS_KEEP)
 				{
 					goBWLZ.SetActive(false);

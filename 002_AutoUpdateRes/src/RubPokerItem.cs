@@ -28,13 +28,8 @@ public class RubPokerItem : UIForm
 
     void RushTime()
     {
-        int iLeft = iEndTime - Singleton<ServerTime>.Instance.CurServerTime;
-        if (iLeft <= 0)
-        {
-            iLeft = 0;
+        if (!InsuranceStatus.ShowTimeLeft(lbTime, iEndTime))
             CancelInvoke("RushTime");
-        }
-        lbTime.text = iLeft.ToString();
     }
 
     public void ChangeBGPos(GameProtocol.RubChangeCardPos newpos)

@@ -163,7 +163,7 @@ public class SngCurTablePlayerList : MonoBehaviour
                 Count = Singleton<GameMgr>.Instance.GetCurGameOptions.award_param;
 
                 bool bFailReach = false;
-                // Fixed rank payout. Once status reaches GS_FAIL or later and entry is closed, by
+                // Fixed rank payout. Once status reaches GSM_IN_PLAY or later and entry is closed, by
                 // passing the late-register level or filling up, the paid places are capped at the
                 // entrants.
                 if (Singleton<GameMgr>.Instance.GetCurGameStatus >= GameProtocol.GameStatus_Match.GSM_IN_PLAY)

@@ -146,11 +146,6 @@ public class UIClub_Chat : MonoBehaviour
         goCopy.SetActive(false);
     }
 
-    public void btnGames()
-    {
-        Target.GetComponent<UIClub>()._ReShowClubUI(UITypeEnum.Games);
-    }
-
     public void btnAdmin()
     {
         Target.GetComponent<UIClub>()._ReShowClubUI(UITypeEnum.Club_Admin);

@@ -14,7 +14,6 @@ public class UIClub_SearchInfo : MonoBehaviour
     public UILabel ul_MeNum;
     public UILabel ul_Founder;
     public UILabel ul_Intro;
-    public UIInput in_VerifyMsg;
 
     int iFrom = 1;
 

@@ -58,7 +58,7 @@ public class UIClub_Star : MonoBehaviour
     public void ConfirmSave(GameProtocol.StoreBuyGoods_Res res)
     {
         if (res.code == 0)
-            UIMessageBox.ShowMessageOk(StringUtility.Localize(20000020, "提示"), StringUtility.Localize(30000006, "购买成功！"));
+            UIMessageBox.ShowMessageOk(StringUtility.Localize(20000020, "提示"), Singleton<ConfStore>.Instance.GetClubLevelItem(res.goods_id).m_Name + StringUtility.Localize(30000006, "购买成功！"));
         else
             UIMessageBox.ShowMessageOk(StringUtility.Localize(20000020, "提示"), StringUtility.Localize(30000001, "购买失败"));
     }

@@ -44,7 +44,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
                 }
 
                 // Only offered on the river step once the main player has folded or is in a later
-                // status, since the comparison relies on PosS_Fold ordering below those states.
+                // status, since the comparison relies on PSM_FOLD ordering below those states.
                 if (Singleton<GameMgr>.Instance.GetCurTableInfo.run_value.cur_step == MatchStep.MSP_DEAL_RIVER && Singleton<GameMgr>.Instance.GetMainRolePosInfo != null && Singleton<GameMgr>.Instance.GetMainRolePosInfo.pos_status >= PosStatus_Match.PSM_FOLD)
                 {
                     List<int> currval = Singleton<GameMgr>.Instance.GetCurTableInfo.run_value.public_card;

@@ -366,7 +366,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
             }
 
             // In match mode, controls are shown only while the seat status is
-            // STATUS_PRO_END_ROUND. Every other status hides them.
+            // PSM_IN_THE_GAME. Every other status hides them.
             if (TempPosInfo.pos_status == GameProtocol.PosStatus_Match.PSM_IN_THE_GAME)
             {
                 if (eventinfo.isMainRole)

@@ -118,7 +118,6 @@ public class UIMe : UIForm, CityMgr.Listener
                 break;
             case UIMeTypeEnum.About:
                 uiAbout.SetActive(true);
-                uiAbout.GetComponent<UIMe_About>();     // the page's script shows the text in its Start
                 break;
             case UIMeTypeEnum.Exchange:
                 uiExchange.SetActive(true);

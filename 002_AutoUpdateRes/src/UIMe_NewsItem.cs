@@ -36,7 +36,7 @@ public class UIMe_NewsItem : MonoBehaviour
         lb_NewsHead.text = StringUtility.Localize(40010010, "系统通知");
 
         // Both panels are turned off first so that exactly one of them ends up visible: the invite
-        // panel for NTF_INVITE, the system panel for every other type.
+        // panel for CNT_CLUB_SHARE, the system panel for every other type.
         goOtherPro.SetActive(false);
         goSystemPro.SetActive(false);
 
@@ -55,7 +55,7 @@ public class UIMe_NewsItem : MonoBehaviour
         switch( msg.type )
         {
             case ClubNoticeType.CNT_APPLY_CLUB_RESULT:
-                // For NTF_APPLY, result 0 means rejected, 1 means accepted, and any other value
+                // For CNT_APPLY_CLUB_RESULT, result 0 means rejected, 1 means accepted, and any other value
                 // means the club is full.
                 if (msg.result == 0)
                 {
@@ -82,7 +82,7 @@ public class UIMe_NewsItem : MonoBehaviour
                 strText = string.Format(StringUtility.Localize(40010013, "您已被“{0}”管理员移出该俱乐部。"), msg.club_name);
                 break;
             case ClubNoticeType.CNT_CHARACTER_CHANGER:
-                // For NTF_SETRANK, result 1 means demoted to member and any other value means
+                // For CNT_CHARACTER_CHANGER, result 1 means demoted to member and any other value means
                 // promoted to admin.
                 if (msg.result == 1)
                 {

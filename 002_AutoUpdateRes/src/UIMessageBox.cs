@@ -22,7 +22,6 @@ public class UIMessageBox : UIForm
 
     public UILabel lbTitle;         //标题
     public UILabel lbContent;       //内容
-    public GameObject goBtnOk;      //确定按钮
     public GameObject goBtnCancel;  //取消按钮
 
     string strTitle = string.Empty;

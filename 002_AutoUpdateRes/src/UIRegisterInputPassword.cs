@@ -34,11 +34,6 @@ public class UIRegisterInputPassword : MonoBehaviour
             MELVARIO.Instance.MELVARIOStartRegister(inputPassword.value, inputEmail.value, GameSystem.Instance.mClient.mLoginMgr.strAreaCode);
     }
 
-    public void OnClickAgreement()
-    {
-        goRegister._ReShowRegisterUI(UIRegisterTypeEnum.REG_AGREEMENT);
-    }
-
     public void btnBack()
     {
         goRegister._ReShowRegisterUI(UIRegisterTypeEnum.REG_GET_VER_NUMBER);

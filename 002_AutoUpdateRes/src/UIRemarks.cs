@@ -4,8 +4,8 @@ using GameProtocol;
 using UnityEngine;
 
 /// <summary>
-/// Friend remarks list: one UIRemarks_Item per remarked player, searchable by name (type 0) or by
-/// colour tag (type 1); the search result is shown in its own grid.
+/// Friend remarks list: one UIRemarks_Item per remarked player, searchable by colour tag; the search
+/// result is shown in its own grid.
 /// </summary>
 public class UIRemarks : MonoBehaviour
 {
@@ -13,7 +13,6 @@ public class UIRemarks : MonoBehaviour
     public UIGrid gridSearch;
     public GameObject goFrendItem;
     public GameObject NoneInfo;
-    public UIInput inputSearch;
     public UILabel ulRemarksNum;
 
     List<UIRemarks_Item> lstItem = new List<UIRemarks_Item>();
@@ -64,7 +63,7 @@ public class UIRemarks : MonoBehaviour
     }
 
     /// <summary>
-    /// iType 0 searches the names and remarks for the search text, iType 1 the given tag.
+    /// Lists the remarks with the given tag (the colour tags search with iType 1).
     /// </summary>
     public void TotleSeanch(int iType, RemarkTagType tag)
     {
@@ -72,9 +71,7 @@ public class UIRemarks : MonoBehaviour
         foreach (KeyValuePair<int, Remarks> data in Singleton<FriendMgr>.Instance.GetMappingRemarks())
         {
             Remarks remark = data.Value;
-            bool bMatch = iType == 1 ? (RemarkTagType)remark.tag_id == tag
-                : (remark.role_name.Contains(inputSearch.value) || remark.remarks.Contains(inputSearch.value));
-            if (bMatch)
+            if ((RemarkTagType)remark.tag_id == tag)
             {
                 lstSearchItem.Add(AddItem(gridSearch, remark));
             }
@@ -83,16 +80,6 @@ public class UIRemarks : MonoBehaviour
         gridSearch.gameObject.SetActive(true);
         gridSearch.Reposition();
         NoneInfo.SetActive(lstSearchItem.Count == 0);
-    }
-
-    public void OnClickSearch()
-    {
-        if (inputSearch.value == string.Empty)
-        {
-            OnClickCancelSearch();
-            return;
-        }
-        TotleSeanch(0, RemarkTagType.NONE);
     }
 
     public void OnClickCancelSearch()

@@ -94,7 +94,7 @@ public class UIRemarks_Item : MonoBehaviour, FriendMgr.Listener
         {
             us_Tag.color = new Color(tag.m_R / 255.0f, tag.m_G / 255.0f, tag.m_B / 255.0f);
         }
-        // The tag sprite is hidden only for RTT_NONE; every other tag shows, coloured or not.
+        // The tag sprite is hidden only for RemarkTagType.NONE; every other tag shows, coloured or not.
         us_Tag.gameObject.SetActive(!(tTag == RemarkTagType.NONE));
         float Width = ul_Remarks.width;
 

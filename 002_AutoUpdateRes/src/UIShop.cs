@@ -52,7 +52,7 @@ public class UIShop : UIForm
         int iSaveBuyCount = 0;
         foreach (KeyValuePair<int, CfgDef.CFG_Shop> data in Singleton<ConfStore>.Instance.GetShopConf())
         {
-            // Type 2 goods are listed only when the IAP_TSTORE client switch is on, and status 50
+            // Type 2 goods are listed only when the SHOP client switch is on, and status 50
             // goods are never listed.
             if (data.Value.m_Type == 2)
             {

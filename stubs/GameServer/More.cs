@@ -510,7 +510,7 @@ namespace GameServer
         {
             Room room = RoomOf(f);
             int have = req.type == DealEnum.FLOP ? 0 : req.type == DealEnum.TURN ? 3 : 4;
-            if (room == null || room.Deck == null || room.Info.game.position >= 0 || room.Info.potinfo.card.Count != have)
+            if (room == null || room.Deck == null || room.Info.game.position >= 0 || InHandCount(room) > 1 || room.Info.potinfo.card.Count != have)
             {
                 s.Send(new ShowPubPoker_Res { code = 202030 }, f.Room);
                 return;

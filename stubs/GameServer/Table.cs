@@ -606,6 +606,8 @@ namespace GameServer
             room.Info.potinfo.pot.Clear();
             room.Info.potinfo.pot.AddRange(Pots(room).ConvertAll(x => x.Key));
             if (room.Street == 4) { Settle(room); return; }
+            // nobody acts until the next card is dealt
+            room.Info.game.position = -1;
             int step = ++room.Step;
             Later(1000, () =>
             {

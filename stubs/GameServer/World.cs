@@ -141,7 +141,7 @@ namespace GameServer
                 {
                     roleid = id,
                     rolebaseinfo = new RoleBaseInfo { roleid = id, name = "Player" + id, icon = 0, build_t = Now, language_id = language },
-                    roletreasure = new RoleTreasure { roleid = id, gold = 10000, diamond = 100, jetton = 0, vip = 201 },
+                    roletreasure = new RoleTreasure { roleid = id, gold = 10000, diamond = 0, jetton = 0, vip = 201 },
                     roleexploits = new RoleExploits { roleid = id, hd = new EXP_HD(), sng = new EXP_SNG() },
                 };
                 RolesByUser[userId] = role;

@@ -136,6 +136,9 @@ namespace UnityEngine
 
         static int Length(Type t, string field) { int n; return s_Lengths.TryGetValue(t.Name + "." + field, out n) ? n : ArrayLength; }
 
+        // page fields whose prefab carries a script of another name than the field's
+        static readonly Dictionary<string, string> s_PageScripts = new Dictionary<string, string> { { "UIMe.uiAbout", "UIMe_About" } };
+
         // a portrait's Type, which the prefabs set: Club on the club pictures listed here, Player on the rest
         static readonly HashSet<string> s_ClubPortraits = new HashSet<string> { "Club_Item.Portrait", "Search_Club.Portrait", "UIClub_Admin.Portrait",
             "UIClub_InfoEdit.Portrait", "UIClub_SearchInfo.Portrait", "UIClubList_Item.Portrait", "UIClubPushSet.Portrait",
@@ -143,6 +146,8 @@ namespace UnityEngine
 
         static void Preset(object made, string field)
         {
+            string script;
+            if (made is GameObject && s_PageScripts.TryGetValue(field, out script)) ((GameObject)made).AddComponent(Script(script));
             FieldInfo type = made.GetType().Name == "UIPortraitComponent" ? made.GetType().GetField("Type") : null;
             if (type != null) type.SetValue(made, Enum.Parse(type.FieldType, s_ClubPortraits.Contains(field) ? "Club" : "Player"));
         }
