@@ -143,15 +143,15 @@ public class SettingsJobTests
         Game.WaitFor(() => MeManager.Instance.CurMeType == UIMeTypeEnum.Feedback);
         string before = Game.Operator("feedback");
 
-        Game.Run("set UIMe/uiFeedback.uIn_Email nobody", "set UIMe/uiFeedback.lb_FeedbackContent \"The lobby list is slow today.\"",
+        Game.Run("set UIMe/uiFeedback.uIn_Email nobody", "set UIMe/uiFeedback.uIn_FeedbackContent \"The lobby list is slow today.\"",
             "call UIMe/uiFeedback/UIMe_Feedback.btnSendFeedback");
         Assert.Equal("Please enter a correct e-mail address", Box());
         Game.Run("call UIMessageBox.OnClickOk", "set UIMe/uiFeedback.uIn_Email tester@example.com",
-            "set UIMe/uiFeedback.lb_FeedbackContent \"Too short\"", "call UIMe/uiFeedback/UIMe_Feedback.btnSendFeedback");
+            "set UIMe/uiFeedback.uIn_FeedbackContent \"Too short\"", "call UIMe/uiFeedback/UIMe_Feedback.btnSendFeedback");
         Assert.Equal("Please write at least 10 Chinese characters or 20 English letters", Box());
         Assert.Equal(before, Game.Operator("feedback"));
 
-        Game.Run("call UIMessageBox.OnClickOk", "set UIMe/uiFeedback.lb_FeedbackContent \"The lobby list is slow today.\"",
+        Game.Run("call UIMessageBox.OnClickOk", "set UIMe/uiFeedback.uIn_FeedbackContent \"The lobby list is slow today.\"",
             "call UIMe/uiFeedback/UIMe_Feedback.btnSendFeedback");
         Assert.Equal("Thank you", Box());
         Assert.Contains("Type=1&UserId=" + AvatarUtility.GetPlayerID() + "&NickName=" + AvatarUtility.GetPlayerName() +

@@ -1,5 +1,5 @@
-// Stand-in for NGUI's UIInput: holds the typed text; calls onChange when it changes and onSubmit on
-// Submit(), with UIInput.current set.
+// Stand-in for NGUI's UIInput: holds the typed text and writes it into its label; calls onChange when it
+// changes and onSubmit on Submit(), with UIInput.current set.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -13,6 +13,9 @@ public class UIInput : MonoBehaviour
     public List<EventDelegate> onSubmit = new List<EventDelegate>();
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
+    // the label that shows the typed text
+    public UILabel label;
+
     string mValue = "";
     string mDefaultText = "";
 
@@ -24,6 +27,7 @@ public class UIInput : MonoBehaviour
             if (value == null) value = "";
             if (mValue == value) return;
             mValue = value;
+            if (label != null) label.text = value;
 
             UIInput last = current;
             current = this;

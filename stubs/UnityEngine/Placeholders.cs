@@ -121,6 +121,9 @@ namespace UnityEngine
                         object v = Make(c.m_GameObject, f.FieldType, f.Name, Length(t, f.Name));
                         if (v != null) { f.SetValue(c, v); Preset(v, t.Name + "." + f.Name); }
                     }
+                    foreach (KeyValuePair<string, string> join in s_InputLabels)
+                        if (join.Key.StartsWith(t.Name + "."))
+                            ((UIInput)t.GetField(join.Key.Substring(t.Name.Length + 1)).GetValue(c)).label = (UILabel)t.GetField(join.Value).GetValue(c);
                 }
             }
             finally
@@ -135,6 +138,9 @@ namespace UnityEngine
         static readonly Dictionary<string, int> s_Lengths = new Dictionary<string, int> { { "UIGameSet.arLables", 9 } };
 
         static int Length(Type t, string field) { int n; return s_Lengths.TryGetValue(t.Name + "." + field, out n) ? n : ArrayLength; }
+
+        // inputs whose prefab writes the typed text into another label field of the same script
+        static readonly Dictionary<string, string> s_InputLabels = new Dictionary<string, string> { { "UIMe_Feedback.uIn_FeedbackContent", "lb_FeedbackContent" } };
 
         // page fields whose prefab carries a script of another name than the field's
         static readonly Dictionary<string, string> s_PageScripts = new Dictionary<string, string> { { "UIMe.uiAbout", "UIMe_About" } };
