@@ -41,6 +41,16 @@ public class TableJobTests
         return id;
     }
 
+    /// <summary>I take the seat given and another user the free one; my first hand is dealt these cards, then the host starts.</summary>
+    static void HeadsUp(string seat, string user, string cards)
+    {
+        Game.Run("call UIGame/" + seat + ".OnClickPlayer", "call UIGame.OnClickSureBuyBlind");
+        Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() != -1);
+        Guest(user);
+        Game.Operator("deal " + AvatarUtility.GetPlayerID() + " " + cards);
+        Game.Run("call UIGame.OnClickStartGame");
+    }
+
     /// <summary>The hint shown at the top of the screen ("" for none).</summary>
     static string Hud()
     {
@@ -350,11 +360,7 @@ public class TableJobTests
         try
         {
             int room = RoomMgr.Instance.CurrentRoomid;
-            Game.Run("call UIGame/PlayerInfo01.OnClickPlayer", "call UIGame.OnClickSureBuyBlind");
-            Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() != -1);
-            int other = Guest("13700000810");
-            Game.Operator("deal " + AvatarUtility.GetPlayerID() + " 70 21");
-            Game.Run("call UIGame.OnClickStartGame");
+            HeadsUp("PlayerInfo01", "13700000810", "70 21");
             string fold = "as 13700000810 OperGame_Req type=FOLD room=" + room;
             for (int i = 0; i < 40 && Game.Operator(fold).Contains("code=202005"); i++)
             {
@@ -413,11 +419,7 @@ public class TableJobTests
         {
             int room = RoomMgr.Instance.CurrentRoomid;
             // the second seat, so that the other player deals (the label is for a seat not dealing)
-            Game.Run("call UIGame/PlayerInfo02.OnClickPlayer", "call UIGame.OnClickSureBuyBlind");
-            Game.WaitFor(() => RoomMgr.Instance.PlayerMainIsSitDown() != -1);
-            Guest("13700000811");
-            Game.Operator("deal " + AvatarUtility.GetPlayerID() + " 140 141 142 143");
-            Game.Run("call UIGame.OnClickStartGame");
+            HeadsUp("PlayerInfo02", "13700000811", "140 141 142 143");
             for (int i = 0; i < 40 && (RoomMgr.Instance.GetCurrentPotInfo() == null || RoomMgr.Instance.GetCurrentPotInfo().card.Count < 3); i++)
             {
                 if (RoomMgr.Instance.isMainRoleOper()) Game.Run("call UIGame/mPlayeRiseInfoV.OnClickBtnCheckOrCheck");
