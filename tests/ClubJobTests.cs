@@ -69,7 +69,8 @@ public class ClubJobTests
         OpenAdmin(club);
         Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnApply");
         foreach (int id in ids) Game.Run("call UIClub/uiClub_Apply/UIClub_Apply.OnClickAgree " + id);
-        Game.WaitFor(() => Array.TrueForAll(ids, id => ServerClub(club).Contains(" " + id + ":3")));
+        // ...and my member list, asked for again once they are in, has them
+        Game.WaitFor(() => Array.TrueForAll(ids, id => ServerClub(club).Contains(" " + id + ":3") && ClubManager.Instance.GetClubMember(clubId, id) != null));
         return ids;
     }
 

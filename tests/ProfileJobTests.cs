@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -161,7 +162,8 @@ public class ProfileJobTests
     /// Played once, from the lobby: at a two-seat 1/2 table of my club the other player (a user on the server's
     /// as line, remarked "Mate") buys 400 at the first hand's dealer seat, and two hands go:
     /// 1. he calls, I raise 4, he calls; on the flop I bet 6 and he folds (he -6);
-    /// 2. I raise 3, he re-raises 10, I fold (he +4).
+    /// 2. I raise 3, he re-raises 10, I fold (he +4);
+    /// 3. he folds his small blind (he -1); 4. I fold mine (he +1, won with no chips put in).
     /// Then an SNG of us two, he signed up first (the first hand's dealer, first to act): whoever acts first goes
     /// all in and the other calls, till it ends.
     /// </summary>
@@ -192,6 +194,8 @@ public class ProfileJobTests
         MateActs("OperGame_Req type=FOLD", room);
         IAct("RAISE 3");
         MateActs("OperGame_Req type=RAISE num=10", room);
+        IAct("FOLD 0");
+        MateActs("OperGame_Req type=FOLD", room);
         IAct("FOLD 0");
         Game.Run("call UIGame.MeuaItemOpertion EXITGAME");
         Game.WaitFor(() => RoomMgr.Instance.CurrentRoomid == -1);
@@ -251,7 +255,7 @@ public class ProfileJobTests
         Game.WaitFor(() => Game.Show().Contains("ul_MemberID"));
         // (the card slides in; nothing opens over a form on the move)
         Game.Run("wait 0.5", "call UIMember_info.btnAnalysis");
-        Game.WaitFor(() => Game.Show().Contains("lbTH: 2\n") && Game.Show().Contains("lbVPIP: 100%"));
+        Game.WaitFor(() => Game.Show().Contains("lbTH: 4\n") && Game.Show().Contains("lbVPIP: 50%"));
     }
 
     /// <summary>Closes the analysis and then the card with its back button (the card stops listening then).</summary>
@@ -261,8 +265,8 @@ public class ProfileJobTests
         Game.EnsureLobby();
     }
 
-    // M15: his analysis counts what he played: one cash game of two hands, chips put in both and one won; the
-    // SNG of its hands, all of them played.
+    // M15: his analysis counts what he played: one cash game of four hands, chips put in two and one of those won
+    // (the win rate is over those two); the SNG of its hands, all of them played.
     [Fact]
     public void AnalysisCountsThePlayersGamesAndHands()
     {
@@ -278,8 +282,8 @@ public class ProfileJobTests
         CloseAnalysis();
     }
 
-    // M16: a peep charges the 100 gold of cfg_fee row 2 and shows the hidden figures: buy-in 400, -6 then +4,
-    // one raise in two hands, a re-raise of one raise met, two calls; without the gold it is refused.
+    // M16: a peep charges the 100 gold of cfg_fee row 2 and shows the hidden figures: buy-in 400, -6, +4, -1, +1,
+    // one raise in four hands, a re-raise of one raise met, two calls; without the gold it is refused.
     [Fact]
     public void PeepingChargesGoldAndShowsTheHiddenFigures()
     {
@@ -290,7 +294,7 @@ public class ProfileJobTests
         Game.Run("call UIAnalysis.OnClickPeepHdGame");
         Game.WaitFor(() => AvatarUtility.GetPlayerGold() == 50 && Game.Show().Contains("lbTB: 400\n"));
         string show = Game.Show();
-        foreach (string figure in new[] { "lbWG: 0", "lbAB: 400", "lbTR: -2", "lbAR: -2", "lbPFR: 50%", "lbAF: 0.5", "lb3Bet: 50%", "lbCBet: -" })
+        foreach (string figure in new[] { "lbWG: 0", "lbAB: 400", "lbTR: -2", "lbAR: -2", "lbPFR: 25%", "lbAF: 0.5", "lb3Bet: 50%", "lbCBet: -" })
             Assert.Contains(figure + "\n", show);
 
         Game.Run("call UIAnalysis.OnClickPeepSngGame", "wait 1");
@@ -336,7 +340,7 @@ public class ProfileJobTests
         Game.Run("call OtherRoleInfo.OnClickPeepBtn");
         Game.WaitFor(() => AvatarUtility.GetPlayerGold() == gold - 100 && Game.Show().Contains("lbTB: 400\n"));
         string show = Game.Show();
-        foreach (string figure in new[] { "lbTH: 2", "lbVPIP: 100%", "lbWR: 50%", "lbWG: 0", "lbTR: -2", "lbPFR: 50", "lbAF: 0.5", "lb3Bet: 50", "lbCBet: -" })
+        foreach (string figure in new[] { "lbTH: 4", "lbVPIP: 50%", "lbWR: 50%", "lbWG: 0", "lbTR: -2", "lbPFR: 25", "lbAF: 0.5", "lb3Bet: 50", "lbCBet: -" })
             Assert.Contains(figure + "\n", show);
         LeaveTable();
     }
@@ -465,6 +469,17 @@ public class HistoryJobTests
         Game.Run("call UIMessageBox.OnClickOk");
         Game.Operator("join " + GameMgr.Instance.GetCurGameIDX);
         Game.WaitFor(() => Game.Form<UIGame>() != null);
+        // the first hand checked or called to its settle: the stacks still add up to the 8,000 in play, and the
+        // winner's label shows what it took from the other
+        Func<bool> settled = () => GameMgr.Instance.GetCurTableInfo != null && GameMgr.Instance.GetCurTableInfo.run_value.cur_step == GameProtocol.MatchStep.MSP_SETTLE;
+        for (int i = 0; i < 100 && !settled(); i++)
+        {
+            if (GameMgr.Instance.iCurrOperPosIDX == GameMgr.Instance.GetMainRolePosInfo.pos_id) Game.Run("call UIGame/mPlayeRiseInfoV.OnClickBtnCheckOrCheck");
+            Game.Run("wait 0.3");
+        }
+        Assert.Equal(8000, GameMgr.Instance.GetCurTableInfo.pos_info.Sum(p => p.remaining));
+        int won = GameMgr.Instance.GetMainRolePosInfo.remaining - 4000;
+        if (won != 0) Game.WaitFor(() => Game.Show().Contains("lbPlayerName: +" + Math.Abs(won) + "\n"));
         Func<bool> over = () => SngJobTests.ServerLine("SngHist").Contains("GSM_FINISH");
         for (int i = 0; i < 40 && !over(); i++) Game.Run("call UIGame.SendMessage ALL_IN 100000", "wait 2");
         Game.WaitFor(over, 30);
@@ -482,7 +497,12 @@ public class HistoryJobTests
         Game.WaitFor(() => Game.Show().Contains("lbGameName: 赛事名: SngHist"));
         Assert.Contains("lbPlayerNum: 2人", Game.Show());
         Game.Run("call UISNGStatistics.OnClickHandDetail");
+        Game.WaitFor(() => Game.Show().Contains("lbCurrOrTotal: "));
+        // the first hand's replay: my win as the table settled it, the other's loss
+        Game.Run("call UIReviewDetail.OnClickBtnBegin", "call UIReviewDetail.OnStepValueChange");
         Game.WaitFor(() => Game.Show().Contains("lbCurrOrTotal: 1/"));
+        Assert.Contains("lbWinNum: " + won + "\n", Game.Show());
+        Assert.Contains("lbWinNum: " + -won + "\n", Game.Show());
         Game.Run("call UIReviewDetail.OnClose", "call UISNGStatistics.OnClickRank1");
         Game.WaitFor(() => Game.Show().Contains("lbName1st") == false && Game.Show().Contains("lbCreater: "));
         Game.Run("call UIAnalysis.OnClose", "call UISNGStatistics.OnClickShare");

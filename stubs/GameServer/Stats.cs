@@ -61,7 +61,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A stored hand, for each role in it: the hand and what it did go to its SNG or cash-game figures; at a
+        /// A stored hand, for each role in it: the hand and what it did go to its SNG or cash-game figures (a hand
+        /// won only when entered voluntarily: the win rate is over those); at a
         /// cash table also its result, the chips bought since last counted, a game at its first hand in the
         /// room, and a game won while the room's results add up above 0.
         /// </summary>
@@ -73,7 +74,7 @@ namespace GameServer
                 Role role = GetRole(r.Key);
                 if (role == null) continue;
                 int[] c = t.Hand == rec.Hand ? t.Of(r.Key) : new int[9];
-                int won = r.Value > 0 ? 1 : 0;
+                int won = r.Value > 0 ? c[Vpip] : 0;
                 if (room.Match != null)
                 {
                     EXP_SNG s = role.Info.roleexploits.sng;

@@ -763,7 +763,7 @@ namespace GameServer
                 RoleInfoInRoom r = InRoom(room, p.roleid_cur);
                 int who = p.roleid_cur > 0 ? p.roleid_cur : p.roleid_pre;
                 if (r != null) r.jetton += w;
-                settleMatch.result.Add(new SettltNode_Match { pos_id = p.posid, hand1 = settle.result[settle.result.Count - 1].hand1, hand2 = settle.result[settle.result.Count - 1].hand2, hand3 = settle.result[settle.result.Count - 1].hand3, hand4 = settle.result[settle.result.Count - 1].hand4, stack = r == null ? 0 : r.jetton });
+                settleMatch.result.Add(new SettltNode_Match { pos_id = p.posid, hand1 = settle.result[settle.result.Count - 1].hand1, hand2 = settle.result[settle.result.Count - 1].hand2, hand3 = settle.result[settle.result.Count - 1].hand3, hand4 = settle.result[settle.result.Count - 1].hand4, stack = w });
                 rec.Result[who] = w - p.bet;
                 rec.Cards[who] = c;
             }
