@@ -45,5 +45,8 @@ namespace UnityEngine
         }
 
         public Object Load(string name) { return LoadAsset(name); }
+
+        // The bundle's files stay on disk; assets already loaded from it live on either way.
+        public void Unload(bool unloadAllLoadedObjects) { }
     }
 }

@@ -1306,7 +1306,7 @@ namespace AutoUpdateRes
         }
 
         /// <summary>
-        /// The loop makes no calls on the bundles. Only the references are dropped, and clearing
+        /// Each bundle is unloaded while keeping its loaded assets, and clearing
         /// the map makes GetConfigData return null afterwards.
         /// </summary>
         void UnloadRes()
@@ -1315,6 +1315,7 @@ namespace AutoUpdateRes
             {
                 if (data != null)
                 {
+                    data.Unload(false);
                 }
             }
             m_DataConfig.Clear();
