@@ -1972,6 +1972,7 @@ public class BasePlayerControl : MonoBehaviour
     {
         // Leaves the list empty when there is no range between min and max, and CountRasieNum then
         // falls back to the scale maths.
+        lstSngDate.Clear();
         if (iMinValue >= iMaxValue)
         {
             return;
