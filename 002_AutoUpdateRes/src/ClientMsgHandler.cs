@@ -412,9 +412,9 @@ public class ClientMsgHandler
 
 				if(Singleton<GameSystem>.Instance.iOldLoginType == 1)
 				{
-					UILogin.UserID = Singleton<GameSystem>.Instance.strNewUserID;
-					UILogin.UserPassWord = Singleton<GameSystem>.Instance.strNewPassWord;
-					m_client.mLoginMgr.strAreaCode = Singleton<GameSystem>.Instance.strNewArea;
+					UILogin.UserID = Singleton<GameSystem>.Instance.strOldUserID;
+					UILogin.UserPassWord = Singleton<GameSystem>.Instance.strOldPassWord;
+					m_client.mLoginMgr.strAreaCode = Singleton<GameSystem>.Instance.strOldArea;
 					MELVARIO.Instance.MELVARIOStartLogin(Singleton<GameSystem>.Instance.mClient.mLoginMgr.strAreaCode);
 					LoginMgr.isReLogin = true;
 				}
@@ -1004,12 +1004,18 @@ public class ClientMsgHandler
     }
 
     /// <summary>
-    /// The chat history is only stored here. OnGetClubListRes passes it to ClubManager once club
-    /// data exists. A second push before that replaces the first.
+    /// Until club data exists, the chat history is stored here and OnGetClubListRes passes it to
+    /// ClubManager. A second push before that replaces the first. Once club data exists, it goes
+    /// straight to ClubManager.
     /// </summary>
     public void OnPushClubChatHistory(Pack pack)
     {
         mPushClubChatHistory = pack.GetMessage<GameProtocol.PushClubChatHistory>();
+        if (ClubManager.Instance.isAlreadyGetClubData)
+        {
+            ClubManager.Instance.OnPushClubChatHistory(mPushClubChatHistory);
+            mPushClubChatHistory = null;
+        }
     }
 
     public void OnGetHistoryChatInClubRes(Pack pack)
