@@ -258,11 +258,10 @@ public class ClubManager
                 || item.Value.founder_id == AvatarUtility.GetPlayerID()
                 || IsClubManager(item.Value.club_id, AvatarUtility.GetPlayerID()))
             {
-                // The shift test passes when achi_switch is 0 (and for int.MinValue, whose only
-                // set bit shifts out), so a club with any flag bit set is left out, including bit
-                // 0, which an unban keeps. Example: achi_switch 2 after a permanent ban gives 4,
-                // which is not 0, so the club is skipped.
-                if (item.Value.achi_switch << 1 == 0)
+                // Only the ban bits 2 and 4 leave a club out. Bit 0, which an unban keeps, does
+                // not. Example: achi_switch 2 after a permanent ban gives 2 & 6 = 2, which is not
+                // 0, so the club is skipped.
+                if ((item.Value.achi_switch & 6) == 0)
                     lst.Add(item.Value);
             }
         }
@@ -760,8 +759,8 @@ public class ClubManager
         foreach (GameProtocol.ClubBaseInfo club_basemsg in clubInfo)
         {
             // isSwitchClub stays true when the selected club is absent from the new list or has
-            // any achi_switch bit set. In that case the club screens are closed further down.
-            if (isSwitchClub && ClubUtility.SelectClubID != 0 && (club_basemsg.club_id == ClubUtility.SelectClubID) && club_basemsg.achi_switch << 1 == 0)
+            // a ban bit (2 or 4) set in achi_switch. In that case the club screens are closed further down.
+            if (isSwitchClub && ClubUtility.SelectClubID != 0 && (club_basemsg.club_id == ClubUtility.SelectClubID) && (club_basemsg.achi_switch & 6) == 0)
                 isSwitchClub = false;
 
             if (!ClubList.ContainsKey(club_basemsg.club_id))
@@ -1739,7 +1738,7 @@ public class ClubManager
     public void OnBroadCreateGame(GameProtocol.CreateGame res)
     {
         // Only matches tied to a club with a positive ID are stored. The chat line below runs
-        // either way and reads base_info.
+        // only when base_info and its club_info are present.
         if (res.info.base_info != null && res.info.base_info.club_info != null && res.info.base_info.club_info.club_id > 0)
         {
             CfgDef.Club_GamesInfo ClubRoomInfo = new CfgDef.Club_GamesInfo();
@@ -1771,6 +1770,8 @@ public class ClubManager
             }
         }
 
+        if (res.info.base_info == null || res.info.base_info.club_info == null)
+            return;
         //在聊天里发送广播
         string pName = string.Empty;
         string remarkName1 = Singleton<FriendMgr>.Instance.GetRemarkNameByPlayerID(res.info.base_info.createor_info.role_id);
@@ -1930,9 +1931,9 @@ public class ClubManager
         chat.type = 3;
         chat.time = server_t;
         // Builds sort_time by putting the current millisecond's digits after the server seconds.
-        // Example: time 1700000000 with millisecond 123 gives 1700000000123, but millisecond 7
-        // gives 17000000007, so the digit count follows the millisecond value.
-        long sort_time = long.Parse(string.Format("{0}{1}", chat.time, DateTime.Now.Millisecond));
+        // Example: time 1700000000 with millisecond 123 gives 1700000000123, and millisecond 7
+        // is padded to three digits, giving 1700000000007.
+        long sort_time = long.Parse(string.Format("{0}{1:D3}", chat.time, DateTime.Now.Millisecond));
         chat.sort_time = sort_time;
         chat.club_id = club_id;
         chat.msg = t_msg;
