@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -23,9 +24,9 @@ public class ConfRoomCoordinates : Singleton<ConfRoomCoordinates>
         {
             string[] columns = s.Split('\t');
 
-            // Only two columns are checked but thirteen are read; float.Parse and int.Parse throw
-            // on a short row or bad number, unlike TryParse.
-            if (columns.Length >= 2)
+            // All thirteen columns are required; float.Parse and int.Parse throw
+            // on a bad number, unlike TryParse.
+            if (columns.Length >= 13)
             {
                 CfgDef.CFG_PlayerLocation cfgPlayerLocation = new CfgDef.CFG_PlayerLocation();
                 int.TryParse(columns[0], out cfgPlayerLocation.m_DeskType);
@@ -33,26 +34,26 @@ public class ConfRoomCoordinates : Singleton<ConfRoomCoordinates>
                 // v2 is a struct and is copied on each assignment, so reusing it does not alter
                 // earlier fields.
                 Vector2 v2 = Vector2.zero;
-                // float.Parse uses the current culture, so the decimal separator in the file has
-                // to match it.
-                v2.x = float.Parse(columns[2]);
-                v2.y = float.Parse(columns[3]);
+                // float.Parse uses the invariant culture, so the file always uses a dot as the
+                // decimal separator.
+                v2.x = float.Parse(columns[2], CultureInfo.InvariantCulture);
+                v2.y = float.Parse(columns[3], CultureInfo.InvariantCulture);
                 cfgPlayerLocation.m_DealerLocation = v2;
 
-                v2.x = float.Parse(columns[4]);
-                v2.y = float.Parse(columns[5]);
+                v2.x = float.Parse(columns[4], CultureInfo.InvariantCulture);
+                v2.y = float.Parse(columns[5], CultureInfo.InvariantCulture);
                 cfgPlayerLocation.m_HanderPockerLocation = v2;
 
-                v2.x = float.Parse(columns[6]);
-                v2.y = float.Parse(columns[7]);
+                v2.x = float.Parse(columns[6], CultureInfo.InvariantCulture);
+                v2.y = float.Parse(columns[7], CultureInfo.InvariantCulture);
                 cfgPlayerLocation.m_PlayerRaiseLocation = v2;
 
-                v2.x = float.Parse(columns[8]);
-                v2.y = float.Parse(columns[9]);
+                v2.x = float.Parse(columns[8], CultureInfo.InvariantCulture);
+                v2.y = float.Parse(columns[9], CultureInfo.InvariantCulture);
                 cfgPlayerLocation.m_PlayerInfo = v2;
 
-                v2.x = float.Parse(columns[10]);
-                v2.y = float.Parse(columns[11]);
+                v2.x = float.Parse(columns[10], CultureInfo.InvariantCulture);
+                v2.y = float.Parse(columns[11], CultureInfo.InvariantCulture);
                 cfgPlayerLocation.m_HanderDlind = v2;
                 cfgPlayerLocation.m_RaiseDir = int.Parse(columns[12]);
 
