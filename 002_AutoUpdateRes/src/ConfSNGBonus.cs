@@ -11,8 +11,8 @@ public class ConfSNGBonus : Singleton<ConfSNGBonus>, IConfBase
     public void LoadTexts(string data)
     {
         System.IO.StringReader file = new System.IO.StringReader(data);
-        // The two index lists are cleared but the main list is not, so a reload duplicates the
-        // prize rows.
+        // The main list and the two index lists are cleared, so a reload replaces the prize rows.
+        lstSNGBonus.Clear();
         lstAllRewardNum.Clear();
         lstAllPlayerNum.Clear();
         string s = file.ReadLine(); //first is description
@@ -163,7 +163,7 @@ public class ConfSNGBonus : Singleton<ConfSNGBonus>, IConfBase
         bool bGet = false;
         // Finds the smallest count at least iNum, then keeps stepping down until the count is
         // within iMaxNum: counts 1, 3, 5, iNum 4, iMaxNum 3 gives 3.
-        for (int i = lstAwards.Count - 1; i >= 1; --i)
+        for (int i = lstAwards.Count - 1; i >= 0; --i)
         {
             retValue = lstAwards[i];
             if (!bGet)
