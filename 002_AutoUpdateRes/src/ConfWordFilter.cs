@@ -10,10 +10,14 @@ public class ConfWordFilter : Singleton<ConfWordFilter>, IConfBase
     public void LoadTexts(string data)
     {
         System.IO.StringReader reader = new System.IO.StringReader(data);
-        // There is no header here: every line, including blank ones, becomes a filter entry.
+        // There is no header here: every non-empty line becomes a filter entry.
         string line = string.Empty;
         while ((line = reader.ReadLine()) != null)
         {
+            if (line.Length == 0)
+            {
+                continue;
+            }
             lstWordFilter.Add(line);
         }
         reader.Close();
