@@ -4014,6 +4014,7 @@ public class GameMgr : Singleton<GameMgr>
         CurPlayerStatus = GameProtocol.PlayerStatus.PS_FAILURE;
         MainPosInfo = null;
         bool bRushSelf = false;
+        if (CurTableInfo != null && CurTableInfo.pos_info != null)
         foreach (GameProtocol.PosInfo_Match pos in CurTableInfo.pos_info)
         {
             if (pos.player_id == AvatarUtility.GetPlayerID())
