@@ -421,9 +421,8 @@ public class LoginMgr : NetworkManager.Listener {
 
     //写入文件
     private void WriteDateInToFile() {
-        // An empty list never writes, so removing the last account leaves the old file in place
-        // and it is loaded again on the next start.
-        if (lstPlayerDate == null || lstPlayerDate.Count == 0) {
+        // An empty list writes an empty file, so removing the last account also clears it on disk.
+        if (lstPlayerDate == null) {
             return;
         }
         string filePath = UnityPlatformUtils.GetPersistPath() + TagDef.strPlayerAccontDate;
