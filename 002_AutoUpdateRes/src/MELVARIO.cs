@@ -113,7 +113,7 @@ public class MELVARIO : MonoBehaviour
         Dictionary<string, object> param = new Dictionary<string, object>();
         param["attrs"] = string.Join(",", attrs);
 
-        Dictionary<string, object> data = Request(GetBaseParamString("sBindUserAttrs", param), false);
+        Dictionary<string, object> data = Request(GetBaseParamString("sBindUserAttrs", param), true);
         if (data == null || !data.ContainsKey(SDKConstValue.z_rs))
             return null;
 
