@@ -197,7 +197,7 @@ public class PokerRocordItem : MonoBehaviour
             if (lbTitle)
             {
                 // Indexing args throws if the page leaves out "title"; the same holds for the
-                // share keys below.
+                // required share keys below.
                 lbTitle.text = message.args["title"];
             }
         }
@@ -206,7 +206,8 @@ public class PokerRocordItem : MonoBehaviour
             string Url = message.args["url"];
             string Title = message.args["title"];
             string Summary = message.args["summary"];
-            string Cards = message.args["cards"];
+            string Cards = null;
+            message.args.TryGetValue("cards", out Cards);
             // Cards may be null; the other three are required before the share panel opens.
             if (Url != null && Title != null && Summary != null)
             {
