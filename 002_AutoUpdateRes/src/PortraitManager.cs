@@ -342,21 +342,21 @@ public class PortraitManager : Singleton<PortraitManager>
         try
         {
             request = resoure.myRequest;
-            response = (HttpWebResponse)request.GetResponse();
+            response = (HttpWebResponse)request.EndGetResponse(result);
             rs = response.GetResponseStream();
             MemoryStream m = null;
 
-            // The buffer is sized from ContentLength, so the whole body is read into it before it
-            // is handed on.
-            byte[] buffer = new byte[response.ContentLength];
-            int offset = 0, actuallyRead = 0;
+            // The body is read in chunks until the stream ends, so the whole body is collected
+            // before it is handed on.
+            byte[] buffer = new byte[4096];
+            int actuallyRead = 0;
+            m = new MemoryStream();
             do
             {
-                actuallyRead = rs.Read(buffer, offset, buffer.Length - offset);
-                offset += actuallyRead;
+                actuallyRead = rs.Read(buffer, 0, buffer.Length);
+                m.Write(buffer, 0, actuallyRead);
             } while (actuallyRead > 0);
 
-            m = new MemoryStream(buffer);
             byte[] data = m.ToArray();
 
             OnAcceptPortraitData(resoure.resourceId, resoure.strSaveFilePath, data);
