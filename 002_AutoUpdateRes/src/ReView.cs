@@ -719,7 +719,7 @@ public class ReView : MonoBehaviour
         // Inverse of the mapping in OnStepValueChange: with mTotal 5, hand 3 gives 2 / 4 = 0.5.
         // The step buttons only move the index and the slider. Reloading the shown hand happens in
         // OnStepValueChange.
-        float fValue = ((float)(mCurrentChosse - 1)) / ((float)(mTotal - 1));
+        float fValue = mTotal > 1 ? ((float)(mCurrentChosse - 1)) / ((float)(mTotal - 1)) : 1.0f;
         sdSteps.value = fValue;
     }
 
