@@ -213,10 +213,10 @@ public class SNGScore : MonoBehaviour
 
 		lbCurPlayerNum.text = iCurRoleNum.ToString() + "/" + iTotalNum.ToString();
 
-		// Integer division. iCurRoleNum comes from RushPlayerList, so if nobody holds chips this
-		// divides by zero. It is the field value, not the iRoleNum parameter, that is used here
+		// Integer division. iCurRoleNum comes from RushPlayerList, so if nobody holds chips the
+		// average is shown as 0. It is the field value, not the iRoleNum parameter, that is used here
 		// and in the rank text.
-		long lAverageBet = lTotalBet / iCurRoleNum;
+		long lAverageBet = iCurRoleNum != 0 ? lTotalBet / iCurRoleNum : 0;
 		lbAverageBet.text = StringUtility.ToCurrency(lAverageBet);
 
 		if (GameMgr.Instance.GetCurGameOptions.late_register_level <= 0)
@@ -1081,7 +1081,7 @@ public class SNGScore : MonoBehaviour
 			// Same average as in FillBaseInfo. Ten or more big blinds is shown as a whole number;
 			// below that, one decimal place is shown. For example, 5,500 average over a 1,000 BB
 			// shows 5.5BB.
-			long lAverageBet = lTotalBet / iCurRoleNum;
+			long lAverageBet = iCurRoleNum != 0 ? lTotalBet / iCurRoleNum : 0;
 			long lBB = lAverageBet / cfgBlind.m_BB;
 			if (lBB >= 10)
 			{
