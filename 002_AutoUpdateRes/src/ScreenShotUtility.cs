@@ -151,6 +151,7 @@ public class ScreenShotUtility : MonoBehaviour
 
         // The bytes are encoded before the textures and the copy are released.
         byte[] bytes = screenShot.EncodeToJPG();
+        Destroy(screenShot);
 
         // 重置相关参数，以使用camera继续在屏幕上显示
         //将相机的渲染目标设置为默认值(主屏幕)
@@ -361,6 +362,7 @@ public class ScreenShotUtility : MonoBehaviour
         yield return screenShot;
 
         byte[] bytes = screenShot.EncodeToJPG();
+        Destroy(screenShot);
         // Cleanup waits one more frame after encoding, and this is the only difference in order
         // from the table capture.
         yield return new WaitForEndOfFrame();
