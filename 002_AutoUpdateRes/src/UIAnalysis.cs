@@ -545,7 +545,7 @@ public class UIAnalysis : UIForm, FriendMgr.Listener
         if (fspeed <= 0)
         {
             lbVPIP.text = string.Format("{0}%", vpip);
-            yield return null;
+            yield break;
         }
 
         while (fnum < vpip)
@@ -582,7 +582,7 @@ public class UIAnalysis : UIForm, FriendMgr.Listener
             lbWR.text = string.Format("{0:f0}%", ftemp * 100.0f);
             spWR.fillAmount = fill;
 
-            yield return null;
+            yield break;
         }
 
         while (angle < ftemp)
@@ -620,7 +620,7 @@ public class UIAnalysis : UIForm, FriendMgr.Listener
         if (fspeed <= 0)
         {
             lbVPIP_sng.text = string.Format("{0}%", vpip);
-            yield return null;
+            yield break;
         }
 
         while (fnum < vpip)
@@ -651,7 +651,7 @@ public class UIAnalysis : UIForm, FriendMgr.Listener
             lbWR_sng.text = string.Format("{0:f0}%", ftemp * 100.0f);
             spWR_sng.fillAmount = fill;
 
-            yield return null;
+            yield break;
         }
 
         while (angle < ftemp)
