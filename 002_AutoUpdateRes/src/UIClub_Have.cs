@@ -219,7 +219,7 @@ public class UIClub_Have : MonoBehaviour
 
     /// <summary>
     /// Re-keys one club after new chat so it moves to the front; if no item exists for club_id,
-    /// mGameObject stays null and renaming it throws.
+    /// nothing is changed.
     /// </summary>
     public void OnRepositionNow(int club_id)
     {
@@ -238,6 +238,11 @@ public class UIClub_Have : MonoBehaviour
                 mGameObject = Obj;
                 break;
             }
+        }
+
+        if (mGameObject == null)
+        {
+            return;
         }
 
         //排序
