@@ -394,12 +394,11 @@ public class UIClub_InfoEdit : MonoBehaviour
 
         // With a new photo, the info is sent from PortraitMsg once the upload returns a resource
         // ID. Without one, the info is sent at once with the existing icon.
-        if (isSelectPhoto)
+        if (isSelectPhoto && Portrait.Bytes != null && Portrait.Bytes.Length > 0)
         {
             isSelectPhoto = false;
             byte[] bytes = Portrait.Bytes;
-            // If no image bytes exist, nothing is sent and isModifyAction stays true, which blocks
-            // further saves until _Show runs again.
+            // Only reached when image bytes exist. Otherwise the info is sent with the existing icon.
             if (bytes != null && bytes.Length > 0)
             {
                 Singleton<PortraitManager>.Instance.UploadPortrait(PortraitType.Club, ClubUtility.SelectClubID, bytes, PortraitMsg);
@@ -407,6 +406,7 @@ public class UIClub_InfoEdit : MonoBehaviour
         }
         else
         {
+            isSelectPhoto = false;
             UIClub tClub = Target.GetComponent<UIClub>();
             tClub._ReShowClubUI(UITypeEnum.Club_Admin);
             if (Portrait)
