@@ -410,13 +410,16 @@ public class TableJobTests
         Assert.True(NetworkManager.Instance.IsConnected());
     }
 
-    // A13: the hand-type label at my seat: in Omaha only two of my four aces play, with three of the flop
+    // A13: the hand-type label at my seat: in Omaha only two of my four aces play, with three of the flop; insurance,
+    // unticked in the personal settings, stays off for the room
     [Fact]
     public void OmahaLabelPlaysTwoOfMyFourAces()
     {
-        OpenTable("OmahaJob", "set UIFastPoker.sdNumOfPeople 0", "call UIFastPoker.OnRoomNumChange", "set UIFastPoker.sdTexasOrOmha 1");
+        OpenTable("OmahaJob", "set UIFastPoker.sdNumOfPeople 0", "call UIFastPoker.OnRoomNumChange", "set UIFastPoker.sdTexasOrOmha 1",
+            "call UIFastPoker.OnClickIndiviSetting", "set UIFastPoker.tgInsurance false", "call UIFastPoker.OnClickSureIndiviSetting");
         try
         {
+            Assert.False(RoomMgr.Instance.GetCurrentRoomOptions().insurance);
             int room = RoomMgr.Instance.CurrentRoomid;
             // the second seat, so that the other player deals (the label is for a seat not dealing)
             HeadsUp("PlayerInfo02", "13700000811", "140 141 142 143");

@@ -544,7 +544,7 @@ public class UIFastPoker : UIForm
             }
             
             // For Omaha, insurance is forced off and disabled above 6 seats. At 6 seats or fewer
-            // it is forced back on, which overrides any earlier choice.
+            // it is turned back on only if it had been forced off, so a player's choice is kept.
             if(mRoomNum > 6)
             {
                 tgInsurance.value = false;
@@ -555,7 +555,10 @@ public class UIFastPoker : UIForm
             }
             else
             {
-                tgInsurance.value = true;
+                if (!tgInsurance.enabled)
+                {
+                    tgInsurance.value = true;
+                }
                 tgInsurance.enabled = true;
                 usInsurance.spriteName = "ui_opening_notselect";
                 usInsurance.color = new Color(1f, 1f, 1f);
