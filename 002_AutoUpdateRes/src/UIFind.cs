@@ -60,6 +60,8 @@ public class UIFind : MonoBehaviour, PlayerMain.Listener
 	{
 		Singleton<PlayerMain>.Instance.AddListener(this);
 
+		bool bFirstEnter = (s_nLastRefeash == 0);
+
 		// 超过5秒才加载static的数据
 		if (System.DateTime.Now.Ticks > UIFind.s_nLastRefeash + 50000000)
 		{
@@ -71,8 +73,8 @@ public class UIFind : MonoBehaviour, PlayerMain.Listener
 		RushTaskInfo();
 
 		// A zero timestamp means no request has been sent yet. RequestFindUpdate above sets it, so
-		// this branch only runs when the check above did not fire.
-		if (s_nLastRefeash == 0)
+		// the value is read before that check.
+		if (bFirstEnter)
 		{
 			// 首次进入该界面
 			goFindItem.SetActive(false);        // 默认显示首页
@@ -181,12 +183,12 @@ public class UIFind : MonoBehaviour, PlayerMain.Listener
 		{
 			foreach (Discover_Runing _date in HDGameDate)
 			{
-				if (bChooseOnlyCanPlay && _date.pos_num == _date.sitdow_num)		// 只显示有空位的牌局
-					continue;
-
 				lstDate.Add(_date.room_id.ToString() + _date.invitation);
 				lstDate2.Add(_date.room_id.ToString() + _date.invitation);
 				lstRankDate.Add(_date.room_id);
+
+				if (bChooseOnlyCanPlay && _date.pos_num == _date.sitdow_num)		// 只显示有空位的牌局
+					continue;
 
 				isInGame = Singleton<RoomMgr>.Instance.IsSitDownByRoomID(_date.room_id, _date.invitation);
 
@@ -387,11 +389,11 @@ public class UIFind : MonoBehaviour, PlayerMain.Listener
 		{
 			foreach (Discover_Match _date in SNGGameDate)
 			{
-				if (bChooseOnlyCanPlay && !_date.is_buyin)			// 只显示有空位的牌局
-					continue;
-				
 				lstDate2.Add(_date.base_info.match_id.ToString() + _date.base_info.invitation);
 				lstRankDate.Add(_date.base_info.match_id);
+
+				if (bChooseOnlyCanPlay && !_date.is_buyin)			// 只显示有空位的牌局
+					continue;
 
 				GameObject go = Instantiate(uiFindItem) as GameObject;
                 go.transform.parent = uiGrid.transform;
@@ -587,8 +589,8 @@ public class UIFind : MonoBehaviour, PlayerMain.Listener
 		}
 
 
-		// The id lists hold only the entries that passed the filter, so these calls receive just
-		// the rows that are shown.
+		// The id lists hold every received entry, including filtered ones, so these calls clear
+		// only data for entries that are gone.
 		ClearLostDate(lstDate);
 		Singleton<PlayerMain>.Instance.ClearLostDate(lstRankDate);
 		Singleton<PlayerMain>.Instance.ClearLostPeepDate(lstDate2);
