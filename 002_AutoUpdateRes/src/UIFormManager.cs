@@ -354,6 +354,8 @@ public class UIFormManager : Singleton<UIFormManager>
 
             HideUIForm(form);
             mUISet.Remove(form.gameObject.name);
+            lstModalForms.Remove(form.gameObject.name);
+            lstForms.Remove(form.gameObject.name);
             UnityEngine.GameObject.Destroy(form.gameObject);
         }
 
@@ -541,6 +543,9 @@ public class UIFormManager : Singleton<UIFormManager>
         // left in place.
         if (Direction == UIForm.ShowHideDirection.none)
         {
+            Singleton<UIFormManager>.Instance.lstForms.Remove(Form.gameObject.name);
+            Singleton<UIFormManager>.Instance.lstModalForms.Remove(Form.gameObject.name);
+            Singleton<UIFormManager>.Instance.mUISet.Remove(Form.gameObject.name);
             UnityEngine.GameObject.Destroy(Form.gameObject);
             Resources.UnloadUnusedAssets();
         }
