@@ -23,6 +23,8 @@ public class UIFrends_Chat : UIForm ,IMEPlugin.Listener
 
     public bool isOpen;
 
+    private float mImeHeight;
+
     public GameObject goPicture;
     public UITexture testTex;
 	void Start () 
@@ -191,15 +193,16 @@ public class UIFrends_Chat : UIForm ,IMEPlugin.Listener
     }
     public void IMEHeight(string height)
     {
-        // float.Parse throws on text that is not a number; zero or negative heights leave the
-        // input where it is.
-        float fHeight = float.Parse(height);
-        if (fHeight > 0)
+        // float.Parse throws on text that is not a number; zero or negative heights move the
+        // input back to where it was before the keyboard.
+        float fHeight = Mathf.Max(0f, float.Parse(height));
+        if (fHeight != mImeHeight)
         {
             Vector3 vInput = goInput.gameObject.transform.localPosition;
-            // This shift is added to the current position and no callback here reverses it.
-            vInput.y += fHeight;
+            // Only the change from the last reported height is applied.
+            vInput.y += fHeight - mImeHeight;
             goInput.gameObject.transform.localPosition = vInput;
+            mImeHeight = fHeight;
         }
     }
     public void IMEInput(string str)
