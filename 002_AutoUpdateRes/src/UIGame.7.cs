@@ -679,9 +679,14 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
         isRecord = false;
 
         // A recording under 0.1 seconds only stops the microphone and is dropped without sending.
-        // The listener volume stays at the lowered level.
+        // The listener volume is set back to the saved level first.
         if (mAudioRecord == null || mAudioRecord.mCurAudioLen < 0.1f)   //时间太短，不发送
         {
+            if (bIsRecording)
+            {
+                bIsRecording = false;
+                AudioListener.volume = mLastSoundVolume;
+            }
             Microphone.End(string.Empty);
             return;
         }
