@@ -430,7 +430,6 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 	}
 	protected override void _OnShow()
 	{
-		this.sbFirstTime = false;
 		this.bOpenCurTableInRecordView = false;
 		// A current room id other than -1 means a cash room. Otherwise a sit-and-go game must be
 		// running, and the form closes if there is none. Only the matching manager stays
@@ -674,12 +673,17 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 			this.Init_SavePos_H();
 			this.sbFirstTime = true;
 		}
-		else if (UIGame.s_bScreenH)
+		else
 		{
-			// On later opens in landscape the positions are read again from the scene. In portrait
-			// they are kept from the earlier capture, because the scene then holds portrait
-			// positions.
-			this.Init_SavePos_H();
+			// Later opens restore the rotation settings, since _OnHide left the screen in portrait.
+			this.DoRotateScreen();
+			if (UIGame.s_bScreenH)
+			{
+				// On later opens in landscape the positions are read again from the scene. In portrait
+				// they are kept from the earlier capture, because the scene then holds portrait
+				// positions.
+				this.Init_SavePos_H();
+			}
 		}
 		this.DoRotate();
 	}
