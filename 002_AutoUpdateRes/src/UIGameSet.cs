@@ -119,6 +119,9 @@ public class UIGameSet : UIForm
         // marked as being edited.
         iCurOpen = 0;
         iCurOpenCustomSet = 0;
+        goNotSelect.SetActive(true);
+        goQuickSet.SetActive(false);
+        goCustomSet.SetActive(false);
         OnClickGameSet();
     }
     /// <summary>
