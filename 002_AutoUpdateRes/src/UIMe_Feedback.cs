@@ -70,7 +70,7 @@ public class UIMe_Feedback : MonoBehaviour
     public void btnSendFeedback()
     {
         // The only format check is that the value is non-empty and contains an '@'.
-        if (uIn_Email.value == string.Empty || !uIn_Email.value.Contains("@"))
+        if (uIn_Email.gameObject.activeSelf && (uIn_Email.value == string.Empty || !uIn_Email.value.Contains("@")))
         {
             UIMessageBox.ShowMessageOk(StringUtility.Localize(20000020, "提示"), StringUtility.Localize(40010057, "请输入正确的邮箱地址"));
             return;
