@@ -233,13 +233,13 @@ public class UIMe_History : MonoBehaviour
        
         goFilter.SetActive(true);
         #region 数据不更新
-        // With the same record count, filter and game type, the list is not rebuilt. Only the
-        // counts are compared, not the records themselves.
+        // A re-run on the stored reply with the same record count, filter and game type is not
+        // rebuilt. A fresh reply is always rebuilt.
         if (m_Data != null)
         {
             if (curGameType == GameProtocol.MatchType.MT_TD)
             {
-                if (data.record.Count == m_Data.record.Count && SelectFilter == old_SelectFilter && 
+                if (object.ReferenceEquals(data, m_Data) && data.record.Count == m_Data.record.Count && SelectFilter == old_SelectFilter && 
                     old_MatchType == curGameType)
                 {
                     if (Me_FilterData.Count <= 0)
@@ -253,7 +253,7 @@ public class UIMe_History : MonoBehaviour
             }
             else if (curGameType == GameProtocol.MatchType.MT_SNG)
             {
-                if (data.record_m.Count == m_Data.record_m.Count && SelectFilter == old_SelectFilter && 
+                if (object.ReferenceEquals(data, m_Data) && data.record_m.Count == m_Data.record_m.Count && SelectFilter == old_SelectFilter && 
                     old_MatchType == curGameType)
                 {
                     if (Me_MatchFilterData.Count <= 0)
