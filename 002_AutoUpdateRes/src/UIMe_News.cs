@@ -73,6 +73,10 @@ public class UIMe_News : MonoBehaviour
 		
 		NewsGrid.Reposition();
 		
+		GameObject obj = GameObject.Find("GameFramework");
+		UIAnim mUIAnim = (UIAnim)obj.GetComponent<UIAnim>();
+		mUIAnim.UpdateNoneObj(this.NewsObjList.Count, NewsGrid, NoneInfo);
+		
 		isShow = true;
 		// Clearing the admin count after the rebuild means later items are no longer shown
 		// mirrored.
