@@ -92,6 +92,7 @@ public class UIMe_System : MonoBehaviour
             goLanguage.SetActive(TagDef.isOpenLanguage ? true : false);
         }
 
+        iCurChooseLanguage = LoginMgr.LanguageID;
         CfgDef.CFG_Language mCfg = Singleton<ConfLanguage>.Instance.GetCfgItemByIDX(LoginMgr.LanguageID);
         if (mCfg != null)
         {
