@@ -174,7 +174,7 @@ public class UIPortraitComponent : MonoBehaviour, PortraitManager.Listener
         }
 
         // The object may have been disabled while the file was loading.
-        if (gameObject.activeInHierarchy && Result != null)
+        if (gameObject.activeInHierarchy && Result != null && ResourceId == this.ResourceId)
         {
             ttPortrait.mainTexture = Result;
         }
