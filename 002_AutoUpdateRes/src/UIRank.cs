@@ -78,12 +78,13 @@ public class UIRank : UIForm
         strCurrChooseCity = strAllCity;
         strCurrChooseLevel = strAllLevel;
 
-		// The personal or club panel is only updated by the switch button, not here.
+		// The personal or club panel follows the board chosen by the caller.
 		iRankType = iRank;
 		isMonthRank = true;
         SetTwoListInfo();
 
         RushTitle();
+        RushRankTypeGo();
 
         base._OnShow();
     }
