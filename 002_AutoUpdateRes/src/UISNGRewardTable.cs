@@ -116,7 +116,7 @@ public class UISNGRewardTable : UIForm
         iEnterFee          = iEntryfee;
         lstCustomDis       = lstDis;
         // Example: a fee of 100 with 9 starting players gives a pool of 900.
-        iTotolCost         = iEnterFee * m_iStartNum;
+        iTotolCost         = (long)iEnterFee * m_iStartNum;
         lbTotalReward.text = string.Format(StringUtility.Localize(21000184, "(总奖池:{0})"), StringUtility.ToCurrency(iTotolCost));
         lstChooseRewardNum   = Singleton<ConfSNGBonus>.Instance.AllAwardPlayerNumbyTotalPlayerNum(m_iStartNum);
         lstChooseRewardPoint = Singleton<ConfSNGBonusSet>.Instance.GetSetByID(1);
@@ -374,7 +374,7 @@ public class UISNGRewardTable : UIForm
 
         if(bIsChange) {
             ipStartNumber.defaultText = m_iStartNum.ToString();
-            iTotolCost         = iEnterFee * m_iStartNum;
+            iTotolCost         = (long)iEnterFee * m_iStartNum;
             lbTotalReward.text = string.Format(StringUtility.Localize(21000184, "(总奖池:{0})"), StringUtility.ToCurrency(iTotolCost));
             // This must come before SetMaxNumberInfo, which rebuilds the max-players steps from
             // the new starting count.
@@ -747,7 +747,7 @@ public class UISNGRewardTable : UIForm
         if (iOldValue != m_iStartNum) {
             ipStartNumber.value       = m_iStartNum.ToString();
             ipStartNumber.defaultText = m_iStartNum.ToString();
-            iTotolCost = iEnterFee * m_iStartNum;
+            iTotolCost = (long)iEnterFee * m_iStartNum;
             lbTotalReward.text = string.Format(StringUtility.Localize(21000184, "(总奖池:{0})"), StringUtility.ToCurrency(iTotolCost));
             ChangeRewardNumDis();
 
