@@ -32,6 +32,7 @@ public class UISNGStatistics : UIForm
 
     //PlayerRank
     List<GameObject> mList = new List<GameObject>();
+    List<GameObject> mShortList = new List<GameObject>();
 
     // Scrollview
     public UIPanel plDrag;
@@ -289,6 +290,15 @@ public class UISNGStatistics : UIForm
                     HeadRight.SetPortrait(role3.role_info.role_icon, role3.role_info.role_id, true);
                 }
 
+                foreach (GameObject obj in mShortList)
+                {
+                    if (obj)
+                    {
+                        obj.transform.parent = null;
+                        GameObject.Destroy(obj);
+                    }
+                }
+                mShortList.Clear();
                 AddShortDate(go1);
                 AddShortDate(go2);
                 AddShortDate(go3);
@@ -303,8 +313,8 @@ public class UISNGStatistics : UIForm
         if (mList != null)
         {
             // Rows from an earlier call are destroyed before rebuilding, so repeated SetSngEndInfo
-            // calls do not stack duplicate rows. tbShortPrb copies are not cleared here, so
-            // AddShortDate appends again on each call.
+            // calls do not stack duplicate rows. tbShortPrb copies are cleared in SetRankListInfo
+            // before the header blocks are added.
             foreach (GameObject obj in mList)
             {
                 if (obj)
@@ -595,6 +605,7 @@ public class UISNGStatistics : UIForm
             item.SetActive(true);
 
             item.name = go.name;
+            mShortList.Add(item);
             // This only flags the layout for the next update, so many copies can be added and then
             // laid out in one pass.
             tbShortPrb.repositionNow = true;
