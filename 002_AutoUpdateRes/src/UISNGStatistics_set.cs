@@ -183,7 +183,10 @@ public class UISNGStatistics_set : UIForm
                     iTotalReward = Singleton<ConfSNGBonus>.Instance.GetRewardPlayerNum(iApplyCount, iTotalReward, false);
                     lbRewardNum.text = string.Format(StringUtility.Localize(21000181, "奖励圈: 前{0}%({1}人)"), gameoptions.award_param, iTotalReward);
                     List<CfgDef.CFG_SNGBonus> itemLst = Singleton<ConfSNGBonus>.Instance.GetRewardByRewardNum(iTotalReward);
-                    SetLstInfo(itemLst, gameoptions.award);
+                    if (itemLst != null && itemLst.Count > 0)
+                    {
+                        SetLstInfo(itemLst, gameoptions.award);
+                    }
                 }
             }
             else
@@ -202,7 +205,10 @@ public class UISNGStatistics_set : UIForm
                     }
                     lbRewardNum.text = string.Format(StringUtility.Localize(21000180, "奖励圈: 固定{0}人"), iTotalReward);
                     List<CfgDef.CFG_SNGBonus> itemLst = Singleton<ConfSNGBonus>.Instance.GetRewardByRewardNum(iTotalReward);
-                    SetLstInfo(itemLst, gameoptions.award);
+                    if (itemLst != null && itemLst.Count > 0)
+                    {
+                        SetLstInfo(itemLst, gameoptions.award);
+                    }
                 }
             }
         }
