@@ -88,6 +88,7 @@ public class SngJobTests
         SignUp();
         Assert.Equal(100000 - 1100, AvatarUtility.GetPlayerGold());
         Assert.Contains(me + ":PS_SIGN_UP", Game.Operator("sng"));
+        Assert.True(Game.Form<UISNGWait>().ubbtnEnter.enabled);
         Game.Run("call UISNGWait.OnClickEnter", "call UIMessageBox.OnClickOk");
         Game.WaitFor(() => Game.Show().Contains("lbbtnEnter: 报名参赛"));
         Assert.Equal(100000, AvatarUtility.GetPlayerGold());

@@ -743,7 +743,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
                     btnStr = StringUtility.Localize(21000019, "取消报名");
                     lbbtnEnter.color = new Color(1, 1, 1, 1);
                     usbtnEnter.spriteName = "uiwait_btn_red";
-                    ubbtnEnter.enabled = false;
+                    ubbtnEnter.enabled = true;
                 }
                 break;
             case CfgDef.CurPlayerStatus.START:
@@ -1730,7 +1730,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
                 lbCurLevelBlind.text += "(" + StringUtility.ToCurrency(curBet.m_ANTE) + ")";
             }
             //当前平均筹码
-            long lAveBet = lTotalBet / iCurRoleNum;
+            long lAveBet = iCurRoleNum > 0 ? lTotalBet / iCurRoleNum : 0;
             // Average stack in big blinds. At 10 BB or more, the integer quotient is shown. Below
             // that, one decimal place is kept. For example, 9600 over a 1000 BB shows as 9.6BB.
             long lDesNum = lAveBet / curBet.m_BB;
@@ -1798,7 +1798,7 @@ public class UISNGWait : UIForm, GameMgr.Listener
         }
 
         lbCurPlayerNum.text = iCurRoleNum.ToString() + "/" + CurNum.ToString();
-        long lAveBet = lTotalBet / iCurRoleNum;
+        long lAveBet = iCurRoleNum > 0 ? lTotalBet / iCurRoleNum : 0;
         lbAverageBet.text = StringUtility.ToCurrency(lAveBet);
 
         // With late registration, the cap shown is player_max. Without it, the cap is the start
