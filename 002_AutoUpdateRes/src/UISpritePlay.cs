@@ -75,6 +75,7 @@ public class UISpritePlay : MonoBehaviour
             }
             else
             {
+                CancelInvoke("ChangeFrame");
                 InvokeRepeating("ChangeFrame", fInterval, fInterval);
             }
         }
