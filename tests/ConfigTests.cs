@@ -1,3 +1,4 @@
+using System.Globalization;
 using AutoUpdateRes;
 using UnityEngine;
 using Xunit;
@@ -38,5 +39,30 @@ public class ConfigTests
         conf.LanguageChange();
         Assert.Equal("second", conf.GetDisByID(7).m_Msg);
         LoginMgr.LanguageID = 1;
+    }
+
+    // A device whose locale writes a comma for decimals still reads the tables' dots as decimals: odds of 3.5, not 35.
+    [Fact]
+    public void TablesReadDecimalsTheSameUnderACommaLocale()
+    {
+        CultureInfo was = CultureInfo.CurrentCulture;
+        CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        comma.NumberFormat.NumberDecimalSeparator = ",";
+        comma.NumberFormat.NumberGroupSeparator = ".";
+        CultureInfo.CurrentCulture = comma;
+        try
+        {
+            ConfOdds odds = new ConfOdds();
+            odds.LoadTexts("desc\n8\t3.5\t2.5\n");
+            Assert.Equal(3.5f, odds.GetOddsByNum(1, false));
+            Assert.Equal(2.5f, odds.GetOddsByNum(1, true));
+            ConfRoomCoordinates seats = new ConfRoomCoordinates();
+            seats.LoadTexts("desc\n2\t0\t30.5\t-182\t0\t-220\t0\t-156\t0\t-260\t40\t-260\t1\n");
+            Assert.Equal(30.5f, seats.GetLocationConfByIdx(2, 0).m_DealerLocation.x);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = was;
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// 道具(动作)使用配置, one row per action in file order.
@@ -29,8 +30,8 @@ public class ConfAction : Singleton<ConfAction>, IConfBase
                 int.TryParse(columns[4], out cfg.m_Cost);
                 int.TryParse(columns[5], out cfg.m_Num);
                 int.TryParse(columns[6], out cfg.m_Frame);
-                float.TryParse(columns[7], out cfg.m_Time2);
-                float.TryParse(columns[8], out cfg.m_Time3);
+                float.TryParse(columns[7], NumberStyles.Float, CultureInfo.InvariantCulture, out cfg.m_Time2);
+                float.TryParse(columns[8], NumberStyles.Float, CultureInfo.InvariantCulture, out cfg.m_Time3);
                 int.TryParse(columns[9], out cfg.m_Start1);
                 int.TryParse(columns[10], out cfg.m_End1);
                 int.TryParse(columns[11], out cfg.m_Start2);
@@ -39,14 +40,14 @@ public class ConfAction : Singleton<ConfAction>, IConfBase
                 int.TryParse(columns[14], out cfg.m_Frame1);
                 int.TryParse(columns[15], out cfg.m_Frame2);
                 int.TryParse(columns[16], out cfg.m_Frame3);
-                float.TryParse(columns[17], out cfg.m_Scale1);
-                float.TryParse(columns[18], out cfg.m_Scale2);
-                float.TryParse(columns[19], out cfg.m_SS1);
-                float.TryParse(columns[20], out cfg.m_SE1);
-                float.TryParse(columns[21], out cfg.m_SS2);
-                float.TryParse(columns[22], out cfg.m_SE2);
-                float.TryParse(columns[23], out cfg.m_SS3);
-                float.TryParse(columns[24], out cfg.m_SE3);
+                float.TryParse(columns[17], NumberStyles.Float, CultureInfo.InvariantCulture, out cfg.m_Scale1);
+                float.TryParse(columns[18], NumberStyles.Float, CultureInfo.InvariantCulture, out cfg.m_Scale2);
+                float.TryParse(columns[19], NumberStyles.Float, CultureInfo.InvariantCulture, out cfg.m_SS1);
+                float.TryParse(columns[20], NumberStyles.Float, CultureInfo.InvariantCulture, out cfg.m_SE1);
+                float.TryParse(columns[21], NumberStyles.Float, CultureInfo.InvariantCulture, out cfg.m_SS2);
+                float.TryParse(columns[22], NumberStyles.Float, CultureInfo.InvariantCulture, out cfg.m_SE2);
+                float.TryParse(columns[23], NumberStyles.Float, CultureInfo.InvariantCulture, out cfg.m_SS3);
+                float.TryParse(columns[24], NumberStyles.Float, CultureInfo.InvariantCulture, out cfg.m_SE3);
                 lstActionConf.Add(cfg);
             }
         }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Payout table indexed by a count, with a normal and an Omaha column.
@@ -20,8 +21,8 @@ public class ConfOdds : Singleton<ConfOdds>, IConfBase
             {
                 CfgDef.CFG_Odds cfg = new CfgDef.CFG_Odds();
                 int.TryParse(columns[0], out cfg.m_iNum);
-                float.TryParse(columns[1], out cfg.m_fPay);
-                float.TryParse(columns[2], out cfg.m_fOmhaPay);
+                float.TryParse(columns[1], NumberStyles.Float, CultureInfo.InvariantCulture, out cfg.m_fPay);
+                float.TryParse(columns[2], NumberStyles.Float, CultureInfo.InvariantCulture, out cfg.m_fOmhaPay);
                 lstBetSetConf.Add(cfg);
             }
         }

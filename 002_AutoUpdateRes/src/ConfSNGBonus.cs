@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System;
 /// <summary>
 /// Prize shares: each row gives the reward for one finishing rank, in a table picked by total
@@ -24,7 +25,7 @@ public class ConfSNGBonus : Singleton<ConfSNGBonus>, IConfBase
                 CfgDef.CFG_SNGBonus cfg = new CfgDef.CFG_SNGBonus();
                 int.TryParse(columns[0], out cfg.m_TotalNum);
                 int.TryParse(columns[1], out cfg.m_RankNum);
-                double.TryParse(columns[2], out cfg.m_Reward);
+                double.TryParse(columns[2], NumberStyles.Float, CultureInfo.InvariantCulture, out cfg.m_Reward);
                 int.TryParse(columns[3], out cfg.m_iPlayerNum);
                 lstSNGBonus.Add(cfg);
 

@@ -1,3 +1,5 @@
+using System.Globalization;
+
 class ConfScreenHV : Singleton<ConfScreenHV>, IConfBase
 {
     public bool isHaveData
@@ -20,8 +22,8 @@ class ConfScreenHV : Singleton<ConfScreenHV>, IConfBase
             {
                 UnityEngine.Vector2 vec2;
                 vec2 = new UnityEngine.Vector2();
-                float.TryParse(strArray[1], out vec2.x);
-                float.TryParse(strArray[2], out vec2.y);
+                float.TryParse(strArray[1], NumberStyles.Float, CultureInfo.InvariantCulture, out vec2.x);
+                float.TryParse(strArray[2], NumberStyles.Float, CultureInfo.InvariantCulture, out vec2.y);
 
                 lstScreenHV.Add(vec2);
             }
