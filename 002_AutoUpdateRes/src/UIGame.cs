@@ -263,7 +263,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 				// Amount the main role still has to put in to match the high blind on this street,
 				// e.g. high blind 40 with 10 already in front gives 30. Zero means a check is
 				// possible.
-				int num = (int)(Singleton<RoomMgr>.Instance.m_HeightBlind - Singleton<RoomMgr>.Instance.GetPosInfoByPosID(Singleton<RoomMgr>.Instance.mMainRoleInfoInRoom.position, -1).num);
+				int iToCall = (int)(Singleton<RoomMgr>.Instance.m_HeightBlind - Singleton<RoomMgr>.Instance.GetPosInfoByPosID(Singleton<RoomMgr>.Instance.mMainRoleInfoInRoom.position, -1).num);
 				switch (Singleton<RoomMgr>.Instance.m_OperIdx)
 				{
 				case 1:
@@ -273,15 +273,15 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 						return;
 					}
 					// Check-or-fold folds only when there is something to call, and checks when
-					// nothing is owed. A negative num sends nothing.
+					// nothing is owed. A negative amount sends nothing.
 					if (Singleton<RoomMgr>.Instance.m_OperType == CfgDef.AduoOper.CHECK_OR_FOLD)
 					{
-						if (num > 0)
+						if (iToCall > 0)
 						{
 							this.SendMessage(GameProtocol.OperType.FOLD, 0);
 							return;
 						}
-						if (num == 0)
+						if (iToCall == 0)
 						{
 							this.SendMessage(GameProtocol.OperType.CHECK, 0);
 							return;
@@ -291,7 +291,7 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 				case 2:
 					if (Singleton<RoomMgr>.Instance.m_OperType == CfgDef.AduoOper.Check)
 					{
-						if (num == 0)
+						if (iToCall == 0)
 						{
 							this.SendMessage(GameProtocol.OperType.CHECK, 0);
 							return;
@@ -302,9 +302,9 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 						// Call-some holds only if the amount to call still equals the amount seen
 						// when the player picked it. If someone raised since, the choice is
 						// dropped and the player acts by hand.
-						if (num == Singleton<RoomMgr>.Instance.m_AudoAddNum)
+						if (iToCall == Singleton<RoomMgr>.Instance.m_AudoAddNum)
 						{
-							this.SendMessage(GameProtocol.OperType.RAISE, num);
+							this.SendMessage(GameProtocol.OperType.RAISE, iToCall);
 							return;
 						}
 					}
@@ -326,16 +326,16 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 						this.SendMessage(GameProtocol.OperType.ALL_IN, AvatarUtility.GetPlayerRemainingChips(Singleton<RoomMgr>.Instance.CurrentRoomid));
 						return;
 					}
-					if (num > 0)
+					if (iToCall > 0)
 					{
 						// A call that needs the whole remaining stack or more goes out as all-in
 						// with the stack size instead of an add-bet larger than the chips held.
-						if (num >= AvatarUtility.GetPlayerRemainingChips(Singleton<RoomMgr>.Instance.CurrentRoomid))
+						if (iToCall >= AvatarUtility.GetPlayerRemainingChips(Singleton<RoomMgr>.Instance.CurrentRoomid))
 						{
 							this.SendMessage(GameProtocol.OperType.ALL_IN, AvatarUtility.GetPlayerRemainingChips(Singleton<RoomMgr>.Instance.CurrentRoomid));
 							return;
 						}
-						this.SendMessage(GameProtocol.OperType.RAISE, num);
+						this.SendMessage(GameProtocol.OperType.RAISE, iToCall);
 						return;
 					}
 					break;
@@ -347,10 +347,10 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 			Singleton<RoomMgr>.Instance.m_OperType = CfgDef.AduoOper.NONE;
 			Singleton<RoomMgr>.Instance.m_AudoAddNum = 0;
 		}
-		bool flag = false;
+		bool isShowFastBtn = false;
 		if (UIGame.s_bScreenH)
 		{
-			this.mPlayeRiseInfo.ShowCtrlGroup(out flag, this.mRoomOption.game_type == GameProtocol.GameType.GT_PLO, true, false);
+			this.mPlayeRiseInfo.ShowCtrlGroup(out isShowFastBtn, this.mRoomOption.game_type == GameProtocol.GameType.GT_PLO, true, false);
 		}
 		else
 		{
@@ -386,39 +386,39 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 		{
 			return;
 		}
-		bool flag = false;
+		bool bMoved = false;
 		if (UIGame.s_bScreenH)
 		{
 			if (this.mPlayeRiseInfoV.isActiveAndEnabled)
 			{
 				this.mPlayeRiseInfoV.gameObject.SetActive(false);
 				this.mPlayeRiseInfo.gameObject.SetActive(true);
-				flag = true;
+				bMoved = true;
 			}
 		}
 		else if (this.mPlayeRiseInfo.isActiveAndEnabled)
 		{
 			this.mPlayeRiseInfo.gameObject.SetActive(false);
 			this.mPlayeRiseInfoV.gameObject.SetActive(true);
-			flag = true;
+			bMoved = true;
 		}
-		if (!flag)
+		if (!bMoved)
 		{
 			return;
 		}
-		bool flag2 = false;
+		bool bMyTurn = false;
 		if (this.bSNG)
 		{
 			if (Singleton<GameMgr>.Instance.isMainRoleOper())
 			{
-				flag2 = true;
+				bMyTurn = true;
 			}
 		}
 		else if (Singleton<RoomMgr>.Instance.isMainRoleOper())
 		{
-			flag2 = true;
+			bMyTurn = true;
 		}
-		if (!flag2)
+		if (!bMyTurn)
 		{
 			this.PRI_ShowCheckGroup();
 		}
@@ -457,15 +457,15 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 		Singleton<PlayerMain>.Instance.AddListener(this);
 		this.IntUI(isSng, true);
 		base._OnShow();
-		GameObject gameObject = GameObject.Find("UISystem");
-		if (gameObject != null)
+		GameObject goSystem = GameObject.Find("UISystem");
+		if (goSystem != null)
 		{
-			UIPanel component = gameObject.GetComponent<UIPanel>();
-			if (component != null)
+			UIPanel panelSystem = goSystem.GetComponent<UIPanel>();
+			if (panelSystem != null)
 			{
 				// Places the UISystem panel at this form's depth while the table is shown. _OnHide
 				// puts it back to 200.
-				component.depth = base.InsGetMainPanelDepth;
+				panelSystem.depth = base.InsGetMainPanelDepth;
 			}
 		}
 		this.iLastAddBetTime = 0;
@@ -480,20 +480,20 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 		// fixed height of 1136. It also saves the lock and orientation choice for the next visit.
 		Screen.orientation = ScreenOrientation.Portrait;
 		Input.multiTouchEnabled = false;
-		GameObject gameObject = GameObject.Find("UI Root (2D)");
-		UIRoot component = gameObject.GetComponent<UIRoot>();
-		if (component)
+		GameObject goRoot = GameObject.Find("UI Root (2D)");
+		UIRoot uiRoot = goRoot.GetComponent<UIRoot>();
+		if (uiRoot)
 		{
-			component.minimumHeight = 1136;
-			component.maximumHeight = 1136;
+			uiRoot.minimumHeight = 1136;
+			uiRoot.maximumHeight = 1136;
 		}
-		GameObject gameObject2 = GameObject.Find("UISystem");
-		if (gameObject2 != null)
+		GameObject goSystem = GameObject.Find("UISystem");
+		if (goSystem != null)
 		{
-			UIPanel component2 = gameObject2.GetComponent<UIPanel>();
-			if (component2 != null)
+			UIPanel panelSystem = goSystem.GetComponent<UIPanel>();
+			if (panelSystem != null)
 			{
-				component2.depth = 200;
+				panelSystem.depth = 200;
 			}
 		}
 		PlayerPrefs.SetInt("PokerFishs_ScreenHV_Lock", UIGame.s_bScreenLocked ? 1 : 0);
@@ -516,22 +516,22 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 				// minus server time. For example, start 1000 and 30 minutes gives 2800 minus now.
 				// The warnings fire only on exactly 600, 300 or 60, and iAddTime stops a repeat
 				// while the value stays on that second.
-				int num = roomInfoByRoomID.baseinfo.starttime + roomInfoByRoomID.option.time * 60 - Singleton<ServerTime>.Instance.CurServerTime;
-				if (num != this.iAddTime)
+				int iSecondsLeft = roomInfoByRoomID.baseinfo.starttime + roomInfoByRoomID.option.time * 60 - Singleton<ServerTime>.Instance.CurServerTime;
+				if (iSecondsLeft != this.iAddTime)
 				{
-					if (num == 600)
+					if (iSecondsLeft == 600)
 					{
 						this.ShowTopNote(600);
 					}
-					else if (num == 300)
+					else if (iSecondsLeft == 300)
 					{
 						this.ShowTopNote(300);
 					}
-					else if (num == 60)
+					else if (iSecondsLeft == 60)
 					{
 						this.ShowTopNote(60);
 					}
-					this.iAddTime = num;
+					this.iAddTime = iSecondsLeft;
 				}
 			}
 		}
@@ -585,27 +585,27 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 		{
 			return;
 		}
-		bool flag = false;
+		bool bRelayout = false;
 		if (Screen.width > Screen.height)
 		{
 			if (!UIGame.s_bScreenH)
 			{
-				flag = true;
+				bRelayout = true;
 			}
 		}
 		else if (UIGame.s_bScreenH)
 		{
-			flag = true;
+			bRelayout = true;
 		}
 		// A change of resolution forces a relayout even when the orientation is the same. The
 		// stored size is updated so this happens once per change.
 		if (Screen.width != UIGame.s_nScrW || Screen.height != UIGame.s_nScrH)
 		{
-			flag = true;
+			bRelayout = true;
 			UIGame.s_nScrW = Screen.width;
 			UIGame.s_nScrH = Screen.height;
 		}
-		if (flag)
+		if (bRelayout)
 		{
 			if (Screen.width > Screen.height)
 			{
@@ -630,13 +630,13 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 		{
 			// -1 means the setting was never saved. It is stored as 0, so the screen starts
 			// unlocked.
-			int @int = PlayerPrefs.GetInt("PokerFishs_ScreenHV_Lock", -1);
-			if (@int == -1)
+			int iLocked = PlayerPrefs.GetInt("PokerFishs_ScreenHV_Lock", -1);
+			if (iLocked == -1)
 			{
 				PlayerPrefs.SetInt("PokerFishs_ScreenHV_Lock", 0);
 				UIGame.s_bScreenLocked = false;
 			}
-			else if (@int == 1)
+			else if (iLocked == 1)
 			{
 				UIGame.s_bScreenLocked = true;
 			}
@@ -644,13 +644,13 @@ public partial class UIGame : UIForm, FriendMgr.Listener, PlayerMain.Listener, G
 			{
 				UIGame.s_bScreenLocked = false;
 			}
-			int int2 = PlayerPrefs.GetInt("PokerFishs_ScreenHV", -1);
-			if (int2 == -1)
+			int iScreenH = PlayerPrefs.GetInt("PokerFishs_ScreenHV", -1);
+			if (iScreenH == -1)
 			{
 				PlayerPrefs.SetInt("PokerFishs_ScreenHV", 1);
 				UIGame.s_bScreenH = false;
 			}
-			else if (int2 == 1)
+			else if (iScreenH == 1)
 			{
 				UIGame.s_bScreenH = true;
 			}
