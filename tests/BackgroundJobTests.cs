@@ -6,7 +6,7 @@ public class BackgroundJobTests
 {
     static int MyRole { get { return PlayerMain.Instance.MainRole.roleid; } }
 
-    // A04: "notice" sends Notice_BoardCast; the top bar scrolls its text.
+    // "notice" sends Notice_BoardCast; the top bar scrolls its text.
     [Fact]
     public void ScrollingNoticeShowsInTheTopBar()
     {
@@ -15,7 +15,7 @@ public class BackgroundJobTests
         Game.WaitFor(() => Game.Show().Contains("label lbTxt: Tables reopen at noon"));
     }
 
-    // A07: "gold" sends PropsChange; the lobby's me page shows the new balance.
+    // "gold" sends PropsChange; the lobby's me page shows the new balance.
     [Fact]
     public void BalanceChangeShowsOnTheMePage()
     {
@@ -28,7 +28,7 @@ public class BackgroundJobTests
         Game.Operator("gold " + MyRole + " " + gold);
     }
 
-    // A08: "sys" sends PushNotification; the lobby counts it unread and the news page lists it.
+    // "sys" sends PushNotification; the lobby counts it unread and the news page lists it.
     [Fact]
     public void SystemMessageReachesTheMessageCentre()
     {
@@ -43,7 +43,7 @@ public class BackgroundJobTests
         Game.EnsureLobby();
     }
 
-    // A05: "switch" sends Push_ClientSwitch; with EMAIL (8) off the profile page hides the e-mail field.
+    // "switch" sends Push_ClientSwitch; with EMAIL (8) off the profile page hides the e-mail field.
     [Fact]
     public void FeatureSwitchHidesTheEmailField()
     {
@@ -67,7 +67,7 @@ public class BackgroundJobTests
         Game.EnsureLobby();
     }
 
-    // A03: "kick" sends Logout_Res; the client drops the link and says the account signed in elsewhere.
+    // "kick" sends Logout_Res; the client drops the link and says the account signed in elsewhere.
     [Fact]
     public void KickOutShowsSignedInElsewhereAndDropsTheLink()
     {
@@ -81,7 +81,7 @@ public class BackgroundJobTests
         Game.EnsureLobby();
     }
 
-    // A02: after login the client pings every 5 s and answers the server's heartbeat ("beat"); "list" counts both.
+    // after login the client pings every 5 s and answers the server's heartbeat ("beat"); "list" counts both.
     [Fact]
     public void PingAndHeartbeatReachTheServer()
     {
@@ -97,7 +97,7 @@ public class BackgroundJobTests
         return int.Parse(w[System.Array.IndexOf(w, what) + 1]);
     }
 
-    // A01: the server offers a newer client ("version 2"): the sign-in is refused (401006) and the login screen asks for the update.
+    // the server offers a newer client ("version 2"): the sign-in is refused (401006) and the login screen asks for the update.
     [Fact]
     public void NewerClientOnTheServerAsksForTheUpdate()
     {

@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
-/// Clubs (C01-C27, A09): made, found and joined from the club screens, their chat, games, members,
+/// Clubs: made, found and joined from the club screens, their chat, games, members,
 /// fund, gifts and star level. The other players are the server's "as" operator line.
 /// </summary>
 public class ClubJobTests
@@ -109,7 +109,7 @@ public class ClubJobTests
         Game.WaitFor(() => RoomMgr.Instance.CurrentRoomid == -1);
     }
 
-    // C02, C01: the create page makes the club; the lobby's club list shows its row.
+    // the create page makes the club; the lobby's club list shows its row.
     [Fact]
     public void CreatedClubIsListedInTheLobby()
     {
@@ -120,7 +120,7 @@ public class ClubJobTests
         Leave(id);
     }
 
-    // C02 rules: with no club cap (not VIP) the create page is refused; with one, a name and an area are asked for.
+    // with no club cap (not VIP) the create page is refused; with one, a name and an area are asked for.
     [Fact]
     public void CreateNeedsTheCapANameAndAnArea()
     {
@@ -144,7 +144,7 @@ public class ClubJobTests
         NoVip();
     }
 
-    // C03, C04, A09: a club found by name, applied to from its page; its founder's yes puts it in my list.
+    // a club found by name, applied to from its page; its founder's yes puts it in my list.
     [Fact]
     public void SearchApplyAndGetLetIn()
     {
@@ -167,7 +167,7 @@ public class ClubJobTests
         Leave(clubId);
     }
 
-    // C06: the request page answers each applicant; the server lets in only the one agreed to.
+    // the request page answers each applicant; the server lets in only the one agreed to.
     [Fact]
     public void ApproveOneApplicantRefuseAnother()
     {
@@ -186,7 +186,7 @@ public class ClubJobTests
         Leave(clubId);
     }
 
-    // C07: my line goes to the club, a member's text and voice lines come back into the chat page.
+    // my line goes to the club, a member's text and voice lines come back into the chat page.
     [Fact]
     public void ChatLinesReachTheClub()
     {
@@ -215,7 +215,7 @@ public class ClubJobTests
         Leave(clubId);
     }
 
-    // C12, C13, C14: the member card promotes, demotes and kicks.
+    // the member card promotes, demotes and kicks.
     [Fact]
     public void MemberCardPromotesDemotesAndKicks()
     {
@@ -235,7 +235,7 @@ public class ClubJobTests
         Leave(clubId);
     }
 
-    // C18: a gift is units of 10000 gold plus a 5% fee; too little gold is refused on the screen.
+    // a gift is units of 10000 gold plus a 5% fee; too little gold is refused on the screen.
     [Fact]
     public void GiftGoldToAMember()
     {
@@ -258,7 +258,7 @@ public class ClubJobTests
         Leave(clubId);
     }
 
-    // C16, C17: the founder buys fund with diamonds and grants part of it to a member, not more than it holds; the
+    // the founder buys fund with diamonds and grants part of it to a member, not more than it holds; the
     // member gets a share's gold.
     [Fact]
     public void FundBoughtAndGranted()
@@ -282,7 +282,7 @@ public class ClubJobTests
         Leave(clubId);
     }
 
-    // C26: the star page buys levels 2 and 3 with diamonds, not for gold; the page and a member see the level, and a
+    // the star page buys levels 2 and 3 with diamonds, not for gold; the page and a member see the level, and a
     // member cannot buy one.
     [Fact]
     public void StarLevelBought()
@@ -308,7 +308,7 @@ public class ClubJobTests
         Leave(clubId);
     }
 
-    // C15, A09: a member leaving shows in my member list; the founder's SMS-checked exit dissolves the club.
+    // a member leaving shows in my member list; the founder's SMS-checked exit dissolves the club.
     [Fact]
     public void MemberLeavesThenFounderDissolves()
     {
@@ -325,7 +325,7 @@ public class ClubJobTests
         NoVip();
     }
 
-    // A09: kicked from another's club, it leaves my list and a message says so.
+    // kicked from another's club, it leaves my list and a message says so.
     [Fact]
     public void KickedFromAClubLeavesMyList()
     {
@@ -347,7 +347,7 @@ public class ClubJobTests
         Game.EnsureLobby();
     }
 
-    // C09, C08: an admin opens a room from the club's games page; it is listed there and entered from it.
+    // an admin opens a room from the club's games page; it is listed there and entered from it.
     [Fact]
     public void ClubRoomOpenedListedAndEntered()
     {
@@ -369,7 +369,7 @@ public class ClubJobTests
         Leave(clubId);
     }
 
-    // A06: a member opens a room in my club; its row on the lobby's discover page shows the builder's uploaded
+    // a member opens a room in my club; its row on the lobby's discover page shows the builder's uploaded
     // portrait, which the row downloads from the web stand-in into the portrait cache.
     [Fact]
     public void DiscoverRowDownloadsTheBuildersPortrait()
@@ -390,7 +390,7 @@ public class ClubJobTests
         Leave(clubId);
     }
 
-    // C19: a member's clubs are listed; sharing my club with someone already in it is refused on the screen.
+    // a member's clubs are listed; sharing my club with someone already in it is refused on the screen.
     [Fact]
     public void PlayersClubsListedAndShareChecked()
     {
@@ -408,7 +408,7 @@ public class ClubJobTests
         Assert.Null(Game.Form<UIMember_info>());
         Leave(clubId);
     }
-    // C10, C11: the info page saves area and intro; renaming costs diamonds and an empty name is refused.
+    // the info page saves area and intro; renaming costs diamonds and an empty name is refused.
     [Fact]
     public void InfoEditedAndClubRenamed()
     {
@@ -434,7 +434,7 @@ public class ClubJobTests
         Leave(clubId);
     }
 
-    // A09: a club ban closes the open club page with its notice box; lifting it lets the club be opened again.
+    // a club ban closes the open club page with its notice box; lifting it lets the club be opened again.
     [Fact]
     public void BannedClubCannotBeOpenedUntilLifted()
     {
@@ -456,7 +456,7 @@ public class ClubJobTests
         Leave(clubId);
     }
 
-    // C20: the formula saved on the rule page (a hand count of 0 refused there) reaches the members; hands then played
+    // the formula saved on the rule page (a hand count of 0 refused there) reaches the members; hands then played
     // in the club's room earn points by it on the board; clearing the board zeroes them.
     [Fact]
     public void HonourPointsCountedByTheSavedFormula()
@@ -483,7 +483,7 @@ public class ClubJobTests
         Leave(clubId);
     }
 
-    // C20: the founder adjusts a member's points from the member's details (a 0 is refused there); the member's
+    // the founder adjusts a member's points from the member's details (a 0 is refused there); the member's
     // points show the change.
     [Fact]
     public void HonourPointsAdjustedForAMember()
@@ -504,7 +504,7 @@ public class ClubJobTests
         Leave(clubId);
     }
 
-    // C05: a shared club opened from its message; its page asks to join.
+    // a shared club opened from its message; its page asks to join.
     [Fact]
     public void SharedClubOpenedFromTheMessage()
     {
@@ -522,7 +522,7 @@ public class ClubJobTests
         Game.EnsureLobby();
     }
 
-    // C21, C25, C23: a hand played in a club room makes its seven-day row, its detail and the month's summary.
+    // a hand played in a club room makes its seven-day row, its detail and the month's summary.
     [Fact]
     public void ClubHistoryListsTheRoomPlayed()
     {
@@ -533,16 +533,16 @@ public class ClubJobTests
         Game.Run("call UIClub/uiClub_Admin/UIClub_Admin.btnHistory");
         Game.WaitFor(() => Game.Show().Contains("lbRoomName: " + room));
         Assert.Contains("lbHandsNum: 1", Game.Show());
-        // C25: the row's detail is the game's statistics
+        // the row's detail is the game's statistics
         Game.Run("call UIClubHistory/=" + room + ".OnBtnReqDetail");
         Game.WaitFor(() => Game.Form<UIStatistics>() != null);
-        // C23: the month's summary counts the game and its hand
+        // the month's summary counts the game and its hand
         Game.Run("call UIStatistics.OnClose", "call UIClubHistory.btnOldMonthHistory");
         Game.WaitFor(() => Game.Show().Contains("goProfitLoss(Clone)/ul_Games: 1"));
         Assert.Contains("goProfitLoss(Clone)/ul_Hands: 1", Game.Show());
         Leave(clubId);
     }
-    // C22, C24: an SNG played to its end in a club makes its seven-day SNG row and the month's SNG summary.
+    // an SNG played to its end in a club makes its seven-day SNG row and the month's SNG summary.
     [Fact]
     public void ClubHistoryListsTheSngPlayed()
     {
@@ -575,7 +575,7 @@ public class ClubJobTests
         Game.Run("call UIClubHistory.OnClose");
         Leave(clubId);
     }
-    // C06: an application made while the founder was signed out waits on the request page at the next sign-in.
+    // an application made while the founder was signed out waits on the request page at the next sign-in.
     [Fact]
     public void ApplicationMadeWhileAwayWaitsForTheFounder()
     {

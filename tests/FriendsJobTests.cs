@@ -3,7 +3,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Friends and remarks jobs (F01-F07) through the player's loop against the server stand-in.</summary>
+/// <summary>Friends and remarks jobs through the player's loop against the server stand-in.</summary>
 public class FriendsJobTests
 {
     // A cash table of our own, started, with the stand-in players seated.
@@ -45,7 +45,7 @@ public class FriendsJobTests
         return Game.Operator("role " + AvatarUtility.GetPlayerID());
     }
 
-    // F01: the lobby's friend tab lists the first commit's friend; the full list opens with its index.
+    // the lobby's friend tab lists the first commit's friend; the full list opens with its index.
     [Fact]
     public void FriendTabListsTheFriendAndTheFullListItsIndex()
     {
@@ -57,7 +57,7 @@ public class FriendsJobTests
         Game.Run("call UIFrends_List.btnBack");
     }
 
-    // F02: typing in a friend's chat builds the input line (a delete takes one character); a picked
+    // typing in a friend's chat builds the input line (a delete takes one character); a picked
     // picture is kept in the picture folder.
     [Fact]
     public void ChatWithAFriendTypesIntoTheInputLine()
@@ -76,7 +76,7 @@ public class FriendsJobTests
         Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(PortraitManager.Instance.GetPictureFullPath(1)));
     }
 
-    // F03: adding friends opens the search page from the full list.
+    // adding friends opens the search page from the full list.
     [Fact]
     public void AddFriendOpensTheSearchPage()
     {
@@ -87,7 +87,7 @@ public class FriendsJobTests
         Game.WaitFor(() => Game.Form<UIFrends_Seach>() != null);
     }
 
-    // F04: a remark with notes and a colour tag on a table player shows on its seat and is kept by the server.
+    // a remark with notes and a colour tag on a table player shows on its seat and is kept by the server.
     [Fact]
     public void RemarkOnATablePlayerShowsOnItsSeat()
     {
@@ -100,7 +100,7 @@ public class FriendsJobTests
         LeaveTable();
     }
 
-    // F05: the remark list shows the remarks; one is revised and one deleted, on the list and on the server.
+    // the remark list shows the remarks; one is revised and one deleted, on the list and on the server.
     [Fact]
     public void RemarkListRevisesAndDeletes()
     {
@@ -122,7 +122,7 @@ public class FriendsJobTests
         Assert.DoesNotContain("备注：Tight", Game.Show());
     }
 
-    // F06: renaming a colour tag is kept by the server and shown; a name over 16 bytes is refused.
+    // renaming a colour tag is kept by the server and shown; a name over 16 bytes is refused.
     [Fact]
     public void RenamingATagColourIsKept()
     {
@@ -142,7 +142,7 @@ public class FriendsJobTests
         LeaveTable();
     }
 
-    // F07: hiding a player's avatar is remembered until it is shown again.
+    // hiding a player's avatar is remembered until it is shown again.
     [Fact]
     public void HidingAPlayersAvatarIsRemembered()
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 public class LoginJobTests
 {
-    // Log out (L14): Me > System > accounts > quit, back to the login screen.
+    // Log out: Me > System > accounts > quit, back to the login screen.
     internal static void LogOut()
     {
         Game.EnsureLobby();
@@ -113,7 +113,7 @@ public class LoginJobTests
         Game.EnsureLobby();
     }
 
-    // L11: with people ahead ("queue 3") the login waits in the queue; "move 1" moves it up; cancel goes back to the login screen.
+    // with people ahead ("queue 3") the login waits in the queue; "move 1" moves it up; cancel goes back to the login screen.
     [Fact]
     public void LoginQueueShowsThePlaceAndCancelReturnsToLogin()
     {
@@ -162,7 +162,7 @@ public class LoginJobTests
         Game.WaitFor(() => Game.Form<UIAccountManagement>() != null);
     }
 
-    // L02: a dropped link asks; OK reconnects with the same account and stays on the screen.
+    // a dropped link asks; OK reconnects with the same account and stays on the screen.
     [Fact]
     public void DroppedLinkAsksAndOkReconnects()
     {
@@ -178,7 +178,7 @@ public class LoginJobTests
         Assert.Null(Game.Form<UILogin>());
     }
 
-    // L02: the saved account signs in by itself at the next start (a second player process, own data folder).
+    // the saved account signs in by itself at the next start (a second player process, own data folder).
     [Fact]
     public void SavedAccountSignsInByItselfAtTheNextStart()
     {
@@ -209,7 +209,7 @@ public class LoginJobTests
         }
     }
 
-    // L05: register through the SMS-code and password pages; the password page checks for an empty password.
+    // register through the SMS-code and password pages; the password page checks for an empty password.
     [Fact]
     public void RegisterWithAnSmsCodeLeadsBackToLogin()
     {
@@ -227,7 +227,7 @@ public class LoginJobTests
         Game.EnsureLobby();
     }
 
-    // L06: a forgotten password is reset through the same pages, then the player signs in again.
+    // a forgotten password is reset through the same pages, then the player signs in again.
     [Fact]
     public void ForgottenPasswordIsResetThenSignInAgain()
     {
@@ -242,7 +242,7 @@ public class LoginJobTests
         Game.EnsureLobby();
     }
 
-    // L07, L08, L10: the terms page shows the agreement; the area and the (debug) server picked show on the login screen.
+    // the terms page shows the agreement; the area and the (debug) server picked show on the login screen.
     [Fact]
     public void TermsAreaAndServerChoicesShowOnTheLoginScreen()
     {
@@ -268,7 +268,7 @@ public class LoginJobTests
         Game.EnsureLobby();
     }
 
-    // L09: the language picked on the login screen relabels it.
+    // the language picked on the login screen relabels it.
     [Fact]
     public void LanguageChoiceRelabelsTheLoginScreen()
     {
@@ -288,7 +288,7 @@ public class LoginJobTests
         Game.EnsureLobby();
     }
 
-    // L12, L13: a saved account is switched to from the accounts page, and a saved account removed.
+    // a saved account is switched to from the accounts page, and a saved account removed.
     [Fact]
     public void SavedAccountsSwitchAndRemove()
     {
@@ -308,7 +308,7 @@ public class LoginJobTests
         Game.EnsureLobby();
     }
 
-    // L16: a guest binds a phone (the system page's change-password button opens the bind pages for a guest); the phone then
+    // a guest binds a phone (the system page's change-password button opens the bind pages for a guest); the phone then
     // signs in to the guest's account.
     [Fact]
     public void GuestBindsAPhoneAndThePhoneSignsInToTheSameAccount()

@@ -5,7 +5,7 @@ using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Me jobs (M02-M05, M13, M15-M18, T17, A06) through the player's loop against the server stand-in.</summary>
+/// <summary>Me jobs through the player's loop against the server stand-in.</summary>
 public class ProfileJobTests
 {
     static int Me()
@@ -25,7 +25,7 @@ public class ProfileJobTests
         return Game.Operator("role " + id);
     }
 
-    // M02: a new city and introduction are saved on the server; the form then hands back to the lobby.
+    // a new city and introduction are saved on the server; the form then hands back to the lobby.
     [Fact]
     public void EditProfileSavesCityAndIntroduction()
     {
@@ -40,7 +40,7 @@ public class ProfileJobTests
         Assert.Contains("uiArea: Shanghai", Game.Show());
     }
 
-    // M02's checks: an introduction over 60 bytes is refused on the screen and nothing is sent.
+    // an introduction over 60 bytes is refused on the screen and nothing is sent.
     [Fact]
     public void TooLongIntroductionIsRefusedBeforeSending()
     {
@@ -52,7 +52,7 @@ public class ProfileJobTests
         Assert.Equal(before, Role(me));
     }
 
-    // M03: the picked picture is uploaded, becomes the role's icon and the web side serves it; a later
+    // the picked picture is uploaded, becomes the role's icon and the web side serves it; a later
     // save without a new picture keeps that icon.
     [Fact]
     public void ChangedPhotoBecomesTheServedIcon()
@@ -85,7 +85,7 @@ public class ProfileJobTests
         Assert.Contains(" icon " + icon + " ", Role(me));
     }
 
-    // M04: a rename costs the configured 20 diamonds; without them the screen refuses it.
+    // a rename costs the configured 20 diamonds; without them the screen refuses it.
     [Fact]
     public void RenameChargesDiamondsAndIsRefusedWithoutThem()
     {
@@ -113,7 +113,7 @@ public class ProfileJobTests
         Game.Operator("diamond " + me + " 100");
     }
 
-    // M05: a system notice pushed by the server is listed in the message centre.
+    // a system notice pushed by the server is listed in the message centre.
     [Fact]
     public void SystemNoticeShowsInTheMessageCentre()
     {
@@ -126,7 +126,7 @@ public class ProfileJobTests
         Assert.Contains("lb_NewsContent: Table night at eight", Game.Show());
     }
 
-    // M18: a code the server issued gives its gold once; an empty, an unknown or a used code gives nothing.
+    // a code the server issued gives its gold once; an empty, an unknown or a used code gives nothing.
     [Fact]
     public void GiftCodeWorksOnce()
     {
@@ -265,7 +265,7 @@ public class ProfileJobTests
         Game.EnsureLobby();
     }
 
-    // M15: his analysis counts what he played: one cash game of four hands, chips put in two and one of those won
+    // his analysis counts what he played: one cash game of four hands, chips put in two and one of those won
     // (the win rate is over those two); the SNG of its hands, all of them played.
     [Fact]
     public void AnalysisCountsThePlayersGamesAndHands()
@@ -282,7 +282,7 @@ public class ProfileJobTests
         CloseAnalysis();
     }
 
-    // M16: a peep charges the 100 gold of cfg_fee row 2 and shows the hidden figures: buy-in 400, -6, +4, -1, +1,
+    // a peep charges the 100 gold of cfg_fee row 2 and shows the hidden figures: buy-in 400, -6, +4, -1, +1,
     // one raise in four hands, a re-raise of one raise met, two calls; without the gold it is refused.
     [Fact]
     public void PeepingChargesGoldAndShowsTheHiddenFigures()
@@ -328,7 +328,7 @@ public class ProfileJobTests
         Game.EnsureLobby();
     }
 
-    // T17: at his table his card hides the details from a plain member; a peep charges 100 gold and shows his.
+    // at his table his card hides the details from a plain member; a peep charges 100 gold and shows his.
     [Fact]
     public void PeepAtTheTableShowsThePlayersFigures()
     {
@@ -356,7 +356,7 @@ public class ProfileJobTests
         return loaded;
     }
 
-    // M17: my records page lists the hands I played with their results; my club's page only those of its games.
+    // my records page lists the hands I played with their results; my club's page only those of its games.
     [Fact]
     public void RecordsPagesListTheHandsPlayed()
     {
@@ -373,7 +373,7 @@ public class ProfileJobTests
         ClubJobTests.Leave(s_Club);
     }
 
-    // M13: a hand of the finished SNG, bookmarked from its replay, is marked so on my records page.
+    // a hand of the finished SNG, bookmarked from its replay, is marked so on my records page.
     [Fact]
     public void SngHandBookmarkedFromTheReplayIsListed()
     {
@@ -392,7 +392,7 @@ public class ProfileJobTests
         Assert.Matches(@"StatsSng #1 [-\d: ]+ [-+]\d+ bookmarked<", RecordsPage("call UILobby.OnClickMe", "call UILobby/uiSubMe.OnClickPokerRecord"));
     }
 
-    // A06: he uploads a picture and sets it; opening his card at his table downloads it into the portrait cache.
+    // he uploads a picture and sets it; opening his card at his table downloads it into the portrait cache.
     [Fact]
     public void PlayersCardDownloadsTheirUploadedPicture()
     {
@@ -410,7 +410,7 @@ public class ProfileJobTests
     }
 }
 
-/// <summary>History jobs (M06-M14): records built by the server from the games played in this run.</summary>
+/// <summary>History jobs: records built by the server from the games played in this run.</summary>
 public class HistoryJobTests
 {
     static void History()
@@ -419,7 +419,7 @@ public class HistoryJobTests
         Game.Run("call UILobby.OnClickMe", "call UILobby/uiSubMe.OnClickMePage 2");
     }
 
-    // M06, M08, M10, M11: a hand played at a two-seat table of my own is listed in the 7-day list
+    // a hand played at a two-seat table of my own is listed in the 7-day list
     // (kept by the "I created" filter), summed in the month, and its row opens the result sheet.
     [Fact]
     public void PlayedCashHandIsListedSummedAndOpensItsSheet()
@@ -451,7 +451,7 @@ public class HistoryJobTests
         Game.WaitFor(() => Game.Show().Contains("ul_TexasOrOmh: Texas"));
         Assert.Contains("ul_Month: " + System.DateTime.UtcNow.Month, Game.Show());
     }
-    // M07, M09, M11-M14: a finished two-player SNG is listed and summed; its sheet shows the places,
+    // a finished two-player SNG is listed and summed; its sheet shows the places,
     // opens the winner's analysis, the hand replay saved while playing, the share window, and its
     // settings that reopen the create screen filled in.
     [Fact]

@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Settings jobs (X01-X08: Me > System) through the player's loop against the stand-ins.</summary>
+/// <summary>Settings jobs (Me > System) through the player's loop against the stand-ins.</summary>
 public class SettingsJobTests
 {
     const string Page = "UIMe/uiSystem/UIMe_System";

@@ -3,7 +3,7 @@ using System.Linq;
 using GameProtocol;
 using Xunit;
 
-/// <summary>Shop jobs (P01 recharge, P02 gold and VIP in the shop) through the player's loop against the stand-ins.</summary>
+/// <summary>Shop jobs (recharge, gold and VIP in the shop) through the player's loop against the stand-ins.</summary>
 public class ShopJobTests
 {
     // The lobby with known balances and the plain member level (a raise of diamonds comes as a recharge
@@ -20,7 +20,7 @@ public class ShopJobTests
         return me;
     }
 
-    // P02's way in: the lobby's "me" page, its shop button.
+    // the shop's way in: the lobby's "me" page, its shop button.
     static void OpenShop()
     {
         UIFormManager.CloseForm<UIShop>();

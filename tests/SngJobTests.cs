@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-/// <summary>SNG jobs (G01-G15, A11) through the player's loop against the server stand-in.</summary>
+/// <summary>SNG jobs through the player's loop against the server stand-in.</summary>
 public class SngJobTests
 {
     // The lobby, with gold enough for a few entry fees (1,000 + 100 service each).
@@ -20,7 +20,7 @@ public class SngJobTests
         return Array.Find(Game.Operator("sng").Split('\n'), l => l.Contains(game));
     }
 
-    // G01: the create screen's SNG page, a name and the number that starts it.
+    // the create screen's SNG page, a name and the number that starts it.
     static void Create(string name, int need, string option = "#")
     {
         Game.Run("call UILobby.OnClickCreateGame", "call UIFastPoker.OnChooseSNGGame", "set UIFastPoker.ipRoomName " + name,
@@ -29,7 +29,7 @@ public class SngJobTests
         Game.WaitFor(() => Game.Form<UISNGWait>() != null);
     }
 
-    // G05: sign up and confirm the fee; the reply's box is closed.
+    // sign up and confirm the fee; the reply's box is closed.
     static void SignUp()
     {
         Game.Run("call UISNGWait.OnClickEnter", "call UIMessageBox.OnClickOk");
@@ -37,7 +37,7 @@ public class SngJobTests
         Game.Run("call UIMessageBox.OnClickOk");
     }
 
-    // G15: leave the waiting room.
+    // leave the waiting room.
     static void Leave()
     {
         Game.Run("call UISNGWait.OnClickChose");
@@ -45,7 +45,7 @@ public class SngJobTests
         Game.EnsureLobby();
     }
 
-    // T19: at an SNG table a face shows on my seat and reaches the table; another player's face shows on its seat
+    // at an SNG table a face shows on my seat and reaches the table; another player's face shows on its seat
     [Fact]
     public void FacesAtAnSngTableShowOnTheSendersSeat()
     {
@@ -126,7 +126,7 @@ public class SngJobTests
         Game.EnsureLobby();
     }
 
-    // G02: the blind structure of the chosen speed, from the blind table.
+    // the blind structure of the chosen speed, from the blind table.
     [Fact]
     public void BlindStructureFollowsTheChosenSpeed()
     {
@@ -139,7 +139,7 @@ public class SngJobTests
         Game.EnsureLobby();
     }
 
-    // G12: the live info of a running game: ranks, stacks and tables.
+    // the live info of a running game: ranks, stacks and tables.
     [Fact]
     public void LiveInfoListsThePlayersByStack()
     {
@@ -157,7 +157,7 @@ public class SngJobTests
         Game.EnsureLobby();
     }
 
-    // G08: with sign-ups to approve, the host refuses one applicant and agrees to the next, which fills the game.
+    // with sign-ups to approve, the host refuses one applicant and agrees to the next, which fills the game.
     [Fact]
     public void HostRefusesOneApplicantAndApprovesTheNext()
     {
@@ -179,7 +179,7 @@ public class SngJobTests
         Game.EnsureLobby();
     }
 
-    // A11: a game with breaks rests after every few levels (cfg_sng_rise) and the next level ends the rest.
+    // a game with breaks rests after every few levels (cfg_sng_rise) and the next level ends the rest.
     [Fact]
     public void BreakComesAfterItsLevelsAndTheNextLevelEndsIt()
     {
@@ -201,7 +201,7 @@ public class SngJobTests
         Game.EnsureLobby();
     }
 
-    // G13: the host holds the running game and lets it go on again, and mutes the table talk.
+    // the host holds the running game and lets it go on again, and mutes the table talk.
     [Fact]
     public void HostSuspendsRestartsAndMutesARunningGame()
     {
@@ -222,7 +222,7 @@ public class SngJobTests
         Game.EnsureLobby();
     }
 
-    // G10, A11, G14: full seats start the game at my table; the blinds rise; all-in hands end it with the results.
+    // full seats start the game at my table; the blinds rise; all-in hands end it with the results.
     [Fact]
     public void FullGameStartsAtMyTableRaisesBlindsAndEndsWithResults()
     {
@@ -251,7 +251,7 @@ public class SngJobTests
         Game.EnsureLobby();
     }
 
-    // G07: another user's game is running with late registration open; I sign up late and am seated at its table.
+    // another user's game is running with late registration open; I sign up late and am seated at its table.
     [Fact]
     public void LateSignUpSeatsMeInTheRunningGame()
     {
@@ -275,7 +275,7 @@ public class SngJobTests
         Game.EnsureLobby();
     }
 
-    // G07: signing up late when every seat is taken opens a new table for me; after the next hand at the full
+    // signing up late when every seat is taken opens a new table for me; after the next hand at the full
     // table one of its players is moved to mine, and my table deals.
     [Fact]
     public void LateSignUpAtFullTablesOpensANewTableThatGetsAPlayer()
@@ -297,7 +297,7 @@ public class SngJobTests
         Game.EnsureLobby();
     }
 
-    // G11: the running game's table list opens with the tables the server sent.
+    // the running game's table list opens with the tables the server sent.
     [Fact]
     public void TableListShowsTheRunningTables()
     {
@@ -316,7 +316,7 @@ public class SngJobTests
         Game.EnsureLobby();
     }
 
-    // G11: ten entrants sit at two tables of nine; I watch the other table from the table list, then go back to mine.
+    // ten entrants sit at two tables of nine; I watch the other table from the table list, then go back to mine.
     // All-in hands knock players out until the nine left fit at one table: a table is split up and its players moved.
     [Fact]
     public void SecondTableWatchedThenSplitUpAndItsPlayersMoved()
@@ -369,7 +369,7 @@ public class SngJobTests
         Game.EnsureLobby();
     }
 
-    // G13: the host bans the table talk of the running game and lifts the ban again; coming back keeps it.
+    // the host bans the table talk of the running game and lifts the ban again; coming back keeps it.
     [Fact]
     public void HostMutesAndUnmutesTheTableTalk()
     {
@@ -413,7 +413,7 @@ public class SngJobTests
         }
     }
 
-    // G02, G03, G04: three places paid, chosen in the reward table, survive closing it and the blind list; the table's
+    // three places paid, chosen in the reward table, survive closing it and the blind list; the table's
     // amounts share the pool of 4 x 200 (a start number under 2 is taken as 2), and the server pays those amounts.
     [Fact]
     public void RewardChoiceSurvivesTheListsAndTheServerPaysItsAmounts()
@@ -444,7 +444,7 @@ public class SngJobTests
         Game.EnsureLobby();
     }
 
-    // G09: the host starts a game of four with two signed up: it plays with those two only.
+    // the host starts a game of four with two signed up: it plays with those two only.
     [Fact]
     public void HostStartsEarlyWithTheSignedPlayersOnly()
     {
@@ -462,7 +462,7 @@ public class SngJobTests
         Game.EnsureLobby();
     }
 
-    // A11: past level 5 and after the break that follows level 8, the next hand's blinds and ante are the server's, and
+    // past level 5 and after the break that follows level 8, the next hand's blinds and ante are the server's, and
     // the table names their level from them.
     [Fact]
     public void LevelBlindsAndAnteAreTheServersPastLevelFiveAndAfterABreak()
@@ -483,7 +483,7 @@ public class SngJobTests
         Game.EnsureLobby();
     }
 
-    // A11: another user who watches my table shows among its lookers, and is gone once he leaves the game.
+    // another user who watches my table shows among its lookers, and is gone once he leaves the game.
     [Fact]
     public void WatcherOfMyTableComesAndGoes()
     {

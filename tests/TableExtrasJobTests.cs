@@ -191,7 +191,7 @@ public class TableExtrasJobTests
         OpenStartedTable("ExtrasJob");
         Game.Run("call UIGame.OpenmTableSetUI");
         Assert.NotNull(Game.Form<UIGameSet>());
-        // T23: the green table picked in the table tab redraws the table; then the blue one again
+        // the green table picked in the table tab redraws the table; then the blue one again
         Game.Run("call UIGameSet.OnClickTableSet", "call UIGameSet/tbSet.OnClickTableStyle 2");
         Assert.Equal("table_side_v_green", Game.Form<UIGame>().spBottomPanV.spriteName);
         Game.Run("call UIGameSet/tbSet.OnClickTableStyle 1");

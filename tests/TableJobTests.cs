@@ -292,7 +292,7 @@ public class TableJobTests
         Assert.Equal(-1, RoomMgr.Instance.CurrentRoomid);
     }
 
-    // T13: a new room talks; the host lengthens it by the cfg_delaygame row of its small blind (1/2: 30 minutes for 10 gold)
+    // a new room talks; the host lengthens it by the cfg_delaygame row of its small blind (1/2: 30 minutes for 10 gold)
     [Fact]
     public void HostLengthensTheRoomForTheGoldOfItsBlind()
     {
@@ -324,7 +324,7 @@ public class TableJobTests
         }
     }
 
-    // T06: the extra-time price follows the count the label shows, from hand to hand (the 2nd use costs 100 gold)
+    // the extra-time price follows the count the label shows, from hand to hand (the 2nd use costs 100 gold)
     [Fact]
     public void ExtraTimeIsChargedByTheCountItsLabelShows()
     {
@@ -352,7 +352,7 @@ public class TableJobTests
         }
     }
 
-    // A10: in a room with 2-7 on, a hand won with a seven and a deuce takes a big blind from the other player
+    // in a room with 2-7 on, a hand won with a seven and a deuce takes a big blind from the other player
     [Fact]
     public void ADeuceSevenWinIsPaidByTheOtherPlayer()
     {
@@ -379,7 +379,7 @@ public class TableJobTests
         }
     }
 
-    // A10: a room its host has not started when its time is up is closed as such
+    // a room its host has not started when its time is up is closed as such
     [Fact]
     public void ARoomNeverStartedClosesWhenItsTimeIsUp()
     {
@@ -397,7 +397,7 @@ public class TableJobTests
         }
     }
 
-    // A03: signed in elsewhere while at a table: back to the login screen, where signing in again works
+    // signed in elsewhere while at a table: back to the login screen, where signing in again works
     [Fact]
     public void KickedOutAtATableGoesBackToTheLoginScreen()
     {
@@ -410,7 +410,7 @@ public class TableJobTests
         Assert.True(NetworkManager.Instance.IsConnected());
     }
 
-    // A13: the hand-type label at my seat: in Omaha only two of my four aces play, with three of the flop; insurance,
+    // the hand-type label at my seat: in Omaha only two of my four aces play, with three of the flop; insurance,
     // unticked in the personal settings, stays off for the room
     [Fact]
     public void OmahaLabelPlaysTwoOfMyFourAces()
