@@ -26,10 +26,10 @@ static class TestSetup
     internal static void Init()
     {
         Environment.SetEnvironmentVariable("POKER_DATA_DIR", Path.Combine(Path.GetTempPath(), "poker-tests-" + Guid.NewGuid().ToString("N")));
-        Environment.SetEnvironmentVariable("POKER_STREAMING_ASSETS", Path.Combine(RepoRoot(), "002_AutoUpdateRes", "StreamingAssets"));
+        Environment.SetEnvironmentVariable("POKER_STREAMING_ASSETS", Path.Combine(RepoRoot(), "AutoUpdateRes", "StreamingAssets"));
         Environment.SetEnvironmentVariable("POKER_SERVER_PORT", FreePort().ToString());
         Environment.SetEnvironmentVariable("POKER_WEB_PORT", FreePort().ToString());
-        Environment.SetEnvironmentVariable("GAMESERVER_CONFIG", Path.Combine(RepoRoot(), "002_AutoUpdateRes", "StreamingAssets", "Config_Csv.unity3d"));
+        Environment.SetEnvironmentVariable("GAMESERVER_CONFIG", Path.Combine(RepoRoot(), "AutoUpdateRes", "StreamingAssets", "Config_Csv.unity3d"));
     }
 
     static int FreePort()

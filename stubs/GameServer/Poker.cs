@@ -89,7 +89,7 @@ namespace GameServer
     {
         public static string Dir;
 
-        /// <summary>Finds 002_AutoUpdateRes/StreamingAssets/Config_Csv.unity3d above the working or program folder.</summary>
+        /// <summary>Finds AutoUpdateRes/StreamingAssets/Config_Csv.unity3d above the working or program folder.</summary>
         public static void Find()
         {
             Dir = Environment.GetEnvironmentVariable("GAMESERVER_CONFIG");
@@ -98,7 +98,7 @@ namespace GameServer
             {
                 for (var d = new DirectoryInfo(start); d != null; d = d.Parent)
                 {
-                    string p = Path.Combine(d.FullName, "002_AutoUpdateRes", "StreamingAssets", "Config_Csv.unity3d");
+                    string p = Path.Combine(d.FullName, "AutoUpdateRes", "StreamingAssets", "Config_Csv.unity3d");
                     if (Directory.Exists(p)) { Dir = p; return; }
                 }
             }

@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.Application: the player's platform, folders and requests to the host.
 // Data folder: env POKER_DATA_DIR (default ./PlayerData); streaming assets: env POKER_STREAMING_ASSETS
-// (default 002_AutoUpdateRes/StreamingAssets, found by walking up from the working directory).
+// (default AutoUpdateRes/StreamingAssets, found by walking up from the working directory).
 using System;
 using System.IO;
 
@@ -42,7 +42,7 @@ namespace UnityEngine
                 {
                     string d = Environment.GetEnvironmentVariable("POKER_STREAMING_ASSETS");
                     if (string.IsNullOrEmpty(d)) d = FindUp(Directory.GetCurrentDirectory()) ?? FindUp(AppContext.BaseDirectory);
-                    if (string.IsNullOrEmpty(d)) d = Path.Combine(Directory.GetCurrentDirectory(), "002_AutoUpdateRes", "StreamingAssets");
+                    if (string.IsNullOrEmpty(d)) d = Path.Combine(Directory.GetCurrentDirectory(), "AutoUpdateRes", "StreamingAssets");
                     s_Streaming = Path.GetFullPath(d);
                 }
                 return s_Streaming;
@@ -53,7 +53,7 @@ namespace UnityEngine
         {
             for (DirectoryInfo d = new DirectoryInfo(dir); d != null; d = d.Parent)
             {
-                string p = Path.Combine(d.FullName, "002_AutoUpdateRes", "StreamingAssets");
+                string p = Path.Combine(d.FullName, "AutoUpdateRes", "StreamingAssets");
                 if (Directory.Exists(p)) return p;
             }
             return null;
