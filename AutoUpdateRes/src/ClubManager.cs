@@ -1737,9 +1737,11 @@ public class ClubManager
     /// </summary>
     public void OnBroadCreateGame(GameProtocol.CreateGame res)
     {
-        // Only matches tied to a club with a positive ID are stored. The chat line below runs
-        // only when base_info and its club_info are present.
-        if (res.info.base_info != null && res.info.base_info.club_info != null && res.info.base_info.club_info.club_id > 0)
+        // A broadcast without base_info or its club_info is dropped. Only matches tied to a club
+        // with a positive ID are stored; the chat line below runs for the others too.
+        if (res.info.base_info == null || res.info.base_info.club_info == null)
+            return;
+        if (res.info.base_info.club_info.club_id > 0)
         {
             CfgDef.Club_GamesInfo ClubRoomInfo = new CfgDef.Club_GamesInfo();
             ClubRoomInfo.m_Games_Type = res.info.match_type;
@@ -1770,8 +1772,6 @@ public class ClubManager
             }
         }
 
-        if (res.info.base_info == null || res.info.base_info.club_info == null)
-            return;
         //在聊天里发送广播
         string pName = string.Empty;
         string remarkName1 = Singleton<FriendMgr>.Instance.GetRemarkNameByPlayerID(res.info.base_info.createor_info.role_id);

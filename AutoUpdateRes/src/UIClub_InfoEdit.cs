@@ -392,17 +392,13 @@ public class UIClub_InfoEdit : MonoBehaviour
         
         isModifyAction = true;
 
-        // With a new photo, the info is sent from PortraitMsg once the upload returns a resource
-        // ID. Without one, the info is sent at once with the existing icon.
+        // With a new photo that has image bytes, the info is sent from PortraitMsg once the upload
+        // returns a resource ID. Otherwise the info is sent at once with the existing icon.
         if (isSelectPhoto && Portrait.Bytes != null && Portrait.Bytes.Length > 0)
         {
             isSelectPhoto = false;
             byte[] bytes = Portrait.Bytes;
-            // Only reached when image bytes exist. Otherwise the info is sent with the existing icon.
-            if (bytes != null && bytes.Length > 0)
-            {
-                Singleton<PortraitManager>.Instance.UploadPortrait(PortraitType.Club, ClubUtility.SelectClubID, bytes, PortraitMsg);
-            }
+            Singleton<PortraitManager>.Instance.UploadPortrait(PortraitType.Club, ClubUtility.SelectClubID, bytes, PortraitMsg);
         }
         else
         {

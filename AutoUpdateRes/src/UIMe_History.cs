@@ -233,13 +233,13 @@ public class UIMe_History : MonoBehaviour
        
         goFilter.SetActive(true);
         #region 数据不更新
-        // A re-run on the stored reply with the same record count, filter and game type is not
-        // rebuilt. A fresh reply is always rebuilt.
+        // A re-run on the stored reply with the same filter and game type is not rebuilt. A fresh
+        // reply is always rebuilt.
         if (m_Data != null)
         {
             if (curGameType == GameProtocol.MatchType.MT_TD)
             {
-                if (object.ReferenceEquals(data, m_Data) && data.record.Count == m_Data.record.Count && SelectFilter == old_SelectFilter && 
+                if (object.ReferenceEquals(data, m_Data) && SelectFilter == old_SelectFilter && 
                     old_MatchType == curGameType)
                 {
                     if (Me_FilterData.Count <= 0)
@@ -247,13 +247,12 @@ public class UIMe_History : MonoBehaviour
                         go7Day_PT.SetActive(false);
                         go7DayNoneData.SetActive(true);
                     }
-                    m_Data = data;
                     return;
                 }
             }
             else if (curGameType == GameProtocol.MatchType.MT_SNG)
             {
-                if (object.ReferenceEquals(data, m_Data) && data.record_m.Count == m_Data.record_m.Count && SelectFilter == old_SelectFilter && 
+                if (object.ReferenceEquals(data, m_Data) && SelectFilter == old_SelectFilter && 
                     old_MatchType == curGameType)
                 {
                     if (Me_MatchFilterData.Count <= 0)
@@ -261,7 +260,6 @@ public class UIMe_History : MonoBehaviour
                         go7Day_SNG.SetActive(false);
                         go7DayNoneData.SetActive(true);
                     }
-                    m_Data = data;
                     return;
                 }
             }  
