@@ -392,7 +392,8 @@ public class ProfileJobTests
         Assert.Matches(@"StatsSng #1 [-\d: ]+ [-+]\d+ bookmarked<", RecordsPage("call UILobby.OnClickMe", "call UILobby/uiSubMe.OnClickPokerRecord"));
     }
 
-    // he uploads a picture and sets it; opening his card at his table downloads it into the portrait cache.
+    // he uploads a picture and sets it; opening his card at his table downloads it into the portrait cache, which
+    // tells its listeners on the thread that runs the frames (the engine's own), not on the download's.
     [Fact]
     public void PlayersCardDownloadsTheirUploadedPicture()
     {
@@ -402,11 +403,25 @@ public class ProfileJobTests
         AsMate("SetRoleInfo_Req name=Mate icon=" + icon);
         string path = PortraitManager.Instance.GetPortraitFullPath(PortraitType.Player, icon);
         Assert.False(File.Exists(path));
+        PortraitNotice notice = new PortraitNotice();
+        PortraitManager.Instance.AddListener(notice);
         AtMateTable();
         MateCard();
-        Game.WaitFor(() => File.Exists(path) && File.ReadAllBytes(path).Length == 3);
+        Game.WaitFor(() => File.Exists(path) && File.ReadAllBytes(path).Length == 3 && notice.iThread != 0);
+        PortraitManager.Instance.RemoveListener(notice);
         Assert.Equal(new byte[] { 4, 5, 6 }, File.ReadAllBytes(path));
+        Assert.Equal(Environment.CurrentManagedThreadId, notice.iThread);
         LeaveTable();
+    }
+
+    class PortraitNotice : PortraitManager.Listener
+    {
+        public int iThread;
+
+        public void OnChangedPortrait(PortraitType Type, int ResourceId)
+        {
+            iThread = Environment.CurrentManagedThreadId;
+        }
     }
 }
 

@@ -5,8 +5,8 @@ using UnityEngine;
 /// <summary>
 /// Start component on the scene object "GameFramework". Awake builds the managers, Start runs the
 /// start-up steps in order (configs, login screen, review state, version, platform, notice,
-/// then BeginGame); Update ticks the network, the config loader, the forms and the
-/// heartbeat.
+/// then BeginGame); Update ticks the network, the config loader, the forms, the downloaded
+/// portraits and the heartbeat.
 /// </summary>
 public class EngineFramework : MonoBehaviour
 {
@@ -90,6 +90,7 @@ public class EngineFramework : MonoBehaviour
         Singleton<NetworkManager>.Instance.OnUpdate();
         SingletonBehaviour<ResLoaderMgr>.Instance.TickUpdate();
         Singleton<UIFormManager>.Instance.OnUpdate(Time.deltaTime);
+        Singleton<PortraitManager>.Instance.OnUpdate();
 
         if (bHeartBeat)
         {

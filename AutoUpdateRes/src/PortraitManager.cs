@@ -34,6 +34,7 @@ public class PortraitManager : Singleton<PortraitManager>
         public HttpWebRequest myRequest;
         public int resourceId;
         public string strSaveFilePath;
+        public byte[] data;
     }
 
     #endregion
@@ -67,6 +68,9 @@ public class PortraitManager : Singleton<PortraitManager>
 
     // 正在下载数据记录表
     Hashtable DownloadDataset = new Hashtable();
+
+    // 下载完成、等主线程处理的头像数据
+    Queue<PortraitResource> AcceptQueue = new Queue<PortraitResource>();
 
     #endregion
 
@@ -327,7 +331,7 @@ public class PortraitManager : Singleton<PortraitManager>
         ldata.resourceId = ResourceId;
         ldata.strSaveFilePath = GetPortraitFullPath(Type, ResourceId);
 
-        // The response is handled on a thread-pool thread, not the Unity main thread.
+        // The response is read on a thread-pool thread; OnUpdate hands its data on on the main thread.
         myrequest.BeginGetResponse(RespCallback, ldata);
 
         return;
@@ -357,9 +361,12 @@ public class PortraitManager : Singleton<PortraitManager>
                 m.Write(buffer, 0, actuallyRead);
             } while (actuallyRead > 0);
 
-            byte[] data = m.ToArray();
+            resoure.data = m.ToArray();
 
-            OnAcceptPortraitData(resoure.resourceId, resoure.strSaveFilePath, data);
+            lock (AcceptQueue)
+            {
+                AcceptQueue.Enqueue(resoure);
+            }
         }
         catch (WebException)
         {
@@ -381,6 +388,19 @@ public class PortraitManager : Singleton<PortraitManager>
             if (resoure != null)
             {
                 resoure = null;
+            }
+        }
+    }
+
+    // 每帧在主线程处理下载完成的头像
+    public void OnUpdate()
+    {
+        lock (AcceptQueue)
+        {
+            while (AcceptQueue.Count > 0)
+            {
+                PortraitResource resoure = AcceptQueue.Dequeue();
+                OnAcceptPortraitData(resoure.resourceId, resoure.strSaveFilePath, resoure.data);
             }
         }
     }
