@@ -1931,8 +1931,7 @@ public class PlayerItem : MonoBehaviour
         //辛运场是否更新posinfo
         if (isUpdatePosInfo)
         {
-            // Matches fetch the position again by seat index, but the checks below read the cached
-            // mSngPosInfo.
+            // Matches fetch the position again by seat index; the checks below read what is fetched.
             mpos = Singleton<GameMgr>.Instance.GetPosInfoByPosID(mPlayerInfo.mIdx);
 
         }
@@ -1942,34 +1941,34 @@ public class PlayerItem : MonoBehaviour
             return;
         }
         int tempcard = 0;
-        if (mPlayerInfo.mSngPosInfo.hand1 > 0)
+        if (mpos.hand1 > 0)
         {
             tempcard += 1;
         }
-        if (mPlayerInfo.mSngPosInfo.hand2 > 0)
+        if (mpos.hand2 > 0)
         {
             tempcard += 1;
         }
-        if (mPlayerInfo.mSngPosInfo.hand3 > 0)
+        if (mpos.hand3 > 0)
         {
             tempcard += 1;
         }
-        if (mPlayerInfo.mSngPosInfo.hand4 > 0)
+        if (mpos.hand4 > 0)
         {
             tempcard += 1;
         }
         // Uses the enum order: every status from PLAYING onwards counts as in the hand.
-        if (mPlayerInfo.mSngPosInfo != null && mPlayerInfo.mSngPosInfo.player_id != 0 && mPlayerInfo.mSngPosInfo.pos_status >= GameProtocol.PosStatus_Match.PSM_IN_THE_GAME && tempcard >= 2)
+        if (mpos != null && mpos.player_id != 0 && mpos.pos_status >= GameProtocol.PosStatus_Match.PSM_IN_THE_GAME && tempcard >= 2)
         {
             List<int> card = new List<int>();
             card.Clear();
-            card.Add(mPlayerInfo.mSngPosInfo.hand1);
-            card.Add(mPlayerInfo.mSngPosInfo.hand2);
+            card.Add(mpos.hand1);
+            card.Add(mpos.hand2);
 
             if (isOmahaGame)
             {
-                card.Add(mPlayerInfo.mSngPosInfo.hand3);
-                card.Add(mPlayerInfo.mSngPosInfo.hand4);
+                card.Add(mpos.hand3);
+                card.Add(mpos.hand4);
             }
 
 
@@ -1997,7 +1996,7 @@ public class PlayerItem : MonoBehaviour
                 {
                     lbTipsPoker.text = strcontent;
                     // Omaha highlights only while exactly in PLAYING status.
-                    if (uigame != null && isOmahaGame && mPlayerInfo.mSngPosInfo.pos_status == GameProtocol.PosStatus_Match.PSM_IN_THE_GAME)
+                    if (uigame != null && isOmahaGame && mpos.pos_status == GameProtocol.PosStatus_Match.PSM_IN_THE_GAME)
                     {
                         uigame.SetOmhaPokerTips(mtype.m_lstCardIdx);
                         
