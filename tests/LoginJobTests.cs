@@ -178,18 +178,26 @@ public class LoginJobTests
         Assert.Null(Game.Form<UILogin>());
     }
 
-    // the saved account signs in by itself at the next start (a second player process, own data folder).
+    // the saved account signs in by itself at the next start (a second player process, own data folder); the
+    // settings keep its password coded, and one that an earlier build saved plain still signs in.
     [Fact]
     public void SavedAccountSignsInByItselfAtTheNextStart()
     {
         Game.EnsureLobby();
         string dir = Path.Combine(Path.GetTempPath(), "poker-auto-" + Guid.NewGuid().ToString("N"));
+        string prefs = Path.Combine(dir, "PlayerPrefs.json");
         string first = RunPlayer(dir, "wait 4", "set UILogin.edUserName 13800000009", "set UILogin.edPassword pw9",
             "set UILogin.tgArgeeTips true", "call UILogin.OnClickLogin", "wait 3", "show", "quit");
         Assert.Contains("[UIMe]", first);
+        Assert.DoesNotContain("pw9", File.ReadAllText(prefs));
         string second = RunPlayer(dir, "wait 6", "show", "quit");
         Assert.Contains("platform: sLogin", second);
         Assert.Contains("[UIMe]", second);
+        // signed in with the password read back, so the same coded password is saved again
+        Assert.Contains("\"s:" + StringUtility.Encrypt("pw9") + "\"", File.ReadAllText(prefs));
+        File.WriteAllText(prefs, File.ReadAllText(prefs).Replace(StringUtility.Encrypt("pw9"), "pw9"));
+        string third = RunPlayer(dir, "wait 6", "show", "quit");
+        Assert.Contains("[UIMe]", third);
     }
 
     static string RunPlayer(string dir, params string[] lines)
@@ -308,8 +316,8 @@ public class LoginJobTests
         Game.EnsureLobby();
     }
 
-    // a guest binds a phone (the system page's change-password button opens the bind pages for a guest); the phone then
-    // signs in to the guest's account.
+    // a guest binds a phone (the system page's change-password button opens the bind pages for a guest), whose password
+    // the settings keep coded; the phone then signs in to the guest's account.
     [Fact]
     public void GuestBindsAPhoneAndThePhoneSignsInToTheSameAccount()
     {
@@ -325,6 +333,7 @@ public class LoginJobTests
         Game.Run("set UIRegister/mInputPass.inputPassword bound1", "call UIRegister/mInputPass.OnClickSure");
         Game.WaitFor(() => Game.Show().Contains("lbContent: Account bound"));
         Assert.Contains("label uiSystem/lbChangeMimaOrBangding: 修改密码", Game.Show());
+        Assert.DoesNotContain("bound1", File.ReadAllText(Path.Combine(Application.persistentDataPath, "PlayerPrefs.json")));
         Game.Run("call UIMessageBox.OnClickOk");
 
         LogOut();

@@ -397,7 +397,8 @@ public class TableJobTests
         }
     }
 
-    // signed in elsewhere while at a table: back to the login screen, where signing in again works
+    // signed in elsewhere while at a table: back to the login screen, which fills in the saved password, and where
+    // signing in again works
     [Fact]
     public void KickedOutAtATableGoesBackToTheLoginScreen()
     {
@@ -405,6 +406,7 @@ public class TableJobTests
         Game.Operator("kick " + AvatarUtility.GetPlayerID());
         Game.WaitFor(() => Game.Form<UILogin>() != null && Game.Form<UIGame>() == null);
         Assert.Contains("lbContent: The account has signed in elsewhere", Game.Show());
+        Assert.Contains("edPassword: secret1", Game.Show());
         Game.Run("call UIMessageBox.OnClickOk");
         Game.EnsureLobby();
         Assert.True(NetworkManager.Instance.IsConnected());

@@ -54,7 +54,7 @@ public class Client : NetworkManager.Listener
         if (iType == 1)
         {
             PlayerPrefs.SetString("SYUserID", UILogin.UserID);
-            PlayerPrefs.SetString("SYUserPassword", UILogin.UserPassWord);
+            PlayerPrefs.SetString("SYUserPassword", StringUtility.Encrypt(UILogin.UserPassWord));
         }
         else if (iType == 2)
         {

@@ -1102,7 +1102,7 @@ public class MELVARIO : MonoBehaviour
 
             LoginMgr.iLoginType = 1;
             PlayerPrefs.SetString("SYUserID", UILogin.UserID);
-            PlayerPrefs.SetString("SYUserPassword", UILogin.UserPassWord);
+            PlayerPrefs.SetString("SYUserPassword", StringUtility.Encrypt(UILogin.UserPassWord));
 
             PlayerPrefs.SetInt("SYisAduoLogin", 1);
             PlayerPrefs.SetString("SYGAMEUserID", string.Empty);

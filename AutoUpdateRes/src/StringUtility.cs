@@ -4,11 +4,11 @@ using UnityEngine;
 
 /// <summary>
 /// Text helpers: localized text by id, number formatting, byte lengths (a wide character counts
-/// two) and the reversible coding of the password kept in the local account file.
+/// two) and the reversible coding of the password kept in the local account file and settings.
 /// </summary>
 public static class StringUtility
 {
-    //本地账号文件中密码的编码键
+    //本地账号文件和设置中密码的编码键
     static readonly byte[] mCodeKey = Encoding.UTF8.GetBytes("PlayerAccountDate");
 
     //按id取当前语言的文字，没有时用给出的默认文字
@@ -47,7 +47,16 @@ public static class StringUtility
         {
             return string.Empty;
         }
-        byte[] data = Convert.FromBase64String(str);
+        byte[] data;
+        try
+        {
+            data = Convert.FromBase64String(str);
+        }
+        catch (FormatException)
+        {
+            //早先的版本在设置中存的是明文密码
+            return str;
+        }
         for (int i = 0; i < data.Length; i++)
         {
             data[i] = (byte)(data[i] ^ mCodeKey[i % mCodeKey.Length]);

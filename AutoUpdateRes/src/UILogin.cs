@@ -182,7 +182,7 @@ public class UILogin : UIForm
         }
 
         edUserName.value = strCurPlayerAccount = PlayerPrefs.GetString("SYUserID", string.Empty);
-        edPassword.value = PlayerPrefs.GetString("SYUserPassword", string.Empty);
+        edPassword.value = StringUtility.Decrypt(PlayerPrefs.GetString("SYUserPassword", string.Empty));
 
         bool isArgee = false;
         int isAduoLogin = PlayerPrefs.GetInt("SYisAduoLogin", 0);
@@ -602,7 +602,7 @@ public class UILogin : UIForm
         if (isAduoLogin == 1)
         {
             string username = PlayerPrefs.GetString("SYUserID");
-            string userpass = PlayerPrefs.GetString("SYUserPassword");
+            string userpass = StringUtility.Decrypt(PlayerPrefs.GetString("SYUserPassword"));
 
             if (username != null && userpass != null && username.Length > 0 && userpass.Length > 0)
             {
