@@ -24,8 +24,8 @@ public class LookerItem : MonoBehaviour
 
     public void SetInfo(System.Collections.Generic.List<GameProtocol.RoleInfoInRoom> lstrole)
     {
-        // Null or empty lists return early, leaving the ids and the visible slots from the
-        // previous call unchanged.
+        // A null list returns early, leaving the ids and the visible slots from the previous call
+        // unchanged. An empty one (the last watcher left) hides the slots and clears the ids.
         if ((null == lstrole))
         {
             return;
@@ -33,6 +33,15 @@ public class LookerItem : MonoBehaviour
 
         if (lstrole.Count == 0)
         {
+            iid1 = -1;
+            iid2 = -1;
+            iid3 = -1;
+            spHead1.gameObject.SetActive(false);
+            lbName1.gameObject.SetActive(false);
+            spHead2.gameObject.SetActive(false);
+            lbName2.gameObject.SetActive(false);
+            spHead3.gameObject.SetActive(false);
+            lbName3.gameObject.SetActive(false);
             return;
         }
 
