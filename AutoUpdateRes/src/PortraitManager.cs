@@ -331,7 +331,7 @@ public class PortraitManager : Singleton<PortraitManager>
         ldata.resourceId = ResourceId;
         ldata.strSaveFilePath = GetPortraitFullPath(Type, ResourceId);
 
-        // The response is read on a thread-pool thread; OnUpdate hands its data on on the main thread.
+        // The response is read on a thread-pool thread; OnUpdate passes its data on from the main thread.
         myrequest.BeginGetResponse(RespCallback, ldata);
 
         return;
