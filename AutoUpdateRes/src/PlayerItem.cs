@@ -1958,7 +1958,7 @@ public class PlayerItem : MonoBehaviour
             tempcard += 1;
         }
         // Uses the enum order: every status from PLAYING onwards counts as in the hand.
-        if (mpos != null && mpos.player_id != 0 && mpos.pos_status >= GameProtocol.PosStatus_Match.PSM_IN_THE_GAME && tempcard >= 2)
+        if (mpos.player_id != 0 && mpos.pos_status >= GameProtocol.PosStatus_Match.PSM_IN_THE_GAME && tempcard >= 2)
         {
             List<int> card = new List<int>();
             card.Clear();
